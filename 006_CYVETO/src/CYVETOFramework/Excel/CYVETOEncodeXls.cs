@@ -1,0 +1,146 @@
+namespace CYVETO.CYVETOFramework.Excel {
+    using System;
+    using System.Collections;
+    using System.Reflection;
+    using excel = Microsoft.Office.Interop.Excel;
+
+    /// <summary>
+    /// CYVETOEncodeXls.
+    /// </summary>
+    public class CYVETOEncodeXls {
+        /// <summary>
+        /// Writes the CYVETO workbook through Excel. If fileName is set, that file is opened and
+        /// filled. When isVisible is true, Excel is left open and nothing gets saved. Otherwise the
+        /// workbook is saved to file and Excel quits.
+        /// </summary>
+        public static void Encode(CYVETO.CYVETOFramework.Excel.CYVETOWorkbook workbook, string file, bool isVisible) {
+            // Start Excel and get Application object.
+            excel.Application excelApp = new excel.ApplicationClass();
+            if (excelApp == null) {
+                throw new Exception("EXCEL nebyl spusten. Zkontrolujte, zda je Vas Office spravne nainstalovan a reference na projekt je v poradku.");
+            }
+
+            Object missing = System.Reflection.Missing.Value;
+
+            // "chached" references to workbook, worksheet, range
+            excel.Workbook xlWorkbook;
+            excel.Worksheet xlWorksheet;
+            excel.Range xlRange;
+
+            //pokud je filename nastaveno tak se otevira a ne zakaldni
+            string fileName = workbook.fileName;
+            if (String.IsNullOrEmpty(fileName)) {
+                // Add a new workbook.
+                xlWorkbook = (excel.Workbook)excelApp.Workbooks.Add(excel.XlWBATemplate.xlWBATWorksheet);
+            } else {
+                xlWorkbook = (excel.Workbook)excelApp.Workbooks.Open(fileName,
+                            missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing);
+            }
+
+
+            //projedu si vsechny Worksheets
+            for (int workSheetIndex = 0; workSheetIndex < workbook.Worksheets.Count; workSheetIndex++) {
+
+                CYVETOCellCollection cellCollection = workbook.Worksheets[workSheetIndex].CellCollection;
+
+                //using range (efficent way)
+                //** ulozeni cells values
+
+                //nactu workshet a kdyz neexistuje tak ho vytvorim
+                if (xlWorkbook.Worksheets.Count > workSheetIndex) {
+                    // Excel sheets are numbered from 1, so workbook sheet i goes to Sheets[i + 1].
+                    // Sheets that are missing are added after the previous sheet.
+                    xlWorksheet = (excel.Worksheet)xlWorkbook.Sheets[workSheetIndex + 1];
+                } else {
+                    xlWorksheet = (excel.Worksheet)xlWorkbook.Sheets.Add(Type.Missing, xlWorkbook.Sheets[workSheetIndex], Type.Missing, Type.Missing);
+                }
+
+                xlWorksheet.Name = workbook.Worksheets[workSheetIndex].Name;
+                //nastaveni rows a columns ..(toho co je ided v tom workshetu) t.j jen neprazdne
+
+                //okud je datovy worksheet
+                if (xlWorksheet != null) {
+                    foreach (DictionaryEntry rows in cellCollection) {
+                        foreach (DictionaryEntry columns in ((CYVETORow)rows.Value)) {
+                            CYVETOCell cell = ((CYVETOCell)columns.Value);
+
+                            // Row and column keys start at 0, and Excel cells start at 1. For
+                            // example, the key pair (0,2) maps to cell C1.
+                            xlRange = (excel.Range)xlWorksheet.Cells[((int)rows.Key + 1), ((int)columns.Key + 1)];
+                            #region Nastaveni formatu cisel
+                            if (cell.Format.NumberFormat == CYVETOFormat.NumberFormats.Vlastni) {
+                                if (!String.IsNullOrEmpty(cell.Format.FormatString)) {
+                                    xlRange.NumberFormat = cell.Format.FormatString;
+                                }
+                            } else if (cell.Format.NumberFormat != CYVETOFormat.NumberFormats.Nenastavovat) {
+                                xlRange.NumberFormat = CYVETOFormat.GetStringNumberFormat(cell.Format.NumberFormat);
+                            }
+                            #endregion
+
+                            #region Formatovani textu
+                            if (!String.IsNullOrEmpty(cell.Font.FontFamily)) {
+                                xlRange.Font.Name = cell.Font.FontFamily;
+                            }
+                            if (cell.Font.Bold != null) {
+                                xlRange.Font.Bold = cell.Font.Bold;
+                            }
+                            if (cell.Font.Italic != null) {
+                                xlRange.Font.Italic = cell.Font.Italic;
+                            }
+                            if (cell.Font.Size != null) {
+                                xlRange.Font.Size = cell.Font.Size;
+                            }
+                            if (cell.Font.Color != CYVETOColor.ColorPallete.Default) {
+                                xlRange.Font.ColorIndex = (Int32)cell.Font.Color;
+                            }
+                            #endregion
+
+                            #region Formulare
+                            // The formula is written before Value2. When a cell has both, the
+                            // value written after it replaces the formula.
+                            if (cell.HasFormula) {
+                                // vlozim a spocitam
+                                xlRange.Formula = (Object)cell.Formula;
+                                xlRange.Calculate();
+                            }
+                            #endregion
+
+                            #region Formátovaní pozadí
+                            // Both branches set the palette index, including the Default entry, so
+                            // every written cell gets an explicit background.
+                            if (cell.BackgroundColor != CYVETOColor.ColorPallete.Default) {
+                                xlRange.Interior.ColorIndex = ((Int32)cell.BackgroundColor);
+                            } else {
+                                xlRange.Interior.ColorIndex = ((Int32)cell.BackgroundColor);
+                            }
+                            #endregion
+
+                            if (cell.Value != null) {
+                                xlRange.Value2 = cell.Value;
+                            }
+                        }
+                    }
+                }
+            }
+
+            // krok 4
+            if (isVisible) {
+                excelApp.Visible = true;
+            } else {
+                string myDocPath = @file;
+                // The workbook is saved in the legacy binary xlWorkbookNormal format with
+                // exclusive access, whatever extension the file name has.
+                xlWorkbook.SaveAs(myDocPath, excel.XlFileFormat.xlWorkbookNormal, Type.Missing,
+                    Type.Missing, Type.Missing, Type.Missing, excel.XlSaveAsAccessMode.xlExclusive,
+                    Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+
+                xlWorkbook.Close(true, Type.Missing, Type.Missing);
+                excelApp.Quit();
+            }
+
+            // krok 5
+            CYVETOExcelTool.ReleaseObject(excelApp);
+            CYVETOExcelTool.ReleaseObject(xlWorkbook);
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using CYVETO.Reporting;
+using CYVETO.CYVETOFramework;
+using CYVETO.WinControls.Controls;
+using CYVETO.WinControls.CiselnikKomponenty;
+using CYVETO.WinControls.Grids;
+using CYVETO.WinControls.Custom;
+using CYVETO.WinControls.Basic;
+using CYVETO.WinControls.Popups;
+using CYVETO.WinControls.Interfaces;
+using System.Windows.Forms;
+using CYVETO.WinControls.Windows;
+using CYVETO.WinControls.Zakazky;
+
+namespace CYVETO.WinControls.Ciselniky
+{
+    /// <summary>
+    /// CiselnikFSUzemniJednotka
+    /// </summary>
+    [CYVETO.Sys.XamlPrizpusobeni.MDANameAttribute("CYVETOCiselniky:CiselnikFSUzemniJednotka")]
+    public class CiselnikFSUzemniJednotka : CiselnikRTUzemniJednotka
+    {
+
+        /// <summary>
+        /// Konstruktor
+        /// </summary>
+        public CiselnikFSUzemniJednotka()
+        {
+            //Ciselniky SplitterWidth a DisplayWidth musi byt synchronni se sirkou jako je u treebuttonu (aby byl na obrazovce videt)
+            this.Width = CiselnikFSKodyOdvetvoveTrideni.ciselnikyWidth;
+            // The width comes from the shared static fields so this picker lines up with the other
+            // tree-button pickers.
+            this.DisplayWidth = CiselnikFSKodyOdvetvoveTrideni.ciselnikyDisplayWidth;
+        }
+    }
+}
