@@ -125,7 +125,7 @@ namespace CYVETO.EDS.Base
 		/// </summary>
 		public static void ZmenVerziCiselniku_Limitky()
 		{
-			CiselnikCacheCislaVerzi_Proxy.ZmenVerzi("_KodyRaLimityDD");
+			CiselnikCacheCislaVerzi_Proxy.ZmenVerzi("_eKodyRaLimityDD");
 			CiselnikCacheCislaVerzi_Proxy.ZmenVerzi("_KodyRaBankovniPrikaz");      
 		}
 		#endregion
@@ -136,7 +136,7 @@ namespace CYVETO.EDS.Base
 		/// </summary>
 		public static void ZmenVerziCiselniku_Kapitola()
 		{
-            CiselnikCacheCislaVerzi_Proxy.ZmenVerzi("_KodyKaDD");
+            CiselnikCacheCislaVerzi_Proxy.ZmenVerzi("_eKodyKa");
 		}
 		#endregion
 

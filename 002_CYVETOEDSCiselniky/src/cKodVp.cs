@@ -70,7 +70,7 @@ namespace CYVETO.EDS.Ciselniky
 				{
 					// A 4-character code needs a record whose kod_vp equals its first character;
 					// with none, the save is refused.
-					int pocet = CYVETOFramework.CYVETODataCommunication.GetResultRowCountFromDataStore(this.SQLObjectName, this.SessionId, " kod_vp='" + ((string)kod_vp.Value).ToString().Substring(0, 1).Replace("'", "''") + "' ");
+					int pocet = CYVETOFramework.CYVETODataCommunication.GetResultRowCountFromDataStore(this.SQLObjectName, this.SessionId, " kod_vp='" + ((string)kod_vp.Value).ToString().Substring(0, 1).Replace("'", "''") + "' ", null);
 					if (pocet == 0) //pro vlozeny kod nema nadrzeny
 					{
 						ulozit = false;
@@ -117,7 +117,7 @@ namespace CYVETO.EDS.Ciselniky
 				if (kod_vp.ToString().Trim().Length == 1)
 				{
 					//a to ted muzu smazat jen, kdyz nema podrizene
-					int pocet_podrizenych = CYVETOFramework.CYVETODataCommunication.GetResultRowCountFromDataStore(this.SQLObjectName, this.SessionId, " len(kod_vp) = 4 and left(kod_vp, 1) = '" + ((string)kod_vp.Value).ToString().Trim().Replace("'", "''") + "' ");
+					int pocet_podrizenych = CYVETOFramework.CYVETODataCommunication.GetResultRowCountFromDataStore(this.SQLObjectName, this.SessionId, " len(kod_vp) = 4 and left(kod_vp, 1) = '" + ((string)kod_vp.Value).ToString().Trim().Replace("'", "''") + "' ", null);
 					if (pocet_podrizenych != 0)
 					{
 						smazat = false;

@@ -182,22 +182,18 @@ namespace CYVETO.EDS.Ciselniky
             }
 		}
 		
-		/// <summary>
-		/// The access check here uses the column name kodyOrgZarazeni_ID, while load and save use
-		/// eKodyOrgZarazeni_ID.
-		/// </summary>
 		public DBGuid EKodyOrgZarazeni_ID
 		{
 			get
 			{
-				if (IsAccessRead("kodyOrgZarazeni_ID"))
+				if (IsAccessRead("eKodyOrgZarazeni_ID"))
 					return this.eKodyOrgZarazeni_ID;
 				else
 					return DBGuid.AccessDeny;
 			}
 			set
 			{
-				if (IsAccessWrite("kodyOrgZarazeni_ID"))
+				if (IsAccessWrite("eKodyOrgZarazeni_ID"))
 					this.eKodyOrgZarazeni_ID = value;
             }
 		}

@@ -44,7 +44,7 @@ namespace CYVETO.EDS.Akce
                 {
                     // A unique-index violation on the EDS number and reference number is turned
                     // into a user-facing message. All other SQL errors are rethrown unchanged.
-                    if (eSQL.Message.Contains("IX_UNQ_isp_eLimitPrikaz$cisloEDS$cisloJednaci") || eSQL.Message.Contains("IX_UNQ_isp_eLimitPrikaz$cisloEDS$cisloJednaci"))
+                    if (eSQL.Message.Contains("IX_UNQ_isp_eLimitPrikaz$cisloEDS$cisloJednaci") || eSQL.Message.Contains("IX_UNQ_isp_eLimitPrikaz$cisloJednaci$cisloEDS"))
                     {
                         throw new CYVETO.CYVETOFramework.Exceptions.OnlyMessageBoxException("Zadaný kód čísla jednacího již existuje.");
                     }

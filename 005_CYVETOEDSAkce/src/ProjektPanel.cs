@@ -558,8 +558,8 @@ namespace CYVETO.EDS.Akce
 
                 this.dataDoFormulare();
 
-                // Everything is saved only when the target is XML.
-                this.projekt.UlozVsechno = this.ObjDataZalozek.DataFormu.KamUkladamData == KamSDatyEnum.XML;
+                // Everything is saved only when the data come from the (XML) file.
+                this.projekt.UlozVsechno = this.ObjDataZalozek.DataFormu.KamUkladamData == KamSDatyEnum.Soubor;
             }
         }
     }

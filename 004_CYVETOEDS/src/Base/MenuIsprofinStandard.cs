@@ -144,7 +144,7 @@ namespace CYVETO.EDS.Base
                         SetEnableOnMenuItemMy("SMAZ", true);
                         SetEnableOnMenuItemMy("TISK", true);
                         // IDs here must match the created item IDs for the enable state to apply.
-                        SetEnableOnMenuItemMy("TISK_HISTORIE", true);
+                        SetEnableOnMenuItemMy("TISKHISTORIE", true);
                         SetEnableOnMenuItemMy("REFRESH", true);
                         SetEnableOnMenuItemMy("VYBER", true);
 
@@ -160,7 +160,7 @@ namespace CYVETO.EDS.Base
                     SetEnableOnMenuItemMy("OPRAV", false);
                     SetEnableOnMenuItemMy("SMAZ", false);
                     SetEnableOnMenuItemMy("TISK", false);
-                    SetEnableOnMenuItemMy("TISK_HISTORIE", false);
+                    SetEnableOnMenuItemMy("TISKHISTORIE", false);
                     SetEnableOnMenuItemMy("REFRESH", true);
                     SetEnableOnMenuItemMy("VYBER", true);
                 }

@@ -1,5 +1,4 @@
 using CYVETO.Sys;
-using SecCore.DataTypes;
 
 namespace CYVETO.CYVETOFramework
 {
@@ -9,7 +8,7 @@ namespace CYVETO.CYVETOFramework
    /// </summary>
    public class AkceptTestUtilsSingl_Proxy
    {
-       public static cSVTestProtokolDetail GetTestAgenda(SecCore.DataTypes.DBGuid sId)
+       public static cSVTestProtokolDetail GetTestAgenda(DBGuid sId)
        {
            if (AvTrace.OnlyOneProxy)
            {

@@ -1,5 +1,4 @@
 using CYVETO.Sys;
-using SecCore.DataTypes;
 
 namespace CYVETO.CYVETOFramework
 {
@@ -11,7 +10,7 @@ namespace CYVETO.CYVETOFramework
 	/// </summary>
 	public class CYVETODataProviderSingl_Proxy
 	{
-		public static CYVETODataProviders.Utils.CYVETODataProviderReturnValue GetData(CYVETO.CYVETOFramework.CYVETODataProviders.Utils.CYVETODataProviderRequestParams parameters ,SecCore.DataTypes.DBGuid sessionId)
+		public static CYVETODataProviders.Utils.CYVETODataProviderReturnValue GetData(CYVETO.CYVETOFramework.CYVETODataProviders.Utils.CYVETODataProviderRequestParams parameters ,DBGuid sessionId)
 		{
 			if (AvTrace.OnlyOneProxy)
 			{
@@ -29,7 +28,7 @@ namespace CYVETO.CYVETOFramework
 		/// Returns the same return-value type as GetData, so a caller reads the count from the
 		/// fields of that object.
 		/// </summary>
-		public static CYVETODataProviders.Utils.CYVETODataProviderReturnValue GetRowsCount(CYVETO.CYVETOFramework.CYVETODataProviders.Utils.CYVETODataProviderRequestParams parameters ,SecCore.DataTypes.DBGuid sessionId)
+		public static CYVETODataProviders.Utils.CYVETODataProviderReturnValue GetRowsCount(CYVETO.CYVETOFramework.CYVETODataProviders.Utils.CYVETODataProviderRequestParams parameters ,DBGuid sessionId)
 		{
 			if (AvTrace.OnlyOneProxy)
 			{
@@ -45,7 +44,7 @@ namespace CYVETO.CYVETOFramework
 		/// Returns nothing; errors reach the caller only as exceptions. GetLastExecErrorSqlCommand
 		/// exists to read back the failing command afterwards.
 		/// </summary>
-		public static void ExecuteNonQuery(CYVETO.CYVETOFramework.CYVETODataProviders.Utils.CYVETODataProviderRequestParams parameters ,SecCore.DataTypes.DBGuid sessionId)
+		public static void ExecuteNonQuery(CYVETO.CYVETOFramework.CYVETODataProviders.Utils.CYVETODataProviderRequestParams parameters ,DBGuid sessionId)
 		{
 			if (AvTrace.OnlyOneProxy)
 			{
@@ -57,7 +56,7 @@ namespace CYVETO.CYVETOFramework
 				tmp.ExecuteNonQuery(parameters ,sessionId);
 			}
 		}
-		public static CYVETODataProviders.Utils.GetDateAndDecimalInStringFromDataStoreReturnValue GetDateAndNumberInStringFromDataStore(SecCore.DataTypes.DBGuid sessionId)
+		public static CYVETODataProviders.Utils.GetDateAndDecimalInStringFromDataStoreReturnValue GetDateAndNumberInStringFromDataStore(DBGuid sessionId)
 		{
 			if (AvTrace.OnlyOneProxy)
 			{
@@ -73,7 +72,7 @@ namespace CYVETO.CYVETOFramework
 		/// It takes its own KillProcessParams type rather than the request parameters used by the
 		/// query methods.
 		/// </summary>
-		public static void KillProcess(CYVETO.CYVETOFramework.CYVETODataProviders.Utils.CYVETODataProviderKillProcessParams parameters ,SecCore.DataTypes.DBGuid sessionId)
+		public static void KillProcess(CYVETO.CYVETOFramework.CYVETODataProviders.Utils.CYVETODataProviderKillProcessParams parameters ,DBGuid sessionId)
 		{
 			if (AvTrace.OnlyOneProxy)
 			{
@@ -88,7 +87,7 @@ namespace CYVETO.CYVETOFramework
 		/// <summary>
 		/// Looked up by session id, so it reports the last failed command for that session only.
 		/// </summary>
-		public static string GetLastExecErrorSqlCommand(SecCore.DataTypes.DBGuid sessionId)
+		public static string GetLastExecErrorSqlCommand(DBGuid sessionId)
 		{
 			if (AvTrace.OnlyOneProxy)
 			{

@@ -1,5 +1,4 @@
 using CYVETO.Sys;
-using SecCore.DataTypes;
 
 namespace CYVETO.CYVETOFramework
 {

@@ -66,28 +66,28 @@ namespace CYVETO.CYVETOFramework
        /// declares it. The array order must match the parameter order, or the call fails at
        /// runtime.
        /// </summary>
-       public static  SecCore.DataTypes.NH_DBString_DBString_ServerDBName GetUserDbInfo(SecCore.DataTypes.DBGuid sessionid)
+       public static  NH_DBString_DBString_ServerDBName GetUserDbInfo(DBGuid sessionid)
         {
             if (AvTrace.OnlyOneProxy)
             {
-                return (SecCore.DataTypes.NH_DBString_DBString_ServerDBName)CallProcedure.Invoke(typeof(cServerInfo), "GetUserDbInfo", new object[] { sessionid });
+                return (NH_DBString_DBString_ServerDBName)CallProcedure.Invoke(typeof(cServerInfo), "GetUserDbInfo", new object[] { sessionid });
             }
             else
             {
                 cServerInfo tmp = new cServerInfo();
-                return (SecCore.DataTypes.NH_DBString_DBString_ServerDBName)tmp.GetUserDbInfo(sessionid);
+                return (NH_DBString_DBString_ServerDBName)tmp.GetUserDbInfo(sessionid);
             }
         }
-       public static  SecCore.DataTypes.NH_String_String_String_ServerDBName GetDefaultDbInfo()
+       public static  NH_String_String_String_ServerDBName GetDefaultDbInfo()
         {
             if (AvTrace.OnlyOneProxy)
             {
-                return (SecCore.DataTypes.NH_String_String_String_ServerDBName)CallProcedure.Invoke(typeof(cServerInfo), "GetDefaultDbInfo", new object[] { });
+                return (NH_String_String_String_ServerDBName)CallProcedure.Invoke(typeof(cServerInfo), "GetDefaultDbInfo", new object[] { });
             }
             else
             {
                 cServerInfo tmp = new cServerInfo();
-                return (SecCore.DataTypes.NH_String_String_String_ServerDBName)tmp.GetDefaultDbInfo();
+                return (NH_String_String_String_ServerDBName)tmp.GetDefaultDbInfo();
             }
         }
        public static  string GetMemoryAvailableRAMServer()
@@ -178,7 +178,7 @@ namespace CYVETO.CYVETOFramework
                 return (System.Data.DataTable)tmp.GetSystemInfoServer();
             }
         }
-       public static  System.Data.DataTable GetSystemInfoSQLServer(SecCore.DataTypes.DBGuid sId)
+       public static  System.Data.DataTable GetSystemInfoSQLServer(DBGuid sId)
         {
             if (AvTrace.OnlyOneProxy)
             {

@@ -1,5 +1,4 @@
 using CYVETO.Sys;
-using SecCore.DataTypes;
 
 namespace CYVETO.CYVETOFramework
 {
@@ -10,7 +9,7 @@ namespace CYVETO.CYVETOFramework
 	/// </summary>
 	public class cSyntetikaVyberSingl_Proxy
 	{
-	    public static void SaveSelectedSynt(SecCore.DataTypes.DBGuid sId, System.Data.DataTable tmpDataTable, string sestava, bool ok)
+	    public static void SaveSelectedSynt(DBGuid sId, System.Data.DataTable tmpDataTable, string sestava, bool ok)
         {
             if (AvTrace.OnlyOneProxy)
             {

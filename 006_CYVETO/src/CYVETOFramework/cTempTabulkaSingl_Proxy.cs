@@ -1,5 +1,4 @@
 using CYVETO.Sys;
-using SecCore.DataTypes;
 
 namespace CYVETO.CYVETOFramework
 {
@@ -13,7 +12,7 @@ namespace CYVETO.CYVETOFramework
 		 /// The two bool flags sit in fourth and sixth position with a string between them, and the
 		 /// array keeps that order.
 		 /// </summary>
-		 public static void NaplnTempTabulku(SecCore.DataTypes.DBGuid sId, System.String [] sData, string sField, bool vymazatPredNaplnenim, string znacka, bool vymazatJenZnacku)
+		 public static void NaplnTempTabulku(DBGuid sId, System.String [] sData, string sField, bool vymazatPredNaplnenim, string znacka, bool vymazatJenZnacku)
 		{
 			if (AvTrace.OnlyOneProxy)
 			{

@@ -1,5 +1,4 @@
 using CYVETO.Sys;
-using SecCore.DataTypes;
 
 namespace CYVETO.CYVETOFramework
 {
@@ -9,7 +8,7 @@ namespace CYVETO.CYVETOFramework
 	/// </summary>
 	public class cVersionInfoSingl_Proxy
 	{
-		public static System.String[] GetAllVersionInfoInOne(SecCore.DataTypes.DBGuid sId)
+		public static System.String[] GetAllVersionInfoInOne(DBGuid sId)
 		{
 			if (AvTrace.OnlyOneProxy)
 			{

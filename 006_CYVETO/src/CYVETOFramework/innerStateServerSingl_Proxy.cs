@@ -1,6 +1,5 @@
 using CYVETO.Sys;
-using CYVETO.Sys.StateServer;
-using SecCore.DataTypes;
+using static CYVETO.Sys.StateServer;
 
 namespace CYVETO.CYVETOFramework
 {
@@ -94,7 +93,7 @@ namespace CYVETO.CYVETOFramework
 				tmp.DeleteDataRow(tableName, _id);
 			}
 		}
-		public static CYVETO.Sys.DeletedUserInfo GetDeletedUser(SecCore.DataTypes.DBGuid _id)
+		public static CYVETO.Sys.DeletedUserInfo GetDeletedUser(DBGuid _id)
 		{
 			if (AvTrace.OnlyOneProxy)
 			{

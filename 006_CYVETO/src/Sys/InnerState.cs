@@ -259,7 +259,8 @@ namespace CYVETO.Sys
         new object[] { StateServer.SemaforKey.IISSP_Import, "0efa1144-1186-4f6f-bea3-ce8d43ee9dcd"},
         new object[] { StateServer.SemaforKey.EDS_PrenosBanka, "926372BE-C4B9-4E08-BF1C-B085F9D68696"},
         new object[] { StateServer.SemaforKey.SynchroDat, "09B0A492-BA3E-402B-9BCD-8CF6CEDA205C"},
-        new object[] { StateServer.SemaforKey.VS_MesicniPridaniNaroku, "ee951d61-c07d-4989-b915-6c9f715b7c11"}
+        new object[] { StateServer.SemaforKey.VS_MesicniPridaniNaroku, "ee951d61-c07d-4989-b915-6c9f715b7c11"},
+        new object[] { StateServer.SemaforKey.Prenosy, "382163dd-c59d-4dcc-8ca6-bd69851554ba"}
       };
 
     private static string keyToId(StateServer.SemaforKey key)

@@ -443,7 +443,15 @@ namespace CYVETO.Prizpusobeni
             SMVSForm = 7,
             CI = 8,
             Cors = 9,
-            ADKR = 10
+            ADKR = 10,
+            EDSCR = 11,
+            Nisa = 12,
+            RozvojVenkova = 13,
+            Locko = 14,
+            NRP = 15,
+            Nivna = 16,
+            NRPx = 17,
+            eCYVETO = 18
         }
 
         public enum CYVETOTypRozhrani

@@ -1013,7 +1013,11 @@ namespace CYVETO.Sys
             /// <summary>
             /// Administrátor
             /// </summary>
-            Administrator = 5
+            Administrator = 5,
+            /// <summary>
+            /// Programátor aplikace
+            /// </summary>
+            Programator = 6
         }
         #endregion
 

@@ -60,7 +60,7 @@ namespace CYVETO.CYVETOFramework.Excel {
 
                 //okud je datovy worksheet
                 if (xlWorksheet != null) {
-                    foreach (DictionaryEntry rows in cellCollection) {
+                    foreach (System.Collections.Generic.KeyValuePair<int, CYVETORow> rows in cellCollection.Rows) {
                         foreach (DictionaryEntry columns in ((CYVETORow)rows.Value)) {
                             CYVETOCell cell = ((CYVETOCell)columns.Value);
 

@@ -5,7 +5,7 @@ using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.Sys;
 using CYVETO.Sys.Data;
-using CYVETO.Prizpusobeni.CYVETOAplication;
+using static CYVETO.Prizpusobeni.CYVETOAplication;
 
 namespace CYVETO.LanbeVan.GeneratorSestav
 {

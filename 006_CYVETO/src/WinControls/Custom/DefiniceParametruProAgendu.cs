@@ -33,6 +33,10 @@ namespace CYVETO.WinControls.Custom
 			/// Zobrazit jen u agend, kde pocatecni id je 0 (novy nebo noremal)
 			/// </summary>
 			PouzePokudNeniVybranZaznamVCiselniku,
+			/// <summary>
+			/// Filtr se zobrazi vzdy (povinny filtr)
+			/// </summary>
+			povinne,
 		}
 
 		private PraAgenda agenda;

@@ -1,7 +1,7 @@
 using System;
 using CYVETO.CYVETOFramework;
 using System.Collections;
-using CYVETO.Prizpusobeni.CYVETOAplication;
+using static CYVETO.Prizpusobeni.CYVETOAplication;
 using System.ComponentModel;
 using CYVETO.WinControls.Interfaces;
 using System.Data;

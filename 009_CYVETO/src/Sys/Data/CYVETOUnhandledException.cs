@@ -53,19 +53,19 @@ namespace CYVETO.Sys.Data
                 Exception ex = o as Exception;
                 if (ex != null)
                 {
-                    string unhandledExceptionLogPath = Path.Combine(CYVETO.SharedFramework.GetAppPath(), "unhandled_exception.txt");
+                    string unhandledExceptionLogPath = Path.Combine(CYVETO.Sys.SharedFramework.GetAppPath(), "unhandled_exception.txt");
                     string logString = string.Format("HandleUnhandledException time: {0} exception: {1} | message: {2} | fulltext: {3}\r\n", DateTime.Now, ex.GetType(), ex.Message, ex.ToString());
                     File.AppendAllText(unhandledExceptionLogPath, logString);
                 }
                 else
-                    File.AppendAllText(Path.Combine(CYVETO.SharedFramework.GetAppPath(), "unhandled_exception.txt"), string.Format("HandleUnhandledException time: {0} exception: {1} | fulltext: {2}\r\n", DateTime.Now, o.GetType(), o.ToString()));
+                    File.AppendAllText(Path.Combine(CYVETO.Sys.SharedFramework.GetAppPath(), "unhandled_exception.txt"), string.Format("HandleUnhandledException time: {0} exception: {1} | fulltext: {2}\r\n", DateTime.Now, o.GetType(), o.ToString()));
 
                 // The log line is written first, so the entry exists even when showing the error
                 // to the user fails.
                 try
                 {
                     // The user-facing error window is shown only in client processes.
-                    if (CYVETO.SharedFramework.IsClient)
+                    if (CYVETO.Sys.SharedFramework.IsClient)
                         CYVETO.Prizpusobeni.CYVETOAplication.CYVETOErrors.UserErrors(ex);
                 }
                 catch

@@ -1,0 +1,10 @@
+namespace CYVETO.WinControls.Interfaces
+{
+	/// <summary>
+	/// Prvek s jednoznačným identifikátorem.
+	/// </summary>
+	public interface IUID
+	{
+		string UID {get;set;}
+	}
+}
