@@ -4,7 +4,7 @@ using System.Drawing;
 
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Attribute;
-using CYVETO.CYVETOFramework.Compression;
+using static CYVETO.CYVETOFramework.Compression;
 
 namespace CYVETO.EDS.Base
 {

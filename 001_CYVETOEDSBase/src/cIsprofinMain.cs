@@ -6,6 +6,7 @@ using System.Data;
 using CYVETO.Sys;
 using CYVETO.CYVETOFramework.Attribute;
 using CYVETO.CYVETOFramework.Data;
+using static CYVETO.EDS.Base.IsDataComunication;
 
 namespace CYVETO.EDS.Base
 {

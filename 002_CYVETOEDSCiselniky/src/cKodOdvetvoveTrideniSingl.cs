@@ -17,7 +17,7 @@ namespace CYVETO.EDS.Ciselniky
 			// returns false.
 			if (bus.CRozOdvetvi_id.Value == System.DBNull.Value)
 			{
-				int result = CYVETODataCommunication.GetResultRowCountFromDataStore(bus.SQLObjectName, bus.SessionId, " O.cRozOdvetvi_id = '" + ((string)bus.ID).ToString().Trim().Replace("'", "''") + "' ");
+				int result = CYVETODataCommunication.GetResultRowCountFromDataStore(bus.SQLObjectName, bus.SessionId, " O.cRozOdvetvi_id = '" + ((string)bus.ID).ToString().Trim().Replace("'", "''") + "' ", null);
 				if (result == 0)
 				{
 					vracet = false;

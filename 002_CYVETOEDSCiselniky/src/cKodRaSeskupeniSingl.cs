@@ -18,7 +18,7 @@ namespace CYVETO.EDS.Ciselniky
 		{			
 			// Returns true when any row has kodyRaCleneni_ID equal to the given GUID; a null guid
 			// puts an empty literal in the filter.
-			int result = CYVETODataCommunication.GetResultRowCountFromDataStore(bus.SQLObjectName, bus.SessionId, " kodyRaCleneni_ID = '" + (guid == null ? null : guid.Replace("'", "''")) + "' ");
+			int result = CYVETODataCommunication.GetResultRowCountFromDataStore(bus.SQLObjectName, bus.SessionId, " kodyRaCleneni_ID = '" + (guid == null ? null : guid.Replace("'", "''")) + "' ", null);
 			return (result > 0);
 		}
 	}

@@ -82,7 +82,7 @@ namespace CYVETO.EDS.Ciselniky
         /// </summary>
         public override void ServerHardDelete(string guid)
         {
-            DataTable dt = VratTabulkuZSQL(guid, SQLObjectName, SessionId);
+            DataTable dt = cBaseDataCommunication.VratTabulkuZSQL(guid, SQLObjectName, SessionId);
             // The flag is compared by its text against bool.TrueString ("True"). Any other text,
             // or a missing row, lets the delete go ahead.
             if (dt.Rows.Count > 0 && dt.Rows[0]["systemovy"].ToString() == bool.TrueString)

@@ -18,7 +18,6 @@ namespace CYVETO.EDS.Akce
 #endregion // CYVETO
     #region WebService
     #endregion // WebService
-    using EDSBaseExtensions;
 
     /// <summary>
     /// Panel identifikační údaje.

@@ -234,8 +234,8 @@ namespace CYVETO.EDS.Akce
         protected override void SaveOptions(string uid, string[] options)
         {
             // Layout goes to the base grid's own storage when there is no form data or the form
-            // stores locally; otherwise it goes into the form's options under per-uid keys.
-            if ((dataFormu != null && dataFormu.KamUkladamData == eKamUkladamData.Lokalne) || dataFormu == null)
+            // stores to the database; otherwise it goes into the form's options (saved with the file) under per-uid keys.
+            if ((dataFormu != null && dataFormu.KamUkladamData == KamSDatyEnum.Databaze) || dataFormu == null)
             {
                 base.SaveOptions(uid, options);
                 return;
@@ -259,7 +259,7 @@ namespace CYVETO.EDS.Akce
         /// </summary>
         protected override string[] ReadOptions(string uid)
         {
-            if ((dataFormu != null && dataFormu.KamUkladamData == eKamUkladamData.Lokalne) || dataFormu == null)
+            if ((dataFormu != null && dataFormu.KamUkladamData == KamSDatyEnum.Databaze) || dataFormu == null)
             {
                 return base.ReadOptions(uid);
             }

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using CYVETO.CYVETOFramework;
 
-using CYVETO.DataSets.caMain;
 
 using CYVETO.Client;
 using CYVETO.WinControls.Agendy;

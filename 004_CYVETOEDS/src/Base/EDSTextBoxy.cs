@@ -32,6 +32,23 @@ namespace CYVETO.EDS.Base
 			this.errorMessage = text;
 		}
 
+		/// <summary>
+		/// Číselná hodnota pole s číselnou maskou (např. '%#18,9kl ').
+		/// </summary>
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		[Browsable(false)]
+		public decimal Hodnota
+		{
+			get
+			{
+				return (decimal)this.CiselnaHodnota;
+			}
+			set
+			{
+				this.CiselnaHodnota = (double)value;
+			}
+		}
+
 	}
 
 	public class txtEvidencniCisloEDS : IsTextBoxMask

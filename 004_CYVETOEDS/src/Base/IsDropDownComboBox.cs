@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using CYVETO.WinControls.Custom;
 using CYVETO.Sys;
-using CYVETO.EDS.Config;
 
 namespace CYVETO.EDS.Base
 {

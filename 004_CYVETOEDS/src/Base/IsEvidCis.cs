@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using CYVETO.Sys;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.UserFunctions;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Prizpusobeni;
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Prizpusobeni;
 using CYVETO.Sys ;
-using CYVETO.CYVETOFramework.UserFunctions;
 using CYVETO.CYVETOFramework;
 
 namespace CYVETO.EDS.Base

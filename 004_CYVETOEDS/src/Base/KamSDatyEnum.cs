@@ -1,6 +1,4 @@
 using System.Xml.Serialization;
-using CYVETO.EDS.Base.Reporty;
-using CYVETO.Objekty;
 
 namespace CYVETO.EDS.Base
 {

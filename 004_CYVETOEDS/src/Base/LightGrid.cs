@@ -204,7 +204,7 @@ namespace CYVETO.EDS.Base
 			string sloupecID = "";
 			if (lightSeznam.JeToAgendaIsprofin())
 			{
-				CYVETO.CYVETOFramework.IsHash hash = lightSeznam.iAgenda.of_GetSQLColumnMapping();
+				IsHash hash = lightSeznam.iAgenda.of_GetSQLColumnMapping();
 				sloupecID = mappingName;
 				if (hash.Count > 0)				
 				{
@@ -449,7 +449,7 @@ namespace CYVETO.EDS.Base
 						lColumn.HeaderText=lpublicNames[i];
 
 						cellFormat = new CellFormat(i, dt.Columns[ldataSetNames[i]].DataType);
-						cellFormat.SetCellFormat += new CYVETO.WinControls.Basic.FormatCellEventHandler(cellFormatHandler);
+						cellFormat.SetCellFormat += new FormatCellEventHandler(cellFormatHandler);
 						cellFormat.MappingName = ldataSetNames[i];
 						cellFormat.HeaderText = lpublicNames[i];
 						cellFormat.NullText = "-----";

@@ -5,15 +5,11 @@ using System.Reflection;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls;
 using CYVETO.WinControls.Basic;
-using CYVETO.WinControls.Global;
-using CYVETO.WinControls.Menu;
-using CYVETO.WinControls.DialogForm;
 
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.CYVETOFramework.TransparentProxy;
 using CYVETO.Sys;
-using CYVETO.DataSets.EDS;
 
 using CYVETO.WinControls.Agendy;
 using CYVETO.Client;
@@ -127,7 +123,7 @@ namespace CYVETO.EDS.Base
                 light = (cLightMenuItem)sender;
                 IDefiniceAgendy defAgendy = AvSeznamDefinovanychAgend.VratDefiniciAgendy(light.UID);
                 if( defAgendy != null )
-                    Agendy.SpustAgendu(defAgendy, this);
+                    CYVETO.Client.Agendy.SpustAgendu(defAgendy, this);
             }
         }
 

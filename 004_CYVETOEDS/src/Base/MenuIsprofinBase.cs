@@ -7,7 +7,6 @@ using CYVETO.WinControls;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Prizpusobeni;
 using CYVETO.WinControls.Agendy;
-using CYVETO.WinControls.NestedGrid;
 
 namespace CYVETO.EDS.Base
 {

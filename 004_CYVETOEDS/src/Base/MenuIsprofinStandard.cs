@@ -6,7 +6,6 @@ using CYVETO.CYVETOFramework;
 using CYVETO.Prizpusobeni;
 using CYVETO.WinControls;
 using CYVETO.WinControls.Basic;
-using CYVETO.WinControls.NestedGrid;
 using CYVETO.WinControls.Prizpusobeni;
 
 using CYVETO.Sys;

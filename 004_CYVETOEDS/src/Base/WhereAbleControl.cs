@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using CYVETO.WinControls;
-using CYVETO.Reporty.Interface;
 
 namespace CYVETO.EDS.Base 
 {

@@ -5,7 +5,7 @@ using System.Data;
 
 using CYVETO.CYVETOFramework.Security;
 
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using ICSharpCode.SharpZipLib.Zip;
 
 

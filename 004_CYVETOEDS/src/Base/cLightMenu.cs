@@ -6,6 +6,7 @@ using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.TransparentProxy;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Prizpusobeni;
+using CYVETO.Prizpusobeni;
 using CYVETO.Client;
 using CYVETO.WinControls.Report;
 

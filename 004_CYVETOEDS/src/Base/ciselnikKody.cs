@@ -1,6 +1,5 @@
 using CYVETO.CYVETOFramework;
 using System.Windows.Forms;
-using WinControls.Controls.CiselnikyWhereCustom;
 using CYVETO.WinControls.CiselnikyWhere;
 using CYVETO.WinControls.Report;
 using CYVETO.WinControls.Prizpusobeni;

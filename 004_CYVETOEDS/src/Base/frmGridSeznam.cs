@@ -21,7 +21,7 @@ namespace CYVETO.EDS.Base
 		private string[] sDataSetNames;
 		private string[] sGridNames;
 		private string[,] additionalParams;
-		private CYVETO.XAMLControls.Agendy.MenuItemType itemType;
+		private MenuItemType itemType;
 
 		#endregion
 
@@ -39,7 +39,7 @@ namespace CYVETO.EDS.Base
 			}
 		}
 
-		public CYVETO.XAMLControls.Agendy.MenuItemType ItemType
+		public MenuItemType ItemType
 		{
 			get
 			{

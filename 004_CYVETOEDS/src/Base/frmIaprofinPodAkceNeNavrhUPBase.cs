@@ -6,7 +6,6 @@ using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Custom;
 using CYVETO.Sys;
-using CYVETO.Sys.DataCTypes;
 using CYVETO.CYVETOFramework;
 
 namespace CYVETO.EDS.Base

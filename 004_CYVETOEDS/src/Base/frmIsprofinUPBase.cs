@@ -8,7 +8,6 @@ using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Custom;
 using CYVETO.Sys;
-using CYVETO.Sys.DataCTypes;
 using CYVETO.Prizpusobeni;
 
 using CYVETO.CYVETOFramework;
@@ -107,7 +106,7 @@ namespace CYVETO.EDS.Base
 				this.ObjektProRefresh = (ISeznamSCudly)Agenda.Seznam;
 		}
 
-		private CYVETO.XAMLControls.Agendy.MenuItemType itemType;
+		private MenuItemType itemType;
 		public MenuItemType ItemType
 		{
 			get

@@ -2,7 +2,6 @@ using CYVETO.WinControls.CiselnikyWhere;
 using CYVETO.EDS.Ciselniky;
 using CYVETO.CYVETOFramework;
 using WinControls;
-using CYVETO.WinControls.Zarizeni;
 
 namespace CYVETO.EDS.Ciselniky
 {

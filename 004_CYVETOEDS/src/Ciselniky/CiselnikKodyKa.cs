@@ -9,10 +9,7 @@ using CYVETO.Sys;
 using CYVETO.WinControls;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Basic;
-using CYVETO.WinControls.NestedGrid;
-using CYVETO.WinControls.ReportingObjects.FlavorInterface;
 using CYVETO.WinControls.Prizpusobeni;
-using CYVETO.WinControls.Basic.StatusListBox;
 
 namespace CYVETO.EDS.Ciselniky
 {
@@ -20,7 +17,7 @@ namespace CYVETO.EDS.Ciselniky
     /// Budget chapter lookup keyed by id, showing kod_ka with popis as detail.
     /// </summary>
     [CYVETO.Sys.XamlPrizpusobeni.MDANameAttribute("EDSBase:CiselnikKodyKapitoly")]
-    public class CiselnikKodyKa : CYVETO.WinControls.Ciselniky.ciselnikPredek
+    public class CiselnikKodyKa : ciselnikPredek
 	{
        	private System.ComponentModel.Container components ;
 

@@ -1,12 +1,9 @@
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-using CYVETO.RP.Base;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Custom;
-using CYVETO.WinControls.Base;
 using CYVETO.WinControls.Interfaces;
-using CYVETO.WinControls.RunTime;
 using CYVETO.Sys;
 
 

@@ -2,12 +2,9 @@ using System.Data;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using CYVETO.Sys;
-using CYVETO.RP.Base;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Custom;
-using CYVETO.WinControls.Base;
 using CYVETO.WinControls.Interfaces;
-using CYVETO.WinControls.RunTime;
 
 
 namespace CYVETO.EDS.Ciselniky {

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using CYVETO.WinControls;
 using CYVETO.WinControls.Prizpusobeni;
-using CYVETO.EDS.Modely.SkupinaDokladu;
 
 namespace CYVETO.EDS.Ciselniky
 {

@@ -6,10 +6,7 @@ using CYVETO.CYVETOFramework;
 using CYVETO.WinControls;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Basic;
-using CYVETO.WinControls.NestedGrid;
-using CYVETO.WinControls.ReportingObjects.FlavorInterface;
 using CYVETO.WinControls.Prizpusobeni;
-using CYVETO.WinControls.Basic.StatusListBox;
 
 namespace CYVETO.EDS.Ciselniky
 {

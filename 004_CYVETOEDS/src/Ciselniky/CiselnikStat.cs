@@ -1,6 +1,3 @@
-using CYVETO.RP.Base;
-using CYVETO.WinControls.Base;
-using CYVETO.Ciselniky;
 
 namespace CYVETO.EDS.Ciselniky {
 	//CiselnikStat

@@ -1,11 +1,8 @@
-using CYVETO.Ciselniky;
 using CYVETO.WinControls.Custom;
 using CYVETO.Sys;
-using CYVETO.WinControls.Data;
 using CYVETO.CYVETOFramework;
 using System.Windows.Forms;
 using CYVETO.CYVETOFramework.Interfaces;
-using CYVETO.WinControls.Base;
 
 namespace CYVETO.EDS.Ciselniky {
     /// <summary>

@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Custom;
-using CYVETO.WinControls.Base;
 using CYVETO.WinControls.Interfaces;
-using CYVETO.WinControls.RunTime;
 using CYVETO.Sys;
 
 namespace CYVETO.EDS.Ciselniky {

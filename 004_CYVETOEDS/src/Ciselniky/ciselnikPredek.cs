@@ -3,10 +3,8 @@ using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.CYVETOFramework.TransparentProxy;
 
 using CYVETO.WinControls.Custom;
-using CYVETO.WinControls.Dialogs;
 using CYVETO.WinControls.Interfaces;
 
-using CYVETO.DataSets.EDS.ciselnikDS;
 
 using CYVETO.EDS.Base;
 

@@ -2,7 +2,6 @@
 using System.Windows.Forms;
 using System.Reflection;
 using CYVETO.CYVETOFramework;
-using CYVETO.Sys.SharedServer;
 using CYVETO.Sys;
 using CYVETO.WinControls.Interfaces;
 #endregion

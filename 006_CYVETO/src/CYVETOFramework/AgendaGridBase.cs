@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using CYVETO.Prizpusobeni;
-using CYVETO.CYVETOFramework.WinControls.Custom;
-using CYVETO.CYVETOSharedClasses;
 using CYVETO.Sys;
 using CYVETO.WinControls;
 using CYVETO.WinControls.Agendy;

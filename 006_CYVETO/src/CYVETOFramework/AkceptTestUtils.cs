@@ -194,7 +194,7 @@ namespace CYVETO.CYVETOFramework
         /// Marks a method as a test action. One method may carry several labels.
         /// </summary>
         [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
-        public class TestMethod : Attribute
+        public class TestMethod : System.Attribute
         {
             private string testLabel;
 

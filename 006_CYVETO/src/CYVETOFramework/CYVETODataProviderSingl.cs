@@ -10,7 +10,6 @@ using System.Collections.Generic;
 
 using CYVETO.Sys;
 
-using CYVETO.CYVETOFramework.Managment;
 using CYVETO.CYVETOFramework.CYVETODataProviders;
 
 namespace CYVETO.CYVETOFramework {
@@ -148,6 +147,9 @@ namespace CYVETO.CYVETOFramework {
 			, Mixed
 
 			, SpecificUser
+
+			/// <summary>Uživatel zastupuje jiného uživatele (totéž jako SpecificUser).</summary>
+			, ZastupujeSe = SpecificUser
 		}
 
 		public InnerSession()

@@ -313,7 +313,7 @@ namespace CYVETO.CYVETOFramework
             }
         }
 
-        static public object Invoke(Type _typ, string metoda, object[] _params)
+        static public object Invoke(Type _typ, string metoda, params object[] _params)
         {
             CYVETO.Sys.HookAssembly.HookAssemblyResolve();
             CYVETO.Sys.Data.CYVETOUnhandledException.HandleUnhandledExceptions();

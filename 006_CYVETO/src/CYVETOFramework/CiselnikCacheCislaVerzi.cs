@@ -1,6 +1,5 @@
 using System.Data;
 using CYVETO.CYVETOFramework.Attribute;
-using CYVETO.CYVETOFramework.SerializationCLS.TypedData;
 
 // Rozhrani ciselniku
 namespace CYVETO.CYVETOFramework {

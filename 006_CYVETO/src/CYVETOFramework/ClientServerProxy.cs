@@ -6,7 +6,7 @@ using CrystalDecisions.CrystalReports.Engine;
 using System.Runtime.Remoting;
 using CYVETO.CYVETOFramework.ServerClasses;
 using System.Reflection;
-using CYVETO.Prizpusobeni.CYVETOAplication; 
+using static CYVETO.Prizpusobeni.CYVETOAplication; 
 using System.Reflection.Emit;
 using System.Collections.Generic;
 using System.Web;
@@ -344,10 +344,10 @@ namespace CYVETO.CYVETOFramework
             }
         }
 
-        public static CYVETO.CYVETOFramework.ServerClasses.cUcetniRok PrepnoutNa(CYVETO.CYVETOFramework.ServerClasses.cUcetniRok rok, string NewUcRok_id)
+        public static cUcetniRok PrepnoutNa(cUcetniRok rok, string NewUcRok_id)
         {
             if (AvTrace.OnlyOneProxy)
-                return (CYVETO.CYVETOFramework.ServerClasses.cUcetniRok)CallProcedure.Invoke(typeof(cUcetniRokSingl), "PrepnoutNa", new object[] { rok, NewUcRok_id });
+                return (cUcetniRok)CallProcedure.Invoke(typeof(cUcetniRokSingl), "PrepnoutNa", new object[] { rok, NewUcRok_id });
             else
             {
                 cUcetniRokSingl obj = new cUcetniRokSingl();
@@ -355,10 +355,10 @@ namespace CYVETO.CYVETOFramework
             }
         }
 
-        public static CYVETO.CYVETOFramework.ServerClasses.cUcetniRok SchvalitUzaverku(CYVETO.CYVETOFramework.ServerClasses.cUcetniRok rok, bool ulozitRok)
+        public static cUcetniRok SchvalitUzaverku(cUcetniRok rok, bool ulozitRok)
         {
             if (AvTrace.OnlyOneProxy)
-                return (CYVETO.CYVETOFramework.ServerClasses.cUcetniRok)CallProcedure.Invoke(typeof(cUcetniRokSingl), "SchvalitUzaverku", new object[] { rok, ulozitRok });
+                return (cUcetniRok)CallProcedure.Invoke(typeof(cUcetniRokSingl), "SchvalitUzaverku", new object[] { rok, ulozitRok });
             else
             {
                 cUcetniRokSingl obj = new cUcetniRokSingl();

@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 
 using CYVETO.CYVETOFramework.Attribute;
-using CYVETO.CYVETOFramework.ReadServerFile_Proxy;
 
 namespace CYVETO.CYVETOFramework {
   [ServerSideAttribute(ServerMode.MultipleCall)]

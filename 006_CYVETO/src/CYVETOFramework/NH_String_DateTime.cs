@@ -1,5 +1,4 @@
 using System;
-using CYVETO.Addr;
 
 namespace CYVETO.CYVETOFramework
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using CYVETO.CYVETOFramework.CYVETODataProviders;
 using CYVETO.Sys;
 
-using CYVETO.CYVETOFramework.Managment;
 
 using CYVETO.CYVETOFramework.CYVETODataCommunicationTypes;
 namespace CYVETO.CYVETOFramework

@@ -36,7 +36,9 @@ namespace CYVETO.CYVETOFramework
 		#region Inicializace agendy
 		public enum NoInitializeEnum
 		{
-			True, False
+			True, False,
+			/// <summary>Agenda se inicializuje normálně (totéž jako False).</summary>
+			init = False
 		}
 
 		protected Hashtable hashTableZKonstruktoru;
@@ -74,7 +76,7 @@ namespace CYVETO.CYVETOFramework
 		/// </summary>
 		public PraAgenda(IDefiniceAgendy agenda,CYVETO.WinControls.Custom.DefiniceParametruProAgendu parametryProAgendu)
 		{
-			CYVETO.Sys.AvTrace.WriteToTrace("Konstruktor", this, CYVETO.Servis.Session.Current.ID.ToString());
+			CYVETO.Sys.AvTrace.WriteToTrace("Konstruktor", this, Session.Current.ID.ToString());
 
 			this.ID = agenda.ID;
 			this.IDForXML = agenda.ID;
@@ -88,7 +90,7 @@ namespace CYVETO.CYVETOFramework
 
 			KontrolaPameti.ZapisObjektDoTabulky(this.guid, "Agenda " + this.Label);
 		
-			CYVETO.Servis.cUserActivity.ZalogujAkci(CYVETO.Servis.Session.Current.ID, "OPEN", this.ID, null);
+			CYVETO.Servis.cUserActivity.ZalogujAkci(Session.Current.ID, "OPEN", this.ID, null);
 		}
 
 
@@ -284,7 +286,7 @@ namespace CYVETO.CYVETOFramework
 		{
 			odstranSiObjektyVolano=true;
 
-			CYVETO.Servis.cUserActivity.ZalogujAkci(CYVETO.Servis.Session.Current.ID, "CLOSE", this.ID, null);
+			CYVETO.Servis.cUserActivity.ZalogujAkci(Session.Current.ID, "CLOSE", this.ID, null);
 
 			try
 			{
@@ -836,7 +838,7 @@ namespace CYVETO.CYVETOFramework
             // Otherwise the current field is returned, which may be null.
             string procedura = ProceduraProNacteni;
             if (!String.IsNullOrEmpty(procedura))
-                oProNacteniDat = new CYVETO.WinControls.Agendy.DataProSeznam(procedura,CYVETO.Servis.Session.Current.ID);
+                oProNacteniDat = new CYVETO.WinControls.Agendy.DataProSeznam(procedura,Session.Current.ID);
             return oProNacteniDat;
         }
         #endregion
@@ -866,7 +868,7 @@ namespace CYVETO.CYVETOFramework
             Type t = GetTypeOfEditForm();
             if (t != null)
             {
-                res = AvItem.VytvorFormZTypu(this, t);
+                res = CYVETO.XAMLControls.Agendy.AvItem.VytvorFormZTypu(this, t);
             }
             return res;
         }
@@ -924,7 +926,7 @@ namespace CYVETO.CYVETOFramework
                 }
                 catch(Exception ex)
                 {
-                    CYVETOError.UserErrors(ex,CYVETO.Servis.Session.Current.ID,CYVETO.Servis.Session.Current.LoginName);
+                    CYVETOError.UserErrors(ex,Session.Current.ID,Session.Current.LoginName);
                 }
             }
             return res;
@@ -965,7 +967,7 @@ namespace CYVETO.CYVETOFramework
 			}
 			catch(Exception ex)
 			{
-				CYVETOError.UserErrors(ex,CYVETO.Servis.Session.Current.ID,CYVETO.Servis.Session.Current.LoginName);
+				CYVETOError.UserErrors(ex,Session.Current.ID,Session.Current.LoginName);
 			}
 		}
 
@@ -1004,7 +1006,7 @@ namespace CYVETO.CYVETOFramework
 			}
 			catch(Exception ex)
 			{
-				CYVETOError.UserErrors(ex,CYVETO.Servis.Session.Current.ID,CYVETO.Servis.Session.Current.LoginName);
+				CYVETOError.UserErrors(ex,Session.Current.ID,Session.Current.LoginName);
 			}
 		}
 		#endregion

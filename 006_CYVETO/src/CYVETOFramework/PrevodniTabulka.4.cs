@@ -2,7 +2,6 @@ namespace CYVETO.CYVETOFramework
 {
 	using System.Data.SqlClient;
 	using System.Windows.Forms;
-	using CYVETO.CYVETOServerClasses;
 
 	/// <summary>
 	/// Summary description for PrevodniTabulka.

@@ -1,16 +1,12 @@
 using System;
 using System.Data;
 using System.Runtime.InteropServices;
-using CYVETO.CYVETOUtils2008;
 using CYVETO.Sys;
-using CYVETO.Sys.Cache;
 using CYVETO.Sys.Data;
 using CYVETO.CYVETOFramework;
 using System.Collections.Generic;
 using CYVETO.CYVETOFramework.Attribute;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.CYVETOFramework.Error;
-using CYVETO.Sys.Security;
 
 namespace CYVETO.CYVETOFramework
 {

@@ -7,15 +7,8 @@ using CYVETO.Prizpusobeni;//CYVETOErrorEnum
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Attribute;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.CYVETOFramework.Error;
-using CYVETO.CYVETOServerClasses;
-using CYVETO.CYVETOUtils2008;
-using CYVETO.CYVETOUtils2008.UtilityProxy;
-using CYVETO.SecCore;
-using CYVETO.SecCore.Data;
 using CYVETO.Sys;
 using CYVETO.Sys.Data;
-using CYVETO.Sys.Security;
 
 namespace CYVETO.CYVETOFramework
 {

@@ -8,11 +8,9 @@ using CYVETO.CYVETOFramework;
 using System.Data;
 using CYVETO.Sys;
 using CYVETO.Sys.Data;
-using CYVETO.Common;
 using CYVETO.WinControls;
 using CYVETO.WinControls.Interfaces;
 using System.CodeDom;
-using CYVETO.Sys.SharedServer;
 
 namespace CYVETO.CYVETOFramework
 {

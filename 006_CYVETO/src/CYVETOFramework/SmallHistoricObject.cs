@@ -8,14 +8,7 @@ using System.Windows.Forms;
 
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.CYVETOFramework.Base;
 using CYVETO.CYVETOFramework.Attribute;
-using CYVETO.CYVETOFramework.DataComm;
-using CYVETO.CYVETOFramework.UI;
-using CYVETO.CYVETOFramework.Collection;
-using CYVETO.CYVETOFramework.Parameters;
-using CYVETO.CYVETOFramework.Event;
-using CYVETO.CYVETOFramework.Enum;
 using CYVETO.Sys;
 using CYVETO.Sys.Data;
 
@@ -221,10 +214,10 @@ namespace CYVETO.CYVETOFramework
             if (string.IsNullOrEmpty(textSQL))
             {
               historieObjektu = item.TableName.ToString();
-              UserLogin = this.ServerSession.GetUserLoginName(this.SessionId);
-              UserId = this.ServerSession.GetUserID(this.SessionId);
-              UserLoginZastupovany = this.ServerSession.GetUserLoginNameZastupovany(this.SessionId);
-              UserIdZastupovany = this.ServerSession.GetUserIDZastupovany(this.SessionId);
+              UserLogin = ServerSession.GetUserLoginName(this.SessionId);
+              UserId = ServerSession.GetUserID(this.SessionId);
+              UserLoginZastupovany = ServerSession.GetUserLoginNameZastupovany(this.SessionId);
+              UserIdZastupovany = ServerSession.GetUserIDZastupovany(this.SessionId);
             }
             string StaraHodnota = "null";
             if (item.StaraHodnota != null)
@@ -302,7 +295,7 @@ namespace CYVETO.CYVETOFramework
     /// />
     public virtual void ClientHardDelete(string guid)
     {
-      if (this.Session.IsClient)
+      if (Session.IsClient)
       {
         CYVETO.CYVETOFramework.cBaseDataCommunicationSingle_Proxy.HardDelete(this);
       }

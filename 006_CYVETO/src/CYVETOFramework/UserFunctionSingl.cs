@@ -11,19 +11,15 @@ using System.Data.SqlClient;
 #if SQL2005ATTRIBUTES
 using Microsoft.ApplicationBlocks.Data;
 #else
-using CYVETO.WinControls.Data;
 #endif
 using CYVETO.Sys;
 using CYVETO.WinControls;
 using System.Windows.Forms;
 using System.Management;
 using System.IO;
-using CYVETO.Prizpusobeni.WCFServiceStorage;
-using CYVETO.Prizpusobeni.WCFInterface;
 using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.CYVETOFramework.Attribute;
 using System.ServiceModel.Description;
-using CYVETO.CYVETOFramework.WCF;
 using CYVETO.Prizpusobeni;
 using System.IO.MemoryMappedFiles;
 

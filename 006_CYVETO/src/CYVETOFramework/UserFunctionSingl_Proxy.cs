@@ -1,11 +1,6 @@
 using System.Collections;
-using CYVETODataCommunication;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using CYVETOServerClasses;
-using CYVETOCommunication.CommunicationWrappers.BusinessSupplementoryWrapper;
-using CYVETOCommunication.CommunicationWrappers.FrameWorkServerEngineWrapper;
-using CYVETOCommunication.CommunicationWrappers;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.TransparentProxy;
 using CYVETO.Sys;

@@ -4,8 +4,6 @@ namespace CYVETO.CYVETOFramework
 	using System.Collections.Generic;
 	using System.Data;
 
-	using CYVETO.ClassFw;
-	using CYVETO.Exceptions;
 	using CYVETO.Sys.Data;
 
 	using CYVETO.CYVETOFramework.Attribute;

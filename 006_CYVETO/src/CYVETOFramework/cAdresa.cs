@@ -2,9 +2,7 @@ using System;
 using System.Data;
 using CYVETO.Sys.Data;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.CYVETOFramework.DSTypes;
 using System.Windows.Forms;
-using CYVETO.CYVETOFramework.CRUD.BETypes;
 
 namespace CYVETO.CYVETOFramework
 {

@@ -294,7 +294,7 @@ namespace CYVETO.CYVETOFramework
 
 			// Single quotes are doubled because the id is pasted into the filter text; true when
 			// at least one non-deleted-or-deleted row has hlavniUcet=1 for this partner.
-			return CYVETO.CYVETODataCommunication.GetResultRowCountFromDataStore("cBankovniUcet", session, "[hlavniUcet]=1 and [idObjektu]='"+cPartner_id.Replace("'", "''")+"'",null) > 0;
+			return CYVETODataCommunication.GetResultRowCountFromDataStore("cBankovniUcet", session, "[hlavniUcet]=1 and [idObjektu]='"+cPartner_id.Replace("'", "''")+"'",null) > 0;
             
 		}	
           

@@ -4,7 +4,6 @@ using System.Data.OleDb;
 using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.CYVETOFramework.Attribute;
 using System.IO;
-using CYVETO.CYVETOFramework.Static;
 
 
 namespace CYVETO.CYVETOFramework

@@ -6,7 +6,6 @@ using System.Data.OleDb;
 using System.Windows.Forms;
 using System.Web;
 
-using CYVETO.CYVETOFramework.Static;
 using CYVETO.Sys;
 using CYVETO.CYVETOFramework.CYVETODataProviders;
 

@@ -4,8 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Attribute;
-using CYVETO.CYVETOFramework.CollectionObjects;
-using CYVETO.CYVETOFramework.Consts;
 using CYVETO.CYVETOFramework.CYVETODataProviders;
 using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.CYVETOFramework.Enums;

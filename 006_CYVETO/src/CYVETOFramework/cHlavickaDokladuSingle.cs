@@ -3,16 +3,10 @@ using System.Collections;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using CYVETO.CYVETOFormsUI;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.StaticFunctions;
-using CYVETO.CYVETOFramework.Server;
-using CYVETO.CYVETOFramework.Server.StaticFunctions;
 using CYVETO.Prizpusobeni;
-using CYVETO.Prizpusobeni.Interfaces;
 using CYVETO.CYVETOFramework.Attribute;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.CYVETOFramework.Server.NH;
 
 
 namespace CYVETO.CYVETOFramework

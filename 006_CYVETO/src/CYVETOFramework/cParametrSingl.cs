@@ -6,7 +6,6 @@ using CYVETO.Sys.Data;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Attribute;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.CYVETOFramework.DataComm;
 
 #endregion
 namespace CYVETO.CYVETOFramework

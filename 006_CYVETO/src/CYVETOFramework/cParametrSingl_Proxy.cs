@@ -1,9 +1,5 @@
 using CYVETO.CYVETOFramework;
-using CYVETOCommunication.CommunicationWrappers;
-using CYVETOCommunication.CommunicationWrappers.FrameWorkServerEngineWrapper;
-using CYVETOCommunication.CommunicationWrappers.BusinessSupplementoryWrapper;
 using System.Security.Principal;
-using CYVETO.CYVETOFramework.Zpravy;
 using CYVETO.CYVETOFramework.TransparentProxy;
 using CYVETO.Sys;
 

@@ -5,9 +5,7 @@ using System.Linq;
 using System.Reflection;
 using CYVETO.CYVETOFramework;
 using CYVETO.Sys;
-using CYVETO.LanbeVan.IN_OUT;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.CYVETOFramework.License;
 
 
 namespace CYVETO.CYVETOFramework
@@ -372,7 +370,7 @@ namespace CYVETO.CYVETOFramework
                             // searched, which matches the protected virtual job methods above.
                             foreach (MethodInfo met in type.GetMethods(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly))
                             {
-                                foreach (Attribute attr in met.GetCustomAttributes(true))
+                                foreach (System.Attribute attr in met.GetCustomAttributes(true))
                                 {
                                     SchedulerMethodAttribute schdAtr = attr as SchedulerMethodAttribute;
                                     if (schdAtr != null)

@@ -3,11 +3,6 @@ namespace CYVETO.CYVETOFramework
 	using System;
 	using System.Data;
 
-	using CYVETO.Audit.Server;
-	using CYVETO.ClassFw;
-	using CYVETO.ClassFw.CollectedInfo;
-	using CYVETO.DataStore.Server;
-	using CYVETO.Exceptions;
 	using CYVETO.CYVETOFramework.Security;
 	using CYVETO.CYVETOFramework.CYVETODataProviders.Utils;
 

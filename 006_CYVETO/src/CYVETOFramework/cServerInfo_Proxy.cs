@@ -195,16 +195,16 @@ namespace CYVETO.CYVETOFramework
        /// GetAvPerformanceCounterLength reports, and a caller that loops over counters should read
        /// that length first.
        /// </summary>
-       public static  CYVETO.Sys.AvPerformanceCounter GetAvPerformanceCounter(int index)
+       public static  AvPerformanceCounter GetAvPerformanceCounter(int index)
         {
             if (AvTrace.OnlyOneProxy)
             {
-                return (CYVETO.Sys.AvPerformanceCounter)CallProcedure.Invoke(typeof(cServerInfo), "GetAvPerformanceCounter", new object[] { index });
+                return (AvPerformanceCounter)CallProcedure.Invoke(typeof(cServerInfo), "GetAvPerformanceCounter", new object[] { index });
             }
             else
             {
                 cServerInfo tmp = new cServerInfo();
-                return (CYVETO.Sys.AvPerformanceCounter)tmp.GetAvPerformanceCounter(index);
+                return (AvPerformanceCounter)tmp.GetAvPerformanceCounter(index);
             }
         }
        /// <summary>

@@ -10,7 +10,7 @@ namespace CYVETO.CYVETOFramework
         [MethodSinglAttribute]
         public void SaveSelectedStred(DBGuid sId, DataTable tmpDataTable, string sestava, bool ok)
         {
-            cBaseDataCommunication.SpustSQLProceduru("dsp_cStrediskaVyberObj_delete", new object[] { sId, sestava });
+            cBaseDataCommunication.SpustSQLProceduru("dsp_cStrediskaVyberObj_delete", sId, sestava);
             try
             {
                 if (ok)

@@ -1,4 +1,3 @@
-using CYVETO.LanbeVan.PodVyrBaliciMat;
 using CYVETO.LanbeVan.PodvojneUcetnictvi;
 using CYVETO.Sys;
 using System;

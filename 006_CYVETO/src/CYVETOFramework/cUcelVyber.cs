@@ -18,7 +18,7 @@ namespace CYVETO.CYVETOFramework
 	///<Code_Version>Version = 1.2.0.8950</Code_Version>
 	///<Code_Date>2004.01.08 14:24:18</Code_Date>
 	[Serializable()]
-	public class cUcelVyber : CYVETO.Sys.Data.SmallBaseObject
+	public class cUcelVyber : SmallBaseObject
 	{
 		///<summary>
 		///Konstruktor objektu cUcelVyber

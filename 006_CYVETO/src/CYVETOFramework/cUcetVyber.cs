@@ -5,10 +5,7 @@ using System.Data;
 
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.CYVETOFramework.Base;
 using CYVETO.CYVETOFramework.Attribute;
-using CYVETO.CYVETOFramework.Collection;
-using CYVETO.CYVETOFramework.DataComm;
 using CYVETO.Sys;
 using CYVETO.Sys.Data;
 

@@ -5,10 +5,7 @@ using System.Data;
 
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.CYVETOFramework.Base;
 using CYVETO.CYVETOFramework.Attribute;
-using CYVETO.CYVETOFramework.Collection;
-using CYVETO.CYVETOFramework.DataComm;
 using CYVETO.CYVETOFramework.Security;
 using CYVETO.Sys;
 using CYVETO.Sys.Data;
@@ -85,7 +82,7 @@ namespace CYVETO.CYVETOFramework
     /// </summary>
     private void checkBeforeSave()
     {
-      if (this.Deleted.Value)
+      if (this.Deleted.IsTrue)
       {
         try
         {

@@ -5,7 +5,6 @@ using CYVETO.CYVETOFramework.Excel;
 using System.Data;
 using CYVETO.LanbeVan.Vis;
 using System.Windows.Forms;
-using CYVETO.CYVETOFramework.ConnectionManager;
 using CYVETO.CYVETOFramework.Attribute;
 
 namespace CYVETO.CYVETOFramework

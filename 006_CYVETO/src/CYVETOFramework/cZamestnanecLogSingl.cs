@@ -124,10 +124,10 @@ namespace CYVETO.CYVETOFramework
               o.CZamestnanec_id = cZamestnanecId;
               // When this runs with nezname true, log is still null here and this line throws,
               // which the catch below absorbs.
-              o.DatumOd = cVisOfficeUtils.ZaokrouhliNaMinuty(log.PrvniPrihlaseni);
+              o.DatumOd = cVisOfficeUtils.ZaokrouhliNaMinuty((DateTime)log.PrvniPrihlaseni);
               // A new entry starts at the rounded first login and gets an 8.5 hour span, e.g.
               // 07:12 gives 07:12–15:42.
-              o.DatumDo = cVisOfficeUtils.ProdluzDatumOCas(o.DatumOd, cVisOfficeUtils.CasPosunu.o8_5h);
+              o.DatumDo = cVisOfficeUtils.ProdluzDatumOCas((DateTime)o.DatumOd, cVisOfficeUtils.CasPosunu.o8_5h);
               o.Pracovni = true;
               // atributy automatické činnosti které jsem konfiguroval
               o.CVisOfficeDochazkaMisto_id = dr.Rows[0]["cVisOfficeDochazkaMisto_id"].ToString();
@@ -147,9 +147,9 @@ namespace CYVETO.CYVETOFramework
                 {
                   // Within the first 8.5 hours the end stays at start + 8.5 h; afterwards a passed
                   // end is pushed to now + 1 h, e.g. start 07:00, now 16:10 gives end 17:10.
-                  if (cVisOfficeUtils.ProdluzDatumOCas(o.DatumOd, cVisOfficeUtils.CasPosunu.o8_5h).CompareTo(hnedTeda) > 0)
+                  if (cVisOfficeUtils.ProdluzDatumOCas((DateTime)o.DatumOd, cVisOfficeUtils.CasPosunu.o8_5h).CompareTo(hnedTeda) > 0)
                   {
-                    o.DatumDo = cVisOfficeUtils.ProdluzDatumOCas(o.DatumOd, cVisOfficeUtils.CasPosunu.o8_5h);
+                    o.DatumDo = cVisOfficeUtils.ProdluzDatumOCas((DateTime)o.DatumOd, cVisOfficeUtils.CasPosunu.o8_5h);
                   }
                   else
                   {
@@ -277,8 +277,8 @@ namespace CYVETO.CYVETOFramework
                 {
                   //vivnorím
                   o.CZamestnanec_id = cZamestnanecId;
-                  o.DatumOd = cVisOfficeUtils.ZaokrouhliNaMinuty(log.PrvniPrihlaseni);
-                  o.DatumDo = cVisOfficeUtils.ProdluzDatumOCas(o.DatumOd, cVisOfficeUtils.CasPosunu.o8_5h);
+                  o.DatumOd = cVisOfficeUtils.ZaokrouhliNaMinuty((DateTime)log.PrvniPrihlaseni);
+                  o.DatumDo = cVisOfficeUtils.ProdluzDatumOCas((DateTime)o.DatumOd, cVisOfficeUtils.CasPosunu.o8_5h);
                   o.Pracovni = true;
                   // atributy automatické činnosti které jsem konfiguroval
                   o.CVisOfficeDochazkaMisto_id = dr.Rows[0]["cVisOfficeDochazkaMisto_id"].ToString();

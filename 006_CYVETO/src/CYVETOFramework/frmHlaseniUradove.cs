@@ -110,8 +110,8 @@ namespace CYVETO.CYVETOFramework
 			
 
 			//naplneni labelu daty
-			this.userInfo = Libraries.Reading.Communication.cBaseDataCommunication.VratTabulkuZSQL(this.session_ID.ToString(), "cUserInfo", this.session_ID);
-			this.modul = Libraries.Reading.Communication.cBaseDataCommunication.VratTabulkuZSQL("cModul", this.session_ID);
+			this.userInfo = cBaseDataCommunication.VratTabulkuZSQL(this.session_ID.ToString(), "cUserInfo", this.session_ID);
+			this.modul = cBaseDataCommunication.VratTabulkuZSQL("cModul", this.session_ID);
 
 			// With no user-info row the organisation and login boxes stay empty, so checkControl
 			// will reject the form; btnOK_Click reads row 0 without a further check.
@@ -168,8 +168,8 @@ namespace CYVETO.CYVETOFramework
 			}
 			catch(Exception ex)
 			{
-				if(CYVETO.Server.Session.IsClient)
-					CYVETOError.UserErrors(ex, CYVETO.Server.Session.Current.ID, CYVETO.Server.Session.Current.LoginName);
+				if(Session.IsClient)
+					CYVETOError.UserErrors(ex, Session.Current.ID, Session.Current.LoginName);
 			}
 			if( disposing )
 			{

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using CYVETOUtils;
-using CYVETOUtils.UserMessages;
 using CrystalDecisions.CrystalReports.Engine;
 
 namespace CYVETO.CYVETOFramework

@@ -1381,13 +1381,18 @@ namespace CYVETO.CYVETOFramework
 			Rpt,
 			Pdf,
 			Doc,
-			Html
+			Html,
+			/// <summary>Sestava Crystal Reports (totéž jako Rpt).</summary>
+			CrystalReports = Rpt
 		}
 
 		public enum ReportOutputs
 		{
 			Preview,
-			Printer
+			Printer,
+			ExportToPdf,
+			/// <summary>Náhled v prohlížeči (totéž jako Preview).</summary>
+			ro_Viewer = Preview
 		}
 
 		public enum SideProcessings
@@ -1399,7 +1404,11 @@ namespace CYVETO.CYVETOFramework
 		public enum ReportPaperOrientations
 		{
 			Portrait,
-			Landscape
+			Landscape,
+			/// <summary>Na šířku (totéž jako Landscape).</summary>
+			Horizontal = Landscape,
+			ReportPaperOrientations_Portrait = Portrait,
+			ReportPaperOrientations_Landscape = Landscape
 		}
 		#endregion
 

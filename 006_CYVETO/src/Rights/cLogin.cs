@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.ManagingObjects;
 using CYVETO.CYVETOFramework.CYVETODataProviders;
 using CYVETO.CYVETOFramework.CYVETODataProviders.Utils;
-using CYVETO.CYVETOFramework.CYVETODataProviders.CYVETODataProviderFactory;
 
 using System.Security.Principal;
 using System.Data;
@@ -14,13 +12,10 @@ using System.Windows.Forms;
 using CYVETO.Sys;
 using CYVETO.Sys.Data;
 
-using CYVETO.CYVETOFramework.Remoting;
 
 using System.Security.Cryptography;
 
-using CYVETO.CYVETOTools;
 
-using CYVETO.CYVETOUtils2008;
 
 
  namespace CYVETO.Rights {

@@ -10,7 +10,7 @@ using System.Security.Permissions;
 using System.Runtime;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Attribute;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 using CYVETO.CYVETOFramework.Security;
 
 
@@ -171,7 +171,7 @@ namespace CYVETO.Rights
                 cUzivatel_id = null;
             }
 
-            vysledek = cBaseDataCommunication.GetResultRowCountFromDataStore("cOverHeslo", sId, cUzivatel_id, null, parameters);
+            vysledek = CYVETODataCommunication.GetResultRowCountFromDataStore("cOverHeslo", sId, cUzivatel_id, null, parameters);
 
 			if (vysledek > 0)
 			{

@@ -8,13 +8,11 @@ using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Attribute;
 using CYVETO.CYVETOFramework.Interfaces;
 
-using CYVETO.CYVETOFramework.ReportUtility;
+using static CYVETO.CYVETOFramework.ReportUtility;
 using CYVETO.CYVETOFramework.Exceptions;
 
 using CYVETO.Sys.Data;
 using CYVETO.CYVETOFramework.Excel;
-using CYVETO.Sys.Excel;
-using CYVETO.Sys.Exceptions;
 
 namespace CYVETO.Sestavy
 {

@@ -1,7 +1,7 @@
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.Server.StaticFunctions;
 using CYVETO.Prizpusobeni;
 using CYVETO.Servis;
+using Session = CYVETO.CYVETOFramework.Session;
 using System.Data;
 
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using CrystalDecisions.Shared;
-using CYVETO.DTO.Sestavy;
-using CYVETO.Sestavy.Interakce;
 using CYVETO.Sys;
 
 namespace CYVETO.Sestavy

@@ -7,7 +7,6 @@ using System.Reflection;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Attribute;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.Sys.Text;
 
 namespace CYVETO.Sestavy
 {

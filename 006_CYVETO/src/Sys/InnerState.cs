@@ -11,9 +11,8 @@ using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using CYVETO.CYVETOFramework.CYVETODataProviders.Utils;
 using Timer = System.Timers.Timer;
-using CYVETO.CYVETOFramework.CYVETODataCommunication;
+using static CYVETO.CYVETOFramework.CYVETODataCommunication;
 using System.IO;
-using CYVETO.CYVETONineRays.ol;
 using CYVETO.Sys.Data;
 
 namespace CYVETO.Sys

@@ -3,14 +3,16 @@ using System.Data;
 using System.IO;
 using System.Text;
 using CYVETO.CYVETOFramework;
+using CYVETO.Prizpusobeni;
 
 namespace CYVETO.Sys
 {
     /// <summary>
     /// Statický přístup ke sdíleným tabulkám a semaforům state serveru (innerStateServerSingl).
     /// Řádky putují mezi klientem a serverem jako DataSet s jedním řádkem.
+    /// Instance se registruje v CYVETOAplication jako IStateServer.
     /// </summary>
-    public class StateServer
+    public class StateServer : IStateServer
     {
         #region Semafor
         /// <summary>
@@ -95,6 +97,11 @@ namespace CYVETO.Sys
         public static DataRow GetDataRow(string tableName, object klic, bool new_row)
         {
             return getDataRowFromDataSet(innerStateServerSingl_Proxy.GetDataRow(tableName, klic, new_row));
+        }
+
+        DataRow IStateServer.GetDataRow(string tableName, object klic)
+        {
+            return GetDataRow(tableName, klic);
         }
 
         public static void SetValue(string tableName, string columnName, object klic, object value)

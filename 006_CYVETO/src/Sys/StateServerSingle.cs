@@ -3,8 +3,6 @@ using System.Security.Permissions;
 using CYVETO.CYVETOFramework.Attribute;
 using CYVETO.Sys.Data;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.CYVETOFramework.Error;
-using CYVETO.CYVETOServerClasses;
 using System.Security.Cryptography;
 
 namespace CYVETO.Sys

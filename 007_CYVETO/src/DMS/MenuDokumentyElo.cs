@@ -3,13 +3,12 @@ using CYVETO.CYVETOFramework;
 using System.Data;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.Sys;
-using CYVETO.CYVETOFramework.Enviroment;
+using static CYVETO.CYVETOFramework.Enviroment;
 using CYVETO.WinControls.Prizpusobeni;
 using CYVETO.Prizpusobeni;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Custom;
 using CYVETO.LanbeVan.SpisovaSluzba;
-using CYVETO.Prizpusobeni.CYVETOAplication;
 using System.Windows.Forms;
 using System.Collections.Generic;
 

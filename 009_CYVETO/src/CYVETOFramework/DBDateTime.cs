@@ -30,6 +30,20 @@ namespace CYVETO.CYVETOFramework
         }
 
         /// <summary>
+        /// Konstruktor z retezce; stejna pravidla jako implicitni konverze (null, "" a "DBDateTime.Null" daji Null).
+        /// </summary>
+        public DBDateTime(string value)
+        {
+            this = value;
+        }
+
+        /// <summary>
+        /// Nejmensi a nejvetsi datum (napr. pro chybejici meze platnosti).
+        /// </summary>
+        public static readonly DBDateTime MinValue = new DBDateTime(System.DateTime.MinValue);
+        public static readonly DBDateTime MaxValue = new DBDateTime(System.DateTime.MaxValue);
+
+        /// <summary>
         /// Vrati hodnotu true, pokud je promenna nedefinovana.
         /// </summary>
         public bool IsNull

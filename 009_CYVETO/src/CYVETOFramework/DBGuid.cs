@@ -11,10 +11,13 @@ namespace CYVETO.CYVETOFramework
         private bool isAccessDeny;
         public string VnitrniHodnotaNepouzivat{get{return this.value;}set{this.value=value;defined=true;}}
 
-        private DBGuid(string value)
+        /// <summary>
+        /// Stejna pravidla jako implicitni konverze: null, "" a "DBGuid.Null" daji nedefinovanou hodnotu.
+        /// </summary>
+        public DBGuid(string value)
         {
             this.value = value;
-            defined=true;this.isAccessDeny=false;
+            defined=!((value==null) || (value=="") || (value=="DBGuid.Null"));this.isAccessDeny=false;
         }
 
         public bool IsAccessDeny

@@ -737,10 +737,13 @@ namespace CYVETO.CYVETOFramework
 		string value;
 		bool defined;
         private bool isAccessDeny;
-        private DBString(string value) 
+        /// <summary>
+        /// Same rules as the implicit conversion: null, "" and "DBString.Null" give Null.
+        /// </summary>
+        public DBString(string value) 
 		{ 
 			this.value = value; 
-			this.defined = true;
+			this.defined = !(value == null || value == "" || value == "DBString.Null");
             this.isAccessDeny = false;
 		}
 

@@ -256,6 +256,11 @@ namespace CYVETO.Prizpusobeni
             set { clientConfigCache = value; }
         }
 
+        /// <summary>
+        /// Jmeno korenoveho elementu seznamu agend (jeho deti jsou elementy MODUL).
+        /// </summary>
+        public const string xmlModules = "MODULY";
+
         public event EventHandler DBConfigChanged;
 
         /// <summary>
@@ -451,7 +456,25 @@ namespace CYVETO.Prizpusobeni
             NRP = 15,
             Nivna = 16,
             NRPx = 17,
-            eCYVETO = 18
+            eCYVETO = 18,
+            CYVETOIsProfin = 19,
+            Cesty = 20,
+            Client = 21,
+            ClientBillsApproval = 22,
+            ClientBox = 23,
+            LanbevanMaleFirmy = 24,
+            LanbevanMaleFirmy_Vzor = 25,
+            Logistika = 26,
+            NatLagace = 27,
+            OnlyOne = 28,
+            OutlookWeb = 29,
+            PPTFirma = 30,
+            PPTProcess = 31,
+            PPTProcessMoreUsers = 32,
+            PeltaVan = 33,
+            UNIPostMaxiMoreUsers = 34,
+            UNIPostPPTProcessMoreUsers = 35,
+            WebClassic = 36
         }
 
         public enum CYVETOTypRozhrani
@@ -459,13 +482,20 @@ namespace CYVETO.Prizpusobeni
             Wincontrols = 0,
             Web = 1,
             XBAP = 2,
-            WPF = 3
+            WPF = 3,
+            WCF = 4,
+            WebAdmin = 5,
+            cyveto_annoncat_sw = 6
         }
 
         public enum CYVETOTypZobrazeni
         {
             Normal = 0,
-            FlatTabControl = 1
+            FlatTabControl = 1,
+            XP = 2,
+            New = 3,
+            HezkejWindows = 4,
+            AplikaceSAgendami = 5
         }
     }
 

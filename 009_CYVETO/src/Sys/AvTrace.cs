@@ -838,6 +838,36 @@ namespace CYVETO.Sys
         {
             WriteToTrace(text, o, TraceType.Info, sId);
         }
+
+        /// <summary>
+        /// Zapíše do trasování záznam typu Info bez objektu a bez identifikátoru.
+        /// </summary>
+        /// <param name="text">Text trasovacího výpisu.</param>
+        public static void WriteToTrace(string text)
+        {
+            WriteToTrace(text, null, TraceType.Info, null);
+        }
+
+        /// <summary>
+        /// Zapíše do trasování záznam typu Info bez identifikátoru.
+        /// </summary>
+        /// <param name="text">Text trasovacího výpisu.</param>
+        /// <param name="o">Objekt, který výpis vyvolává.</param>
+        public static void WriteToTrace(string text, object o)
+        {
+            WriteToTrace(text, o, TraceType.Info, null);
+        }
+
+        /// <summary>
+        /// Zapíše do trasování záznam daného typu bez identifikátoru.
+        /// </summary>
+        /// <param name="text">Text trasovacího výpisu.</param>
+        /// <param name="o">Objekt, který výpis vyvolává.</param>
+        /// <param name="type">Typ výpisu.</param>
+        public static void WriteToTrace(string text, object o, TraceType type)
+        {
+            WriteToTrace(text, o, type, null);
+        }
         #endregion
 
         public static string FileNameClientConfigApplicationIdentifier
@@ -970,7 +1000,14 @@ namespace CYVETO.Sys
             /// <summary>
             /// Trasování typu <b>Error</b>.
             /// </summary>
-            Error = 2
+            Error = 2,
+            /// <summary>
+            /// Trasování chyby, která se uživateli ukazuje v okně zprávy.
+            /// </summary>
+            ErrorMessageBox = 3,
+            EXCEPTION = 4,
+            NumberOfVariables = 5,
+            WriteLine = 6
         }
         #endregion
 
@@ -1017,7 +1054,32 @@ namespace CYVETO.Sys
             /// <summary>
             /// Programátor aplikace
             /// </summary>
-            Programator = 6
+            Programator = 6,
+            AdvancedAdministrator = 7,
+            AutomaticRobot = 8,
+            BATCHLOG = 9,
+            BugReport = 10,
+            CYVETO = 11,
+            ConsoleTraceAvTrace = 12,
+            Development = 13,
+            EndUser = 14,
+            ExternalUser = 15,
+            Lektor = 16,
+            Letiste = 17,
+            Load = 18,
+            ManualRobot = 19,
+            Normalni = 20,
+            OnlyForDevloper = 21,
+            ProTest = 22,
+            ServerMessageInformation = 23,
+            Sysdba = 24,
+            TestAutomat = 25,
+            Uzivatel = 26,
+            Vyvojar = 27,
+            WebService = 28,
+            debug = 29,
+            developer = 30,
+            vivatel = 31
         }
         #endregion
 
@@ -1064,7 +1126,9 @@ namespace CYVETO.Sys
                 Standard = 0,
                 LowLevelSingle = 1,
                 LowLevelInGroup = 2,
-                Dokumentace=3
+                Dokumentace=3,
+                SoucasnyPrubeh = 4,
+                SoucasnychPrubehu = 5
             }
 
             public DateTime CasSpusteniApplikace

@@ -210,9 +210,9 @@ namespace CYVETO.Sys
         public static string GetAppPath(bool bezUprav)
         {
             // CodeBase is a file URI; dropping the "file:" prefix plus separator turns it into a
-            // plain folder path.
+            // plain folder path (on Unix the separator starts the path, so only "file:" goes).
             string path = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase)
-                .Replace("file:" + Path.DirectorySeparatorChar, "");
+                .Replace("file:" + (CYVETOPlatform == CYVETOPlatformEnum.Unix ? "" : Path.DirectorySeparatorChar.ToString()), "");
             // Odeberu posledni mapu pokud je to LanbeVanClient (kvuli pobici s instalaci)
             if (!bezUprav)
             {

@@ -11,13 +11,11 @@ using CYVETO.WinControls.Interfaces;
 
 using CYVETO.Prizpusobeni;
 using CYVETO.Sys.XamlPrizpusobeni;
-using CYVETO.XAMLControls.Control;
 using CYVETO.WinControls.BasicForms;
 using CYVETO.CYVETOFramework.BaseRights;
 using CYVETO.XAMLControls.Agendy;
 using CYVETO.WinControls.Agendy;
 using CYVETO.WinControls.Custom;
-using CYVETO.Sys.Prizpusobeni;
 //Poznamka: Tato agenda v sobe stale jeste obsahuje direktivy "using" pro zdroje, ktere 
 //nejsou v implementaci pouzity. Bylo by vhodne je odstranit. Tento mechanismus se pouziva 
 //na vsech genereovanych agendach pro upoutani pozornosti programatoru.

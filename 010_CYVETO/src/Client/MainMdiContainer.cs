@@ -16,6 +16,7 @@ using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.CYVETOFramework.TransparentProxy;
 using CYVETO.Servis;
+using Session = CYVETO.CYVETOFramework.Session;
 using CYVETO.Sys;
 using System.Threading;
 using System.Data;

@@ -11,6 +11,7 @@ using CYVETO.CYVETOFramework.TransparentProxy;
 using CYVETO.Sys;
 using CYVETO.Agendy;
 using CYVETO.WinControls.Agendy;
+using Utils = CYVETO.WinControls.Utils.Utils;
 
 namespace CYVETO.Client
 {

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using CYVETO.WinControls.Base;
 using CYVETO.WinControls.Custom;
 using System.Collections.Generic;
 using CYVETO.CYVETOFramework;

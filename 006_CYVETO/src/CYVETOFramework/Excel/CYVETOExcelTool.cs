@@ -125,7 +125,7 @@ namespace CYVETO.CYVETOFramework.Excel
         {
             try
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(obj);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(obj)) System.Runtime.InteropServices.Marshal.ReleaseComObject(obj);
                 // Setting obj to null only clears the local copy; the caller's reference is
                 // untouched.
                 obj = null;

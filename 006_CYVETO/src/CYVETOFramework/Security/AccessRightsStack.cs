@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.Properties;
 using CYVETO.CYVETOFramework.Security;
 
 namespace CYVETO.CYVETOFramework.Security

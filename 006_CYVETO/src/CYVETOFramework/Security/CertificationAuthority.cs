@@ -5,6 +5,7 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 
 using Org.BouncyCastle.Crypto;
+using Org.BouncyCastle.Crypto.Operators;
 using Org.BouncyCastle.X509;
 using Org.BouncyCastle.Math;
 using Org.BouncyCastle.Asn1;
@@ -133,7 +134,8 @@ namespace CYVETO.CYVETOFramework.Security
 			X509CertificateEntry[] certificateChain = null;
 			X509Certificate[] X509CertificateChain = null;
 
-			Pkcs12Store store = new Pkcs12Store(new FileStream(PathToAuthorityPfx, FileMode.Open, FileAccess.Read), Password.ToCharArray());
+			Pkcs12Store store = new Pkcs12StoreBuilder().Build();
+			store.Load(new FileStream(PathToAuthorityPfx, FileMode.Open, FileAccess.Read), Password.ToCharArray());
 			string alias = null;
 			// Takes the first alias holding a key; if none does, the last alias is used and GetKey
 			// may yield nothing.
@@ -164,15 +166,14 @@ namespace CYVETO.CYVETOFramework.Security
 			generator.SetNotAfter(ValidityEndsAt);
 			generator.SetPublicKey(ClientPublicKey);
 			generator.SetSubjectDN(SubjectName);
-			// The enum name is passed as the algorithm string, so member names must match names
-			// BouncyCastle recognises.
-			generator.SetSignatureAlgorithm(SignatureAlghoritm.ToString());
 			generator.SetSerialNumber(GenerateSerialNumber());
 	
 			privateModifyAuthorityForClientIdentifier(ref generator, ClientPublicKey, mAuthorityCertificate);
 			// Signed with the authority's key from the store; the PrivateKey argument is not used
 			// for signing.
-			X509Certificate x509certificate = generator.Generate(subjectKeyEntry.Key);
+			// The enum name is passed as the algorithm string, so member names must match names
+			// BouncyCastle recognises.
+			X509Certificate x509certificate = generator.Generate(new Asn1SignatureFactory(SignatureAlghoritm.ToString(), subjectKeyEntry.Key));
 			return new X509Certificate2(x509certificate.GetEncoded());
 
 		}
@@ -191,8 +192,7 @@ namespace CYVETO.CYVETOFramework.Security
 			generator.SetIssuerDN(issuer);
 			generator.SetThisUpdate(DateTime.Now);
 			generator.SetNextUpdate(DateTime.Now.AddYears(1));
-			generator.SetSignatureAlgorithm(SignatureAlghoritm.ToString());
-			return generator.Generate(PrivateKey);
+			return generator.Generate(new Asn1SignatureFactory(SignatureAlghoritm.ToString(), PrivateKey));
 		}
 		
 		private static X509Certificate2 privateGenerateCACertificate(AsymmetricKeyParameter PublicKey, AsymmetricKeyParameter PrivateKey, X509Name Issuer, DateTime BeginValidAt, DateTime ValidityEndsAt, string CrlUrl, string FileNames)
@@ -209,7 +209,6 @@ namespace CYVETO.CYVETOFramework.Security
 			generator.SetNotAfter(ValidityEndsAt);
 			generator.SetSubjectDN(Issuer);
 			generator.SetPublicKey(PublicKey);
-			generator.SetSignatureAlgorithm(SignatureAlghoritm.ToString());
 			generator.SetSerialNumber(GenerateSerialNumber());
             
 			DistributionPoint[] dp =new  DistributionPoint[1];
@@ -227,7 +226,7 @@ namespace CYVETO.CYVETOFramework.Security
 			generator.AddExtension(X509Extensions.CrlDistributionPoints, false, new CrlDistPoint(dp));
 
 			privateModifyForCaExtensions(ref generator, PublicKey);
-			X509Certificate x509cer = generator.Generate(PrivateKey);
+			X509Certificate x509cer = generator.Generate(new Asn1SignatureFactory(SignatureAlghoritm.ToString(), PrivateKey));
 
 			// Checks the new certificate is currently valid and verifies its self-signature;
 			// either throws on failure, so a validFrom in the future aborts generation.

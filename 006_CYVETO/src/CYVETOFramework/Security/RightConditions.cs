@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using CYVETO.CYVETOFramework.Properties;
 using CYVETO.CYVETOFramework.Security;
 
 namespace CYVETO.CYVETOFramework.Security

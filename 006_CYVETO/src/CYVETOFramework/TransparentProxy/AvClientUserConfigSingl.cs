@@ -410,7 +410,7 @@ namespace CYVETO.CYVETOFramework.TransparentProxy
             // that user is the target.
             cXmlConfig_NewSingl_Proxy.SmazNastaveni(Session.Current.ID, cUzivatel_id);
             //smaže cache pokud se jedná o uživatele
-            if(DBBool.op_True(cUzivatel_id == Session.Current.CUzivatel_id))
+            if((cUzivatel_id == Session.Current.CUzivatel_id).IsTrue)
             {
                 // The whole cache is dropped, including application settings, and is loaded again
                 // on the next read.
@@ -429,9 +429,9 @@ namespace CYVETO.CYVETOFramework.TransparentProxy
             // drops exactly what the server deleted.
             DataTable dt = cXmlConfig_NewSingl_Proxy.SmazNastaveni(Session.Current.ID, cUzivatel_id, kod);
             //smaže cache pokud se jedná o uživatele
-            if(DBBool.op_True(cUzivatel_id == Session.Current.CUzivatel_id))
+            if((cUzivatel_id == Session.Current.CUzivatel_id).IsTrue)
             {
-                // DBBool.op_True is used because comparing two DBGuids gives a DBBool, and a null
+                // IsTrue is used because comparing two DBGuids gives a DBBool, and a null
                 // comparison must count as false.
                 cXmlConfigClientCache.SmazKonkretniNastaveniZCache(dt);
             }

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using CYVETO.CYVETOFramework;
-using Sys.Common;
 using CYVETO.Sys.Data;
 using CYVETO.Sys;
 using System.ComponentModel;
@@ -284,7 +283,7 @@ namespace CYVETO.EDS.Base{
          if (this.Kamarad_id != "")
          {
             cIsprofinCommunication newObjPresyp = (cIsprofinCommunication)Activator.CreateInstance(this.GetType(), SessionId);
-            newObjPresyp.ServerLoad(Kamarad_id);
+            newObjPresyp.ServerLoad((string)Kamarad_id);
             // Kamarad_id is cleared on this object before the copy, so the copied object also gets
             // a null Kamarad_id.
             Kamarad_id = null;

@@ -2,7 +2,6 @@ using System.Data.OleDb;
 using System.Drawing.Imaging;
 using CYVETO.Sys;
 using CYVETO.CYVETOFramework;
-using CYVETO.Sys.Configuration;
 using iTextSharp.text.pdf;
 using iTextSharp.text;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using CYVETO.Error.Error;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.Sys;

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Text;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Attribute;
-using CYVETO.Til;
 
 namespace CYVETO.Sys.SynchroDat
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using CYVETO.CYVETOSharedClasses;
 
 
 namespace CYVETO.WinControls.Custom

@@ -1,7 +1,6 @@
-using Framework = CYVETO.CYVETOFramework;
-
 namespace CYVETO.XAMLControls.Agendy
 {
+    using Framework = CYVETO.CYVETOFramework;
     /// <summary>
     /// Plain data holder for one module definition.
     /// </summary>

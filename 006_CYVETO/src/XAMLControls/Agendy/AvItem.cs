@@ -2,6 +2,8 @@ using System;
 using CYVETO.CYVETOFramework;
 using System.Collections;
 using static CYVETO.Prizpusobeni.CYVETOAplication;
+using CekaciOkno = CYVETO.Prizpusobeni.CYVETOAplication.CekaciOkno;
+using CYVETOErrors = CYVETO.Prizpusobeni.CYVETOAplication.CYVETOErrors;
 using System.ComponentModel;
 using CYVETO.WinControls.Interfaces;
 using System.Data;

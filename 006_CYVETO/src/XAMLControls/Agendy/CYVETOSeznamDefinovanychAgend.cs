@@ -1,8 +1,8 @@
 using System;
-using Framework = CYVETO.CYVETOFramework;
 
 namespace CYVETO.XAMLControls.Agendy
 {
+    using Framework = CYVETO.CYVETOFramework;
     /// <summary>
     /// Finds a module definition by its Guid attribute in the XML catalogue.
     /// </summary>

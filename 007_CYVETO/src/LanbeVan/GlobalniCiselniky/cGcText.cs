@@ -18,10 +18,12 @@ namespace CYVETO.LanbeVan.GlobalniCiselniky
 		/// These fields are loaded and saved column by column in ServerLoad and ServerSave, so
 		/// their names must match the table's columns.
 		/// </summary>
+		private DBString popis;
+		private DBString volitelnyText;
 		private DBString modul;
-		private DBString agenda;
-		private DBString nazev;
-		private DBString text;
+		private DBGuid cAgenda_id;
+		private DBDateTime platnostOd;
+		private DBDateTime platnostDo;
 
 		#endregion // Fields
 
@@ -54,10 +56,12 @@ namespace CYVETO.LanbeVan.GlobalniCiselniky
 		{
 			DataSet ds = LoadDataset(Guid);
 			ID = ds.Tables[0].Rows[0]["id"].ToString();
+			popis = (DBString)ds.Tables[0].Rows[0]["popis"].ToString();
+			volitelnyText = (DBString)ds.Tables[0].Rows[0]["volitelnyText"].ToString();
 			modul = (DBString)ds.Tables[0].Rows[0]["modul"].ToString();
-			agenda = (DBString)ds.Tables[0].Rows[0]["agenda"].ToString();
-			nazev = (DBString)ds.Tables[0].Rows[0]["nazev"].ToString();
-			text = (DBString)ds.Tables[0].Rows[0]["text"].ToString();
+			cAgenda_id = (DBGuid)ds.Tables[0].Rows[0]["cAgenda_id"].ToString();
+			platnostOd = (DBDateTime)ds.Tables[0].Rows[0]["platnostOd"].ToString();
+			platnostDo = (DBDateTime)ds.Tables[0].Rows[0]["platnostDo"].ToString();
 		}
 
 
@@ -68,10 +72,12 @@ namespace CYVETO.LanbeVan.GlobalniCiselniky
 		{
 			DataSetMain ds = (DataSetMain)FillEmpty();
 			DataRow dr = ds.Tables[0].Rows[0];
+			dr["popis"] = popis.Value;
+			dr["volitelnyText"] = volitelnyText.Value;
 			dr["modul"] = modul.Value;
-			dr["agenda"] = agenda.Value;
-			dr["nazev"] = nazev.Value;
-			dr["text"] = text.Value;
+			dr["cAgenda_id"] = cAgenda_id.Value;
+			dr["platnostOd"] = platnostOd.Value;
+			dr["platnostDo"] = platnostDo.Value;
 			SaveDataSet(ds);
 		}
 
@@ -81,7 +87,51 @@ namespace CYVETO.LanbeVan.GlobalniCiselniky
 
 
 		/// <summary>
-		/// Modul
+		/// Popis textu
+		/// </summary>
+		public DBString Popis
+		{
+			get 
+			{ 
+				if (IsAccessRead("popis"))
+					return popis; 
+				else
+					return (DBString)DBString.AccessDeny; 
+			}
+			set 
+			{ 
+				if (IsAccessWrite("popis")) 
+				{
+					popis = value; 
+				}
+			}
+		}
+
+
+		/// <summary>
+		/// Volitelný text
+		/// </summary>
+		public DBString VolitelnyText
+		{
+			get 
+			{ 
+				if (IsAccessRead("volitelnyText"))
+					return volitelnyText; 
+				else
+					return (DBString)DBString.AccessDeny; 
+			}
+			set 
+			{ 
+				if (IsAccessWrite("volitelnyText")) 
+				{
+					volitelnyText = value; 
+				}
+			}
+		}
+
+
+		/// <summary>
+		/// Kód modulu, pro který text platí (prázdný - všechny moduly)
 		/// </summary>
 		public DBString Modul
 		{
@@ -103,66 +153,66 @@ namespace CYVETO.LanbeVan.GlobalniCiselniky
 
 
 		/// <summary>
-		/// Agenda
+		/// Agenda, pro kterou text platí
 		/// </summary>
-		public DBString Agenda
+		public DBGuid CAgenda_id
 		{
 			get 
 			{ 
-				if (IsAccessRead("agenda"))
-					return agenda; 
+				if (IsAccessRead("cAgenda_id"))
+					return cAgenda_id; 
 				else
-					return (DBString)DBString.AccessDeny; 
+					return (DBGuid)DBGuid.AccessDeny; 
 			}
 			set 
 			{ 
-				if (IsAccessWrite("agenda")) 
+				if (IsAccessWrite("cAgenda_id")) 
 				{
-					agenda = value; 
+					cAgenda_id = value; 
 				}
 			}
 		}
 
 
 		/// <summary>
-		/// Název textu
+		/// Platnost od
 		/// </summary>
-		public DBString Nazev
+		public DBDateTime PlatnostOd
 		{
 			get 
 			{ 
-				if (IsAccessRead("nazev"))
-					return nazev; 
+				if (IsAccessRead("platnostOd"))
+					return platnostOd; 
 				else
-					return (DBString)DBString.AccessDeny; 
+					return (DBDateTime)DBDateTime.AccessDeny; 
 			}
 			set 
 			{ 
-				if (IsAccessWrite("nazev")) 
+				if (IsAccessWrite("platnostOd")) 
 				{
-					nazev = value; 
+					platnostOd = value; 
 				}
 			}
 		}
 
 
 		/// <summary>
-		/// Text
+		/// Platnost do
 		/// </summary>
-		public DBString Text
+		public DBDateTime PlatnostDo
 		{
 			get 
 			{ 
-				if (IsAccessRead("text"))
-					return text; 
+				if (IsAccessRead("platnostDo"))
+					return platnostDo; 
 				else
-					return (DBString)DBString.AccessDeny; 
+					return (DBDateTime)DBDateTime.AccessDeny; 
 			}
 			set 
 			{ 
-				if (IsAccessWrite("text")) 
+				if (IsAccessWrite("platnostDo")) 
 				{
-					text = value; 
+					platnostDo = value; 
 				}
 			}
 		}

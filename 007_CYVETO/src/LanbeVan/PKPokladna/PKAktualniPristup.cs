@@ -265,15 +265,15 @@ namespace CYVETO.LanbeVan.PKPokladna
                     // Side effect: reading InfoText refreshes PenezNaKase with the expected total
                     // in the home currency.
                     PKAktualniPristup.PenezNaKase = SumaCelkem;
-                    retVal[0] = retVal[0] + Pokladna.KodPokladny + ", " + Pokladna.PopisPokladny;
+                    retVal[0] = retVal[0] + Pokladna.KodPokladny.ToString() + ", " + Pokladna.PopisPokladny.ToString();
                     // StavZpracovani and Stredisko are dereferenced without a null check, so they
                     // must be set whenever Pokladna is set.
-                    retVal[1] = retVal[1] + StavZpracovani.Stav;
+                    retVal[1] = retVal[1] + StavZpracovani.Stav.ToString();
                     if (Obdobi != null)
-                        retVal[2] = retVal[2] + Obdobi.Obdobi;
+                        retVal[2] = retVal[2] + Obdobi.Obdobi.ToString();
                     else
                         retVal[2] = retVal[2] + "Nenalezeno";
-                    retVal[3] = retVal[3] + Stredisko.Cislo;
+                    retVal[3] = retVal[3] + Stredisko.Cislo.ToString();
                 }
                 else
                     retVal[0] = retVal[0] + "Uživatel není přihlášen k žádné pokladně.";
@@ -305,8 +305,8 @@ namespace CYVETO.LanbeVan.PKPokladna
 
                         // N2 formats with two decimals and group separators of the current
                         // culture.
-                        retVal[0] = retVal[0] + SumaCelkemCM.ToString("N2") + " " + obj.Kod; 
-                        retVal[1] = retVal[1] + SumaZaknihovanoCM.ToString("N2") + " " + obj.Kod; 
+                        retVal[0] = retVal[0] + SumaCelkemCM.ToString("N2") + " " + obj.Kod.ToString(); 
+                        retVal[1] = retVal[1] + SumaZaknihovanoCM.ToString("N2") + " " + obj.Kod.ToString(); 
                     }
                     else
                     {

@@ -8,12 +8,8 @@ using CYVETO.CYVETOFramework;
 using CYVETO.WinControls;
 using CYVETO.WinControls.BasicForms;
 using CYVETO.WinControls.Agendy;
-using CYVETO.WinControls.Tools;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Custom;
-using CYVETO.WinControls.Dialogs;
-using CYVETO.WinControls.Dialogs.MediumDialogs;
-using CYVETO.WinControls.Dialogs.SmallDialogs;
 
 
 namespace CYVETO.LanbeVan.PKPokladna

@@ -2,7 +2,7 @@ using System;
 
 using CYVETO.CYVETOFramework;
 using System.Runtime.Remoting;
-using CYVETO.Client.MainMdiContainer;
+using CYVETO.Client;
 using System.Security.Principal;
 using CYVETO.CYVETOFramework.Exceptions;
 using System.Windows.Forms;

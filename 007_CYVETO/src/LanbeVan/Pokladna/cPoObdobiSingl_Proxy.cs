@@ -1,5 +1,4 @@
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.TransparentProxy;
 using CYVETO.Sys;
 
 namespace CYVETO.LanbeVan.Pokladna

@@ -1,18 +1,13 @@
 using System.Drawing;
 using System.Data;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.Data;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Resources;
-using CYVETO.WinControls.Splash;
 
-using CYVETO.WinControls.Export;
 using CYVETO.WinControls.BasicForms;
 using CYVETO.WinControls.Basic;
-using CYVETO.WinControls.Services;
 using CYVETO.WinControls.Interfaces;
-using CYVETO.WinControls.Drawing;
 using CYVETO.WinControls.Agendy;
 
 namespace CYVETO.LanbeVan.Pokladna

@@ -6,11 +6,9 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.AvClasses;
 using CYVETO.CYVETOFramework.Exceptions;
 
 using CYVETO.WinControls;
-using CYVETO.WinControls.Form;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Prizpusobeni;
 using CYVETO.WinControls.Agendy;
@@ -20,9 +18,7 @@ using CYVETO.WinControls.Report;
 using CYVETO.WinControls.Filter;
 using CYVETO.WinControls.Interfaces;
 
-using CYVETO.AppLib;
 using CYVETO.Sys;
-using CYVETO.Utils;
 
 using CYVETO.LanbeVan.GlobalniCiselniky;
 

@@ -13,7 +13,6 @@ using CYVETO.WinControls.Filter;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Prizpusobeni;
 using CYVETO.WinControls.Znackovani;
-using CYVETO.WFFramework;
 using System.Threading;
 using System.Data;
 

@@ -9,7 +9,7 @@ using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Agendy;
-using CYVETO.Client.MainMdiContainer;
+using CYVETO.Client;
 
 namespace CYVETO.LanbeVan.UcetniSklad
 {

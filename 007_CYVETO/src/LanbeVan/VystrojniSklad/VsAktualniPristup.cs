@@ -7,10 +7,7 @@ using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Forms;
-using CYVETO.WinControls.Specific;
-using CYVETO.WinControls.General;
 
-using CYVETO.LanbeVan.SpolecneCiselniky;
 using CYVETO.LanbeVan.SmlouvyAObjednavky;
 
 namespace CYVETO.LanbeVan.VystrojniSklad

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Security.Principal;
+using CYVETO.Text.PrinterSupport;
 
 namespace SharedClasses.DokumentyElo
 {

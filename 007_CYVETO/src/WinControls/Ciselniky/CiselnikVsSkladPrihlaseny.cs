@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using CYVETO.CYVETOUtils2008.BasicUtils;
 using CYVETO.CYVETOFramework;
 
 namespace CYVETO.WinControls.Ciselniky

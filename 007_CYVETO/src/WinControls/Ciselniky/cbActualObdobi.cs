@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Basic;
-using CYVETO.CYVETOFramework.WinControls;
 using Microsoft.Win32;
 
 namespace CYVETO.WinControls.Ciselniky

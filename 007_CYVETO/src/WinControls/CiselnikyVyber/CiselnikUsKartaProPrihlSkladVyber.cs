@@ -2,7 +2,6 @@ using System.Windows.Forms;
 
 using CYVETO.WinControls.Basic;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.WinControls;
 using CYVETO.LanbeVan.UcetniSklad;
 
 namespace CYVETO.WinControls.CiselnikyVyber

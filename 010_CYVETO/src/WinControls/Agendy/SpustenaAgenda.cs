@@ -5,7 +5,6 @@ using System.Drawing.Text;
 using System.Drawing.Imaging;
 using System.ComponentModel;
 using CYVETO.Sys.XamlPrizpusobeni;
-using CYVETO.Sys.DataTable;
 using DevExpress.XtraEditors;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Ciselniky;

@@ -8,7 +8,6 @@ using CYVETO.Sys.XamlPrizpusobeni;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Utils;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.Controls;
 
 
 namespace CYVETO.WinControls.Basic

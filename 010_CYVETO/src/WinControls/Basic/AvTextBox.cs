@@ -28,6 +28,7 @@ namespace CYVETO.WinControls.Basic
         #region Atributy
 
         private bool povinne;
+        private string errorMessageProNevyplneny = ErrorMessageProNevyplnenyGlobal;
         private bool zvyraznit;
         private string uid;
         private string guidProPravo;
@@ -89,7 +90,8 @@ namespace CYVETO.WinControls.Basic
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public virtual string ErrorMessageProNevyplneny
         {
-            get { return ErrorMessageProNevyplnenyGlobal; }
+            get { return errorMessageProNevyplneny; }
+            set { errorMessageProNevyplneny = value; }
         }
 
         [Browsable(false)]

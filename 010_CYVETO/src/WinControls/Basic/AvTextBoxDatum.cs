@@ -9,7 +9,6 @@ using System.Globalization;
 using System.Threading;
 using CYVETO.WinControls.Utils;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.ArrayLibrary;
 using CYVETO.CYVETOFramework.Interfaces;
 using CYVETO.Sys.XamlPrizpusobeni;
 using CYVETO.WinControls;

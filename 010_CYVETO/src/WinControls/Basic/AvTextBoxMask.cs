@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using CYVETO.WinControls;
-using CYVETO.WinControls.Controls;
 using CYVETO.CYVETOFramework;
 
 #endregion
@@ -2603,6 +2602,7 @@ namespace CYVETO.WinControls.Basic
             Kladna = 0,
             Zaporna = 1,
             Oboji = 2,
+            Obe = Oboji,
         }
 
         public enum PismenaVelkaMala

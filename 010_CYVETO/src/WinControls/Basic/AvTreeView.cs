@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using CYVETO.CYVETOFramework;
 using System.ComponentModel;
 using System.Collections;
-using CYVETO.WinControls.Controls;
 using CYVETO.WinControls.Basic;
 
 namespace CYVETO.WinControls.Basic

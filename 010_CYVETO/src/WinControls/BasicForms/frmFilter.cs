@@ -16,7 +16,7 @@ using CYVETO.WinControls.Filter;
 
 namespace CYVETO.WinControls.BasicForms
 {
-	public partial class frmFilter : CYVETO.WinControls.Prizpusobeni.frmOkZrus, CYVETO.WinControls.Prizpusobeni.IfrmReportsSeVsemaVlastnostma
+	public partial class frmFilter : CYVETO.WinControls.BasicForms.frmOkZrus, CYVETO.WinControls.Prizpusobeni.IfrmReportsSeVsemaVlastnostma
 	{
 		#region promenne pro AvFilterControl
 		private System.ComponentModel.Container components = null;

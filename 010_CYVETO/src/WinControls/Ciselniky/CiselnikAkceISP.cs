@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Interfaces;
-using CYVETO.WinControls.Akce;
 
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Interfaces;

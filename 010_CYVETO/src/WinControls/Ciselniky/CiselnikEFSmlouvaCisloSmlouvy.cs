@@ -2,8 +2,6 @@ using System;
 using System.Windows;
 using System.Data.SqlClient;
 using DevExpress.XtraEditors;
-using CYVETO.Sys.Cache;
-using CYVETO.Sys.DataTable;
 using CYVETO.Sys.XamlPrizpusobeni;
 
 namespace CYVETO.WinControls.Ciselniky

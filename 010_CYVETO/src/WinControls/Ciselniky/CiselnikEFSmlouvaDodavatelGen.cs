@@ -4,9 +4,7 @@ using CYVETO.CYVETOFramework;
 
 using CYVETO.Prizpusobeni;
 using CYVETO.Sys.XamlPrizpusobeni;
-using CYVETO.XAMLControls.Control;
 using CYVETO.WinControls.BasicForms;
-using CYVETO.CYVETOFramework.BaseRights;
 using CYVETO.XAMLControls.Agendy;
 using CYVETO.WinControls.Agendy;
 using CYVETO.WinControls.Custom;

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using CYVETO.WinControls.Interfaces;
-using DevExpress.XtraTreeList;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Basic;
 

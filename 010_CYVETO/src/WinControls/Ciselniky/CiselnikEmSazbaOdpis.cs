@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using CYVETO.WinControls.Basic;
-using CYVETO.WinControls.Buttons;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Interfaces;
 

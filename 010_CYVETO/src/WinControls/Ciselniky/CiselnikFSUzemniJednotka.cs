@@ -1,15 +1,10 @@
 using CYVETO.Reporting;
 using CYVETO.CYVETOFramework;
-using CYVETO.WinControls.Controls;
-using CYVETO.WinControls.CiselnikKomponenty;
 using CYVETO.WinControls.Grids;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Basic;
-using CYVETO.WinControls.Popups;
 using CYVETO.WinControls.Interfaces;
 using System.Windows.Forms;
-using CYVETO.WinControls.Windows;
-using CYVETO.WinControls.Zakazky;
 
 namespace CYVETO.WinControls.Ciselniky
 {

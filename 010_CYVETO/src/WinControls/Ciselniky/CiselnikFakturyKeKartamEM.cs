@@ -1,9 +1,7 @@
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Custom;
-using CYVETO.WinControls.Data;
 using System.Data;
 using System.Data.SqlClient;
-using CYVETO.WinControls.Log;
 
 namespace CYVETO.WinControls.Ciselniky
 {

@@ -1,16 +1,11 @@
 using System.Data;
 using CYVETO.Reporting;
 using CYVETO.CYVETOFramework;
-using CYVETO.WinControls.Controls;
-using CYVETO.WinControls.CiselnikKomponenty;
 using CYVETO.WinControls.Grids;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Basic;
-using CYVETO.WinControls.Popups;
 using CYVETO.WinControls.Interfaces;
 using System.Windows.Forms;
-using CYVETO.WinControls.Windows;
-using CYVETO.WinControls.Zakazky;
 
 namespace CYVETO.WinControls.Ciselniky
 {

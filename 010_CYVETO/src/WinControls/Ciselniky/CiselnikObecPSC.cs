@@ -7,14 +7,7 @@ using System.Data;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Interfaces;
-using CYVETO.WinControls.Data;
-using CYVETO.WinControls.Sestavy;
-using CYVETO.WinControls.Interfaces.Sestavy;
-using CYVETO.WinControls.XMLTovaryRecepty;
-using CYVETO.WinControls.XMLFormatyTovaru;
-using CYVETO.WinControls.Log;
 using CYVETO.WinControls.Agendy;
-using CYVETO.WinControls.Data.Forms.Ciselniky;
 
 namespace CYVETO.WinControls.Ciselniky
 {

@@ -1,7 +1,6 @@
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Basic;
-using CYVETO.WinControls.Actions;
 using CYVETO.WinControls.Agendy;
 using CYVETO.Sestavy;
 using CYVETO.WinControls.Ciselniky;

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using CYVETO.WinControls.Ciselniky;
 using CYVETO.CYVETOFramework;
 using CYVETO.Prizpusobeni;
-using CYVETO.CYVETOFramework.BaseRights;
 using CYVETO.WinControls.Agendy;
 using CYVETO.WinControls.Interfaces;
 

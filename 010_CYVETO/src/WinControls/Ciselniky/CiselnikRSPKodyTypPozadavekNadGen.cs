@@ -1,7 +1,6 @@
 using CYVETO.WinControls.Interfaces;
 
 using CYVETO.WinControls.Custom;
-using CYVETO.WinControls.Generator;
 
 namespace CYVETO.WinControls.Ciselniky
 {

@@ -1,8 +1,6 @@
 using System.Windows;
 using System.Data.SqlClient;
 using DevExpress.XtraEditors;
-using CYVETO.Sys.Cache;
-using CYVETO.Sys.DataTable;
 using CYVETO.Sys.XamlPrizpusobeni;
 
 namespace CYVETO.WinControls.Ciselniky

@@ -1,13 +1,10 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using CYVETO.CYVETOFramework;
-using CYVETO.Utils;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Ciselniky;
-using CYVETO.WinControls.Document;
 using CYVETO.WinControls.BasicForms;
-using CYVETO.WinControls.CoreForms;
 using CYVETO.WinControls.Basic;
 
 namespace CYVETO.WinControls.Ciselniky

@@ -4,12 +4,9 @@ using CYVETO.WinControls.Custom;
 using System.Collections;
 using System.Windows.Forms;
 using CYVETO.CYVETOFramework;
-using CYVETO.Utils;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Ciselniky;
-using CYVETO.WinControls.Document;
 using CYVETO.WinControls.BasicForms;
-using CYVETO.WinControls.CoreForms;
 using CYVETO.WinControls.Basic;
 
 namespace CYVETO.WinControls.Ciselniky

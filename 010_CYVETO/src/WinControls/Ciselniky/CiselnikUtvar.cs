@@ -1,7 +1,5 @@
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.DataAccess;
 using CYVETO.CYVETOFramework.TransparentProxy;
-using CYVETO.Utils;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Ciselniky;

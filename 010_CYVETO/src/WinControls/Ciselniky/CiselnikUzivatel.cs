@@ -5,9 +5,6 @@ using System.Windows.Forms;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Custom;
-using CYVETO.Terminologie;
-using CYVETO.WinControls.Ciselniky.Attributes;
-using CYVETO.Security;
 using CYVETO.CYVETOFramework;
 using CYVETO.Sys.XamlPrizpusobeni;
 

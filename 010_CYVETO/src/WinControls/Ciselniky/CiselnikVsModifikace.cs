@@ -4,7 +4,6 @@ using CYVETO.WinControls.Custom;
 using System;
 using System.ComponentModel;
 using CYVETO.WinControls.Basic;
-using CYVETO.WinControls.Ciselniky.Attributes;
 using CYVETO.CYVETOFramework;
 namespace CYVETO.WinControls.Ciselniky
 {

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Custom;
 using System.Windows.Forms;
-using CYVETO.WinControls.Buttons;
 using CYVETO.WinControls.Interfaces;
 
 namespace CYVETO.WinControls.Ciselniky

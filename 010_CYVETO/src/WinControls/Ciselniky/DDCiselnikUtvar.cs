@@ -1,7 +1,6 @@
 using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Basic;
-using CYVETO.WinControls.Generator;
 using CYVETO.WinControls.Ciselniky;
 using CYVETO.CYVETOFramework;
 using CYVETO.WinControls.Agendy;

@@ -9,7 +9,6 @@ using System.Reflection;
 using System.Collections;
 using CYVETO.WinControls.Typography;
 using System.CodeDom;
-using CYVETO.Win32API;
 namespace CYVETO.WinControls.Custom {
     public class AvGridView : DataGridView,ISupportDynamicDetailChanging
     {

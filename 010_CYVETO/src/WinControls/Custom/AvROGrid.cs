@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using CYVETO.Sys;
-using CYVETO.Utils;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Security;
 using CYVETO.WinControls.Basic;
@@ -1846,7 +1845,7 @@ namespace CYVETO.WinControls.Custom
                             }
                             GridColumn column = this.gridView.Columns[this.aggregateColumnsNames[i]];
                             GridColumn sumColumn = this.gridView.Columns[columnInWhichWillBeShowed];
-                            sumColumn.SummaryItem.SummaryType = this.aggregateColumnsFunctions[i];
+                            sumColumn.SummaryItem.SummaryType = (DevExpress.Data.SummaryItemType)this.aggregateColumnsFunctions[i];
 
                             if (this.aggregateColumnsPopis != null && this.aggregateColumnsPopis[i] != null)
                                 sumColumn.SummaryItem.DisplayFormat = this.aggregateColumnsPopis[i] + AvGrid.GetColumnFormatString(this.gridView.Columns[this.aggregateColumnsNames[i]]);
@@ -1854,7 +1853,7 @@ namespace CYVETO.WinControls.Custom
                                 sumColumn.SummaryItem.DisplayFormat = AvGrid.GetColumnFormatString(this.gridView.Columns[this.aggregateColumnsNames[i]], this.aggregateColumnsFunctions[i]);
 
                             new GridGroupSummaryItem(sumColumn.SummaryItem.SummaryType, sumColumn.FieldName, column, sumColumn.DisplayFormat.FormatString);
-                            this.gridView.GroupSummary.Add(this.aggregateColumnsFunctions[i], this.aggregateColumnsNames[i], this.gridView.Columns[columnInWhichWillBeShowed]);
+                            this.gridView.GroupSummary.Add((DevExpress.Data.SummaryItemType)this.aggregateColumnsFunctions[i], this.aggregateColumnsNames[i], this.gridView.Columns[columnInWhichWillBeShowed]);
                             if (this.aggregateColumnsPopis != null && this.aggregateColumnsPopis[i] != null)
                                 this.gridView.GroupSummary[this.gridView.GroupSummary.Count - 1].DisplayFormat = this.aggregateColumnsPopis[i] + AvGrid.GetColumnFormatString(this.gridView.Columns[this.aggregateColumnsNames[i]]);
                             else

@@ -8,7 +8,6 @@ using System.Xml;
 using CYVETO.Sys;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Exceptions;
-using CYVETO.WinControls.CrystalReportsCustom;
 using CYVETO.WinControls.Basic;
 
 namespace CYVETO.WinControls.Utils

@@ -7,13 +7,10 @@ using System.Drawing;
 using CYVETO.Sys;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Interfaces;
-using CYVETO.CYVETOFramework.Data;
-using CYVETO.CYVETOFramework.Collections;
 using CYVETO.CYVETOFramework.TransparentProxy;
 using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Basic; 
-using CYVETO.WinControls.BarCode;
 namespace CYVETO.WinControls.Utils
 {
 	public class Texty

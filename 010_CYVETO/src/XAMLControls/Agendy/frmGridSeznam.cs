@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using CYVETO.Controls;
 using CYVETO.WinControls.ReportTemp;
 using System.Data.SqlClient;
 using System.Runtime.Remoting;

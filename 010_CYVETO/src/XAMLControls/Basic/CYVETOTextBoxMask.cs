@@ -1,6 +1,5 @@
 using System;
 using CYVETO.XAMLControls.Basic;
-using DOKAZy;
 using DevExpress.XtraEditors;
 using CYVETO.WinControls;
 using CYVETO.WinControls.Basic;

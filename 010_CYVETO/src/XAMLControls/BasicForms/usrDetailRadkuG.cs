@@ -6,9 +6,6 @@ using System.Xml.Serialization;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls;
 using CYVETO.WinControls.Prizpusobeni;
-using CYVETO.WinControls.Validace;
-using CYVETO.Prizpusobeni.BasicAssist;
-using CYVETO.CYVETOFramework.XML;
 using CYVETO.XAMLControls.Interfaces;
 
 namespace CYVETO.XAMLControls.BasicForms

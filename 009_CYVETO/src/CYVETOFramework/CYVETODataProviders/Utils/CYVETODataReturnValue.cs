@@ -138,6 +138,10 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
             GetRowsCount = 2
         ,
             ExecuteNonQuery = 4
+        ,
+            Store = 8
+        ,
+            StoreRowscount = 16
         }
 
         public enum CYVETOCommandTypeEnum
@@ -157,6 +161,14 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
 			_CommitTransaction = 64
 			,
 			_RollbackTransaction = 128
+			,
+			Procedure = 256
+			,
+			StoredProcedure = 512
+			,
+			ExecuteCommand = 1024
+			,
+			ExecuteCommandScalarThisFirst = 2048
 		};
 
 		private CYVETOCommandTypeEnum commandType = CYVETOCommandTypeEnum.Select;
@@ -214,9 +226,17 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
                 // A Custom command uses ObjectName unchanged. Every other type builds a procedure
                 // name, e.g. ObjectName "Person" with Update gives "dsp_Person_update", and
                 // _BeginTransaction gives "dsp_Person__begintransaction".
-                if (commandType == CYVETOCommandTypeEnum.Custom)
+                // Procedure, StoredProcedure and ExecuteCommand also name the procedure in full;
+                // ExecuteCommandScalarThisFirst reads through the select procedure (the provider
+                // tries ObjectName itself first).
+                if (commandType == CYVETOCommandTypeEnum.Custom || commandType == CYVETOCommandTypeEnum.Procedure
+                    || commandType == CYVETOCommandTypeEnum.StoredProcedure || commandType == CYVETOCommandTypeEnum.ExecuteCommand)
                 {
                     dbObjectName = objectName;                    
+                }
+                else if (commandType == CYVETOCommandTypeEnum.ExecuteCommandScalarThisFirst)
+                {
+                    dbObjectName = "dsp" + "_" + objectName + "_" + CYVETOCommandTypeEnum.Select.ToString().ToLower();
                 }
                 else
                 {
@@ -244,7 +264,8 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
         public enum CYVETOIsolationLevelEnum
         {
             ReadUncommitted = 1,
-            ReadCommitted   = 2
+            ReadCommitted   = 2,
+            ReadCommited    = ReadCommitted
         }
 
         /// <summary>
@@ -507,6 +528,8 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
             Oracle = 2
             ,
             XMLFile = 4
+            ,
+            ADONET = 8
         }
 
         private CYVETODataProviderTypeEnum cyvetoDataProviderType = CYVETODataProviderTypeEnum.MSSQLServer;

@@ -1,0 +1,465 @@
+-- EDS tables (PostgreSQL) for the business objects of parts 002 and 003 that these jobs use:
+--   cKodyRadkuSingl.UlozKodyRadku        _eKodyRadku (parent link eKodyRadku_ID)
+--   cProjektSingle.UlozData              _eProjekt, _eProjektUcastnik, _eHarmonogram, _eParametr, _eCil,
+--                                        _eIndikator, _eBilance, _eBilanceRoky, _ePoznamka; the project
+--                                        history reads _eKodyUzemi, _eKodyPravniForma, _eKodyHarmonogram,
+--                                        _eKodyRadku, _eKodyUcelovyZnak, _eKodyDruhoveTrideni
+--   project locks (AkceZamcenaException) _eProjektZamek (cZamek.JeZamceno, 001 cZamek.cs:30)
+--   working year (new cProjekt, budget)  _eGetRok (cIsprofinMain.VratRok)
+--   cLimitPrikazSingl.UlozLimitPrikaz    _eLimitPrikaz (unique number), _eLimitPrikazRadek
+-- Hard deletes also write cDeletedRecords, which the base schema (008 db/schema.sql) holds.
+-- Each table is named after the object's SQLObjectName (the provider runs dsp_<Object>_<verb> on table
+-- <Object> in schema dbo); its columns are those the object's ServerLoad/ServerSave read and write, plus
+-- id, deleted (SmallHistoricObject) and lastVersion. Names are left unquoted, so PostgreSQL keeps them in
+-- lower case and the SQL written in the code (where clauses such as "eKodyRadku_ID = '...'") finds them;
+-- DataRow column lookup ignores case. Quoted: "limit" (reserved word) and the index name the limit order
+-- save looks for in the error text (cLimitPrikazSingl.cs:47), which must keep its case.
+-- Run after the base schema (008 db/schema.sql: schema dbo, isnull, cUzivatel). Safe to run again.
+
+set client_min_messages = warning;
+
+-- cast('4.3.2024' as datetime) and datediff(day, platnostOd, ...) in the where clauses of
+-- cKodyRadkuSingl.UlozKodyRadku (the date text is month first, as the default DateStyle MDY reads it).
+-- datediff counts the boundaries crossed from od to az, as SQL Server does.
+do $$ begin
+    if not exists (select 1 from pg_type t join pg_namespace n on n.oid = t.typnamespace
+                   where n.nspname = 'dbo' and t.typname = 'datetime') then
+        create domain dbo.datetime as timestamp;
+    end if;
+end $$;
+
+create or replace function dbo.datediff(jednotka text, od timestamp, az timestamp) returns integer
+    language sql immutable as $$
+    select case lower(jednotka)
+        when 'year' then extract(year from az)::integer - extract(year from od)::integer
+        when 'month' then (extract(year from az)::integer - extract(year from od)::integer) * 12
+                          + extract(month from az)::integer - extract(month from od)::integer
+        else az::date - od::date
+    end
+$$;
+
+-- isnull(platnostOd, cast('01.01.1900' as datetime)): a domain does not match isnull(anyelement, anyelement)
+create or replace function dbo.isnull(timestamp, timestamp) returns timestamp
+    language sql immutable as $$ select coalesce($1, $2) $$;
+
+-- Working year (cIsprofinMain.VratRok, VratRokLimitky: GetTable("_eGetRok"), read when a project is
+-- created and when its budget rows are prepared): the current year, as VratRok uses without a database.
+create or replace view dbo._eGetRok as
+    select extract(year from localtimestamp)::int as rok,
+        extract(year from localtimestamp)::int as rokLimitky;
+
+-- Row codes (hierarchical: eKodyRadku_ID points to the parent row code)
+create table if not exists dbo._eKodyRadku (
+    id uuid primary key default gen_random_uuid(),
+    kodRadku varchar,
+    popis varchar,
+    charakter varchar,
+    rezerva varchar,
+    sr varchar,
+    zobrazovat varchar,
+    typRadku varchar,
+    rezerva_id uuid,
+    rezerva2_id uuid,
+    eKodyRadku_ID uuid,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+create index if not exists ix__eKodyRadku_eKodyRadku_ID on dbo._eKodyRadku (eKodyRadku_ID);
+
+-- Code lists read when the project history turns ids into codes (cProjekt.serverSaveHistory).
+-- seskupeniLong, kod_orgZarazeni, kod_ka and kod are only shown (SetReadonlyColumns marks them read-only).
+create table if not exists dbo._eKodyUzemi (
+    id uuid primary key default gen_random_uuid(),
+    kodUzemi varchar,
+    nazev varchar,
+    uroven int,
+    eKodyUzemi_ID uuid,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+create table if not exists dbo._eKodyPravniForma (
+    id uuid primary key default gen_random_uuid(),
+    kodPravniForma varchar,
+    popis varchar,
+    seskupeni varchar,
+    seskupeniLong varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+create table if not exists dbo._eKodyHarmonogram (
+    id uuid primary key default gen_random_uuid(),
+    kodRadku varchar,
+    popisRadku varchar,
+    typ varchar,
+    systemovy boolean,
+    opakovatelny boolean,
+    eKodyOrgZarazeni_ID uuid,
+    kod_orgZarazeni varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+create table if not exists dbo._eKodyUcelovyZnak (
+    id uuid primary key default gen_random_uuid(),
+    kodUcelovyZnak varchar,
+    popisUcelovehoZnaku varchar,
+    kodyka_ID uuid,
+    eKodyFunkceStatu_ID uuid,
+    kod_ka varchar,
+    kod varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+create table if not exists dbo._eKodyDruhoveTrideni (
+    id uuid primary key default gen_random_uuid(),
+    kodPolozky varchar,
+    nazevPolozky varchar,
+    uroven varchar,
+    rok int,
+    eKodyDruhoveTrideni_id uuid,
+    eKodySystemovyRok_id uuid,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- Project (cProjekt) and its participant (cProjektUcastnik)
+create table if not exists dbo._eProjekt (
+    id uuid primary key default gen_random_uuid(),
+    kodyka_ID uuid,
+    typ varchar,
+    eKodyPrioritaProjektu_ID uuid,
+    eKodyFunkceStatu1u_ID uuid,
+    eKodyFunkceStatu_ID uuid,
+    eKodyCinnosti_ID uuid,
+    cisloZadosti varchar,
+    cisloEDS varchar,
+    strukturalniFond varchar,
+    rok int,
+    priorita varchar,
+    prioritaII varchar,
+    trankap_ID uuid,
+    dispBilance varchar,
+    tranStredisko_ID uuid,
+    nazev varchar,
+    typDokumentu varchar,
+    ulice varchar,
+    cisloEvidencni varchar,
+    cisloPopisne varchar,
+    cisloOrientacni varchar,
+    obec varchar,
+    dorucovaciPosta varchar,
+    eKodyUzemi_ID uuid,
+    linie varchar,
+    psc varchar,
+    cStat_id uuid,
+    formaDotace varchar,
+    eKodyOdvetvoveTrideni_ID uuid,
+    datumVypracovani timestamp,
+    datumZapisu timestamp,
+    vypracoval varchar,
+    vstupNaZaklade varchar,
+    individualni varchar,
+    eKodySKP_ID uuid,
+    vychoziRokIndikatoru int,
+    cilovyRokIndikatoru int,
+    cStredisko_ID uuid,
+    cMena_id uuid,
+    kurzPrijeti numeric,
+    kurzPrislibu numeric,
+    kurzRozhodnuti numeric,
+    kurzVyhodnoceni numeric,
+    deMinimis varchar,
+    eKodyTypuProjektu_ID uuid,
+    zacatek int,
+    konec int,
+    projektEDS varchar,
+    zamklUzivatel_ID uuid,
+    evidCis varchar,
+    rezervaUni1 uuid,
+    cRSPKodyUcel_id uuid,
+    rezerva1 varchar,
+    rezerva2 varchar,
+    eProjektUcastnik_ID uuid,
+    kamarad_ID uuid,
+    eNavrhRozpoctu_ID uuid,
+    stav varchar,
+    ptyp varchar,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+create table if not exists dbo._eProjektUcastnik (
+    id uuid primary key default gen_random_uuid(),
+    obchodniJmeno varchar,
+    eKodyPravniForma_ID uuid,
+    ulice varchar,
+    cisloEvidencni varchar,
+    cisloPopisne varchar,
+    cisloOrientacni varchar,
+    psc varchar,
+    obec varchar,
+    dorucovaciPosta varchar,
+    eKodyUzemi_ID uuid,
+    cStat_id uuid,
+    IC varchar,
+    DIC varchar,
+    ICZahranici varchar,
+    rodneCislo varchar,
+    prijmeni varchar,
+    jmeno varchar,
+    titulPred varchar,
+    titulZa varchar,
+    cStredisko_ID uuid,
+    ucet varchar,
+    kodBanky varchar,
+    iban varchar,
+    swift varchar,
+    kontakt varchar,
+    kontaktTelefon varchar,
+    kontaktFax varchar,
+    kontaktEmail varchar,
+    statutar varchar,
+    statutarFunkce varchar,
+    statutarTelefon varchar,
+    statutarFax varchar,
+    statutarEmail varchar,
+    datumZapisu timestamp,
+    eProjekt_ID uuid,
+    kodyka_id uuid,
+    rezervaUni1 uuid,
+    rezervaUni2 uuid,
+    rezerva1 varchar,
+    rezerva2 varchar,
+    kamarad_ID uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- Project children (cIsprofinPodAkceCommunication: linked by eProjekt_ID)
+create table if not exists dbo._eHarmonogram (
+    id uuid primary key default gen_random_uuid(),
+    eProjekt_id uuid,
+    eKodyHarmonogram_id uuid,
+    poradoveCislo int,
+    datumZahajeni timestamp,
+    datumUkonceni timestamp,
+    zavaznostDatumZahajeni varchar,
+    zavaznostDatumUkonceni varchar,
+    poznamka varchar,
+    kamarad_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+create index if not exists ix__eHarmonogram_eProjekt_id on dbo._eHarmonogram (eProjekt_id);
+
+create table if not exists dbo._eParametr (
+    id uuid primary key default gen_random_uuid(),
+    eProjekt_ID uuid,
+    cislo varchar,
+    poradoveCislo int,
+    parametr varchar,
+    jednotka varchar,
+    hodnota numeric,
+    zavaznost varchar,
+    minHodnota numeric,
+    maxHodnota numeric,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+create index if not exists ix__eParametr_eProjekt_ID on dbo._eParametr (eProjekt_ID);
+
+create table if not exists dbo._eCil (
+    id uuid primary key default gen_random_uuid(),
+    eProjekt_ID uuid,
+    poradoveCislo int,
+    cil varchar,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+create index if not exists ix__eCil_eProjekt_ID on dbo._eCil (eProjekt_ID);
+
+create table if not exists dbo._eIndikator (
+    id uuid primary key default gen_random_uuid(),
+    eProjekt_ID uuid,
+    cislo varchar,
+    poradoveCislo int,
+    indikator varchar,
+    typIndikatoru varchar,
+    zdroj varchar,
+    jednotka varchar,
+    vychoziHodnota numeric,
+    cilovaHodnota numeric,
+    zavaznost varchar,
+    minHodnota numeric,
+    maxHodnota numeric,
+    datumCile timestamp,
+    jednotkovaCena numeric,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+create index if not exists ix__eIndikator_eProjekt_ID on dbo._eIndikator (eProjekt_ID);
+
+-- Budget rows (cBilance) and their yearly amounts (cBilanceRoky, linked by eBilance_ID)
+create table if not exists dbo._eBilance (
+    id uuid primary key default gen_random_uuid(),
+    eProjekt_ID uuid,
+    eKodyRadku_ID uuid,
+    eKodyUcelovyZnak_ID uuid,
+    eKodyDruhoveTrideni_ID uuid,
+    nnpv varchar,
+    spolufinancovani varchar,
+    skutecnostProjektu numeric,
+    prevodDoAgregace numeric,
+    odvodDoSR numeric,
+    zavaznost varchar,
+    minHodnota numeric,
+    maxHodnota numeric,
+    min int,
+    max int,
+    datzap timestamp,
+    poznamka varchar,
+    kamarad_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+create index if not exists ix__eBilance_eProjekt_ID on dbo._eBilance (eProjekt_ID);
+
+create table if not exists dbo._eBilanceRoky (
+    id uuid primary key default gen_random_uuid(),
+    eBilance_ID uuid,
+    rok int,
+    schvaleny numeric,
+    upraveny numeric,
+    dokumentace numeric,
+    castka numeric,
+    skutecnost numeric,
+    rezerva1 numeric,
+    rezerva2 numeric,
+    kamarad_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+create index if not exists ix__eBilanceRoky_eBilance_ID on dbo._eBilanceRoky (eBilance_ID);
+
+create table if not exists dbo._ePoznamka (
+    id uuid primary key default gen_random_uuid(),
+    eProjekt_ID uuid,
+    poradoveCislo int,
+    poznamka varchar,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+create index if not exists ix__ePoznamka_eProjekt_ID on dbo._ePoznamka (eProjekt_ID);
+
+-- Project lock as cZamek reads it: one row per project with the locking user (zamklUzivatel_ID, login),
+-- cisloEDS and the number of the budget proposal the project is in (cislo; no proposal table here, so
+-- always ''). login and cislo are '' rather than null, as cZamek compares them with "".
+create or replace view dbo._eProjektZamek as
+    select p.id as eProjekt_ID,
+        p.zamklUzivatel_ID,
+        coalesce(u.login, '')::varchar as login,
+        p.cisloEDS,
+        ''::varchar as cislo
+    from dbo._eProjekt p
+    left join dbo.cUzivatel u on u.id = p.zamklUzivatel_ID;
+
+-- Limit order (cLimitPrikaz) and its lines (cLimitPrikazRadek, linked by eLimitPrikaz_id)
+create table if not exists dbo._eLimitPrikaz (
+    id uuid primary key default gen_random_uuid(),
+    cisloJednaci varchar,
+    poradi int,
+    rok int,
+    cisloEDS varchar,
+    nazevProjektu varchar,
+    naVrubKodBanky varchar,
+    naVrubNazevBanky varchar,
+    naVrubBankovniUcet varchar,
+    obchodniJmeno varchar,
+    ic varchar,
+    dic varchar,
+    jmeno varchar,
+    prijmeni varchar,
+    ucastnikTitulPred varchar,
+    ucastnikTitulZa varchar,
+    rodneCislo varchar,
+    icZahranici varchar,
+    prijemceKodBanky varchar,
+    prijemceNazevBanky varchar,
+    prijemceBankovniUcet varchar,
+    prijemceIban varchar,
+    prijemceSwift varchar,
+    variabilniSymbol varchar,
+    konstantniSymbol varchar,
+    specifickySymbol varchar,
+    stavZablokovani boolean,
+    ulice varchar,
+    cisloPopisne varchar,
+    cisloEvidencni varchar,
+    cisloOrientacni varchar,
+    obec varchar,
+    dorucovaciPosta varchar,
+    psc varchar,
+    stat varchar,
+    kontaktUcastnika varchar,
+    telefonUcastnika varchar,
+    emailUcastnika varchar,
+    statutarUcastnika varchar,
+    vypracoval varchar,
+    vypracovalTelefon varchar,
+    vypracovalEmail varchar,
+    utvar varchar,
+    poskytovatel varchar,
+    schvalil varchar,
+    schvalilFunkce varchar,
+    datumSchvaleniRD timestamp,
+    datumUlozeni timestamp,
+    datumSchvaleni timestamp,
+    poznamkaPokynySpravce varchar,
+    "limit" boolean,
+    eProjekt_id uuid,
+    eKodyFunkceStatu_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+-- One reference number per EDS number; a duplicate is reported as "Zadaný kód čísla jednacího již existuje."
+create unique index if not exists "IX_UNQ_isp_eLimitPrikaz$cisloEDS$cisloJednaci" on dbo._eLimitPrikaz (cisloEDS, cisloJednaci);
+
+create table if not exists dbo._eLimitPrikazRadek (
+    id uuid primary key default gen_random_uuid(),
+    eLimitPrikaz_id uuid,
+    kodRadku varchar,
+    nazevRadku varchar,
+    kodZdrojFin varchar,
+    nazevZdrojFin varchar,
+    formRadku varchar,
+    rpd varchar,
+    spolufinancovani varchar,
+    ucelovyZnak varchar,
+    castka numeric,
+    cerpatDo timestamp,
+    uvolneno numeric,
+    celkem numeric,
+    uvolnenoLimitPrikaz numeric,
+    poznamka varchar,
+    poradiCerpani int,
+    eKodyRadku_id uuid,
+    eRidiciDokumentaceBilance_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+create index if not exists ix__eLimitPrikazRadek_eLimitPrikaz_id on dbo._eLimitPrikazRadek (eLimitPrikaz_id);

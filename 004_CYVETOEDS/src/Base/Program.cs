@@ -1,0 +1,29 @@
+using System;
+using System.Windows.Forms;
+
+using CYVETO.Client;
+using CYVETO.Prizpusobeni;
+using CYVETO.WinControls.Prizpusobeni;
+
+namespace CYVETO.EDS.Base
+{
+	/// <summary>
+	/// Spouštěcí třída aplikace EDS.
+	/// </summary>
+	public class Program
+	{
+		[STAThread]
+		static void Main(string[] args)
+		{
+			HlavniTrida.Instance.ApplicationIdentifier = CYVETOAplication.ApplicationIdentifierEnum.EDS;
+			SplashScreen.ShowForm("Spouštění aplikace.");
+			StartUpUtils.InitApplication(args);
+			StartUpUtils.InitApplicationPriSplashSc();
+
+			MainMdiContainerIsprofin hlavniOkno = new MainMdiContainerIsprofin();
+			// The main window exists only now, so it is registered again after InitApplication.
+			CYVETOAplication.Instance.SetMainAppFormObject(hlavniOkno);
+			Application.Run(hlavniOkno);
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace CYVETO.CYVETOFramework.CInterfaces
+{
+    /// <summary>
+    /// Žádanka (modul Smlouvy a objednávky), vytvářený jádrem přes reflexi (SpolecneZmeny).
+    /// </summary>
+    public interface ICZadanka
+    {
+    }
+}

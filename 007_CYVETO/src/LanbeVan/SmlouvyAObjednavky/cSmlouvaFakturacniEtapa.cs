@@ -1,0 +1,121 @@
+using System;
+using System.Data;
+using CYVETO.Sys.Data;
+using CYVETO.CYVETOFramework;
+using CYVETO.CYVETOFramework.Exceptions;
+
+namespace CYVETO.LanbeVan.SmlouvyAObjednavky
+{
+	/// <summary>
+	/// Fakturační etapa smlouvy.
+	/// </summary>
+	[Serializable]
+	public class cSmlouvaFakturacniEtapa : SmallHistoricObject
+	{
+		#region Fields
+
+		/// <summary>
+		/// These fields are loaded and saved column by column in ServerLoad and ServerSave, so
+		/// their names must match the table's columns.
+		/// </summary>
+		private DBGuid cSmlouva_id;
+		private DBDecimal castka;
+
+		#endregion // Fields
+
+		#region Constructors
+
+		/// <summary>
+		/// Constructor
+		/// </summary>
+		/// <param name="sId"></param>
+		public cSmlouvaFakturacniEtapa(DBGuid sId):base(sId){}
+
+		#endregion //Constructors
+
+		#region CYVETOFramework
+
+		/// <summary>
+		/// Implement
+		/// </summary>
+		public override string SQLObjectName
+		{
+			get{return "cSmlouvaFakturacniEtapa";}
+		}
+
+
+		/// <summary>
+		/// Implement
+		/// </summary>
+		/// <param name="Guid">ID of instance to load</param>
+		public override void ServerLoad(string Guid)
+		{
+			DataSet ds = LoadDataset(Guid);
+			ID = ds.Tables[0].Rows[0]["id"].ToString();
+			cSmlouva_id = (DBGuid)ds.Tables[0].Rows[0]["cSmlouva_id"].ToString();
+			castka = (DBDecimal)ds.Tables[0].Rows[0]["castka"].ToString();
+		}
+
+
+		/// <summary>
+		/// Implement
+		/// </summary>
+		public override void ServerSave()
+		{
+			DataSetMain ds = (DataSetMain)FillEmpty();
+			DataRow dr = ds.Tables[0].Rows[0];
+			dr["cSmlouva_id"] = cSmlouva_id.Value;
+			dr["castka"] = castka.Value;
+			SaveDataSet(ds);
+		}
+
+		#endregion  // CYVETOFramework
+
+		#region Properties
+
+
+		/// <summary>
+		/// Smlouva
+		/// </summary>
+		public DBGuid CSmlouva_id
+		{
+			get 
+			{ 
+				if (IsAccessRead("cSmlouva_id"))
+					return cSmlouva_id; 
+				else
+					return (DBGuid)DBGuid.AccessDeny; 
+			}
+			set 
+			{ 
+				if (IsAccessWrite("cSmlouva_id")) 
+				{
+					cSmlouva_id = value; 
+				}
+			}
+		}
+
+
+		/// <summary>
+		/// Částka etapy
+		/// </summary>
+		public DBDecimal Castka
+		{
+			get 
+			{ 
+				if (IsAccessRead("castka"))
+					return castka; 
+				else
+					return (DBDecimal)DBDecimal.AccessDeny; 
+			}
+			set 
+			{ 
+				if (IsAccessWrite("castka")) 
+				{
+					castka = value; 
+				}
+			}
+		}
+		#endregion //  Properties
+	}
+}
