@@ -673,3 +673,20 @@ select VP.id, VP.cVsSklad_id, VP.cUzivatel_id, S.kod, S.nazev
 from dbo.cVsSkladPristup VP
 join dbo.cVsSklad S on S.id = VP.cVsSklad_id and not S.deleted
 where not VP.deleted;
+
+-- CiselnikBanka (bank picker, Init("cCiselnikBanka")): the bank row with the details that
+-- frmPodAgendaBankovniUcty shows (sidloBanky, kodSWIFTBIC, zahranicniBanka, address, stat);
+-- JenImportKurzu passes importKurzu = true.
+alter table dbo.cBanka add column if not exists sidloBanky varchar(255);
+alter table dbo.cBanka add column if not exists kodSWIFTBIC varchar(20);
+alter table dbo.cBanka add column if not exists zahranicniBanka boolean not null default false;
+alter table dbo.cBanka add column if not exists adresaUlice varchar(255);
+alter table dbo.cBanka add column if not exists adresaMestoPSC varchar(255);
+alter table dbo.cBanka add column if not exists stat varchar(100);
+alter table dbo.cBanka add column if not exists importKurzu boolean not null default false;
+
+create or replace view dbo.cCiselnikBanka as
+select B.id, B.kodBanky, B.nazev, B.sidloBanky, B.kodSWIFTBIC, B.zahranicniBanka, B.adresaUlice,
+       B.adresaMestoPSC, B.stat, B.importKurzu
+from dbo.cBanka B
+where not B.deleted;

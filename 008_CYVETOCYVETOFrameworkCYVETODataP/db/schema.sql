@@ -324,6 +324,16 @@ create or replace function dbo.dsp_cZamestnanecZastupce_select(id text default n
     returns table (cUzivatel_id uuid, osobniCislo varchar, titulPred varchar, jmeno varchar, prijmeni varchar, titulZa varchar)
     language sql stable as $$ select null::uuid, null::varchar, null::varchar, null::varchar, null::varchar, null::varchar where false $$;
 
+-- Password check (cOverHesloSingl.zkontroluj): the user's row when login and password hash match.
+create or replace function dbo.dsp_cOverHeslo_select(id text default null, sessionid uuid default null,
+    login text default null, heslo text default null)
+    returns table (id uuid, login varchar)
+    language sql stable as $$
+    select u.id, u.login from dbo.cUzivatel u
+     where lower(u.login) = lower(dsp_cOverHeslo_select.login) and u.heslo = dsp_cOverHeslo_select.heslo
+       and (nullif(dsp_cOverHeslo_select.id, '') is null or u.id::text = lower(dsp_cOverHeslo_select.id))
+$$;
+
 -- Sample values from which the client reads the server's date layout and decimal separator
 -- (MainMdiContainer: datum1 has 31 and 12, datum2 2003, 01 and 07, PI the separator after "92").
 create or replace function dbo.ZjistiNastaveniDatumuACisla(sessionid uuid default null)

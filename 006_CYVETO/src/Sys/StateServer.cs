@@ -160,7 +160,15 @@ namespace CYVETO.Sys
         public static DataSet getDataSetFromDataRow(DataRow dr)
         {
             if (dr == null) return null;
+            // Kopie slouží jen k přenosu: bez klíče a omezení, aby šel přenést i nový řádek bez id.
             DataTable dt = dr.Table.Clone();
+            dt.PrimaryKey = null;
+            dt.Constraints.Clear();
+            foreach (DataColumn dc in dt.Columns)
+            {
+                dc.AllowDBNull = true;
+                dc.ReadOnly = false;
+            }
             DataRow drNew = dt.NewRow();
             drNew.ItemArray = dr.ItemArray;
             dt.Rows.Add(drNew);

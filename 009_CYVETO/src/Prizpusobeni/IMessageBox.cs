@@ -50,7 +50,12 @@ namespace CYVETO.Prizpusobeni
 		/// The return value is Yes (usually sent from a button
 		/// labeled Yes).
 		/// </summary>
-		Yes
+		Yes,
+
+		/// <summary>
+		/// The dialog was closed without a choice.
+		/// </summary>
+		Canceled
 	}
 
 	/// <summary>

@@ -46,23 +46,23 @@ public class AgendaGrid : AgendaGridBase
     public override object SestavDetailX() {
         // Returns null when no edit form type is defined, or when creation gives no form and no
         // history object is set.
-        CYVETODetailTabProAgendu detail =null;
+        AvDetailTabProAgendu detail =null;
         //pokud definice formu existuje tak ji vytvořím, předám do detailu
         if (GetTypeOfEditForm() != null)
         {
-            AvFormBasedOnUserControl form =(AvFormBasedOnUserControl)AvItem.VytvorFormZTypu(this, GetTypeOfEditForm());
+            AvFormBasedOnUserControl form =(AvFormBasedOnUserControl)AvFormBasedOnUserControl.VytvorFormZTypu(this, GetTypeOfEditForm());
             if (String.IsNullOrEmpty(SQLObjectNameProHistorii))
             {
                 if (form != null)
                 {
-                detail = new CYVETODetailTabProAgendu(form);
+                detail = new AvDetailTabProAgendu(form);
                 }
             }
             else
             {
                 // With a history object set, the detail is built even if the form is null, and
                 // gets a history page.
-                detail = new CYVETODetailTabProAgendu(form,"cHistoryShow",SQLObjectNameProHistorii);
+                detail = new AvDetailTabProAgendu(form,"cHistoryShow",SQLObjectNameProHistorii);
             }
 
             ((IDataGridProAgendu) Seznam).ObjektProSynchronizaci = detail;

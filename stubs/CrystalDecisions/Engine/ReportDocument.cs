@@ -109,6 +109,15 @@ namespace CrystalDecisions.CrystalReports.Engine
             return FieldValueType.StringField;
         }
 
+        /// <summary>Template name without folder and extension (the path may use \ or /).</summary>
+        private string nazevSestavy()
+        {
+            if (String.IsNullOrEmpty(FileName)) return "";
+            string name = FileName.Substring(Math.Max(FileName.LastIndexOf('\\'), FileName.LastIndexOf('/')) + 1);
+            int dot = name.LastIndexOf('.');
+            return dot > 0 ? name.Substring(0, dot) : name;
+        }
+
         /// <summary>A formula's text as shown: a quoted string loses its quotes; anything else is shown as written.</summary>
         private static string formulaValue(FormulaFieldDefinition f)
         {
@@ -132,7 +141,7 @@ namespace CrystalDecisions.CrystalReports.Engine
         private string renderText()
         {
             StringBuilder sb = new StringBuilder();
-            if (!String.IsNullOrEmpty(FileName)) sb.AppendLine(Path.GetFileNameWithoutExtension(FileName));
+            if (!String.IsNullOrEmpty(FileName)) sb.AppendLine(nazevSestavy());
             foreach (FormulaFieldDefinition f in visibleFormulas())
             {
                 sb.AppendLine(f.Name + ": " + formulaValue(f));
@@ -160,7 +169,7 @@ namespace CrystalDecisions.CrystalReports.Engine
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("<!DOCTYPE HTML PUBLIC \"-//W3C//DTD HTML 4.0//EN\">\r\n<html><head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\"><title>");
-            sb.Append(WebUtility.HtmlEncode(String.IsNullOrEmpty(FileName) ? "" : Path.GetFileNameWithoutExtension(FileName)));
+            sb.Append(WebUtility.HtmlEncode(nazevSestavy()));
             sb.Append("</title></head><body>\r\n");
             foreach (FormulaFieldDefinition f in visibleFormulas())
             {

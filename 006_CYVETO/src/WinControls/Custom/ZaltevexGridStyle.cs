@@ -113,6 +113,9 @@ namespace CYVETO.WinControls.Custom
                 case GridColors.Error:
                     barva = Error;
                     break;
+                case GridColors.LightGray:
+                    barva = Color.LightGray;
+                    break;
                 // Any value not listed, including an undefined cast, falls back to light yellow.
                 default: // Jinak nastavím světle žlutou
                     barva = SoftInfo;
@@ -246,7 +249,8 @@ namespace CYVETO.WinControls.Custom
             Warning,
             SoftError,
             Error,
-            SoftInfo2
+            SoftInfo2,
+            LightGray
         }
 
     }

@@ -12,7 +12,6 @@ namespace CYVETO.XAMLControls.Agendy
 	public class CYVETOObecneMenu : AvSeznamMenu, IOdstranSiObjekty
 	{
 		#region Privátní proměnné
-		private PraAgenda agenda;
 		private Type form_type;
 		private SmallBaseObject sdc;
 		private bool odstranSiObjektyVolano = false;
@@ -21,24 +20,18 @@ namespace CYVETO.XAMLControls.Agendy
 		#endregion
 
 		#region Konstruktor
-		/// <param name="agenda">agenda, pro kterou je menu</param>
+		/// <param name="agenda">agenda, pro kterou je menu (AvSeznamMenu.Agenda)</param>
 		/// <param name="form_type">typ formuláře pro přidání a opravu (může být null)</param>
 		/// <param name="sdc">business objekt agendy (tabulka zobrazená v seznamu)</param>
 		public CYVETOObecneMenu(PraAgenda agenda, Type form_type, SmallBaseObject sdc)
 			: base(agenda)
 		{
-			this.agenda = agenda;
 			this.form_type = form_type;
 			this.sdc = sdc;
 		}
 		#endregion
 
 		#region Vlastnosti
-		public PraAgenda Agenda
-		{
-			get { return agenda; }
-		}
-
 		public Type Form_type
 		{
 			get { return form_type; }
@@ -56,7 +49,7 @@ namespace CYVETO.XAMLControls.Agendy
 		/// </summary>
 		public AvSeznamSCudly SeznamProMenu
 		{
-			get { return agenda == null ? null : agenda.Seznam as AvSeznamSCudly; }
+			get { return this.Agenda == null ? null : this.Agenda.Seznam as AvSeznamSCudly; }
 		}
 
 		/// <summary>

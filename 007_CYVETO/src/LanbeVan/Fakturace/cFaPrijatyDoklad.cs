@@ -45,9 +45,8 @@ namespace CYVETO.LanbeVan.Fakturace
 
 
 		/// <summary>
-		/// Implement
+		/// Sloupce, které má jen tento druh dokladu (načtení)
 		/// </summary>
-		/// <param name="Guid">ID of instance to load</param>
 		protected override void NactiDalsiSloupce(DataRow dr)
 		{
 			base.NactiDalsiSloupce(dr);
@@ -57,7 +56,7 @@ namespace CYVETO.LanbeVan.Fakturace
 
 
 		/// <summary>
-		/// Implement
+		/// Sloupce, které má jen tento druh dokladu (uložení)
 		/// </summary>
 		protected override void UlozDalsiSloupce(DataRow dr)
 		{

@@ -16,6 +16,7 @@ using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Utils;
 
 using InvokeDelegates =CYVETO.WinControls.Utils.InvokeDelegates;
+using FixedStyle = DevExpress.XtraGrid.Columns.FixedStyle;
 
 namespace CYVETO.WinControls.Agendy
 {

@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
@@ -10,28 +9,18 @@ using CYVETO.WinControls.Interfaces;
 namespace CYVETO.WinControls.Agendy
 {
 	/// <summary>
-	/// Seznam agendy jako strom: radky z ObjektProLoad se skladaji do uzlu podle sloupcu
-	/// IDIdentifier a IDParentIdentifier, text uzlu je ze sloupce IDText. Vyber uzlu synchronizuje
-	/// detail (ObjektProSynchronizaci) a menu (SynchronizeEvent).
+	/// Seznam agendy jako strom (AvTreeView): radky z ObjektProLoad se skladaji do uzlu podle
+	/// sloupcu IDIdentifier a IDParentIdentifier, text uzlu je ze sloupce IDText. Vyber uzlu
+	/// synchronizuje detail (ObjektProSynchronizaci) a menu (SynchronizeEvent).
 	/// </summary>
 	public class AvTreeViewSCudly : AvUserControl, CYVETO.Prizpusobeni.ITreeViewProAgendu
 	{
 		#region Promenne
-		private System.Windows.Forms.TreeView treeView;
-		private ImageList imageList;
+		private AvTreeView treeView;
 		private IDataSource objektProLoad;
 		private AvISynchronize objektProSynchronizaci;
 		private AvFramesSeznamDetail mainFrame;
-		private Hashtable uzly = new Hashtable();
 		private string uid;
-		private string idIdentifier = "id";
-		private string idParentIdentifier = "idParent";
-		private string idText = "popisek";
-		private string imageIndexField;
-		private string selectedImageIndexField;
-		private string picture;
-		private string selectedPicture;
-		private bool ignorujChybejiciNody = false;
 		private bool bLock = false;
 		#endregion
 
@@ -40,27 +29,20 @@ namespace CYVETO.WinControls.Agendy
 		public AvTreeViewSCudly()
 		{
 			InitializeComponent();
+			this.treeView.IDIdentifier = "id";
 		}
 
 		private void InitializeComponent()
 		{
-			this.treeView = new System.Windows.Forms.TreeView();
-			this.imageList = new ImageList();
+			this.treeView = new AvTreeView();
 			this.SuspendLayout();
-			// 
-			// imageList
-			// 
-			this.imageList.ColorDepth = ColorDepth.Depth32Bit;
-			this.imageList.ImageSize = new Size(16, 16);
 			// 
 			// treeView
 			// 
 			this.treeView.Dock = DockStyle.Fill;
-			this.treeView.HideSelection = false;
-			this.treeView.ImageList = this.imageList;
 			this.treeView.Name = "treeView";
 			this.treeView.TabIndex = 0;
-			this.treeView.AfterSelect += new TreeViewEventHandler(this.treeView_AfterSelect);
+			this.treeView.RowChange += new AvTreeView.EventHandlerUID(this.treeView_RowChange);
 			// 
 			// AvTreeViewSCudly
 			// 
@@ -72,9 +54,9 @@ namespace CYVETO.WinControls.Agendy
 
 		#region Vlastnosti
 		/// <summary>
-		/// Strom s uzly (Tag uzlu je jeho DataRow).
+		/// Strom s uzly.
 		/// </summary>
-		public System.Windows.Forms.TreeView TreeView
+		public AvTreeView TreeView
 		{
 			get { return treeView; }
 		}
@@ -98,7 +80,7 @@ namespace CYVETO.WinControls.Agendy
 		}
 
 		/// <summary>
-		/// ID vybraneho uzlu.
+		/// Identifikator seznamu (agendy) pro menu.
 		/// </summary>
 		public string UID
 		{
@@ -108,166 +90,81 @@ namespace CYVETO.WinControls.Agendy
 
 		public string IDIdentifier
 		{
-			get { return idIdentifier; }
-			set { idIdentifier = value; }
+			get { return treeView.IDIdentifier; }
+			set { treeView.IDIdentifier = value; }
 		}
 
 		public string IDParentIdentifier
 		{
-			get { return idParentIdentifier; }
-			set { idParentIdentifier = value; }
+			get { return treeView.IDParentIdentifier; }
+			set { treeView.IDParentIdentifier = value; }
 		}
 
 		public string IDText
 		{
-			get { return idText; }
-			set { idText = value; }
+			get { return treeView.IDText; }
+			set { treeView.IDText = value; }
 		}
 
 		public string ImageIndexField
 		{
-			get { return imageIndexField; }
-			set { imageIndexField = value; }
+			get { return treeView.ImageIndexField; }
+			set { treeView.ImageIndexField = value; }
 		}
 
 		public string SelectedImageIndexField
 		{
-			get { return selectedImageIndexField; }
-			set { selectedImageIndexField = value; }
+			get { return treeView.SelectedImageIndexField; }
+			set { treeView.SelectedImageIndexField = value; }
 		}
 
-		/// <summary>
-		/// Radky, jejichz nadrizeny uzel ve vysledku neni, se daji do korene (jinak je to chyba).
-		/// </summary>
 		public bool IgnorujChybejiciNody
 		{
-			get { return ignorujChybejiciNody; }
-			set { ignorujChybejiciNody = value; }
+			get { return treeView.IgnorujChybejiciNody; }
+			set { treeView.IgnorujChybejiciNody = value; }
+		}
+
+		public string Picture
+		{
+			get { return treeView.Picture; }
+			set { treeView.Picture = value; }
+		}
+
+		public string SelectedPicture
+		{
+			get { return treeView.SelectedPicture; }
+			set { treeView.SelectedPicture = value; }
 		}
 
 		/// <summary>
-		/// Blokuje synchronizaci pri zmene vyberu.
+		/// Blokuje synchronizaci pri zmene vybraneho uzlu.
 		/// </summary>
 		public bool BLock
 		{
 			get { return bLock; }
 			set { bLock = value; }
 		}
-
-		/// <summary>
-		/// Ikona uzlu (obrazek s indexem 0).
-		/// </summary>
-		public string Picture
-		{
-			get { return picture; }
-			set
-			{
-				picture = value;
-				if (picture != null)
-				{
-					Image obrazek = IcoManager.NavalBitmapuZIkony(picture, 16);
-					if (imageList.Images.Count > 0)
-					{
-						ArrayList ostatni = new ArrayList();
-						for (int i = 1; i < imageList.Images.Count; i++)
-							ostatni.Add(imageList.Images[i]);
-						imageList.Images.Clear();
-						imageList.Images.Add(obrazek);
-						foreach (Image img in ostatni)
-							imageList.Images.Add(img);
-					}
-					else
-					{
-						imageList.Images.Add(obrazek);
-					}
-				}
-			}
-		}
-
-		/// <summary>
-		/// Ikona vybraneho uzlu (prida se na konec obrazku); null = stejna jako nevybraneho.
-		/// </summary>
-		public string SelectedPicture
-		{
-			get { return selectedPicture; }
-			set
-			{
-				selectedPicture = value;
-				if (selectedPicture != null)
-				{
-					AddImage(selectedPicture);
-					treeView.SelectedImageIndex = imageList.Images.Count - 1;
-				}
-			}
-		}
 		#endregion
 
 		#region Nacteni dat
-		/// <summary>
-		/// Prida obrazek pro uzly (index podle poradi pridani, 0 je Picture).
-		/// </summary>
 		public void AddImage(string imageFileName)
 		{
-			imageList.Images.Add(IcoManager.NavalBitmapuZIkony(imageFileName, 16));
+			treeView.AddImage(imageFileName);
 		}
 
 		/// <summary>
-		/// Nacte data a postavi strom znovu.
+		/// Nacte data z ObjektProLoad a postavi strom znovu; vybrany uzel zustane vybran.
 		/// </summary>
 		public void Requery()
 		{
 			if (objektProLoad == null)
 				return;
+			string vybrany = treeView.CurrentNodeID;
 			DataTable tabulka = objektProLoad.LoadTable();
-			string vybrany = uid;
-			treeView.BeginUpdate();
-			try
-			{
-				treeView.Nodes.Clear();
-				uzly.Clear();
-				if (tabulka != null)
-				{
-					foreach (DataRow radek in tabulka.Rows)
-					{
-						TreeNode uzel = new TreeNode(Convert.ToString(radek[idText]));
-						uzel.Tag = radek;
-						if (imageIndexField != null && tabulka.Columns.Contains(imageIndexField) && radek[imageIndexField] != DBNull.Value)
-							uzel.ImageIndex = Convert.ToInt32(radek[imageIndexField]);
-						if (selectedImageIndexField != null && tabulka.Columns.Contains(selectedImageIndexField) && radek[selectedImageIndexField] != DBNull.Value)
-							uzel.SelectedImageIndex = Convert.ToInt32(radek[selectedImageIndexField]);
-						else
-							uzel.SelectedImageIndex = uzel.ImageIndex;
-						uzly[Convert.ToString(radek[idIdentifier])] = uzel;
-					}
-					foreach (DataRow radek in tabulka.Rows)
-					{
-						TreeNode uzel = (TreeNode)uzly[Convert.ToString(radek[idIdentifier])];
-						object rodic = tabulka.Columns.Contains(idParentIdentifier) ? radek[idParentIdentifier] : DBNull.Value;
-						if (rodic == DBNull.Value || rodic == null || Convert.ToString(rodic) == "")
-						{
-							treeView.Nodes.Add(uzel);
-						}
-						else if (uzly.ContainsKey(Convert.ToString(rodic)))
-						{
-							((TreeNode)uzly[Convert.ToString(rodic)]).Nodes.Add(uzel);
-						}
-						else if (ignorujChybejiciNody)
-						{
-							treeView.Nodes.Add(uzel);
-						}
-						else
-						{
-							throw new Exception("Ve stromu chybí nadřízený uzel " + Convert.ToString(rodic) + " pro uzel " + Convert.ToString(radek[idIdentifier]) + ".");
-						}
-					}
-				}
-			}
-			finally
-			{
-				treeView.EndUpdate();
-			}
-			if (vybrany != null)
-				SelectRow(vybrany);
+			treeView.SetDataTable(tabulka, treeView.IDIdentifier, treeView.IDParentIdentifier, treeView.IDText);
+			treeView.RequeryFromDataSet();
+			if (vybrany != null && vybrany != "")
+				treeView.CurrentNodeID = vybrany;
 		}
 
 		/// <summary>
@@ -284,13 +181,13 @@ namespace CYVETO.WinControls.Agendy
 		}
 
 		/// <summary>
-		/// Obnovi radek s danym ID (nacte strom znovu a radek znovu vybere).
+		/// Nacte znovu jeden radek (smazany radek ze stromu odebere).
 		/// </summary>
 		public void RefreshRow(string uid)
 		{
-			Requery();
-			if (uid != null)
-				SelectRow(uid);
+			if (objektProLoad == null || uid == null || uid == "")
+				return;
+			treeView.RefreshRow(uid, objektProLoad.LoadTable(uid));
 		}
 
 		/// <summary>
@@ -298,26 +195,19 @@ namespace CYVETO.WinControls.Agendy
 		/// </summary>
 		public void SelectRow(string id)
 		{
-			if (id != null && uzly.ContainsKey(id))
-			{
-				TreeNode uzel = (TreeNode)uzly[id];
-				uzel.EnsureVisible();
-				treeView.SelectedNode = uzel;
-			}
+			treeView.CurrentNodeID = id;
 		}
 		#endregion
 
 		#region Synchronizace a menu
-		private void treeView_AfterSelect(object sender, TreeViewEventArgs e)
+		private void treeView_RowChange(string UID, DataRow dr)
 		{
 			if (bLock)
 				return;
-			DataRow radek = e.Node == null ? null : e.Node.Tag as DataRow;
-			uid = radek == null ? null : Convert.ToString(radek[idIdentifier]);
 			if (objektProSynchronizaci != null)
-				objektProSynchronizaci.Synchronize(uid, radek);
+				objektProSynchronizaci.Synchronize(UID, dr);
 			if (SynchronizeEvent != null)
-				SynchronizeEvent(uid, radek);
+				SynchronizeEvent(UID, dr);
 		}
 
 		/// <summary>
@@ -340,5 +230,14 @@ namespace CYVETO.WinControls.Agendy
 			this.Cursor = probiha ? Cursors.WaitCursor : Cursors.Default;
 		}
 		#endregion
+
+		public override void OdstranSiObjekty()
+		{
+			this.treeView.RowChange -= new AvTreeView.EventHandlerUID(this.treeView_RowChange);
+			this.treeView.OdstranSiObjekty();
+			this.objektProSynchronizaci = null;
+			this.mainFrame = null;
+			base.OdstranSiObjekty();
+		}
 	}
 }

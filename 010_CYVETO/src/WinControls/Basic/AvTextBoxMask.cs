@@ -1564,6 +1564,14 @@ namespace CYVETO.WinControls.Basic
         /// In character mode missing literals are inserted into the clipboard text to line it up
         /// with the mask from the caret onward, and the pasted text is then selected.
         /// </summary>
+        /// <summary>
+        /// Nastaví hodnotu pole; potomci ji mohou před zobrazením upravit (např. doplnit předponu).
+        /// </summary>
+        protected virtual void nastavSiHodnotu(string hodnota)
+        {
+            Text = hodnota;
+        }
+
         private void vkladaniZClipboardu(object sender, EventArgs e)
         {
             textProZpet = base.Text;

@@ -89,7 +89,7 @@ namespace CYVETO.WinControls.BasicForms {
             this.seznamSCudly.FilterTabPageVisible = false;
             this.seznamSCudly.GroupingEnabled = false;
             if (NotDesignMode) {
-                this.seznamMenu = new MenuProDoklady();
+                this.seznamMenu = new CYVETO.XAMLControls.BasicForms.MenuProDoklady();
                 this.UpravMenuItems(this.seznamMenu);
             }
             DataTable vratTabulka = this.vratTabulkuProColorStyles();

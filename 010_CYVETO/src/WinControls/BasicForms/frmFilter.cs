@@ -4,7 +4,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.ReportUtility;
+using static CYVETO.CYVETOFramework.ReportUtility;
 using CYVETO.WinControls.Basic;
 using CYVETO.Sestavy;
 using CYVETO.WinControls.Interfaces;

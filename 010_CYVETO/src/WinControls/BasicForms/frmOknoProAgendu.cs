@@ -102,7 +102,7 @@ namespace CYVETO.WinControls.BasicForms
             {
                 ciselnik.ParametryProAgendu.IdZaznamuVCiselniku = ciselnik.Key;
             }
-            PraAgenda agenda = AvSeznamDefinovanychAgend
+            IDefiniceAgendy agenda = AvSeznamDefinovanychAgend
                 .VratDefiniciAgendy(cisloAgenty);
             //zde se spustaji ony agendy z ciselnku ... :
             CYVETO.Client.Agendy.SpustAgendu(agenda, form, ciselnik

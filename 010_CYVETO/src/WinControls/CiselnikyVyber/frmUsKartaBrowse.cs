@@ -207,7 +207,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
     {
       get
       {
-        return ((CYVETOTreeView)avTreeViewSCudly.TreeView).GetDataTable().DefaultView;
+        return ((CYVETO.WinControls.Basic.AvTreeView)avTreeViewSCudly.TreeView).GetDataTable().DefaultView;
       }
     }
 

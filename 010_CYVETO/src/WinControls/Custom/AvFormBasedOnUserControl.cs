@@ -1052,7 +1052,7 @@ namespace CYVETO.WinControls.Custom
             if (this.NotDesignMode)
             {
                 ConditionList condList = ConditionList.Default;
-                this.CheckSecurity(this, condList, false);
+                CheckSecurity(this, condList, false);
             }
         }
         public virtual void CheckSecurity(ConditionList condList)
@@ -1061,7 +1061,7 @@ namespace CYVETO.WinControls.Custom
             // read-only, so a read-only screen stays locked.
             if (!this.ReadOnly)
             {
-                this.CheckSecurity(this, condList, true);
+                CheckSecurity(this, condList, true);
             }
         }
         public static void CheckSecurity(Control control)
@@ -1330,7 +1330,7 @@ namespace CYVETO.WinControls.Custom
             {
                 if (this.guidProShozeniFrmWorking != null && this.guidProShozeniFrmWorking != "")
                 {
-                    CYVETO.CYVETOFramework.CekaciOkno.ShodOkno(this.guidProShozeniFrmWorking);
+                    CYVETO.WinControls.Custom.CekaciOkno.ShodOkno(this.guidProShozeniFrmWorking);
                     this.guidProShozeniFrmWorking = null;
                 }
             }

@@ -14,6 +14,7 @@ using CYVETO.WinControls.Prizpusobeni;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Seznamy;
 using CYVETO.WinControls.ReportTemp;
+using Utility = CYVETO.WinControls.ReportTemp.Utility;
 
 namespace CYVETO.WinControls.Filter
 {

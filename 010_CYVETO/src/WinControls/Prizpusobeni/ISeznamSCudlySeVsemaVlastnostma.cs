@@ -22,6 +22,7 @@ namespace CYVETO.WinControls.Prizpusobeni
 		string GuidForXML { get; set; }
 		string GuidProText { get; set; }
 		string IDIdentifier { get; set; }
+		string IdParentSQLColumnName { get; set; }
 		string IdSqlColumnMaping { get; set; }
 		string[] InvisibleColumns { get; set; }
 		bool IsMultiSelect { get; set; }

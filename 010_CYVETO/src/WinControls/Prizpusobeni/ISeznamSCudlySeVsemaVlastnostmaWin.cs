@@ -23,7 +23,6 @@ namespace CYVETO.WinControls.Prizpusobeni
 		#region Vlastnosti
 		string FilterExpression { get; set; }
 		string HlavickaIdParamertName { get; set; }
-		string IdParentSQLColumnName { get; set; }
 		string LoadKeyValue { get; set; }
 		AvFramesSeznamDetail MainFrame { get; set; }
 		bool SortEnabled { get; set; }
