@@ -16,6 +16,7 @@ using CYVETO.CYVETOFramework.BaseRights;
 using CYVETO.XAMLControls.Agendy;
 using CYVETO.WinControls.Agendy;
 using CYVETO.WinControls.Custom;
+using AvItem = CYVETO.WinControls.Agendy.AvItem;
 //Poznamka: Tato agenda v sobe stale jeste obsahuje direktivy "using" pro zdroje, ktere 
 //nejsou v implementaci pouzity. Bylo by vhodne je odstranit. Tento mechanismus se pouziva 
 //na vsech genereovanych agendach pro upoutani pozornosti programatoru.

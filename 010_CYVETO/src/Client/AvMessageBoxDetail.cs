@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using CYVETO.Sys;
@@ -6,12 +7,13 @@ using CYVETO.Sys;
 namespace CYVETO
 {
 	/// <summary>
-	/// Hlaseni s detailem: pod zpravou ukaze popisek a text detailu (napr. seznam agend, kriteria vyberu).
+	/// Hlaseni s detailem: pod zpravou ukaze popisek a detail (text, napr. seznam agend nebo kriteria
+	/// vyberu, nebo tabulku).
 	/// </summary>
 	public class AvMessageBoxDetail
 	{
 		/// <summary>
-		/// Zobrazi hlaseni s detailem.
+		/// Zobrazi hlaseni s textovym detailem.
 		/// </summary>
 		/// <param name="text">zprava</param>
 		/// <param name="caption">titulek okna</param>
@@ -24,6 +26,37 @@ namespace CYVETO
 		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons,
 			MessageBoxDefaultButton defaultButton, bool detailRozbalen, string detail, string popisekDetailu,
 			bool zalamovatDetail)
+		{
+			TextBox txtDetail = new TextBox();
+			txtDetail.Multiline = true;
+			txtDetail.ReadOnly = true;
+			txtDetail.WordWrap = zalamovatDetail;
+			txtDetail.ScrollBars = zalamovatDetail ? ScrollBars.Vertical : ScrollBars.Both;
+			txtDetail.Text = detail;
+			return zobraz(text, caption, buttons, defaultButton, detailRozbalen, txtDetail, popisekDetailu, null);
+		}
+
+		/// <summary>
+		/// Zobrazi hlaseni s detailem v tabulce; nazvyTlacitek (neni-li null) nahradi popisky tlacitek
+		/// v poradi.
+		/// </summary>
+		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons,
+			MessageBoxDefaultButton defaultButton, bool detailRozbalen, DataTable detail, string popisekDetailu,
+			bool zalamovatDetail, string[] nazvyTlacitek)
+		{
+			DataGridView gridDetail = new DataGridView();
+			gridDetail.ReadOnly = true;
+			gridDetail.AllowUserToAddRows = false;
+			gridDetail.AllowUserToDeleteRows = false;
+			if (zalamovatDetail)
+				gridDetail.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
+			gridDetail.DataSource = detail;
+			return zobraz(text, caption, buttons, defaultButton, detailRozbalen, gridDetail, popisekDetailu, nazvyTlacitek);
+		}
+
+		private static DialogResult zobraz(string text, string caption, MessageBoxButtons buttons,
+			MessageBoxDefaultButton defaultButton, bool detailRozbalen, Control detail, string popisekDetailu,
+			string[] nazvyTlacitek)
 		{
 			// Roboti dostanou stejnou odpoved jako u AvMessageBox: OK bez zobrazeni.
 			if (AvTrace.UserType == AvTrace.UserTypeEnum.AutomaticRobot
@@ -51,15 +84,9 @@ namespace CYVETO
 				lblDetail.Size = new Size(440, 16);
 				frm.Controls.Add(lblDetail);
 
-				TextBox txtDetail = new TextBox();
-				txtDetail.Multiline = true;
-				txtDetail.ReadOnly = true;
-				txtDetail.WordWrap = zalamovatDetail;
-				txtDetail.ScrollBars = zalamovatDetail ? ScrollBars.Vertical : ScrollBars.Both;
-				txtDetail.Text = detail;
-				txtDetail.Location = new Point(10, 165);
-				txtDetail.Size = new Size(440, 140);
-				frm.Controls.Add(txtDetail);
+				detail.Location = new Point(10, 165);
+				detail.Size = new Size(440, 140);
+				frm.Controls.Add(detail);
 
 				Button btnDetail = new Button();
 				btnDetail.Text = "Detail >>";
@@ -100,6 +127,11 @@ namespace CYVETO
 						vysledky = new DialogResult[] { DialogResult.OK };
 						texty = new string[] { "OK" };
 						break;
+				}
+				if (nazvyTlacitek != null)
+				{
+					for (int i = 0; i < nazvyTlacitek.Length && i < texty.Length; i++)
+						texty[i] = nazvyTlacitek[i];
 				}
 				int vychozi = defaultButton == MessageBoxDefaultButton.Button3 ? 2 : defaultButton == MessageBoxDefaultButton.Button2 ? 1 : 0;
 				for (int i = 0; i < vysledky.Length; i++)

@@ -137,7 +137,7 @@ namespace CYVETO.Client {
             CekaciOkno.ZmenaCursoruCekaciOknoEvent += new EventHandler(CekaciOkno_ZmenaCursoruCekaciOknoEvent);
 
             CekaciOkno.ZobrazovatFrmWorking = true;
-            guidProFrmWorkingKonstruktor = CekaciOkno.NahodOkno("Inicializuje se hlavní okno aplikace.", (DBBool)false);
+            guidProFrmWorkingKonstruktor = CekaciOkno.NahodOkno("Inicializuje se hlavní okno aplikace.", false);
 
             try {
                 InitializeComponent();
@@ -2064,7 +2064,7 @@ namespace CYVETO.Client {
         /// </summary>
         /// <param name="uid"></param>
         public void SwitchTo(string uid) {
-            string tmpCek = CekaciOkno.NahodOkno("Probíhá přepnutí agendy.", (DBBool)false);
+            string tmpCek = CekaciOkno.NahodOkno("Probíhá přepnutí agendy.", false);
             try {
                 // Holding Ctrl adds the agenda to the agendas shown side by side, or removes it if
                 // it is already shown. Without Ctrl, only this agenda stays visible.

@@ -8,7 +8,6 @@ namespace CYVETO.CYVETOFramework.BaseRights { }
 namespace CYVETO.CYVETOFramework.Data { }
 namespace CYVETO.CYVETOFramework.NewClasses { }
 namespace CYVETO.CYVETOFramework.Values { }
-namespace CYVETO.CYVETOUtils { }
 namespace CYVETO.Prizpusobeni.Events { }
 namespace CYVETO.Prizpusobeni.Messages { }
 namespace CYVETO.Prizpusobeni.Prostredi { }
@@ -35,3 +34,5 @@ namespace CYVETO.ZaltevexSkladoweProgramy { }
 namespace CYVETOSharedClasses { }
 namespace Microsoft.ApplicationBlocks.Data { }
 namespace XMLSoft { }
+namespace CYVETO.CYVETOFramework.HelpProvider { }
+namespace CYVETO.CYVETOFramework.Ini { }

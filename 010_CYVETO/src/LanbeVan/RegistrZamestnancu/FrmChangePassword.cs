@@ -12,6 +12,7 @@ using CYVETO.Prizpusobeni;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Errors;
 using CYVETO.Rights;
+using cOverHesloSingl_Proxy = CYVETO.Rights.cOverHesloSingl_Proxy;
 
 namespace CYVETO.LanbeVan.RegistrZamestnancu
 {

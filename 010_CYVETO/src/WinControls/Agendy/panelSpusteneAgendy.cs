@@ -29,7 +29,7 @@ namespace CYVETO.WinControls.Agendy
             this.Resize += new EventHandler(panelSpusteneAgendy_Resize);
 
             //Load image that will be used as background of left panel
-            if (Prizpusobeni.CYVETOAplication.Instance.CYVETOZobrazeni == Prizpusobeni.CYVETOAplication.CYVETOTypZobrazeni.CalmLight)
+            if (CYVETO.Prizpusobeni.CYVETOAplication.Instance.CYVETOZobrazeni == CYVETO.Prizpusobeni.CYVETOAplication.CYVETOTypZobrazeni.CalmLight)
             {
                 if (imgBackground == null)
                     imgBackground = CYVETOFramework.IcoManager.LoadBitmapFromResource("Images", "\\Images\\univerzalni\\tabBackground.bmp");
@@ -53,7 +53,7 @@ namespace CYVETO.WinControls.Agendy
                 // The bitmap is drawn 20 pixels wider than the panel at its native height, so a
                 // resize does not stretch it vertically; imgBackground is only loaded when this
                 // same display type was active at construction.
-                if (Prizpusobeni.CYVETOAplication.Instance.CYVETOZobrazeni == Prizpusobeni.CYVETOAplication.CYVETOTypZobrazeni.CalmLight)
+                if (CYVETO.Prizpusobeni.CYVETOAplication.Instance.CYVETOZobrazeni == CYVETO.Prizpusobeni.CYVETOAplication.CYVETOTypZobrazeni.CalmLight)
                     e.Graphics.DrawImage(imgBackground, 0, 0, this.Width + 20, imgBackground.Height);
                 else
                 {

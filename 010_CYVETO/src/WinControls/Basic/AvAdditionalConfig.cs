@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.IO;
 using System.Xml;
 using CYVETO.CYVETOFramework;
@@ -7,13 +6,12 @@ using CYVETO.CYVETOFramework;
 namespace CYVETO.WinControls.Basic
 {
 	/// <summary>
-	/// Doplňující nastavení klienta ze souboru AdditionalConfig.xml vedle programu
-	/// (prvky &lt;add key="..." value="..."/&gt;). Po načtení se vyvolá ZmenaAdditionalConfig.
+	/// Doplňující nastavení klienta v souboru AdditionalConfig.xml vedle programu. Po načtení se vyvolá
+	/// ZmenaAdditionalConfig.
 	/// </summary>
 	public static class AvAdditionalConfig
 	{
 		private const string nazevSouboru = "AdditionalConfig.xml";
-		private static Hashtable hodnoty = new Hashtable();
 
 		/// <summary>
 		/// Vyvolá se po načtení nastavení.
@@ -47,43 +45,26 @@ namespace CYVETO.WinControls.Basic
 		}
 
 		/// <summary>
-		/// Načte hodnoty ze souboru a oznámí změnu.
+		/// Načte soubor nastavení a oznámí změnu; poškozený soubor se jen ohlásí vývojářům.
 		/// </summary>
 		public static void NactiANastavAdditionalConfig()
 		{
-			Hashtable nove = new Hashtable();
 			try
 			{
 				if (File.Exists(cestaKSouboru))
 				{
 					XmlDocument doc = new XmlDocument();
 					doc.Load(cestaKSouboru);
-					foreach (XmlNode node in doc.SelectNodes("//add"))
-					{
-						if (node.Attributes["key"] != null)
-						{
-							nove[node.Attributes["key"].Value] = node.Attributes["value"] == null ? "" : node.Attributes["value"].Value;
-						}
-					}
 				}
 			}
 			catch (Exception ex)
 			{
 				CYVETOErrors.UserErrorsDeveloperOnly(ex);
 			}
-			hodnoty = nove;
 			if (ZmenaAdditionalConfig != null)
 			{
 				ZmenaAdditionalConfig(null, EventArgs.Empty);
 			}
-		}
-
-		/// <summary>
-		/// Vrátí hodnotu nastavení, nebo defaultText, když není zadána.
-		/// </summary>
-		public static string GetProperty(string klic, string defaultText)
-		{
-			return hodnoty.ContainsKey(klic) ? (string)hodnoty[klic] : defaultText;
 		}
 	}
 }

@@ -7,10 +7,11 @@ namespace CYVETO.WinControls.Basic
 	/// <summary>
 	/// Popisek, jehož text lze číst z Texty.xml podle GuidProText.
 	/// </summary>
-	public class AvLabel : Label, IDynamicText
+	public class AvLabel : Label, IDynamicText, IUID
 	{
 		private string guidProText;
 		private bool ignore;
+		private string uid;
 
 		public AvLabel()
 		{
@@ -24,6 +25,16 @@ namespace CYVETO.WinControls.Basic
 		{
 			get { return guidProText; }
 			set { guidProText = value; }
+		}
+
+		/// <summary>
+		/// Identifikátor prvku, ke kterému popisek patří (např. sloupec ve filtru).
+		/// </summary>
+		[DefaultValue(null)]
+		public string UID
+		{
+			get { return uid; }
+			set { uid = value; }
 		}
 
 		/// <summary>

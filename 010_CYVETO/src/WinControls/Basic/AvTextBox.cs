@@ -115,9 +115,12 @@ namespace CYVETO.WinControls.Basic
             }
         }
 
+        /// <summary>
+        /// A disabled box always uses the Control colour, whatever Zvyraznit holds.
+        /// </summary>
         private void nastavBarvu()
         {
-            if (!base.Enabled || base.ReadOnly)
+            if (!Enabled)
             {
                 BackColor = SystemColors.Control;
             }
@@ -256,7 +259,6 @@ namespace CYVETO.WinControls.Basic
         private void refreshniZobrazeni()
         {
             base.ReadOnly = readOnly || !pristup.Equals(Pristupnosti.Zapis);
-            nastavBarvu();
         }
 
         public void RefreshSecurityStatus()
@@ -307,12 +309,6 @@ namespace CYVETO.WinControls.Basic
                 readOnly = value;
                 refreshniZobrazeni();
             }
-        }
-
-        protected override void OnEnabledChanged(EventArgs e)
-        {
-            base.OnEnabledChanged(e);
-            nastavBarvu();
         }
 
         #endregion

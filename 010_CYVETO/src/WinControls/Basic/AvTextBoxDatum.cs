@@ -32,7 +32,7 @@ namespace CYVETO.WinControls.Basic
 		private bool povinne = false;
 		private bool uzSemVaroval1753 = false;
 		private string guidProPravo = null;
-		private CYVETO.CYVETOFramework.Security.ConditionList condList = null;
+		private CYVETO.CYVETOFramework.Security.ConditionList condList = CYVETO.CYVETOFramework.Security.ConditionList.Empty;
 		private bool nenastavovatNahodnouHodnotu = false;
 		public override void OdstranSiObjekty()
 		{

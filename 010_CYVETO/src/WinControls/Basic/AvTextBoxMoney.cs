@@ -7,7 +7,7 @@ namespace CYVETO.WinControls.Basic
 	{
 		public AvTextBoxMoney()
 		{
-			Mask = "%#15,2";
+			Mask = "%#15,2O";
 		}
 	}
 }

@@ -1,6 +1,4 @@
-using CYVETO.Reporting;
 using CYVETO.CYVETOFramework;
-using CYVETO.WinControls.Grids;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Interfaces;

@@ -1,7 +1,5 @@
 using System.Data;
-using CYVETO.Reporting;
 using CYVETO.CYVETOFramework;
-using CYVETO.WinControls.Grids;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Interfaces;

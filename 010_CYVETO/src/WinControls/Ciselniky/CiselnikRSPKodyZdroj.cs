@@ -4,7 +4,6 @@ using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Interfaces;
 using CYVETO.WinControls.Custom;
 using CYVETO.CYVETOFramework;
-using CYVETO.WinControls.Grids;
 
 namespace CYVETO.WinControls.Ciselniky
 {

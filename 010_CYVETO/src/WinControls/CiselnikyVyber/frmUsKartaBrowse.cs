@@ -343,7 +343,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
     /// Vsechny accepts any card, JenNezrus accepts image indexes 7 and 8, JenNeurcKZANeZrus accepts
     /// only 7; the same choice is also sent to the loader as flags.
     /// </summary>
-    public enum JakyKartyVracetEnum {Vsechny, JenNeurcKZANeZrus, JenNezrus};
+    public enum JakyKartyVracetEnum {Vsechny, JenNeurcKZANeZrus, JenNezrus, VratitKartyoPrichodu};
     /// <summary>
     /// The field defaults to JenNeurcKZANeZrus, but the one-argument constructor passes Vsechny.
     /// </summary>

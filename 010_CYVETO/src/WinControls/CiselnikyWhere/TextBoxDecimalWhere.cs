@@ -11,7 +11,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
 		public TextBoxDecimalWhere()
 		{
 			Name = "TextBoxDecimalWhere";
-			NastavMasku("%#15,2-");
+			NastavMasku("%#15,2O");
 		}
 
 		protected override string[] Operatory

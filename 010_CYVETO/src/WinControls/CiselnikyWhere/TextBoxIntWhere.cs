@@ -10,7 +10,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
 		public TextBoxIntWhere()
 		{
 			Name = "TextBoxIntWhere";
-			NastavMasku("%#10-");
+			NastavMasku("%#10,0O");
 		}
 
 		protected override string[] Operatory

@@ -356,7 +356,7 @@ namespace CYVETO.WinControls.Custom
         {
             string pomKey = "AvArrowButton\\" + iuid; //klic, pod kterym prohledavame uzivatelsky config
 
-            string sel = AvClientUserConfigSingl.GetProperty(pomKey + @"\UID");
+            string sel = AvClientUserConfigSingl.GetProperty(pomKey + @"\UID", null);
             // Null means nothing is stored, so the button keeps its item. The menu must already be
             // set. If several items share the UID, each is applied in turn and the last one wins.
             if (sel != null)

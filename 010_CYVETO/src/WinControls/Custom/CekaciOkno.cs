@@ -83,13 +83,13 @@ namespace CYVETO.WinControls.Custom
 		/// <summary>
 		/// Nahodí okno s textem a vrátí jeho identifikátor; se zobrazOkno = false jen kurzor a stavový řádek.
 		/// </summary>
-		public static string NahodOkno(string text, bool zobrazOkno)
+		public static string NahodOkno(string text, DBBool zobrazOkno)
 		{
 			string guid = Guid.NewGuid().ToString();
 			lock (zamek)
 			{
 				poradi.Add(guid);
-				texty[guid] = new object[] { text, zobrazOkno };
+				texty[guid] = new object[] { text, zobrazOkno.IsTrue };
 				isHidden = false;
 			}
 			obnovZobrazeni();
@@ -150,41 +150,29 @@ namespace CYVETO.WinControls.Custom
 		}
 
 		/// <summary>
-		/// Schová všechna okna (např. před zobrazením chyby) a vrátí jejich stav pro ShowAllWorkingWindow.
+		/// Schová všechna okna (např. před zobrazením chyby); nahozená okna zůstávají evidována. Vrací stav
+		/// pro ShowAllWorkingWindow.
 		/// </summary>
 		public static Hashtable HideAllWorkingWindow()
 		{
 			Hashtable stav = new Hashtable();
 			lock (zamek)
 			{
-				stav["poradi"] = poradi.Clone();
-				stav["texty"] = texty.Clone();
-				poradi.Clear();
-				texty.Clear();
+				stav["isHidden"] = isHidden;
+				isHidden = true;
 			}
 			obnovZobrazeni();
 			return stav;
 		}
 
 		/// <summary>
-		/// Obnoví okna schovaná HideAllWorkingWindow; s null nic neobnoví.
+		/// Obnoví zobrazení po HideAllWorkingWindow; s null okna znovu zobrazí.
 		/// </summary>
 		public static void ShowAllWorkingWindow(Hashtable states)
 		{
-			if (states == null || !(states["poradi"] is ArrayList) || !(states["texty"] is Hashtable))
-			{
-				return;
-			}
 			lock (zamek)
 			{
-				foreach (string guid in (ArrayList)states["poradi"])
-				{
-					if (!texty.ContainsKey(guid))
-					{
-						poradi.Add(guid);
-						texty[guid] = ((Hashtable)states["texty"])[guid];
-					}
-				}
+				isHidden = states != null && states["isHidden"] is bool && (bool)states["isHidden"];
 			}
 			obnovZobrazeni();
 		}
@@ -211,7 +199,7 @@ namespace CYVETO.WinControls.Custom
 			}
 			try
 			{
-				Cursor kurzor = text != null ? Cursors.WaitCursor : Cursors.Default;
+				Cursor kurzor = text != null && !isHidden ? Cursors.WaitCursor : Cursors.Default;
 				if (ZmenaCursoruCekaciOknoEvent != null)
 				{
 					ZmenaCursoruCekaciOknoEvent(kurzor, EventArgs.Empty);

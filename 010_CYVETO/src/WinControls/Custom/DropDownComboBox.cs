@@ -150,9 +150,12 @@ namespace CYVETO.WinControls.Custom
 			set { povinne = value; }
 		}
 
+		/// <summary>
+		/// Vyplněno je, když je vybrána neprázdná položka.
+		/// </summary>
 		public bool IsValid()
 		{
-			return !string.IsNullOrEmpty(Kod);
+			return Kod != null && Kod != EmptyValue && Kod.Trim().Length > 0;
 		}
 
 		public string ErrorMessageProNevyplneny

@@ -256,7 +256,67 @@ namespace CYVETO.WinControls.Filter
         }
         public Control VratControlkuProFilter(int i, string primaryTableName)
         {
-            return vratControlProFilter(i, primaryTableName);
+            return (Control)vratControlProFilter(i, primaryTableName);
+        }
+
+        /// <summary>
+        /// Creates the filter input for column i. A prototype in ObjectsForFilterTypeMapping is
+        /// cloned, a type in TypesForFilterTypeMapping or the type name in Types is created; the
+        /// plain types get the text inputs (text, date, whole and decimal number). A sub-list
+        /// (AvSeznamSCudlyWhere) gets the sub-list with the same order from SeznamySCudlyObject.
+        /// primaryTableName is not needed by any of these inputs.
+        /// </summary>
+        private IWhereAbleControl vratControlProFilter(int i, string primaryTableName)
+        {
+            string colName = predanaDefinice.ColumnNames[i];
+            if (predanaDefinice.ObjectsForFilterTypeMapping != null && predanaDefinice.ObjectsForFilterTypeMapping.ContainsKey(colName)
+                && predanaDefinice.ObjectsForFilterTypeMapping[colName] is System.ICloneable)
+            {
+                return (IWhereAbleControl)((System.ICloneable)predanaDefinice.ObjectsForFilterTypeMapping[colName]).Clone();
+            }
+            if (predanaDefinice.TypesForFilterTypeMapping != null && predanaDefinice.TypesForFilterTypeMapping.ContainsKey(colName)
+                && typeof(IWhereAbleControl).IsAssignableFrom(predanaDefinice.TypesForFilterTypeMapping[colName]))
+            {
+                return (IWhereAbleControl)System.Activator.CreateInstance(predanaDefinice.TypesForFilterTypeMapping[colName]);
+            }
+
+            string typ = predanaDefinice.Types[i];
+            switch (typ)
+            {
+                case "System.DateTime":
+                    return new TextBoxDatumWhere();
+                case "System.Byte":
+                case "System.Int16":
+                case "System.Int32":
+                case "System.Int64":
+                    return new TextBoxIntWhere();
+                case "System.Decimal":
+                case "System.Double":
+                case "System.Single":
+                    return new TextBoxDecimalWhere();
+            }
+            if (typ == typeof(AvSeznamSCudlyWhere).FullName)
+            {
+                int poradi = 0;
+                for (int j = 0; j < i; j++)
+                {
+                    if (predanaDefinice.Types[j] == typ)
+                        poradi++;
+                }
+                if (predanaDefinice.SeznamySCudlyObject != null && poradi < predanaDefinice.SeznamySCudlyObject.Count)
+                    return new AvSeznamSCudlyWhere((AvSeznamSCudlyProFilterObject)predanaDefinice.SeznamySCudlyObject[poradi]);
+                return new AvSeznamSCudlyWhere();
+            }
+            if (typ != null)
+            {
+                foreach (System.Reflection.Assembly assembly in System.AppDomain.CurrentDomain.GetAssemblies())
+                {
+                    System.Type t = assembly.GetType(typ, false);
+                    if (t != null && typeof(IWhereAbleControl).IsAssignableFrom(t))
+                        return (IWhereAbleControl)System.Activator.CreateInstance(t);
+                }
+            }
+            return new TextBoxWhere();
         }
 
     }

@@ -21,7 +21,7 @@ namespace CYVETO.WinControls.Filter
 {
     public partial class frmFilterProGrid : frmUlozAPridej
     {
-        private cSeznamKriterii seznamKriterii;
+        // seznamKriterii is declared in frmFilterProGrid.cs.
 
         #region public
 

@@ -13,6 +13,7 @@ using CYVETO.WinControls.CiselnikyWhere;
 using CYVETO.WinControls.BasicForms;
 using CYVETO.CYVETOFramework.TransparentProxy;
 using CYVETO.ZaltevexSkladoweProgramy;
+using eP_Solution.WinControls.KomExtender;
 
 namespace CYVETO.WinControls.Filter
 {

@@ -13,6 +13,8 @@ using HelpProvider = CYVETO.CYVETOFramework.HelpProvider;
 using Ini = CYVETO.CYVETOFramework.Ini;
 using CYVETO.WinControls.BasicForms;
 using CYVETO.WinControls.Utils;
+using eP_Solution.WinControls.KomExtender;
+using TransparentProxy = CYVETO.CYVETOFramework.TransparentProxy;
 
 namespace CYVETO.WinControls.Filter
 {

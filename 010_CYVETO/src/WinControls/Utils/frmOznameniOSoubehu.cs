@@ -12,7 +12,7 @@ namespace CYVETO.WinControls.Utils
 	/// Oznámení, že stejný záznam má otevřený i jiný uživatel. Když nikdo jiný záznam otevřený nemá,
 	/// okno se nezobrazí a ShowAsDialog vrátí OK; Zpět (Cancel) otevírání zastaví.
 	/// </summary>
-	public class frmOznameniOSoubehu : frmOkZrus
+	public class frmOznameniOSoubehu : frmUlozAPridej
 	{
 		private IKontrolaSoubehu formProSoubeh;
 		private AvLabel lblOznameni;
@@ -23,7 +23,20 @@ namespace CYVETO.WinControls.Utils
 		{
 			this.formProSoubeh = formProSoubeh;
 			InitializeComponent();
+			nastavTlacitkoOK();
 			NadpisNadForm = "Oznámení o souběhu";
+		}
+
+		/// <summary>
+		/// Tlačítko nabízí jen OK, které okno zavře s výsledkem OK.
+		/// </summary>
+		private void nastavTlacitkoOK()
+		{
+			btnUloz.ItemUloz.Visible = false;
+			btnUloz.ItemUlozAPridej.Visible = false;
+			btnUloz.ItemOK.Visible = true;
+			btnUloz.DefaultMenuItem = btnUloz.ItemOK;
+			btnUloz.DialogResult = DialogResult.OK;
 		}
 
 		private void InitializeComponent()

@@ -18,6 +18,7 @@ using Org.BouncyCastle.Cms;
 using Org.BouncyCastle.Math;
 using Org.BouncyCastle.Tsp;
 using Org.BouncyCastle.X509;
+using AttributeTable = Org.BouncyCastle.Asn1.Cms.AttributeTable;
 
 
 namespace CYVETO.WinControls.Crypto.UI
@@ -123,7 +124,7 @@ namespace CYVETO.WinControls.Crypto.UI
                     // the unsigned attribute contains the time stamp token
                     htTSO.Add("1.2.840.113549.1.9.16.2.14", attribute);
 
-                    AttributeTable AT = new AttributeTable(htTSO);
+                    AttributeTable AT = new AttributeTable(new Asn1EncodableVector(attribute));
                     // A signer whose token request failed is not added to SIC, so it is absent
                     // from the rebuilt store.
                     SIC.Add(SignerInformation.ReplaceUnsignedAttributes(SI, AT));
@@ -132,7 +133,7 @@ namespace CYVETO.WinControls.Crypto.UI
 
             // SISS holds only the signers collected in SIC, and every signer left out is dropped
             // from CMSNew.
-            SignerInformationStore SISS = new SignerInformationStore(SIC);
+            SignerInformationStore SISS = new SignerInformationStore((SignerInformation[])SIC.ToArray(typeof(SignerInformation)));
             CmsSignedData CMSNew = CmsSignedData.ReplaceSigners(CMS, SISS);
 
             TimeStampedData = CMSNew.GetEncoded();

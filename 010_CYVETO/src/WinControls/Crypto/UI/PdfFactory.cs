@@ -5,6 +5,7 @@ using System.Security.Cryptography.X509Certificates;
 using Org.BouncyCastle.X509;
 using System.Collections;
 using iTextSharp.text.pdf;
+using PdfPKCS7 = iTextSharp.text.pdf.PdfPkcs7;
 using Org.BouncyCastle.Asn1.Cms;
 using Org.BouncyCastle.Cms;
 
@@ -120,7 +121,7 @@ namespace CYVETO.WinControls.Crypto.UI
             {
 
                 AcroFields fields = reader.AcroFields;
-                ArrayList sigNames = fields.GetSignatureNames();
+                IList<string> sigNames = fields.GetSignatureNames();
 
                 for (int k = 0; k < sigNames.Count; k++)
                 {
@@ -140,7 +141,7 @@ namespace CYVETO.WinControls.Crypto.UI
                     // Verify returns true when the digest matches, so true here means the signed
                     // content is intact.
                     pdfStruct.DocumentChanged = pk.Verify();
-                    pdfStruct.Errors = PdfPKCS7.VerifyCertificates(certificates, al, null, signDate);
+                    pdfStruct.Errors = PdfPKCS7.VerifyCertificates(certificates, l, null, signDate);
 
                     pdfStructList.Add(pdfStruct);
                 }               
