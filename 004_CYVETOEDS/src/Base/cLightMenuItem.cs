@@ -15,13 +15,14 @@ namespace CYVETO.EDS.Base
 		}
 
 		/// <summary>
-		/// Zkratka je název hodnoty výčtu Shortcut (např. "CtrlF5"); prázdná se nenastavuje.
+		/// Zkratka je název hodnoty výčtu Shortcut (např. "CtrlF5"); prázdná nebo neznámá se nenastavuje.
 		/// </summary>
 		public cLightMenuItem(string uid, string text, EventHandler onClick, string zkratka) : this(uid, text, onClick)
 		{
-			if (!String.IsNullOrEmpty(zkratka))
+			Shortcut sc;
+			if (Enum.TryParse<Shortcut>(zkratka, true, out sc))
 			{
-				this.Shortcut = (Shortcut)Enum.Parse(typeof(Shortcut), zkratka, true);
+				this.Shortcut = sc;
 			}
 		}
 	}

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data;
 using CYVETO.CYVETOFramework;
 using CYVETO.Sys;
+using CYVETO.LanbeVan.GeneratorSestav;
 
 namespace CYVETO.CYVETOFramework
 {

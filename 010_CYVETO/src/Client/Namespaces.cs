@@ -34,5 +34,3 @@ namespace CYVETO.ZaltevexSkladoweProgramy { }
 namespace CYVETOSharedClasses { }
 namespace Microsoft.ApplicationBlocks.Data { }
 namespace XMLSoft { }
-namespace CYVETO.CYVETOFramework.HelpProvider { }
-namespace CYVETO.CYVETOFramework.Ini { }

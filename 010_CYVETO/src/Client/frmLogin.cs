@@ -80,9 +80,9 @@ namespace CYVETO
 
 		#region Nacteni
 		/// <summary>
-		/// Naplni seznam databazi a posledni jmeno a databazi; pri AutoLogin se zkusi prihlasit
-		/// bez dialogu (jednotne prihlaseni, prihlaseni za automat, naposledy pouzite prihlaseni
-		/// uzivatele Windows).
+		/// Naplni seznam databazi a posledni jmeno a databazi a zkusi se prihlasit bez dialogu:
+		/// automat vzdy (udaje ze serveru), pri AutoLogin jednotne prihlaseni nebo naposledy
+		/// pouzite prihlaseni uzivatele Windows.
 		/// </summary>
 		public void NactiLogin()
 		{
@@ -115,18 +115,21 @@ namespace CYVETO
 				if (autoLogin)
 					isAutoLogin = prihlas(ldapUser, "", true, false);
 			}
-			else if (autoLogin && cbxDatabaze.SelectedItem != null)
+			else if (cbxDatabaze.SelectedItem != null)
 			{
+				// Automat (davka, testovaci automat) se prihlasi prihlasovacimi udaji ze serveru pro
+				// vybranou databazi, i kdyz se neprihlasuje pri startu.
+				bool automatPrihlasit = (AvTrace.UserType == AvTrace.UserTypeEnum.BATCHLOG || AvTrace.UserType == AvTrace.UserTypeEnum.TestAutomat)
+					&& AvTrace.Automat.AutomatickyZalogovat;
 				CYVETODataProviderAutoLoginParams automat = null;
-				if ((AvTrace.UserType == AvTrace.UserTypeEnum.BATCHLOG || AvTrace.UserType == AvTrace.UserTypeEnum.TestAutomat)
-					&& AvTrace.Automat.AutomatickyZalogovat
+				if (automatPrihlasit
 					&& CYVETODataProviderServerOnlyCache.Instance.DefinedCYVETODataProvidersAutoLoginParamsCollection.Exists((string)cbxDatabaze.SelectedItem))
 				{
 					automat = CYVETODataProviderServerOnlyCache.Instance.DefinedCYVETODataProvidersAutoLoginParamsCollection.Get((string)cbxDatabaze.SelectedItem);
 				}
 				if (automat != null)
 					isAutoLogin = prihlas(automat.UserName, automat.Password, false, false);
-				else if (chkWindows.Checked)
+				else if (autoLogin && chkWindows.Checked)
 					isAutoLogin = prihlas(WindowsIdentity.GetCurrent().Name, "", true, false);
 			}
 		}

@@ -17,6 +17,9 @@ namespace CYVETO.CYVETOFramework.Interfaces
 		string[] PublicNames { get; }
 		string GuidProXML { get; }
 
+		/// <summary>Definice sestavy, pro kterou zdroj pracuje.</summary>
+		CYVETO.Sestavy.DefiniceSestavy DefiniceSestavy { get; set; }
+
 		/// <summary>Hodnoty vyplněné v ostatních prvcích filtru.</summary>
 		VyplneneHodnoty ObjektVyplneneHodnoty { get; set; }
 

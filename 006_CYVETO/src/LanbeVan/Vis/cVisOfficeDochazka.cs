@@ -12,7 +12,8 @@ namespace CYVETO.LanbeVan.Vis
 		public enum TypSestavy
 		{
 			AVK,
-			CYVETO
+			CYVETO,
+			VALMETIX
 		}
 		public cVisOfficeDochazka(DBGuid sId):base(sId)
 		{

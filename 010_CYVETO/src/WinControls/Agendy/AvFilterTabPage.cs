@@ -17,6 +17,7 @@ namespace CYVETO.WinControls.Agendy
 		#region Promenne
 		private AvSeznamSCudly seznamSCudly;
 		private List<string> vyrazy = new List<string>();
+		private bool filtrovano = false;
 		#endregion
 
 		public AvFilterTabPage()
@@ -75,14 +76,24 @@ namespace CYVETO.WinControls.Agendy
 		}
 
 		/// <summary>
-		/// Znovu pouzije filtr vybrane zalozky (po nacteni dat).
+		/// Znovu pouzije filtr vybrane zalozky (po nacteni dat). Zalozka bez filtru zrusi jen filtr,
+		/// ktery predtim nastavila jina zalozka (jiny filtr seznamu, napr. pro rozpad, zustane).
 		/// </summary>
 		public void RefreshFiltr()
 		{
 			if (seznamSCudly != null && !seznamSCudly.OdstranSiObjektyVolano)
 			{
 				string vyraz = VratFilterWhere();
-				seznamSCudly.FiltrujSe(vyraz == null ? "" : vyraz);
+				if (vyraz != null)
+				{
+					seznamSCudly.FiltrujSe(vyraz);
+					filtrovano = true;
+				}
+				else if (filtrovano)
+				{
+					seznamSCudly.FiltrujSe("");
+					filtrovano = false;
+				}
 			}
 		}
 

@@ -65,6 +65,8 @@ namespace CYVETO.Agendy
 
 		private void seznam_SelectedIndexChanged(object sender, EventArgs e)
 		{
+			// Polozka Otevrit kontextoveho menu je videt, jen je-li oznacena agenda.
+			cMenuProVetsinuModulu.Items[0].Visible = seznam.SelectedItems.Count > 0;
 			if (seznam.SelectedItems.Count > 0)
 			{
 				AvSeznamAgend.Item ag = seznam.OznacenaAgenda;

@@ -89,6 +89,8 @@ namespace CYVETO.Agendy
 		{
 			AvSeznamAgend.Item ag = ((AvSeznamAgend)sender).OznacenaAgenda;
 			AvSeznamAgend.Modul modul = (AvSeznamAgend.Modul)tabModuly.SelectedTab.Tag;
+			// Polozka Otevrit kontextoveho menu je videt, jen je-li oznacena agenda.
+			cMenuProVetsinuModulu.Items[0].Visible = ag != null;
 			if (ag != null)
 				vyvolejZmenaOznaceniAgendy(this, modul.ID, ag.ID, ag.Description);
 		}

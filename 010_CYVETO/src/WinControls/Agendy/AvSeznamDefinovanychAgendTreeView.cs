@@ -99,6 +99,8 @@ namespace CYVETO.Agendy
 		private void seznam_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			AvSeznamAgend.Item ag = seznam.OznacenaAgenda;
+			// Polozka Otevrit kontextoveho menu je videt, jen je-li oznacena agenda.
+			cMenuProVetsinuModulu.Items[0].Visible = ag != null;
 			if (ag != null && stromModulu.SelectedNode != null)
 				vyvolejZmenaOznaceniAgendy(this, ((AvSeznamAgend.Modul)stromModulu.SelectedNode.Tag).ID, ag.ID, ag.Description);
 		}

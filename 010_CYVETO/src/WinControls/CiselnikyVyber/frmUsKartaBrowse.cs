@@ -200,6 +200,14 @@ namespace CYVETO.WinControls.CiselnikyVyber
         objektVyplneneHodnoty = value;
       }
     }
+
+    private CYVETO.Sestavy.DefiniceSestavy definiceSestavy;
+
+    public CYVETO.Sestavy.DefiniceSestavy DefiniceSestavy
+    {
+      get { return definiceSestavy; }
+      set { definiceSestavy = value; }
+    }
 		#endregion
 
 		#region Members of CMaAnotationCatcher

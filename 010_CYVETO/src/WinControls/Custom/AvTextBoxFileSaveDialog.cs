@@ -34,7 +34,7 @@ namespace CYVETO.WinControls.Custom
             bool vracet = false;
             if ( !nenastavovatNahodnouHodnotu)
             {
-                Sys.OnlyDevelopers.MessageBoxShow("AvTextBoxFileSaveDialog: neni zvolen zpusob nastaveni nahodne hodnoty");
+                System.OnlyDevelopers.MessageBoxShow("AvTextBoxFileSaveDialog: neni zvolen zpusob nastaveni nahodne hodnoty");
             }
             return vracet;
         }

@@ -9,8 +9,6 @@ using CYVETO.CYVETOFramework.NewClasses;
 using CYVETO.CYVETOFramework.Interfaces;
 using CYVETO.CYVETOFramework.Exceptions;
 
-using HelpProvider = CYVETO.CYVETOFramework.HelpProvider;
-using Ini = CYVETO.CYVETOFramework.Ini;
 using CYVETO.WinControls.BasicForms;
 using CYVETO.WinControls.Utils;
 using eP_Solution.WinControls.KomExtender;

@@ -131,10 +131,12 @@ namespace CYVETO.WinControls.Prizpusobeni
 
 		#region Udalosti aplikace
 		/// <summary>
-		/// Nacte informace o serveru pri startu; zakladni trida nic dalsiho nenacita.
+		/// Nacte informace o serveru pri startu: srovna cas klienta s casem serveru
+		/// (Enviroment.ServerInfo.Now).
 		/// </summary>
 		public virtual void GetServerInfo()
 		{
+			CYVETO.CYVETOFramework.Enviroment.ServerInfo.SesynchronizujCasSeServerem(CYVETO.CYVETOFramework.cServerInfo_Proxy.GetNow());
 		}
 
 		/// <summary>
