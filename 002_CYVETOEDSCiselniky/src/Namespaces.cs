@@ -9,3 +9,6 @@ namespace CYVETO.CYVETOFramework.Runner { }
 namespace CYVETO.CYVETOFramework.Types { }
 namespace CYVETO.Sys.Office { }
 namespace CYVETO.Sys.Settings { }
+namespace CYVETO.CYVETOFramework.Collections { }
+namespace CYVETO.Sys.Exceptions { }
+namespace CYVETO.Sys.Security { }

@@ -14,7 +14,7 @@
 -- lower case and the SQL written in the code (where clauses such as "eKodyRadku_ID = '...'") finds them;
 -- DataRow column lookup ignores case. Quoted: "limit" (reserved word) and the index name the limit order
 -- save looks for in the error text (cLimitPrikazSingl.cs:47), which must keep its case.
--- Run after the base schema (008 db/schema.sql: schema dbo, isnull, cUzivatel). Safe to run again.
+-- Run after the base schema (008 db/schema.sql: schema dbo, isnull, cUzivatel, cParametry). Safe to run again.
 
 set client_min_messages = warning;
 
@@ -41,6 +41,12 @@ $$;
 -- isnull(platnostOd, cast('01.01.1900' as datetime)): a domain does not match isnull(anyelement, anyelement)
 create or replace function dbo.isnull(timestamp, timestamp) returns timestamp
     language sql immutable as $$ select coalesce($1, $2) $$;
+
+-- EDS setting read by cZamek through cIsprofinMain.NavrhyPovoleny (cParametry.DejHodnotu throws for a
+-- missing key): budget proposals are off, as this database holds no proposal tables.
+insert into dbo.cParametry (klic, hodnota, systemovy)
+select 'PovolitNavrhyRozpoctu', 'false', true
+ where not exists (select 1 from dbo.cParametry where klic = 'PovolitNavrhyRozpoctu');
 
 -- Working year (cIsprofinMain.VratRok, VratRokLimitky: GetTable("_eGetRok"), read when a project is
 -- created and when its budget rows are prepared): the current year, as VratRok uses without a database.

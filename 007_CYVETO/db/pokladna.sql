@@ -22,9 +22,9 @@
 --   Prihlaseni_UsSklad, VsAktualniPristup         cUsSklad, cUsObdobi, cUsKarta, cVsSklad, cVsSkladPristupy, cVsInventura
 --   frmMenovyKurz                                 cMenovyKurz, cBanka
 --   DMS menu                                      cDokumentDMS, cPisemnost; AgendaVolitelneTexty cGcText
--- Not here (base schema or other parts): cUzivatel, cAdresa, cParametr (DejHodnotu: OO/PO/MaxValueHlavni,
--- OO/PO/JednoduchyFormular, OO/PK/MaxValueHlavni, OO/PK/JednoduchyFormular, OO/PK/CastkyDphFormular,
--- OO/<modul>/MenovyKurzTyp, OO/PO/TypKurzu).
+-- From the base schema: cUzivatel. At the end, if no other schema made them: cParametr (DejHodnotu:
+-- OO/PO/MaxValueHlavni, OO/PO/JednoduchyFormular, OO/PK/MaxValueHlavni, OO/PK/JednoduchyFormular,
+-- OO/PK/CastkyDphFormular, OO/<modul>/MenovyKurzTyp, OO/PO/TypKurzu) and cAdresa (objects of part 006).
 
 set client_min_messages = warning;
 
@@ -690,3 +690,44 @@ select B.id, B.kodBanky, B.nazev, B.sidloBanky, B.kodSWIFTBIC, B.zahranicniBanka
        B.adresaMestoPSC, B.stat, B.importKurzu
 from dbo.cBanka B
 where not B.deleted;
+
+-- ---------------------------------------------------------------------------------------------
+-- Objects of part 006 that the code of 007 reads (created here only if no other schema has them)
+-- ---------------------------------------------------------------------------------------------
+
+-- cParametr (006 CYVETOFramework/cParametr.cs): cParametr.DejHodnotu reads the whole list and looks
+-- a value up by id = organizace + modul + key, e.g. 'OOPOMaxValueHlavni', 'OOPKJednoduchyFormular'.
+create table if not exists dbo.cParametr (
+    id varchar(200) primary key,
+    organizace varchar(10),
+    modul varchar(10),
+    key varchar(150),
+    hodnota varchar(1000),
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);
+
+-- cAdresa (006 CYVETOFramework/cAdresa.cs): address of a cost centre (cStredisko.cAdresa_id) and the
+-- address bound to a cash document (cObject_id = document id, cObject_name 'cPokladna' / 'cPKPokladna').
+create table if not exists dbo.cAdresa (
+    id uuid primary key default gen_random_uuid(),
+    typ varchar(50),
+    zakladni boolean,
+    ulice varchar(255),
+    cisloDomovni varchar(20),
+    cisloOrientacni varchar(20),
+    castObce varchar(255),
+    posta varchar(255),
+    okres varchar(255),
+    obec varchar(255),
+    psc varchar(10),
+    cObject_id uuid,
+    cObject_name varchar(100),
+    cStat_id uuid,
+    stat varchar(100),
+    druhCislaDomovniho varchar(20),
+    cisloEvidencni varchar(20),
+    mestskaCast varchar(255),
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);

@@ -79,19 +79,27 @@ end $$;
 
 -- datediff(part, od, do), dateadd(part, n, datum): the provider rewrites the bare part name to
 -- text ('day'); like SQL Server, datediff counts crossed boundaries
-create or replace function dbo.datediff(cast_data text, od timestamp, do_ timestamp) returns integer
+-- (parameter names as in 003 db/eds.sql, which loads after this file and replaces it; a database set
+-- up with the former names drops that version first)
+do $$ begin
+    if exists (select 1 from pg_proc p join pg_namespace n on n.oid = p.pronamespace
+               where n.nspname = 'dbo' and p.proname = 'datediff' and p.proargnames[1] = 'cast_data') then
+        drop function dbo.datediff(text, timestamp, timestamp);
+    end if;
+end $$;
+create or replace function dbo.datediff(jednotka text, od timestamp, az timestamp) returns integer
     language sql immutable as $$
-    select case lower(cast_data)
-        when 'year' then extract(year from do_)::integer - extract(year from od)::integer
-        when 'yy' then extract(year from do_)::integer - extract(year from od)::integer
-        when 'month' then (extract(year from do_)::integer - extract(year from od)::integer) * 12
-                          + extract(month from do_)::integer - extract(month from od)::integer
-        when 'mm' then (extract(year from do_)::integer - extract(year from od)::integer) * 12
-                       + extract(month from do_)::integer - extract(month from od)::integer
-        when 'hour' then floor(extract(epoch from date_trunc('hour', do_) - date_trunc('hour', od)) / 3600)::integer
-        when 'minute' then floor(extract(epoch from date_trunc('minute', do_) - date_trunc('minute', od)) / 60)::integer
-        when 'second' then floor(extract(epoch from date_trunc('second', do_) - date_trunc('second', od)))::integer
-        else do_::date - od::date
+    select case lower(jednotka)
+        when 'year' then extract(year from az)::integer - extract(year from od)::integer
+        when 'yy' then extract(year from az)::integer - extract(year from od)::integer
+        when 'month' then (extract(year from az)::integer - extract(year from od)::integer) * 12
+                          + extract(month from az)::integer - extract(month from od)::integer
+        when 'mm' then (extract(year from az)::integer - extract(year from od)::integer) * 12
+                       + extract(month from az)::integer - extract(month from od)::integer
+        when 'hour' then floor(extract(epoch from date_trunc('hour', az) - date_trunc('hour', od)) / 3600)::integer
+        when 'minute' then floor(extract(epoch from date_trunc('minute', az) - date_trunc('minute', od)) / 60)::integer
+        when 'second' then floor(extract(epoch from date_trunc('second', az) - date_trunc('second', od)))::integer
+        else az::date - od::date
     end $$;
 
 create or replace function dbo.dateadd(cast_data text, pocet integer, datum timestamp) returns timestamp
@@ -177,21 +185,74 @@ create table if not exists dbo.cObjekt (
     popis varchar(500)
 );
 
+-- General history (objects without their own history table): the columns SmallHistoricItem reads
+-- and writes (NactiItemZDataRow, NactiItemDoDataRow); "object" is the history name of the object
+-- (SQLObjectNameForHistory). A table of the former layout (casZmeny, userLogin ...) is replaced.
+do $$ begin
+    if exists (select 1 from information_schema.columns
+               where table_schema = 'dbo' and table_name = 'chistorygeneral' and column_name = 'caszmeny') then
+        drop table dbo.cHistoryGeneral;
+    end if;
+end $$;
+
 create table if not exists dbo.cHistoryGeneral (
     id uuid primary key default gen_random_uuid(),
-    objekt varchar(200),
+    "object" varchar(200),
     idObjektu varchar(100),
     staraHodnota varchar(256),
     novaHodnota varchar(256),
-    poradoveCisloZmeny integer,
+    PoradoveCisloZmeny integer not null default 0,
     property varchar(200),
-    casZmeny timestamp,
-    casZapisu timestamp,
-    userLogin varchar(100),
-    userId varchar(100),
-    userLoginZastupovany varchar(100),
-    userIdZastupovany varchar(100),
+    cas timestamp,
+    casZapisu timestamp default localtimestamp,
+    poradi integer not null default 0,
+    idUzivatel uuid,
+    login varchar(100),
+    loginZastupovanyUzivatel varchar(100),
+    cUzivatel_id_zastupovany uuid,
     typZmeny integer
+);
+create index if not exists ix_cHistoryGeneral_idObjektu on dbo.cHistoryGeneral (idObjektu);
+
+-- Changes of one object (id = the object's id, "object" = its history name), oldest first; with
+-- vratMaxPoradoveCisloZmeny one row whose maxPoradoveCisloZmeny is the last change number (0 when
+-- none; SmallHistoricObjectUtils.GetPosledniZmena).
+create or replace function dbo.dsp_cHistoryGeneral_select(id text default null, uid text default null,
+    sessionid uuid default null, "object" text default null, vratMaxPoradoveCisloZmeny boolean default null)
+    returns table (id uuid, "object" varchar, idObjektu varchar, staraHodnota varchar, novaHodnota varchar,
+        PoradoveCisloZmeny integer, property varchar, cas timestamp, casZapisu timestamp, poradi integer,
+        idUzivatel uuid, login varchar, loginZastupovanyUzivatel varchar, cUzivatel_id_zastupovany uuid,
+        typZmeny integer, maxPoradoveCisloZmeny integer)
+    language sql stable as $$
+    select null::uuid, null::varchar, null::varchar, null::varchar, null::varchar, null::integer, null::varchar,
+           null::timestamp, null::timestamp, null::integer, null::uuid, null::varchar, null::varchar, null::uuid,
+           null::integer, coalesce(max(h.PoradoveCisloZmeny), 0)::integer
+      from dbo.cHistoryGeneral h
+     where coalesce(dsp_cHistoryGeneral_select.vratMaxPoradoveCisloZmeny, false)
+       and lower(h.idObjektu) = lower(coalesce(dsp_cHistoryGeneral_select.id, dsp_cHistoryGeneral_select.uid))
+       and (dsp_cHistoryGeneral_select."object" is null or h."object" = dsp_cHistoryGeneral_select."object")
+    having coalesce(dsp_cHistoryGeneral_select.vratMaxPoradoveCisloZmeny, false)
+    union all
+    select h.id, h."object", h.idObjektu, h.staraHodnota, h.novaHodnota, h.PoradoveCisloZmeny, h.property, h.cas,
+           h.casZapisu, h.poradi, h.idUzivatel, h.login, h.loginZastupovanyUzivatel, h.cUzivatel_id_zastupovany,
+           h.typZmeny, null::integer
+      from dbo.cHistoryGeneral h
+     where not coalesce(dsp_cHistoryGeneral_select.vratMaxPoradoveCisloZmeny, false)
+       and lower(h.idObjektu) = lower(coalesce(dsp_cHistoryGeneral_select.id, dsp_cHistoryGeneral_select.uid))
+       and (dsp_cHistoryGeneral_select."object" is null or h."object" = dsp_cHistoryGeneral_select."object")
+    order by 8, 6
+$$;
+
+-- Settings (006 cParametry: klic, hodnota, typ, systemovy, cModul_id; cParametrySingl reads the table)
+create table if not exists dbo.cParametry (
+    id uuid primary key default gen_random_uuid(),
+    klic varchar(200),
+    hodnota varchar(1000),
+    typ varchar(50),
+    systemovy boolean,
+    cModul_id uuid,
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
 );
 
 create table if not exists dbo.cDeletedRecords (
@@ -203,6 +264,57 @@ create table if not exists dbo.cDeletedRecords (
     lastVersion integer not null default 0,
     deleted boolean not null default false
 );
+
+-- State server (006 Sys/InnerState.cs, innerStateServerSingl): tables it keeps in memory, loads with
+-- dsp_<table>_select and writes back every 20 s; the active users (cActiveUsersStack) and the
+-- semaphores (NastavSemafor, ZjistiSemafor); its start is noted in the journal (adm_zurnal_insert).
+create table if not exists dbo.stsAktivniUzivatel (
+    id uuid primary key,
+    login varchar(100),
+    lastLogin timestamp,
+    lastActivity timestamp,
+    lastVersion integer not null default 0,
+    active boolean,
+    dbServerName varchar(200),
+    dbName varchar(200),
+    cUzivatel_id uuid,
+    zamestnanec varchar(200),
+    stredisko varchar(50),
+    nazevStrediska varchar(200),
+    domain varchar(100),
+    computer varchar(100),
+    username varchar(100)
+);
+
+create table if not exists dbo.cSemafor (
+    id varchar(36) primary key,
+    state varchar(1),
+    note text,
+    expiration timestamp
+);
+
+create table if not exists dbo.admZurnal (
+    id uuid primary key default gen_random_uuid(),
+    cas timestamp not null default localtimestamp,
+    udalost varchar(200),
+    parametry text,
+    poznamka text
+);
+
+create or replace function dbo.adm_zurnal_insert(udalost text default null, parametry text default null,
+    poznamka text default null, sessionid uuid default null)
+    returns void
+    language sql as $$
+    insert into dbo.admZurnal (udalost, parametry, poznamka)
+    values (adm_zurnal_insert.udalost, adm_zurnal_insert.parametry, adm_zurnal_insert.poznamka)
+$$;
+
+create or replace function dbo.dsp_StateTables_delete(sessionid uuid default null)
+    returns void
+    language sql as $$
+    delete from dbo.stsAktivniUzivatel;
+    delete from dbo.cSemafor;
+$$;
 
 -- Login: the client sends the login and GetHash(Password.Hash(password), login); a valid user
 -- (not deleted, within platnostOd..platnostDo) gets a new session row, whose id is returned.
@@ -254,17 +366,55 @@ create or replace function dbo.dsp_cUserInfo_select(id uuid default null, sessio
      where l.id = coalesce(dsp_cUserInfo_select.id, dsp_cUserInfo_select.sessionid)
 $$;
 
+-- Visibility cache of a user, built at each login (InnerSession.GenerateCache): one row per user with
+-- the substitution, roles and trust the session was opened with; cViditelnostCacheDuplicity lists a
+-- user's rows (more than one = duplicates, then dsp_cViditelnostCacheUChange_delete and a rebuild).
+create table if not exists dbo.cViditelnostCache (
+    id uuid primary key default gen_random_uuid(),
+    cUzivatel_id uuid not null,
+    cUzivatel_id_zastup uuid,
+    zastupMixed boolean not null default false,
+    ldapRoles text,
+    trusted boolean not null default false,
+    vytvoreno timestamp not null default localtimestamp
+);
+
+create or replace view dbo.cViditelnostCacheDuplicity as
+    select c.cUzivatel_id as id, c.id as cViditelnostCache_id, c.vytvoreno from dbo.cViditelnostCache c;
+
+create or replace function dbo.dsp_cViditelnostCacheUChange_delete(id text default null, sessionid uuid default null)
+    returns void
+    language sql as $$
+    delete from dbo.cViditelnostCache where cUzivatel_id::text = lower(dsp_cViditelnostCacheUChange_delete.id)
+$$;
+
+create or replace function dbo.dsp_cProcessCacheUChange(id text default null, sessionid uuid default null,
+    ldapRoles text default null, trusted boolean default null, zastupMixed boolean default null,
+    cUzivatel_id_zastup text default null)
+    returns void
+    language plpgsql as $$
+begin
+    if nullif(dsp_cProcessCacheUChange.id, '') is null then
+        return;
+    end if;
+    delete from dbo.cViditelnostCache where cUzivatel_id = dsp_cProcessCacheUChange.id::uuid;
+    insert into dbo.cViditelnostCache (cUzivatel_id, cUzivatel_id_zastup, zastupMixed, ldapRoles, trusted)
+    values (dsp_cProcessCacheUChange.id::uuid, nullif(dsp_cProcessCacheUChange.cUzivatel_id_zastup, '')::uuid,
+            coalesce(dsp_cProcessCacheUChange.zastupMixed, false), dsp_cProcessCacheUChange.ldapRoles,
+            coalesce(dsp_cProcessCacheUChange.trusted, false));
+end $$;
+
 -- History: "values" is SQL text from SmallHistoricObject (rows joined with union all, columns:
--- idObjektu, staraHodnota, novaHodnota, poradoveCisloZmeny, property, casZmeny, casZapisu,
--- userLogin, userId, userLoginZastupovany, userIdZastupovany, typZmeny).
+-- idObjektu, staraHodnota, novaHodnota, PoradoveCisloZmeny, property, cas, casZapisu,
+-- login, idUzivatel, loginZastupovanyUzivatel, cUzivatel_id_zastupovany, typZmeny).
 create or replace function dbo.dsp_cHistoryGeneralFill_insert("object" text, "values" text, sessionid uuid default null)
     returns void
     language plpgsql as $$
 begin
-    execute 'insert into dbo.cHistoryGeneral (objekt, idObjektu, staraHodnota, novaHodnota, poradoveCisloZmeny, property,'
-         || ' casZmeny, casZapisu, userLogin, userId, userLoginZastupovany, userIdZastupovany, typZmeny)'
+    execute 'insert into dbo.cHistoryGeneral ("object", idObjektu, staraHodnota, novaHodnota, PoradoveCisloZmeny, property,'
+         || ' cas, casZapisu, login, idUzivatel, loginZastupovanyUzivatel, cUzivatel_id_zastupovany, typZmeny)'
          || ' select $1, v.c1::text, v.c2::text, v.c3::text, v.c4::integer, v.c5::text, v.c6::timestamp, v.c7::timestamp,'
-         || ' v.c8::text, v.c9::text, v.c10::text, v.c11::text, v.c12::integer'
+         || ' v.c8::text, v.c9::uuid, v.c10::text, v.c11::uuid, v.c12::integer'
          || ' from (' || "values" || ') as v(c1, c2, c3, c4, c5, c6, c7, c8, c9, c10, c11, c12)'
     using "object";
 end $$;
@@ -339,6 +489,61 @@ $$;
 create or replace function dbo.ZjistiNastaveniDatumuACisla(sessionid uuid default null)
     returns table (datum1 timestamp, datum2 timestamp, PI numeric)
     language sql immutable as $$ select timestamp '2003-12-31', timestamp '2003-01-07', 92.5::numeric $$;
+
+-- User settings kept in the database (006 cXmlConfig_New / cXmlConfig_NewSingl; read at login
+-- through AvClientUserConfigSingl): one value per user, computer (pcname, null = any) and key.
+create table if not exists dbo.cXmlConfig (
+    id uuid primary key default gen_random_uuid(),
+    cUzivatel_id uuid,
+    pcname varchar(100),
+    kod varchar(500),
+    hodnota text,
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);
+create unique index if not exists "IX_UNQ_cXmlConfig$cUzivatel_id$kod$pcname"
+    on dbo.cXmlConfig (cUzivatel_id, kod, pcname) nulls not distinct;
+
+-- Messages to users (006 Servis cZpravaInfo, cZpravaInfoUzivatel; after login IZServe.NoveZpravy
+-- shows the unread ones of the session's user with the sender's login and names).
+create table if not exists dbo.cZpravaInfo (
+    id uuid primary key default gen_random_uuid(),
+    telo text,
+    vytvoreno timestamp,
+    odeslano timestamp,
+    platnostdo timestamp,
+    cUzivatel_id uuid,
+    odlogin varchar(100),
+    odjmeno varchar(100),
+    odprijmeni varchar(100),
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);
+create table if not exists dbo.cZpravaInfoUzivatel (
+    id uuid primary key default gen_random_uuid(),
+    cUzivatel_id uuid,
+    cZpravaInfo_id uuid,
+    precteno timestamp,
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);
+create or replace view dbo.vZpravaInfoUzivatel as
+    select z.id, z.cUzivatel_id, z.cZpravaInfo_id, z.precteno, z.deleted, z.lastVersion,
+           i.odlogin as login, i.odjmeno as jmeno, i.odprijmeni as prijmeni
+      from dbo.cZpravaInfoUzivatel z left join dbo.cZpravaInfo i on i.id = z.cZpravaInfo_id;
+create or replace function dbo.dsp_cZpravaInfoUzivatel_select(id text default null, sessionid uuid default null,
+    "where" text default null)
+    returns setof dbo.vZpravaInfoUzivatel
+    language plpgsql stable as $$
+begin
+    return query execute
+        'select * from dbo.vZpravaInfoUzivatel
+          where not deleted
+            and (id::text = lower($1)
+                 or ($1 is null and cUzivatel_id = (select l.cUzivatel_id from dbo.cLogin l where l.id = $2)))'
+        || coalesce(' and (' || nullif(dsp_cZpravaInfoUzivatel_select."where", '') || ')', '')
+        using dsp_cZpravaInfoUzivatel_select.id, dsp_cZpravaInfoUzivatel_select.sessionid;
+end $$;
 
 -- ---------------------------------------------------------------------------------------------
 -- First user: login admin, password admin (change it after the first login).

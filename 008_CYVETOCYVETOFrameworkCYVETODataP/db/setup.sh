@@ -1,5 +1,6 @@
 #!/bin/sh
-# Creates the PostgreSQL role and database of CYVETODb.config.xml and loads schema.sql.
+# Creates the PostgreSQL role and database of CYVETODb.config.xml and loads schema.sql, then the
+# business tables of the parts (every 0*/db/*.sql of the project, in part order).
 # Safe to run again. Run as root (it starts the cluster and uses the postgres account) or as a
 # user that may run "su postgres". Settings can be changed through the environment:
 #   CYVETO_DB=cyveto CYVETO_DB_USER=cyveto CYVETO_DB_PASSWORD=cyveto PG_VERSION=15 PG_CLUSTER=main
@@ -35,4 +36,9 @@ fi
 
 # the schema is loaded as the application role, so it owns its objects
 PGPASSWORD="$DBPASSWORD" psql -v ON_ERROR_STOP=1 -X -q -h 127.0.0.1 -U "$DBUSER" -d "$DB" -f "$HERE/schema.sql"
+for f in "$HERE"/../../0*/db/*.sql; do
+    [ -f "$f" ] || continue
+    [ "$(cd "$(dirname "$f")" && pwd)/$(basename "$f")" = "$HERE/schema.sql" ] && continue
+    PGPASSWORD="$DBPASSWORD" psql -v ON_ERROR_STOP=1 -X -q -h 127.0.0.1 -U "$DBUSER" -d "$DB" -f "$f"
+done
 echo "database $DB ready (user $DBUSER on 127.0.0.1)"

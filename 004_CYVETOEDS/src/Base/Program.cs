@@ -16,6 +16,8 @@ namespace CYVETO.EDS.Base
 		static void Main(string[] args)
 		{
 			HlavniTrida.Instance.ApplicationIdentifier = CYVETOAplication.ApplicationIdentifierEnum.EDS;
+			// EDS runs in light mode: its main menu is the light menu (cLightMenu) built from the agenda list.
+			HlavniTrida.Instance.LightMode = true;
 			SplashScreen.ShowForm("Spouštění aplikace.");
 			StartUpUtils.InitApplication(args);
 			StartUpUtils.InitApplicationPriSplashSc();

@@ -1021,12 +1021,12 @@ namespace CYVETO.EDS.Base
 			}
 			else
 			{
-				ds.ExtendedProperties.Add(KlicovaSlovaEDS.projektEDS.ToString(), "S");
+				// the letter jeSouborVPoradku checks on opening: the first of the identifier (EDSForm "E", SMVS "S")
+				ds.ExtendedProperties.Add(KlicovaSlovaEDS.projektEDS.ToString(), CYVETOAplication.Instance.ApplicationIdentifier.ToString().Substring(0, 1));
 			}
-			// hh is a 12-hour clock with no AM/PM marker, so 14:05 is written as 02:05.
-			ds.ExtendedProperties.Add(KlicovaSlovaEDS.DatumExportu.ToString(), DateTime.Now.ToString("yyyy/MM/dd hh:mm:ss"));
+			ds.ExtendedProperties.Add(KlicovaSlovaEDS.DatumExportu.ToString(), DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"));
 			ds.ExtendedProperties.Add(KlicovaSlovaEDS.Verze.ToString(), VerzeDatovehoSouboru);
-			ds.ExtendedProperties.Add(KlicovaSlovaEDS.DatumExpirace.ToString(), DatumExpirace.ToString("yyyy/MM/dd hh:mm:ss"));
+			ds.ExtendedProperties.Add(KlicovaSlovaEDS.DatumExpirace.ToString(), DatumExpirace.ToString("yyyy/MM/dd HH:mm:ss"));
 			// Export kinds are stored under their plain names, so a reopened export reads as an
 			// ordinary project or drawing file.
 			if (coUkladam == KlicovaSlovaEDS.ProjektExport)

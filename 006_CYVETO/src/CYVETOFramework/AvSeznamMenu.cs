@@ -323,6 +323,17 @@ namespace CYVETO.CYVETOFramework
                 SetEnableOnMenuItemEvent(agenda.ID, UID, enable);
             }
         }
+
+        /// <summary>
+        /// Povolí nebo zakáže položku UID v menu agendy agendID (jiné agendy se to netýká).
+        /// </summary>
+        public void SetEnableOnMenuItem(string agendID, string UID, bool enable)
+        {
+            if (agenda != null && agendID == agenda.ID)
+            {
+                SetEnableOnMenuItem(UID, enable);
+            }
+        }
         #endregion
 
         #region Události

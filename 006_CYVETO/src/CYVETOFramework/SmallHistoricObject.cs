@@ -297,6 +297,9 @@ namespace CYVETO.CYVETOFramework
     {
       if (Session.IsClient)
       {
+        // as in ClientDelete: the proxy receives only the object, so a missing ID is taken from guid
+        if (ID == null)
+          ID = guid;
         CYVETO.CYVETOFramework.cBaseDataCommunicationSingle_Proxy.HardDelete(this);
       }
       else

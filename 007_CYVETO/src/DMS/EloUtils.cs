@@ -104,8 +104,8 @@ namespace CYVETO.DMS
 		public static void CheckSign(EloDocFrmParametr parametr)
 		{
 			cDokumentDMS dokument = parametr.activeDokument;
-			string text = (dokument == null || !jeAno(dokument.Podepsano)) ? "Dokument není elektronicky podepsán." : "Dokument je elektronicky podepsán"
-				+ (jeAno(dokument.Orazitkovano) ? " a opatřen časovým razítkem." : ", časové razítko chybí.");
+			string text = (dokument == null || !dokument.Podepsano.ToBoolean()) ? "Dokument není elektronicky podepsán." : "Dokument je elektronicky podepsán"
+				+ (dokument.Orazitkovano.ToBoolean() ? " a opatřen časovým razítkem." : ", časové razítko chybí.");
 			AvMessageBox.Show(text, "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
 
@@ -125,13 +125,13 @@ namespace CYVETO.DMS
 				return ret;
 			if (!pouzeRazitko)
 				dokument.Podepsano = true;
-			if (jeAno(dokument.Podepsano) || orazitkovatPrazdne)
+			if (dokument.Podepsano.ToBoolean() || orazitkovatPrazdne)
 				dokument.Orazitkovano = true;
 			if (zarazovatDoVysledku)
 				dokument.Vypravit = true;
 			dokument.ClientSave();
 			ret.Podepsano = true;
-			ret.Orazitkovano = jeAno(dokument.Orazitkovano);
+			ret.Orazitkovano = dokument.Orazitkovano.ToBoolean();
 			ret.Zarazeno = zarazovatDoVysledku;
 			return ret;
 		}
@@ -139,14 +139,6 @@ namespace CYVETO.DMS
 		#endregion
 
 		#region Pomocne metody
-
-		/// <summary>
-		/// Vyplněná hodnota true (prázdná hodnota znamená ne).
-		/// </summary>
-		private static bool jeAno(DBBool hodnota)
-		{
-			return !hodnota.IsNull && hodnota.ToBoolean();
-		}
 
 		/// <summary>
 		/// Poslední (platný) dokument záznamu v DMS.

@@ -35,7 +35,7 @@ namespace CYVETO.LanbeVan
 		[DefaultValue(false)]
 		public bool JenImportKurzu
 		{
-			get { return GetAdditionalParmsValue_DBBool("importKurzu").IsNull == false && GetAdditionalParmsValue_DBBool("importKurzu").ToBoolean(); }
+			get { return GetAdditionalParmsValue_DBBool("importKurzu").ToBoolean(); }
 			set
 			{
 				if (value)

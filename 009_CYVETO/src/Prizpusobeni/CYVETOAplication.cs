@@ -495,7 +495,8 @@ namespace CYVETO.Prizpusobeni
             XP = 2,
             New = 3,
             HezkejWindows = 4,
-            AplikaceSAgendami = 5
+            AplikaceSAgendami = 5,
+            CalmLight = 6
         }
     }
 

@@ -82,16 +82,5 @@ namespace CYVETO
 			get { return itemRefreshCriteria; }
 		}
 		#endregion
-
-		/// <summary>
-		/// Povoli nebo zakaze polozku UID v menu agendy agendID (jine agendy se to netyka).
-		/// </summary>
-		public void SetEnableOnMenuItem(string agendID, string UID, bool enable)
-		{
-			if (agendID == ID)
-			{
-				SetEnableOnMenuItem(UID, enable);
-			}
-		}
 	}
 }

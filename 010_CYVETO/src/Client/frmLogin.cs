@@ -200,7 +200,8 @@ namespace CYVETO
 
 				cLogin obj = new cLogin();
 				obj.Login = (DBString)sifra.Encrypt(login);
-				obj.Heslo = (DBString)sifra.Encrypt(heslo);
+				// The server receives the password's hash (Password.Hash), as FrmChangePassword sends it.
+				obj.Heslo = (DBString)sifra.Encrypt(new CYVETO.CYVETOFramework.Security.Password(heslo).Hash.ToString() ?? "");
 				obj.DbServerName = (DBString)db.DBServerName;
 				obj.DbName = (DBString)db.DBName;
 				obj.Trusted = (DBBool)(windows || ldapLogin);

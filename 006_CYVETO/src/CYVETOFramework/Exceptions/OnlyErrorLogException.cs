@@ -10,7 +10,7 @@ namespace CYVETO.CYVETOFramework.Exceptions
 	/// This exception is thrown when exception is used only to copy exception data to errorlog.
 	///</remarks>
 	[Serializable()]
-	public class OnlyErrorLogException : Exception
+	public class OnlyErrorLogException : DBExceptionBase
 	{
 		/// <summary>
 		/// Constructor.

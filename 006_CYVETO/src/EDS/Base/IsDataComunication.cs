@@ -12,6 +12,14 @@ namespace CYVETO.EDS.Base
 	{
 		#region GetTable
 		/// <summary>
+		/// Prvni tabulka vysledku objektu objectName bez podminky.
+		/// </summary>
+		public static DataTable GetTable(string objectName, DBGuid sessionId)
+		{
+			return GetTable(objectName, sessionId, null, null);
+		}
+
+		/// <summary>
 		/// Prvni tabulka vysledku objektu objectName s podminkou where (text SQL).
 		/// </summary>
 		public static DataTable GetTable(string objectName, DBGuid sessionId, string where)

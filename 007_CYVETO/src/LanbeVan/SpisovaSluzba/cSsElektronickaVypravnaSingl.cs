@@ -30,7 +30,7 @@ namespace CYVETO.LanbeVan.SpisovaSluzba
 		{
 			cDokumentDMS dokument = new cDokumentDMS(sId);
 			dokument = (cDokumentDMS)dokument.ClientLoad(cDokumentDMS_id);
-			bool zarazeno = vypravit.HasValue ? vypravit.Value : !(!dokument.Vypravit.IsNull && dokument.Vypravit.ToBoolean());
+			bool zarazeno = vypravit.HasValue ? vypravit.Value : !dokument.Vypravit.ToBoolean();
 			dokument.Vypravit = zarazeno;
 			dokument.ClientSave();
 			return zarazeno;

@@ -400,9 +400,9 @@ namespace CYVETO.XAMLControls.BasicForms
 			return (dt);
 		}
 
-		protected virtual CYVETODetailTabProAgendu GetDetail()
+		protected virtual AvDetailTabProAgendu GetDetail()
 		{
-			CYVETODetailTabProAgendu vrat = new CYVETODetailTabProAgendu(radekControl);
+			AvDetailTabProAgendu vrat = new AvDetailTabProAgendu(radekControl);
 			return (vrat);
 		}
 		#endregion

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlClient;
+using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using Npgsql;
@@ -292,7 +294,7 @@ namespace CYVETO.DBCore.DAO.UI
                 if (transactionInfo.IsInTransaction)
                     transactionInfo.AddClassAndMethodName(null, null, null, objekt, start, DateTime.Now);
             }
-            catch (Exception)
+            catch (Exception e)
             {
                 lastExecErrorRequestText = sql;
                 if (!sessionId.IsNull)
@@ -300,12 +302,52 @@ namespace CYVETO.DBCore.DAO.UI
                     SessionConnectInfoContainer info = CYVETODataProviderServerOnlyCache.Instance.GetSessionConnectInfoFromCollection(sessionId.ToGuid());
                     if (info != null) info.LastExecErrorSqlCommand = sql;
                 }
+                Exception sqlException = jakoSqlException(e as PostgresException);
+                if (sqlException != null)
+                    throw sqlException;
                 throw;
             }
             finally
             {
                 zavriSpojeniMimoTransakci();
             }
+        }
+
+        /// <summary>
+        /// Chyby, na ktere kod reaguje jako na chyby SQL Serveru (catch SqlException, Number, Message), jdou dal
+        /// jako SqlException s textem PostgreSQL (vcetne jmena indexu): 23505 (unikatni index) jako 2601,
+        /// 23503 (cizi klic) jako 547, P0001 (raise exception, jako RAISERROR) jako 50000; jinak null.
+        /// SqlException nema verejny konstruktor, sklada se jako v SqlClient (SqlError, SqlErrorCollection.Add,
+        /// SqlException.CreateException).
+        /// </summary>
+        private Exception jakoSqlException(PostgresException e)
+        {
+            if (e == null) return null;
+            int cislo;
+            switch (e.SqlState)
+            {
+                case PostgresErrorCodes.UniqueViolation: cislo = 2601; break;
+                case PostgresErrorCodes.ForeignKeyViolation: cislo = 547; break;
+                case PostgresErrorCodes.RaiseException: cislo = 50000; break;
+                default: return null;
+            }
+            BindingFlags neverejne = BindingFlags.NonPublic | BindingFlags.Instance;
+            ConstructorInfo konstruktor = null;
+            foreach (ConstructorInfo c in typeof(SqlError).GetConstructors(neverejne))
+                if (c.GetParameters().Length >= 7 && (konstruktor == null || c.GetParameters().Length < konstruktor.GetParameters().Length))
+                    konstruktor = c;
+            ParameterInfo[] parametry = konstruktor.GetParameters();
+            object[] hodnoty = new object[parametry.Length];
+            for (int i = 7; i < parametry.Length; i++)
+                hodnoty[i] = parametry[i].ParameterType.IsValueType ? Activator.CreateInstance(parametry[i].ParameterType) : null;
+            // infoNumber, errorState, errorClass, server, errorMessage, procedure, lineNumber
+            hodnoty[0] = cislo; hodnoty[1] = (byte)1; hodnoty[2] = (byte)16; hodnoty[3] = connectionParams.DBServerName;
+            hodnoty[4] = e.MessageText; hodnoty[5] = ""; hodnoty[6] = 0;
+            SqlErrorCollection chyby = (SqlErrorCollection)Activator.CreateInstance(typeof(SqlErrorCollection), true);
+            typeof(SqlErrorCollection).GetMethod("Add", neverejne).Invoke(chyby, new object[] { konstruktor.Invoke(hodnoty) });
+            MethodInfo vytvor = typeof(SqlException).GetMethod("CreateException", BindingFlags.NonPublic | BindingFlags.Static, null,
+                new Type[] { typeof(SqlErrorCollection), typeof(string) }, null);
+            return (Exception)vytvor.Invoke(null, new object[] { chyby, null });
         }
         #endregion
 

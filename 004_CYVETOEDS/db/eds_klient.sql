@@ -1,0 +1,25 @@
+-- Settings the EDS client (part 004) reads from the database. Run after the base schema (008 db/schema.sql).
+-- Safe to run again.
+
+set client_min_messages = warning;
+
+-- Domestic currency and state: caMain.DefaultMena_ID / DefaultStat_ID (cIsprofinMain.VratDefaultMena/Stat ->
+-- Enviroment.GetCDomaciMena_id / GetCDomaciStat_id -> cParametr.DejHodnotu("OO", "GC", ...)), written into
+-- every project file that cDataFormu saves and read back when it is opened. The values are the ones
+-- cIsprofinMain uses without a database. The table is the one 007 db/pokladna.sql describes (it creates it
+-- too, if no other schema has); this file runs first.
+create table if not exists dbo.cParametr (
+    id varchar(200) primary key,
+    organizace varchar(10),
+    modul varchar(10),
+    key varchar(150),
+    hodnota varchar(1000),
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);
+
+insert into dbo.cParametr (id, organizace, modul, key, hodnota)
+select v.id, 'OO', 'GC', v.key, v.hodnota
+  from (values ('OOGCCDomaciMena_id', 'CDomaciMena_id', '0023606f-e733-414a-82da-4cb7156e818b'),
+               ('OOGCCDomaciStat_id', 'CDomaciStat_id', 'ea030461-5d41-43cd-954c-66c5323952dd')) v(id, key, hodnota)
+ where not exists (select 1 from dbo.cParametr p where p.id = v.id);
