@@ -23,3 +23,16 @@ select v.id, 'OO', 'GC', v.key, v.hodnota
   from (values ('OOGCCDomaciMena_id', 'CDomaciMena_id', '0023606f-e733-414a-82da-4cb7156e818b'),
                ('OOGCCDomaciStat_id', 'CDomaciStat_id', 'ea030461-5d41-43cd-954c-66c5323952dd')) v(id, key, hodnota)
  where not exists (select 1 from dbo.cParametr p where p.id = v.id);
+
+-- Code-to-name table of the drop-down lists (006 DropDownSeznam(objekt, polozka), cPrevodniTabulka): the
+-- project panel's "forma poskytnutí dotace" (DDFormaDotace -> cFormaDotace: objekt 'cProjekt', polozka
+-- 'formaDotace') reads it when the panel is built.
+create table if not exists dbo.cPrevodniTabulkaZkratky (
+    id uuid primary key default gen_random_uuid(),
+    objekt varchar(100),
+    polozka varchar(100),
+    zkratka varchar(50),
+    nazev varchar(255),
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);

@@ -545,6 +545,45 @@ begin
         using dsp_cZpravaInfoUzivatel_select.id, dsp_cZpravaInfoUzivatel_select.sessionid;
 end $$;
 
+-- Report tree of the SESTAVY agenda (010 Sestavy/AgendaSestavy lists id, idParent, popisek,
+-- imgIndex, IDproc; 006 Sestavy/DefiniceSestavy loads one report definition).
+create table if not exists dbo.cSestavySeznamAgenda (
+    id uuid primary key default gen_random_uuid(),
+    kod varchar(50),
+    idParent uuid,
+    text varchar(500),
+    popisek varchar(500),
+    imgIndex integer not null default 0,
+    pathRpt varchar(500),
+    uzivatelskyText text,
+    IDproc varchar(200),
+    obecnaSestava boolean not null default false,
+    portrait boolean not null default true,
+    cisloSestavy varchar(50),
+    posilatParametr boolean not null default false,
+    oIDoplnSestavuDllName varchar(200),
+    oIDoplnSestavuClassName varchar(200),
+    cSestavySeznam_id_filter uuid,
+    userDefined boolean not null default false,
+    sideProcesing char(1),
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);
+
+-- Versions (006 VersionInfo, MainMdiContainer status bar and About): the database version and
+-- the version of a named object of a type (e.g. name LanbeVan, type_object Aplikace).
+create table if not exists dbo.adm_version_number (
+    id uuid primary key default gen_random_uuid(),
+    verze varchar(50)
+);
+insert into dbo.adm_version_number (verze) select '1' where not exists (select 1 from dbo.adm_version_number);
+create table if not exists dbo.adm_Objects_version (
+    id uuid primary key default gen_random_uuid(),
+    name varchar(200),
+    type_object varchar(50),
+    version varchar(50)
+);
+
 -- ---------------------------------------------------------------------------------------------
 -- First user: login admin, password admin (change it after the first login).
 -- heslo = PasswordTools.GetHash(Password("admin").Hash, "admin")

@@ -4,7 +4,8 @@ using System.Globalization;
 namespace CYVETO.WinControls.CiselnikyWhere
 {
 	/// <summary>
-	/// Prvek filtru nad sloupcem s datem (zadání dd.MM.yyyy, v SQL 'yyyyMMdd').
+	/// Prvek filtru nad sloupcem s datem (pole s maskou vrací číslice ddMMyyyy, ve výrazu 'dd.MM.yyyy 0:00:00',
+	/// jak ho čtou FilterSluzby.ConvertGridSyntaxToSQLWhere a ConvertToDateTimeGridSyntax).
 	/// </summary>
 	public class TextBoxDatumWhere : TextBoxWhere
 	{
@@ -22,9 +23,9 @@ namespace CYVETO.WinControls.CiselnikyWhere
 		protected override string HodnotaProSql(string text)
 		{
 			DateTime datum;
-			if (DateTime.TryParseExact(text.Trim(), "dd.MM.yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out datum))
+			if (DateTime.TryParseExact(text.Trim(), new string[] { "ddMMyyyy", "dd.MM.yyyy" }, CultureInfo.InvariantCulture, DateTimeStyles.None, out datum))
 			{
-				return "'" + datum.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + "'";
+				return "'" + datum.ToString("dd.MM.yyyy H:mm:ss", CultureInfo.InvariantCulture) + "'";
 			}
 			return null;
 		}
@@ -32,9 +33,9 @@ namespace CYVETO.WinControls.CiselnikyWhere
 		protected override string TextZHodnoty(string hodnota)
 		{
 			DateTime datum;
-			if (DateTime.TryParseExact(hodnota.Trim().Trim('\''), "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out datum))
+			if (DateTime.TryParseExact(hodnota.Trim().Trim('\''), new string[] { "d.M.yyyy H:mm:ss", "d.M.yyyy" }, CultureInfo.InvariantCulture, DateTimeStyles.None, out datum))
 			{
-				return datum.ToString("dd.MM.yyyy", CultureInfo.InvariantCulture);
+				return datum.ToString("ddMMyyyy", CultureInfo.InvariantCulture);
 			}
 			return hodnota.Trim().Trim('\'');
 		}

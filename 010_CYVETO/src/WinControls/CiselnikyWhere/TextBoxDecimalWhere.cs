@@ -20,7 +20,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
 		}
 
 		/// <summary>
-		/// Číslo v SQL s desetinnou tečkou.
+		/// Číslo v apostrofech s desetinnou čárkou ('12,5'); FilterSluzby.ConvertGridSyntaxToSQLWhere z něj dělá 12.5.
 		/// </summary>
 		protected override string HodnotaProSql(string text)
 		{
@@ -28,14 +28,14 @@ namespace CYVETO.WinControls.CiselnikyWhere
 			string cislo = text.Replace(" ", "").Replace(".", ",");
 			if (decimal.TryParse(cislo, NumberStyles.Number, new CultureInfo("cs-CZ"), out hodnota))
 			{
-				return hodnota.ToString(CultureInfo.InvariantCulture);
+				return "'" + hodnota.ToString(new CultureInfo("cs-CZ")) + "'";
 			}
 			return null;
 		}
 
 		protected override string TextZHodnoty(string hodnota)
 		{
-			return hodnota.Trim().Replace(".", ",");
+			return hodnota.Trim().Trim('\'').Replace(".", ",");
 		}
 	}
 }

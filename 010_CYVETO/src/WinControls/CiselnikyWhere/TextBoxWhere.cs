@@ -167,7 +167,8 @@ namespace CYVETO.WinControls.CiselnikyWhere
 					string od = txtOd.Text.Trim().Length == 0 ? null : HodnotaProSql(txtOd.Text);
 					string @do = txtDo.Text.Trim().Length == 0 ? null : HodnotaProSql(txtDo.Text);
 					if (od == null || @do == null) return null;
-					return UID + " between " + od + " and " + @do;
+					// filtr gridu (DataView.RowFilter) "between" nezná; FilterSluzby čte rozsah jako ">= ... AND ... <="
+					return UID + " >= " + od + " AND " + UID + " <= " + @do;
 				default:
 					string hodnota = txtOd.Text.Trim().Length == 0 ? null : HodnotaProSql(txtOd.Text);
 					if (hodnota == null) return null;
@@ -193,6 +194,12 @@ namespace CYVETO.WinControls.CiselnikyWhere
 				int mezera = zbytek.IndexOf(" ");
 				op = mezera < 0 ? zbytek : zbytek.Substring(0, mezera).ToLower();
 				hodnota = mezera < 0 ? "" : zbytek.Substring(mezera + 1);
+			}
+			string rozsah = " AND " + vyraz.Substring(0, bIN1).Trim() + " <= ";
+			if (op == ">=" && hodnota.Contains(rozsah))
+			{
+				op = "between";
+				hodnota = hodnota.Replace(rozsah, " and ");
 			}
 			for (int i = 0; i < cmbOperatory.Items.Count; i++)
 			{
