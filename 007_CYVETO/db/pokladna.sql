@@ -731,3 +731,15 @@ create table if not exists dbo.cAdresa (
     deleted boolean not null default false,
     lastVersion integer not null default 0
 );
+
+-- Settings of the cash desks that cParametr.DejHodnotu reads (a missing one throws): the processing
+-- state from which the desk is transferred to accounting (MaxValueHlavni), the simple print form and,
+-- for PK desks, the receipt with its VAT breakdown.
+insert into dbo.cParametr (id, organizace, modul, key, hodnota)
+select v.organizace || v.modul || v.key, v.organizace, v.modul, v.key, v.hodnota
+  from (values ('OO', 'PO', 'MaxValueHlavni', '2'),
+               ('OO', 'PO', 'JednoduchyFormular', 'false'),
+               ('OO', 'PK', 'MaxValueHlavni', '2'),
+               ('OO', 'PK', 'JednoduchyFormular', 'false'),
+               ('OO', 'PK', 'CastkyDphFormular', 'true')) v(organizace, modul, key, hodnota)
+ where not exists (select 1 from dbo.cParametr p where p.id = v.organizace || v.modul || v.key);

@@ -403,15 +403,14 @@ namespace CYVETO.EDS.Base
 								cIsprofinMain.NastavDefaultMena(new Guid(dss[1].ExtendedProperties[KlicovaSlovaEDS.DefaultMena_ID.ToString()].ToString()));
 								cIsprofinMain.NastavDefaultStat(new Guid(dss[1].ExtendedProperties[KlicovaSlovaEDS.DefaultStat_ID.ToString()].ToString()));
 								DatumExpirace = Convert.ToDateTime(dss[1].ExtendedProperties[KlicovaSlovaEDS.DatumExpirace.ToString()].ToString());
-								// An expired file only shows a message when it holds a grant
-								// title; retVal still becomes 0, so even an expired grant title
-								// file is accepted.
+								// Only a grant title file expires: an expired one is refused.
 								if (DateTime.Compare(DatumExpirace, DateTime.Now) < 0)
 								{
 									if (souborProDotaciSoubor)
 									{
 										AvMessageBox.Show("Soubor " + soubor0 + " nelze otevřít.\n\r"
 											+ "Platnost souboru je do " + DatumExpirace.ToString(), "Chyba", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+										return retVal;
 									}
 								}
 								// A grant title file is used as a template matrix, not as the

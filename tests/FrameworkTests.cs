@@ -1,0 +1,139 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Threading;
+using CYVETO.CYVETOFramework;
+using CYVETO.CYVETOFramework.Excel;
+using Xunit;
+
+namespace CYVETO.Tests
+{
+	/// <summary>
+	/// Issue 3: the framework's own rules - Excel save and load, zip with password, the null rules
+	/// of the DB types the data layer rests on, rounding (MathEx).
+	/// </summary>
+	public class FrameworkTests
+	{
+		private static string novyAdresar()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+			Directory.CreateDirectory(dir);
+			return dir;
+		}
+
+		[Fact]
+		public void Excel_UlozeniANacteniSesitu()
+		{
+			CYVETOWorkbook sesit = new CYVETOWorkbook();
+			CYVETOWorksheet list = new CYVETOWorksheet("Data");
+			list.CellCollection["A1"] = new CYVETOCell("Název");
+			list.CellCollection["B1"] = new CYVETOCell("Částka");
+			list.CellCollection["A2"] = new CYVETOCell("první");
+			list.CellCollection["B2"] = new CYVETOCell(12.5);
+			sesit.Worksheets.Add(list);
+			string soubor = Path.Combine(novyAdresar(), "sesit.xls");
+
+			sesit.SaveAs(soubor);
+
+			CYVETOWorkbook nacteny = CYVETOWorkbook.Load(soubor);
+			Assert.Equal("Data", nacteny.Worksheets[0].Name);
+			CYVETOCellCollection bunky = nacteny.Worksheets[0].CellCollection;
+			Assert.Equal("Název", bunky["A1"].Value.ToString());
+			Assert.Equal("první", bunky["A2"].Value.ToString());
+			Assert.Equal(12.5, Convert.ToDouble(bunky["B2"].Value));
+		}
+
+		[Fact]
+		public void Zip_SHeslemTamAZpet()
+		{
+			string zdroj = novyAdresar();
+			Directory.CreateDirectory(Path.Combine(zdroj, "pod"));
+			File.WriteAllText(Path.Combine(zdroj, "a.txt"), "obsah a");
+			File.WriteAllText(Path.Combine(zdroj, "pod", "b.txt"), "obsah b");
+			string zip = Path.Combine(novyAdresar(), "archiv.zip");
+
+			Utils.CompressHF(zdroj, zip, Compression.OriznoutCestuEnum.Ano);
+
+			// without the password the archive does not open
+			Assert.ThrowsAny<Exception>(() => Compression.ZipDecompress(null, false, zip, novyAdresar(), null, false, Compression.PrepsatSouborEnum.Ano));
+			string cil = novyAdresar();
+			Utils.DecompressHF(zip, cil);
+			Assert.Equal("obsah a", File.ReadAllText(Path.Combine(cil, "a.txt")));
+			Assert.Equal("obsah b", File.ReadAllText(Path.Combine(cil, "pod", "b.txt")));
+
+			// OriznoutCestu.Ne keeps the directory's own name in the archive
+			string zip2 = Path.Combine(novyAdresar(), "archiv2.zip");
+			Utils.CompressHF(zdroj, zip2, Compression.OriznoutCestuEnum.Ne);
+			string cil2 = novyAdresar();
+			Utils.DecompressHF(zip2, cil2);
+			Assert.True(File.Exists(Path.Combine(cil2, Path.GetFileName(zdroj), "pod", "b.txt")));
+		}
+
+		[Fact]
+		public void DBTypy_PravidlaNull()
+		{
+			// values read from a DataRow through ToString(): DBNull gives "", a bit column "True"/"False"
+			Assert.True(((DBBool)"").IsNull);
+			Assert.Equal(DBNull.Value, ((DBBool)"").Value);
+			Assert.True(((DBBool)"True").IsTrue);
+			Assert.True(((DBBool)"0").IsFalse);
+			Assert.True(((DBString)"").IsNull);
+			Assert.Equal(DBNull.Value, ((DBString)"").Value);
+			Assert.True(((DBGuid)"").IsNull);
+			Assert.Equal(DBNull.Value, ((DBGuid)"").Value);
+
+			// three-valued logic: Null compares to Null, false wins over Null in &, true in |
+			Assert.True((DBBool.Null == true).IsNull);
+			Assert.True((DBBool.Null & false).IsFalse);
+			Assert.True((DBBool.Null | true).IsTrue);
+			Assert.True((DBBool.Null & true).IsNull);
+			Assert.True((((DBString)"a") == DBString.Null).IsNull);
+			Assert.True((((DBString)"a") + DBString.Null).IsNull);
+			Assert.Throws<InvalidOperationException>(() => (bool)DBBool.Null);
+
+			// DBGuid: Null equals Null (two-valued), and the empty Guid stands for Null where a value is required
+			Assert.True((DBGuid.Null == (string)null).IsTrue);
+			Assert.True((((DBGuid)Guid.NewGuid()) == DBGuid.Null).IsFalse);
+			Assert.Equal("00000000-0000-0000-0000-000000000000", DBGuid.GetNotNullValue(DBGuid.Null).ToString());
+			Assert.True(DBGuid.GetNullValue((DBGuid)"00000000-0000-0000-0000-000000000000").IsNull);
+		}
+
+		[Fact]
+		public void MathEx_ZaokrouhleniSeZnamenkem()
+		{
+			CultureInfo puvodni = Thread.CurrentThread.CurrentCulture;
+			try
+			{
+				foreach (string kultura in new[] { "cs-CZ", "en-US" })
+				{
+					Thread.CurrentThread.CurrentCulture = new CultureInfo(kultura);
+					// Round: half away from zero
+					Assert.Equal(3m, MathEx.Round(2.5m, 0));
+					Assert.Equal(-3m, MathEx.Round(-2.5m, 0));
+					Assert.Equal(-1.3m, MathEx.Round(-1.25m, 1));
+					Assert.Equal(-0.3m, MathEx.Round(-0.25m, 1));
+					Assert.Equal(1.2m, MathEx.Round(1.249m, 1));
+					Assert.Equal(2m, MathEx.Round(1.95m, 1));
+					Assert.Equal(-1m, MathEx.Round(-0.95m, 1));
+					Assert.Equal(1.1m, MathEx.Round(1.095m, 2));
+					Assert.Equal(2.68, MathEx.Round(2.675, 2));
+					// RoundUp: away from zero
+					Assert.Equal(1.3m, MathEx.RoundUp(1.21m, 1));
+					Assert.Equal(-1.3m, MathEx.RoundUp(-1.21m, 1));
+					Assert.Equal(1.2m, MathEx.RoundUp(1.2m, 1));
+					Assert.Equal(2m, MathEx.RoundUp(1.99m, 1));
+					Assert.Equal(-2m, MathEx.RoundUp(-1.5m, 0));
+					// RoundDown: toward zero
+					Assert.Equal(-1.2m, MathEx.RoundDown(-1.29m, 1));
+					Assert.Equal(-0.2m, MathEx.RoundDown(-0.29m, 1));
+					Assert.Equal(-1m, MathEx.RoundDown(-1.5m, 0));
+					Assert.Equal(1.2m, MathEx.RoundDown(1.29m, 1));
+				}
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = puvodni;
+			}
+		}
+	}
+}
