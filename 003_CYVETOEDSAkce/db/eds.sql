@@ -19,7 +19,11 @@
 set client_min_messages = warning;
 
 -- cast('4.3.2024' as datetime) and datediff(day, platnostOd, ...) in the where clauses of
--- cKodyRadkuSingl.UlozKodyRadku (the date text is month first, as the default DateStyle MDY reads it).
+-- cKodyRadkuSingl.UlozKodyRadku (the date text is month first, as SQL Server's us_english reads it;
+-- DateStyle MDY is set for the database, so it does not depend on the cluster's locale).
+do $$ begin
+    execute format('alter database %I set datestyle = %L', current_database(), 'ISO, MDY');
+end $$;
 -- datediff counts the boundaries crossed from od to az, as SQL Server does.
 do $$ begin
     if not exists (select 1 from pg_type t join pg_namespace n on n.oid = t.typnamespace

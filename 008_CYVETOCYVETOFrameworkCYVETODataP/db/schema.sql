@@ -584,6 +584,10 @@ create table if not exists dbo.adm_Objects_version (
     version varchar(50)
 );
 
+-- Password change (010 FrmChangePassword, 006 cPassword): the user's login and password hash.
+create or replace view dbo.cPassword as
+    select id, login, heslo, deleted, lastVersion from dbo.cUzivatel;
+
 -- ---------------------------------------------------------------------------------------------
 -- First user: login admin, password admin (change it after the first login).
 -- heslo = PasswordTools.GetHash(Password("admin").Hash, "admin")

@@ -71,7 +71,7 @@ namespace CYVETO.LanbeVan.Fakturace
 					continue;
 				Hashtable kriteriumSazby = new Hashtable();
 				kriteriumSazby.Add("id", radek["cSazbaDph_id"].ToString());
-				DataTable sazby = cBaseDataCommunication.VratTabulkuZSQL("cSazbaDPH", sId, null, kriteriumSazby);
+				DataTable sazby = cBaseDataCommunication.VratTabulkuZSQL(radek["cSazbaDph_id"].ToString(), "cSazbaDPH", sId, null, kriteriumSazby);
 				if (sazby.Rows.Count > 0)
 					return Convert.ToDecimal(sazby.Rows[0]["sazba"]).ToString("0.##");
 			}

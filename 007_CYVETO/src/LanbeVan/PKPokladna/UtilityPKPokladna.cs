@@ -163,7 +163,7 @@ namespace CYVETO.LanbeVan.PKPokladna
                         {
                             Hashtable kriteriumSazby = new Hashtable();
                             kriteriumSazby.Add("id", row["cSazbaDph_id"].ToString());
-                            DataTable tabulkaSazbyDph = CYVETO.CYVETOFramework.cBaseDataCommunication.VratTabulkuZSQL("cSazbaDPH", CYVETO.CYVETOFramework.Session.Current.ID, null, kriteriumSazby);
+                            DataTable tabulkaSazbyDph = CYVETO.CYVETOFramework.cBaseDataCommunication.VratTabulkuZSQL(row["cSazbaDph_id"].ToString(), "cSazbaDPH", CYVETO.CYVETOFramework.Session.Current.ID, null, kriteriumSazby);
                             if (tabulkaSazbyDph.Rows.Count == 1)
                             { sazbaDph = Convert.ToDecimal(tabulkaSazbyDph.Rows[0]["sazba"].ToString()); }
 

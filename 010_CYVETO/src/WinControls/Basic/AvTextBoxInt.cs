@@ -10,7 +10,7 @@ namespace CYVETO.WinControls.Basic
 	{
 		public AvTextBoxInt()
 		{
-			Mask = "%#10";
+			Mask = "%#10,0O";
 		}
 
 		/// <summary>
@@ -19,7 +19,7 @@ namespace CYVETO.WinControls.Basic
 		public AvTextBoxInt(string _povoleneOperatory, string _prednastavitOperator, string _hodnotaKPredvyplneni)
 			: base(_povoleneOperatory, _prednastavitOperator, _hodnotaKPredvyplneni)
 		{
-			Mask = "%#10";
+			Mask = "%#10,0O";
 			if (_hodnotaKPredvyplneni != null && _hodnotaKPredvyplneni != "null")
 			{
 				Text = _hodnotaKPredvyplneni;

@@ -138,9 +138,8 @@ namespace CYVETO.WinControls.Crypto.UI
                     Org.BouncyCastle.X509.X509Certificate[] certificates = pk.Certificates;
 
                     pdfStruct.Subject = PdfPKCS7.GetSubjectFields(pk.SigningCertificate).GetField("CN");
-                    // Verify returns true when the digest matches, so true here means the signed
-                    // content is intact.
-                    pdfStruct.DocumentChanged = pk.Verify();
+                    // Verify returns true when the digest matches, i.e. the signed content is intact.
+                    pdfStruct.DocumentChanged = !pk.Verify();
                     pdfStruct.Errors = PdfPKCS7.VerifyCertificates(certificates, l, null, signDate);
 
                     pdfStructList.Add(pdfStruct);
