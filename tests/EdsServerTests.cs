@@ -79,6 +79,28 @@ namespace CYVETO.Tests
 			Assert.Equal(new DateTime(2023, 5, 1), platnost(uvnitr, "platnostOd"));
 			Assert.Equal(new DateTime(2024, 4, 30), platnost(uvnitr, "platnostDo"));
 		}
+
+		[Fact]
+		public void KodyRadku_ZrusenyZacatekPrevezmouJenPodrizeneSeStejnymZacatkem()
+		{
+			DateTime od = new DateTime(2020, 1, 1), doKdy = new DateTime(2030, 12, 31);
+			string rodic = cKodyRadkuSingl_Proxy.UlozKodyRadku(novyKod(null, od, doKdy), null, null, null);
+			string stejny = cKodyRadkuSingl_Proxy.UlozKodyRadku(novyKod(rodic, od, new DateTime(2025, 12, 31)), null, null, null);
+			string pozdejsi = cKodyRadkuSingl_Proxy.UlozKodyRadku(novyKod(rodic, new DateTime(2021, 1, 1), null), null, null, null);
+
+			cKodyRadku k = new cKodyRadku(sId);
+			k.ClientLoad(rodic);
+			DBDateTime puvodniOd = k.PlatnostOd, puvodniDo = k.PlatnostDo;
+			k.PlatnostOd = (DBDateTime)(string)null;
+			cKodyRadkuSingl_Proxy.UlozKodyRadku(k, k.KodRadku, puvodniOd, puvodniDo);
+
+			// the child that began with the parent loses its start too and takes the parent's end
+			DataRow r = radky("_eKodyRadku", "id = '" + stejny + "'").Rows[0];
+			Assert.Equal(DBNull.Value, r["platnostOd"]);
+			Assert.Equal(doKdy, Convert.ToDateTime(r["platnostDo"]));
+			Assert.Equal(new DateTime(2021, 1, 1), platnost(pozdejsi, "platnostOd"));
+			Assert.Equal(DBNull.Value, radky("_eKodyRadku", "id = '" + pozdejsi + "'").Rows[0]["platnostDo"]);
+		}
 		#endregion
 
 		#region Projekt

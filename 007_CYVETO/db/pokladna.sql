@@ -262,24 +262,6 @@ create table if not exists dbo.cVsSklad (
     lastVersion integer not null default 0
 );
 
--- cFaDoklad (CYVETO.LanbeVan.Fakturace, LanbeVan/Fakturace/cFaDoklad.cs)
-create table if not exists dbo.cFaDoklad (
-    id uuid primary key default gen_random_uuid(),
-    cislo varchar(255),
-    kodRealDokladu varchar(255),
-    cMena_id uuid,
-    cPobocka_id uuid,
-    datumVystaveni timestamp,
-    datumSplatnosti timestamp,
-    datumKurzu timestamp,
-    kurz numeric(19,4),
-    uhrada numeric(19,4),
-    uhradaCM numeric(19,4),
-    poznamka varchar(1000),
-    deleted boolean not null default false,
-    lastVersion integer not null default 0
-);
-
 -- cFaPrijatyDoklad (CYVETO.LanbeVan.Fakturace, LanbeVan/Fakturace/cFaPrijatyDoklad.cs)
 create table if not exists dbo.cFaPrijatyDoklad (
     id uuid primary key default gen_random_uuid(),

@@ -52,10 +52,6 @@ namespace CYVETO.LanbeVan.RegistrZamestnancu
 		public override void ServerLoad(string Guid)
 		{
 			DataSet ds = LoadDataset(Guid);
-			// A missing row is not an error (a user without a configured centre): the object stays
-			// without an ID and with null fields.
-			if (ds.Tables[0].Rows.Count == 0)
-				return;
 			ID = ds.Tables[0].Rows[0]["id"].ToString();
 			cislo = (DBString)ds.Tables[0].Rows[0]["cislo"].ToString();
 			nazev = (DBString)ds.Tables[0].Rows[0]["nazev"].ToString();

@@ -1,0 +1,353 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Security.Cryptography.X509Certificates;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using CYVETO.Sys;
+using CYVETO.WinControls.Basic;
+using CYVETO.WinControls.CiselnikyWhere;
+using CYVETO.WinControls.Crypto.UI;
+using CYVETO.WinControls.Custom;
+using CYVETO.WinControls.Filter;
+using iTextSharp.text;
+using iTextSharp.text.pdf;
+using Org.BouncyCastle.Asn1.X509;
+using Org.BouncyCastle.Crypto;
+using Org.BouncyCastle.Crypto.Generators;
+using Org.BouncyCastle.Crypto.Operators;
+using Org.BouncyCastle.Security;
+using Org.BouncyCastle.X509;
+using Xunit;
+
+namespace CYVETO.Tests
+{
+	/// <summary>
+	/// Part 010, the WinForms client: the filter window's WHERE condition (server and local grid),
+	/// required fields on a form, amounts typed in Czech format, a signed PDF checked.
+	/// </summary>
+	public class ClientTests
+	{
+		#region pomocné
+
+		/// <summary>
+		/// Runs a check under the Czech culture the client runs with (decimal comma) and as a robot user,
+		/// for whom AvMessageBox shows no OK box.
+		/// </summary>
+		private static void cesky(Action akce)
+		{
+			CultureInfo kultura = Thread.CurrentThread.CurrentCulture;
+			AvTrace.UserTypeEnum typ = AvTrace.UserType;
+			try
+			{
+				Thread.CurrentThread.CurrentCulture = new CultureInfo("cs-CZ");
+				AvTrace.UserType = AvTrace.UserTypeEnum.AutomaticRobot;
+				akce();
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = kultura;
+				AvTrace.UserType = typ;
+			}
+		}
+
+		/// <summary>
+		/// What the user does in one criterion of the filter window: picks the operator and types the value(s).
+		/// </summary>
+		private static void zadej(Control kriterium, string operatorSql, string od, string @do)
+		{
+			ComboBox operatory = (ComboBox)kriterium.Controls["cmbOperatory"];
+			for (int i = 0; i < operatory.Items.Count; i++)
+			{
+				if (operatory.Items[i].ToString().EndsWith("(" + operatorSql + ")"))
+					operatory.SelectedIndex = i;
+			}
+			kriterium.Controls["txtOd"].Text = od;
+			kriterium.Controls["txtDo"].Text = @do;
+		}
+
+		/// <summary>
+		/// The page of the filter window with one criterion per column type, the ones the window creates
+		/// for text, whole-number, decimal and date columns (frmFilterProGrid.vratControlProFilter).
+		/// </summary>
+		private static TabPage stranaFiltru(out TextBoxWhere nazev, out TextBoxIntWhere pocet, out TextBoxDecimalWhere castka, out TextBoxDatumWhere datum)
+		{
+			nazev = new TextBoxWhere(); nazev.UID = "nazev";
+			pocet = new TextBoxIntWhere(); pocet.UID = "pocet";
+			castka = new TextBoxDecimalWhere(); castka.UID = "castka";
+			datum = new TextBoxDatumWhere(); datum.UID = "datum";
+			TabPage strana = new TabPage();
+			strana.Controls.AddRange(new Control[] { nazev, pocet, castka, datum });
+			return strana;
+		}
+
+		private static DataTable seznam()
+		{
+			DataTable data = new DataTable();
+			data.Columns.Add("id", typeof(string));
+			data.Columns.Add("nazev", typeof(string));
+			data.Columns.Add("pocet", typeof(int));
+			data.Columns.Add("castka", typeof(decimal));
+			data.Columns.Add("datum", typeof(DateTime));
+			data.Rows.Add("a", "Praha", 1, 100.5m, new DateTime(2005, 1, 2, 15, 30, 0));
+			data.Rows.Add("b", "Brno", 2, 100.4m, new DateTime(2005, 1, 31, 23, 0, 0));
+			data.Rows.Add("c", "Plzeň", 3, 500m, new DateTime(2005, 2, 1));
+			data.Rows.Add("d", "Praha", 4, 900m, new DateTime(2004, 12, 31, 23, 59, 0));
+			data.Rows.Add("e", "Ostrava", 5, 50m, new DateTime(2005, 1, 15));
+			return data;
+		}
+
+		private static cDefiniceFiltru definice()
+		{
+			cDefiniceFiltru def = new cDefiniceFiltru();
+			def.ColumnNames = new string[] { "nazev", "pocet", "castka", "datum" };
+			def.Names = new string[] { "Název", "Počet", "Částka", "Datum" };
+			def.Types = new string[] { "System.String", "System.Int32", "System.Decimal", "System.DateTime" };
+			def.SQLColumnNames = new string[] { "p.nazev", "p.pocet", "p.castka", "p.datum" };
+			return def;
+		}
+
+		#endregion
+
+		#region filtr
+
+		[Fact]
+		public void Filtr_KriteriaUzivateleDajiWhereProServer()
+		{
+			cesky(delegate
+			{
+				TextBoxWhere nazev; TextBoxIntWhere pocet; TextBoxDecimalWhere castka; TextBoxDatumWhere datum;
+				TabPage strana = stranaFiltru(out nazev, out pocet, out castka, out datum);
+				zadej(nazev, "like", "Pra", "");
+				zadej(pocet, ">=", "12", "");
+				zadej(castka, "=", "1234,5", "");
+				zadej(datum, "=", "02012005", "");
+
+				string filterDB = frmFilterProGrid.SetavWhere(strana);
+				bool naplnena = false;
+				string sql = frmFilterProGrid.VratSqlWhereSimplDetailHist(filterDB, definice(), " and ", ref naplnena, null, null, null, null, false);
+
+				Assert.Equal("(p.nazev like '%Pra%' and p.pocet >= 12 and p.castka = 1234.50 and datediff(day, p.datum, Cast('01.02.2005 0:00:00' as datetime)) = 0)", sql);
+				Assert.Equal("Název obsahuje 'Pra' a zároveň Počet >= 12 a zároveň Částka = '1234,50' a zároveň Datum = '02.01.2005'",
+					frmFilterProGrid.SestavCzFilterSimplDetailHist(filterDB, null, definice(), " and ", null));
+			});
+		}
+
+		[Fact]
+		public void Filtr_NaSeznamuVGriduUkazeJenVyhovujiciRadky()
+		{
+			cesky(delegate
+			{
+				DataTable data = seznam();
+				AvROGrid grid = new AvROGrid();
+				grid.IDIdentifier = "id";
+				grid.IsMultiSelect = true;
+				grid.SetDataTable(data);
+
+				TextBoxWhere nazev; TextBoxIntWhere pocet; TextBoxDecimalWhere castka; TextBoxDatumWhere datum;
+				TabPage strana = stranaFiltru(out nazev, out pocet, out castka, out datum);
+				// January 2005 (its last day whole) and the amount at least 100,40
+				zadej(datum, "between", "01012005", "31012005");
+				zadej(castka, ">=", "100,4", "");
+				cDefiniceFiltru def = definice();
+				string vyraz = FilterSluzby.ConvertToDateTimeGridSyntax(frmFilterProGrid.SetavWhere(strana), def.ColumnNames, def.Types);
+				// a bad expression fails here, not in the grid's error window
+				new DataView(data).RowFilter = vyraz;
+				grid.FiltrujSe(vyraz);
+				grid.SelectAll();
+				string[] vybrane = grid.GetSelectedIDs();
+				Array.Sort(vybrane);
+				Assert.Equal(new string[] { "a", "b" }, vybrane);
+
+				// one day: the row at 15:30 of that day too
+				castka.Smaz();
+				zadej(datum, "=", "02012005", "");
+				grid.FiltrujSe(FilterSluzby.ConvertToDateTimeGridSyntax(frmFilterProGrid.SetavWhere(strana), def.ColumnNames, def.Types));
+				grid.SelectAll();
+				Assert.Equal(new string[] { "a" }, grid.GetSelectedIDs());
+			});
+		}
+
+		[Fact]
+		public void Filtr_PrazdnaAPrazdnostniKriteria()
+		{
+			cesky(delegate
+			{
+				TextBoxWhere nazev; TextBoxIntWhere pocet; TextBoxDecimalWhere castka; TextBoxDatumWhere datum;
+				TabPage strana = stranaFiltru(out nazev, out pocet, out castka, out datum);
+				bool naplnena = false;
+				// nothing typed (a date only half typed counts as nothing): no condition at all
+				zadej(datum, "=", "0201", "");
+				Assert.Null(frmFilterProGrid.SetavWhere(strana));
+				Assert.Equal(" 1 = 1 ", frmFilterProGrid.VratSqlWhereSimplDetailHist(null, definice(), " and ", ref naplnena, null, null, null, null, false));
+				Assert.Null(frmFilterProGrid.VratSqlWhereSimplDetailHist(null, definice(), " and ", ref naplnena, null, null, null, null, true));
+
+				// "is null" needs no value; a range needs both ends; "or" joins the criteria
+				zadej(nazev, "is null", "", "");
+				zadej(pocet, "between", "5", "");
+				zadej(castka, "between", "1", "2,5");
+				Hashtable parametry = new Hashtable();
+				string filterDB = frmFilterProGrid.SetavWhere(strana, ref parametry, " or ", false, false);
+				Assert.Equal("nazev is null or castka >= '1,00' AND castka <= '2,50'", filterDB);
+				Assert.Equal("(p.nazev is null or p.castka >= 1.00 AND p.castka <= 2.50)",
+					frmFilterProGrid.VratSqlWhereSimplDetailHist(filterDB, definice(), " or ", ref naplnena, null, null, null, null, false));
+
+				// a saved filter opened again shows the same criteria
+				zadej(datum, "between", "01012005", "31012005");
+				foreach (TextBoxWhere kriterium in new TextBoxWhere[] { castka, datum })
+				{
+					TextBoxWhere znovu = (TextBoxWhere)kriterium.Clone();
+					znovu.RozeberVyraz(kriterium.VratVyrazWhere(false));
+					Assert.Equal(kriterium.VratVyrazWhere(false), znovu.VratVyrazWhere(false));
+				}
+			});
+		}
+
+		#endregion
+
+		#region seznam
+
+		[Fact]
+		public void Seznam_SerazenyPodleUlozenehoPoradiAHledani()
+		{
+			AvROGrid grid = new AvROGrid();
+			grid.IDIdentifier = "id";
+			// the list sets the user's saved order before its data arrive
+			grid.SetSortOrder(new string[] { "castka" }, new ColumnSortOrder[] { ColumnSortOrder.Desc });
+			grid.SetDataTable(seznam());
+
+			Assert.Equal("castka Desc", grid.GetSort());
+			// typing "pr" finds the first Praha in the shown order
+			Assert.True(grid.SelectRows("nazev", "pr") > -1);
+			Assert.Equal("d", grid.CurrentDataRow["id"]);
+			Assert.Equal(-1, grid.SelectRows("nazev", "olomouc"));
+		}
+
+		#endregion
+
+		#region formuláře
+
+		[Fact]
+		public void Formular_PovinnePolozkyBraniUlozeni()
+		{
+			cesky(delegate
+			{
+				AvFormBasedOnUserControl formular = new AvFormBasedOnUserControl();
+				AvTextBox nazev = new AvTextBox();
+				nazev.Povinne = true;
+				AvTextBoxMoney castka = new AvTextBoxMoney();
+				castka.Povinne = true;
+				AvTextBox poznamka = new AvTextBox();
+				formular.Controls.AddRange(new Control[] { nazev, castka, poznamka });
+				castka.Text = "1 234,5";
+
+				Assert.False(formular.CheckControl());
+				Assert.Equal(AvTextBox.ErrorMessageToolTipProNevyplneneControlkyGlobal, formular.ErrorProvider.GetError(nazev));
+				Assert.Equal("", formular.ErrorProvider.GetError(castka));
+				Assert.Equal("", formular.ErrorProvider.GetError(poznamka));
+
+				nazev.Text = "Projekt";
+				castka.Text = "";
+				Assert.False(formular.CheckControl());
+				Assert.Equal("", formular.ErrorProvider.GetError(nazev));
+				Assert.NotEqual("", formular.ErrorProvider.GetError(castka));
+
+				castka.Text = "12";
+				Assert.True(formular.CheckControl());
+			});
+		}
+
+		[Fact]
+		public void Castka_ZadanaCeskyDaCislo()
+		{
+			cesky(delegate
+			{
+				AvTextBoxMoney castka = new AvTextBoxMoney();
+				castka.Text = "1 234,5";
+				Assert.Equal(1234.5, castka.CiselnaHodnota);
+				Assert.True(castka.IsValid());
+				castka.Text = "-12,345";
+				Assert.Equal(-12.34, castka.CiselnaHodnota);
+				AvTextBoxInt pocet = new AvTextBoxInt();
+				pocet.Text = "12 345";
+				Assert.Equal(12345, pocet.Hodnota);
+			});
+		}
+
+		#endregion
+
+		#region podpis PDF
+
+		/// <summary>
+		/// A PDF signed with a self-made certificate (BouncyCastle key pair and certificate, iTextSharp signature).
+		/// </summary>
+		private static byte[] podepsanePdf(out Org.BouncyCastle.X509.X509Certificate certifikat)
+		{
+			RsaKeyPairGenerator generator = new RsaKeyPairGenerator();
+			generator.Init(new KeyGenerationParameters(new SecureRandom(), 2048));
+			AsymmetricCipherKeyPair klice = generator.GenerateKeyPair();
+			X509V3CertificateGenerator certGenerator = new X509V3CertificateGenerator();
+			X509Name jmeno = new X509Name("CN=Jan Novák " + Guid.NewGuid().ToString("N"));
+			certGenerator.SetIssuerDN(jmeno);
+			certGenerator.SetSubjectDN(jmeno);
+			certGenerator.SetPublicKey(klice.Public);
+			certGenerator.SetSerialNumber(Org.BouncyCastle.Math.BigInteger.ValueOf(DateTime.Now.Ticks));
+			certGenerator.SetNotBefore(DateTime.UtcNow.AddDays(-1));
+			certGenerator.SetNotAfter(DateTime.UtcNow.AddYears(1));
+			certifikat = certGenerator.Generate(new Asn1SignatureFactory("SHA256WithRSA", klice.Private));
+
+			MemoryStream dokument = new MemoryStream();
+			Document pdf = new Document();
+			PdfWriter.GetInstance(pdf, dokument);
+			pdf.Open();
+			pdf.Add(new Paragraph("Rozpočet 2005"));
+			pdf.Close();
+			MemoryStream podepsany = new MemoryStream();
+			PdfStamper razitko = PdfStamper.CreateSignature(new PdfReader(dokument.ToArray()), podepsany, '\0');
+			razitko.SignatureAppearance.SetCrypto(klice.Private, new Org.BouncyCastle.X509.X509Certificate[] { certifikat }, null, PdfSignatureAppearance.WincerSigned);
+			razitko.Close();
+			return podepsany.ToArray();
+		}
+
+		[Fact]
+		public void Pdf_OvereniPodpisu()
+		{
+			Org.BouncyCastle.X509.X509Certificate certifikat;
+			byte[] pdf = podepsanePdf(out certifikat);
+			// VerifyPdf trusts the certificates in the user's personal store
+			X509Certificate2 duveryhodny = new X509Certificate2(certifikat.GetEncoded());
+			X509Store uloziste = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+			uloziste.Open(OpenFlags.ReadWrite);
+			uloziste.Add(duveryhodny);
+			uloziste.Close();
+			try
+			{
+				PdfVerifyStruct podpis = Assert.Single(PdfFactory.VerifyPdf(pdf));
+				Assert.StartsWith("Jan Novák", podpis.Subject);
+				Assert.True(podpis.CoversWholeDocument);
+				Assert.False(podpis.DocumentChanged);
+				Assert.Null(podpis.Errors);
+
+				// a byte changed inside the signed part
+				byte[] zmeneny = (byte[])pdf.Clone();
+				int i = Encoding.ASCII.GetString(zmeneny).IndexOf("/CreationDate(D:") + 18;
+				zmeneny[i] = (byte)(zmeneny[i] == (byte)'1' ? '2' : '1');
+				Assert.True(Assert.Single(PdfFactory.VerifyPdf(zmeneny)).DocumentChanged);
+			}
+			finally
+			{
+				uloziste.Open(OpenFlags.ReadWrite);
+				uloziste.Remove(duveryhodny);
+				uloziste.Close();
+			}
+			// a certificate the user does not trust, and bytes that are no PDF
+			Assert.NotNull(Assert.Single(PdfFactory.VerifyPdf(pdf)).Errors);
+			Assert.Null(PdfFactory.VerifyPdf(new byte[] { 1, 2, 3 }));
+		}
+
+		#endregion
+	}
+}
