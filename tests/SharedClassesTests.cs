@@ -1,0 +1,210 @@
+using System;
+using System.Data;
+using CYVETO.CYVETOFramework;
+using CYVETO.LanbeVan.PKPokladna;
+using CYVETO.LanbeVan.PodvojneUcetnictvi;
+using CYVETO.LanbeVan.Pokladna;
+using CYVETO.LanbeVan.SharedClasses;
+using Npgsql;
+using Xunit;
+
+namespace CYVETO.Tests
+{
+	/// <summary>
+	/// Issue 9: the client code of part 007 (SharedClasses.dll) against the database in local mode:
+	/// the cash-desk login (AktualniPristup with frmPrihlaseniKPokladne), the PK receipt table
+	/// (UtilityPKPokladna) and the pre-posting parameters of a document (UtilityPlatebniPredkontace).
+	/// Needs the tables of 007_CYVETO/db/pokladna.sql (db/setup.sh loads them).
+	/// </summary>
+	[Collection("Databaze")]
+	public class SharedClassesTests : IClassFixture<HlavniOkno>
+	{
+		private readonly DBGuid sId;
+
+		public SharedClassesTests(PrihlasenaSession session)
+		{
+			sId = session.SessionId;
+		}
+
+		#region Data
+		/// <summary>
+		/// Runs a statement with parameters @p0, @p1 ... (the rows the test needs).
+		/// </summary>
+		private static object sql(string prikaz, params object[] hodnoty)
+		{
+			using (NpgsqlConnection spojeni = new NpgsqlConnection("Host=127.0.0.1;Database=cyveto;Username=cyveto;Password=cyveto"))
+			{
+				spojeni.Open();
+				NpgsqlCommand cmd = new NpgsqlCommand(prikaz, spojeni);
+				for (int i = 0; i < hodnoty.Length; i++)
+					cmd.Parameters.AddWithValue("p" + i, hodnoty[i] ?? DBNull.Value);
+				return cmd.ExecuteScalar();
+			}
+		}
+
+		private static string kod()
+		{
+			return Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
+		}
+
+		/// <summary>
+		/// The user's configured centre (the cash-desk login takes it from the session), set or
+		/// cleared and the session's user details reloaded.
+		/// </summary>
+		private static void strediskoUzivatele(object stredisko)
+		{
+			sql("update dbo.cUzivatel set cStredisko_id = @p0 where id = @p1", stredisko, Session.Current.CUzivatel_id.ToGuid());
+			Session.Current.NastavSiNoveSessionID(Session.Current.ID, "SharedClassesTests", null, true);
+		}
+
+		/// <summary>
+		/// A cash desk that only the logged-in user may use (the user's other accesses are dropped, so
+		/// the login takes the one desk without asking), with periods (RRMM) and their states.
+		/// </summary>
+		private Guid pokladnaSObdobimi(bool automatickyZauctovat, params string[] obdobi)
+		{
+			Guid uzivatel = Session.Current.CUzivatel_id.ToGuid();
+			Guid pokladna = Guid.NewGuid(), stav = Guid.NewGuid(), druh = Guid.NewGuid(), stredisko = Guid.NewGuid();
+			sql("insert into dbo.cStredisko (id, cislo, nazev) values (@p0, @p1, 'pokladna')", stredisko, kod());
+			strediskoUzivatele(stredisko);
+			sql("update dbo.cPokladnaPristup set deleted = true where cUzivatel_id = @p0", uzivatel);
+			sql("insert into dbo.cStavZpracovani (id, stav, nazevStavu) values (@p0, 1, 'pořízení')", stav);
+			sql("insert into dbo.cDruhPoDokladu (id, kodDruhu, popisDruhu, typDruhu) values (@p0, @p1, 'příjem', 'P')", druh, kod());
+			sql("insert into dbo.cPokladna (id, kodPokladny, popisPokladny, typPokladny, automatickyZauctovat, ptatSePoLimitu) values (@p0, @p1, 'test', 'H', @p2, false)",
+				pokladna, kod(), automatickyZauctovat);
+			sql("insert into dbo.cPokladnaPristup (cPokladna_id, cUzivatel_id, cStavZpracovani_id, cDruhPoDokladu_id) values (@p0, @p1, @p2, @p3)",
+				pokladna, uzivatel, stav, druh);
+			for (int i = 0; i < obdobi.Length; i += 2)
+				sql("insert into dbo.cPoObdobi (cPokladna_id, obdobi, stav) values (@p0, @p1, @p2)", pokladna, obdobi[i], obdobi[i + 1]);
+			AktualniPristup.Pokladna = null;
+			return pokladna;
+		}
+
+		private static void odhlas(Guid pokladna)
+		{
+			sql("update dbo.cPokladnaPristup set deleted = true where cPokladna_id = @p0", pokladna);
+			AktualniPristup.Pokladna = null;
+			strediskoUzivatele(null);
+		}
+		#endregion
+
+		#region Prihlaseni k pokladne
+		private static readonly string rok = DateTime.Now.ToString("yy"), loni = DateTime.Now.AddYears(-1).ToString("yy");
+
+		[Fact]
+		public void Pokladna_PrihlaseniVybereNejstarsiOtevreneObdobi()
+		{
+			Guid pokladna = pokladnaSObdobimi(false, rok + "01", "U", rok + "03", "O", rok + "02", "O");
+			try
+			{
+				Assert.True(AktualniPristup.JePrihlasen(true));
+				Assert.Equal(pokladna.ToString(), AktualniPristup.Pokladna.ID);
+				Assert.Equal(rok + "02", AktualniPristup.Obdobi.Obdobi.ToString());
+				Assert.Single(AktualniPristup.SeznamIDDruhuDokladu);
+			}
+			finally
+			{
+				odhlas(pokladna);
+			}
+		}
+
+		[Fact]
+		public void Pokladna_BezObdobiLetosnihoRokuSeNeprihlasi()
+		{
+			Guid pokladna = pokladnaSObdobimi(false, loni + "05", "O");
+			try
+			{
+				Assert.False(AktualniPristup.JePrihlasen(true));
+				Assert.Null(AktualniPristup.Pokladna);
+			}
+			finally
+			{
+				odhlas(pokladna);
+			}
+		}
+
+		[Fact]
+		public void Pokladna_AutomatickaUzaverkaPriPrihlaseniPosuneNaDalsiObdobi()
+		{
+			// last November is the current (oldest open) period; the desk has one of this year too
+			Guid pokladna = pokladnaSObdobimi(true, loni + "11", "O", rok + "01", "O");
+			try
+			{
+				Assert.True(AktualniPristup.JePrihlasen(true));
+				Assert.Equal(loni + "12", AktualniPristup.Obdobi.Obdobi.ToString());
+				DataTable obdobi = cBaseDataCommunication.VratTabulkuZSQL("cPoObdobi", sId, " cPokladna_id = '" + pokladna + "' and obdobi = '" + loni + "11'");
+				Assert.Equal("U", obdobi.Rows[0]["stav"].ToString());
+			}
+			finally
+			{
+				odhlas(pokladna);
+			}
+		}
+		#endregion
+
+		#region Doklad PK pokladny
+		[Fact]
+		public void PKPokladna_TabulkaProTiskRozpiseDphPodleSazeb()
+		{
+			Guid mena = Guid.NewGuid(), stredisko = Guid.NewGuid(), pokladna = Guid.NewGuid(), obdobi = Guid.NewGuid(), druh = Guid.NewGuid(), doklad = Guid.NewGuid();
+			sql("insert into dbo.cMena (id, kod, nazev) values (@p0, 'CZK', 'koruna')", mena);
+			sql("insert into dbo.cStredisko (id, cislo, nazev) values (@p0, @p1, 'test')", stredisko, kod());
+			sql("insert into dbo.cPKPokladna (id, kodPokladny, popisPokladny, nazevOrganizace, cMena_id, cStredisko_id) values (@p0, 'PK1', 'příruční', 'Úřad', @p1, @p2)", pokladna, mena, stredisko);
+			sql("insert into dbo.cPKObdobi (id, cPKPokladna_id, obdobi, stav) values (@p0, @p1, '2403', 'O')", obdobi, pokladna);
+			sql("insert into dbo.cPKDokladDruh (id, kodDruhu, popisDruhu, typDruhu) values (@p0, 'PP', 'příjem', 'P')", druh);
+			sql("insert into dbo.cPKDoklad (id, cPKPokladna_id, cPKObdobi_id, cPKDokladDruh_id, cUzivatel_id, cisloDokladu, datumVystaveni, ucelPlatby, castkaCelkem, castkaCelkemCM, castkaCelkemBezDph, tisk_nazevFirmy, tisk_ICO) "
+				+ "values (@p0, @p1, @p2, @p3, @p4, @p5, now(), 'nákup', 280, 280, 250, 'Firma', '123')",
+				doklad, pokladna, obdobi, druh, Session.Current.CUzivatel_id.ToGuid(), kod());
+			// gross/net by rate: 110/100 at 10 %, 120/100 at 20 %, 50 with no net amount at 0 %
+			foreach (object[] radek in new object[][] { new object[] { 10m, 110m, 100m }, new object[] { 20m, 120m, 100m }, new object[] { 0m, 50m, null } })
+			{
+				object sazba = sql("insert into dbo.cSazbaDPH (sazba) values (@p0) returning id", radek[0]);
+				sql("insert into dbo.cPKDokladRadek (cPKDoklad_id, cSazbaDph_id, castka, castkaBezDph) values (@p0, @p1, @p2, @p3)", doklad, sazba, radek[1], radek[2]);
+			}
+
+			cPKDoklad d = new cPKDoklad(sId);
+			d = (cPKDoklad)d.ClientLoad(doklad.ToString());
+			DataTable dt = UtilityPKPokladna.VyrobTabulkuProTiskDokladu(d, null, true, "kopie");
+
+			Assert.Equal(2, dt.Rows.Count);
+			DataRow r = dt.Rows[0];
+			Assert.True((bool)r["zobrazDPH"]);
+			Assert.Equal(30m, Convert.ToDecimal(r["castkaCelkemDph"]));
+			Assert.Equal(10m, (decimal)r["castkaDph_10"]);
+			Assert.Equal(100m, (decimal)r["castkaBezDph_10"]);
+			Assert.Equal(20m, (decimal)r["castkaDph_20"]);
+			Assert.Equal(100m, (decimal)r["castkaBezDph_20"]);
+			Assert.Equal(0m, (decimal)r["castkaDph_0"]);
+			Assert.Equal(50m, (decimal)r["castkaBezDph_0"]);
+			Assert.Equal("Kč", r["mena"]);
+			Assert.True((bool)r["prijem"]);
+			Assert.Equal("Firma", r["nazevFirmy"]);
+			Assert.Equal("PK1 (příruční)", r["kodPokladny"]);
+		}
+		#endregion
+
+		#region Platebni predkontace
+		[Fact]
+		public void Predkontace_UhrazenaPrijataFakturaDaParametryJenProCteni()
+		{
+			sql("insert into dbo.cFaPrijatyDokladStav (stav, nazev) select 'U', 'uhrazen' where not exists (select 1 from dbo.cFaPrijatyDokladStav where stav = 'U')");
+			object uhrazen = sql("select id from dbo.cFaPrijatyDokladStav where stav = 'U' limit 1");
+			Guid faktura = Guid.NewGuid();
+			string cislo = kod();
+			sql("insert into dbo.cFaPrijatyDoklad (id, cislo, kodRealDokladu, datumVystaveni, datumSplatnosti, uhrada, uhradaCM, kurz, cFaPrijatyDokladStav_id, ucelPlatby) "
+				+ "values (@p0, @p1, 'FP', '2024-02-20', '2024-03-15', 1210, 0, 1, @p2, 'nájem')", faktura, cislo, uhrazen);
+			object sazba = sql("insert into dbo.cSazbaDPH (sazba) values (21) returning id");
+			sql("insert into dbo.cFaPrijatyDokladRadek (cFaPrijatyDoklad_id, cSazbaDph_id, castka) values (@p0, @p1, 1210)", faktura, sazba);
+
+			ParametrProPredDoklady p = UtilityPlatebniPredkontace.VytvorPlatebniPredkontace(faktura.ToString(), null, "FA_PRIJATE_FAKTURY");
+
+			Assert.Equal("cFaPrijatyDoklad", p.ObjectName);
+			Assert.Equal(1210m, p.Castka);
+			Assert.Equal("FP:" + cislo, p.PopisekDokladu);
+			Assert.Equal("2403", p.ObdobiNastrel);
+			Assert.Equal("21", p.SazbaDph);
+			Assert.True(p.IsAgendaReadOnly);
+		}
+		#endregion
+	}
+}
