@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -100,9 +101,9 @@ namespace CYVETO.Tests
 			kroky.Add(() => prihlas("admin", null));
 			kroky.Add(() =>
 			{
-				if (!prihlasenoVOkne()) return false;
+				if (!prihlasenoVOkne() || !zHlavniSmycky()) return false;
 				znovuPrihlasen = true;
-				klikni(polozka(okno(), "mnuKonec"));
+				polozka(okno(), "mnuKonec").PerformClick();
 				return true;
 			});
 
@@ -171,6 +172,22 @@ namespace CYVETO.Tests
 		{
 			return okno() != null && !Session.Current.ID.IsNull && viditelny<frmLogin>() == null
 				&& !polozka(okno(), "mnuLogin").Enabled && polozka(okno(), "mnuLogout").Enabled;
+		}
+
+		/// <summary>
+		/// The timer ticks in Main's own message loop, not in a DoEvents or dialog loop that a handler or
+		/// the title's update runs: under Mono such a nested loop drops the quit message Exit posts.
+		/// </summary>
+		private static bool zHlavniSmycky()
+		{
+			int smycky = 0;
+			foreach (StackFrame f in new StackTrace().GetFrames())
+			{
+				MethodBase m = f.GetMethod();
+				if (m.DeclaringType != null && m.DeclaringType.Assembly == typeof(Application).Assembly)
+					smycky += m.Name == "RunLoop" ? 1 : m.Name == "DoEvents" ? 2 : 0;
+			}
+			return smycky == 1;
 		}
 
 		private static T viditelny<T>() where T : Form
