@@ -1,29 +1,14 @@
 using System;
-using System.Data;
-using CYVETO.Sys.Data;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.Exceptions;
 
 namespace CYVETO.LanbeVan.PKPokladna
 {
 	/// <summary>
-	/// Druh pokladního dokladu (PK).
+	/// Druh pokladního dokladu (PK): sloupce a chování jako cDruhPoDokladu, vlastní tabulka cPKDokladDruh.
 	/// </summary>
 	[Serializable]
-	public class cPKDokladDruh : SmallHistoricObject
+	public class cPKDokladDruh : CYVETO.LanbeVan.Pokladna.cDruhPoDokladu
 	{
-		#region Fields
-
-		/// <summary>
-		/// These fields are loaded and saved column by column in ServerLoad and ServerSave, so
-		/// their names must match the table's columns.
-		/// </summary>
-		private DBString kodDruhu;
-		private DBString popisDruhu;
-		private DBString typDruhu;
-
-		#endregion // Fields
-
 		#region Constructors
 
 		/// <summary>
@@ -44,103 +29,6 @@ namespace CYVETO.LanbeVan.PKPokladna
 			get{return "cPKDokladDruh";}
 		}
 
-
-		/// <summary>
-		/// Implement
-		/// </summary>
-		/// <param name="Guid">ID of instance to load</param>
-		public override void ServerLoad(string Guid)
-		{
-			DataSet ds = LoadDataset(Guid);
-			ID = ds.Tables[0].Rows[0]["id"].ToString();
-			kodDruhu = (DBString)ds.Tables[0].Rows[0]["kodDruhu"].ToString();
-			popisDruhu = (DBString)ds.Tables[0].Rows[0]["popisDruhu"].ToString();
-			typDruhu = (DBString)ds.Tables[0].Rows[0]["typDruhu"].ToString();
-		}
-
-
-		/// <summary>
-		/// Implement
-		/// </summary>
-		public override void ServerSave()
-		{
-			DataSetMain ds = (DataSetMain)FillEmpty();
-			DataRow dr = ds.Tables[0].Rows[0];
-			dr["kodDruhu"] = kodDruhu.Value;
-			dr["popisDruhu"] = popisDruhu.Value;
-			dr["typDruhu"] = typDruhu.Value;
-			SaveDataSet(ds);
-		}
-
 		#endregion  // CYVETOFramework
-
-		#region Properties
-
-
-		/// <summary>
-		/// Kód druhu
-		/// </summary>
-		public DBString KodDruhu
-		{
-			get 
-			{ 
-				if (IsAccessRead("kodDruhu"))
-					return kodDruhu; 
-				else
-					return (DBString)DBString.AccessDeny; 
-			}
-			set 
-			{ 
-				if (IsAccessWrite("kodDruhu")) 
-				{
-					kodDruhu = value; 
-				}
-			}
-		}
-
-
-		/// <summary>
-		/// Popis druhu
-		/// </summary>
-		public DBString PopisDruhu
-		{
-			get 
-			{ 
-				if (IsAccessRead("popisDruhu"))
-					return popisDruhu; 
-				else
-					return (DBString)DBString.AccessDeny; 
-			}
-			set 
-			{ 
-				if (IsAccessWrite("popisDruhu")) 
-				{
-					popisDruhu = value; 
-				}
-			}
-		}
-
-
-		/// <summary>
-		/// Typ druhu (P - příjem, V - výdej)
-		/// </summary>
-		public DBString TypDruhu
-		{
-			get 
-			{ 
-				if (IsAccessRead("typDruhu"))
-					return typDruhu; 
-				else
-					return (DBString)DBString.AccessDeny; 
-			}
-			set 
-			{ 
-				if (IsAccessWrite("typDruhu")) 
-				{
-					typDruhu = value; 
-				}
-			}
-		}
-		#endregion //  Properties
 	}
 }

@@ -1,28 +1,14 @@
 using System;
-using System.Data;
-using CYVETO.Sys.Data;
 using CYVETO.CYVETOFramework;
-using CYVETO.CYVETOFramework.Exceptions;
 
 namespace CYVETO.LanbeVan.PKPokladna
 {
 	/// <summary>
-	/// Stav zpracování, ve kterém se uživatel přihlašuje k pokladně (PK).
+	/// Stav zpracování, ve kterém se uživatel přihlašuje k pokladně (PK): sloupce a chování jako cStavZpracovani, vlastní tabulka cPKStavZpracovani.
 	/// </summary>
 	[Serializable]
-	public class cPKStavZpracovani : SmallHistoricObject
+	public class cPKStavZpracovani : CYVETO.LanbeVan.Pokladna.cStavZpracovani
 	{
-		#region Fields
-
-		/// <summary>
-		/// These fields are loaded and saved column by column in ServerLoad and ServerSave, so
-		/// their names must match the table's columns.
-		/// </summary>
-		private DBInt stav;
-		private DBString nazevStavu;
-
-		#endregion // Fields
-
 		#region Constructors
 
 		/// <summary>
@@ -43,79 +29,6 @@ namespace CYVETO.LanbeVan.PKPokladna
 			get{return "cPKStavZpracovani";}
 		}
 
-
-		/// <summary>
-		/// Implement
-		/// </summary>
-		/// <param name="Guid">ID of instance to load</param>
-		public override void ServerLoad(string Guid)
-		{
-			DataSet ds = LoadDataset(Guid);
-			ID = ds.Tables[0].Rows[0]["id"].ToString();
-			stav = (DBInt)ds.Tables[0].Rows[0]["stav"].ToString();
-			nazevStavu = (DBString)ds.Tables[0].Rows[0]["nazevStavu"].ToString();
-		}
-
-
-		/// <summary>
-		/// Implement
-		/// </summary>
-		public override void ServerSave()
-		{
-			DataSetMain ds = (DataSetMain)FillEmpty();
-			DataRow dr = ds.Tables[0].Rows[0];
-			dr["stav"] = stav.Value;
-			dr["nazevStavu"] = nazevStavu.Value;
-			SaveDataSet(ds);
-		}
-
 		#endregion  // CYVETOFramework
-
-		#region Properties
-
-
-		/// <summary>
-		/// Stav
-		/// </summary>
-		public DBInt Stav
-		{
-			get 
-			{ 
-				if (IsAccessRead("stav"))
-					return stav; 
-				else
-					return (DBInt)DBInt.AccessDeny; 
-			}
-			set 
-			{ 
-				if (IsAccessWrite("stav")) 
-				{
-					stav = value; 
-				}
-			}
-		}
-
-
-		/// <summary>
-		/// Název stavu
-		/// </summary>
-		public DBString NazevStavu
-		{
-			get 
-			{ 
-				if (IsAccessRead("nazevStavu"))
-					return nazevStavu; 
-				else
-					return (DBString)DBString.AccessDeny; 
-			}
-			set 
-			{ 
-				if (IsAccessWrite("nazevStavu")) 
-				{
-					nazevStavu = value; 
-				}
-			}
-		}
-		#endregion //  Properties
 	}
 }
