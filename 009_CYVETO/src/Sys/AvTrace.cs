@@ -771,11 +771,12 @@ namespace CYVETO.Sys
                             try
                             {
                                 // Nothing keeps a reference to the watcher, so it can stop raising
-                                // events once it is garbage collected. Only LastAccess changes are
-                                // watched.
+                                // events once it is garbage collected. Only writes are watched: a
+                                // read (zmenaConfig's own among them) raises LastAccess, so that
+                                // filter reloaded the file over and over.
                                 System.IO.FileSystemWatcher fsw = new System.IO.FileSystemWatcher(SharedFramework.GetAppPath(), clientVsServer);
                                 fsw.Changed += new System.IO.FileSystemEventHandler(zmenaConfig);
-                                fsw.NotifyFilter = System.IO.NotifyFilters.LastAccess;
+                                fsw.NotifyFilter = System.IO.NotifyFilters.LastWrite;
                                 fsw.EnableRaisingEvents = true;
                             }
                             catch { }
