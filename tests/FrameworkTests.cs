@@ -4,6 +4,7 @@ using System.IO;
 using System.Threading;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Excel;
+using CYVETO.Sys;
 using Xunit;
 
 namespace CYVETO.Tests
@@ -133,6 +134,35 @@ namespace CYVETO.Tests
 			finally
 			{
 				Thread.CurrentThread.CurrentCulture = puvodni;
+			}
+		}
+
+		/// <summary>
+		/// The client's settings (client.config) are reloaded when the file is written, not when it is
+		/// read: a read, the reload's own among them, leaves a user type set since then as it is.
+		/// </summary>
+		[Fact]
+		public void Nastaveni_ZnovuNactenaPriZapisuNeCteni()
+		{
+			AvTrace.UserTypeEnum puvodni = AvTrace.UserType;
+			string soubor = Path.Combine(SharedFramework.GetAppPath(), AvTrace.FileNameClientConfigApplicationIdentifier);
+			try
+			{
+				AvTrace.WriteToTrace("Nastaveni_ZnovuNactenaPriZapisuNeCteni", null, "");
+				AvTrace.UserType = AvTrace.UserTypeEnum.AutomaticRobot;
+				File.ReadAllText(soubor);
+				Thread.Sleep(1000);
+				Assert.Equal(AvTrace.UserTypeEnum.AutomaticRobot, AvTrace.UserType);
+
+				// client.config names userType="user"
+				File.WriteAllText(soubor, File.ReadAllText(soubor));
+				for (int i = 0; i < 50 && AvTrace.UserType != AvTrace.UserTypeEnum.User; i++)
+					Thread.Sleep(100);
+				Assert.Equal(AvTrace.UserTypeEnum.User, AvTrace.UserType);
+			}
+			finally
+			{
+				AvTrace.UserType = puvodni;
 			}
 		}
 	}
