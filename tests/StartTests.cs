@@ -9,6 +9,7 @@ using CYVETO.CYVETOFramework;
 using CYVETO.EDS.Base;
 using CYVETO.Sestavy;
 using CYVETO.Sys;
+using CYVETO.WinControls.Agendy;
 using CYVETO.WinControls.Basic;
 using Xunit;
 
@@ -32,8 +33,6 @@ namespace CYVETO.Tests
 		[Fact]
 		public void Start_SpatneHesloOdmitne_SpravnymSePrihlasi_SestavySeOtevrouAZavrou()
 		{
-			AvTrace.UserTypeEnum puvodniTyp = AvTrace.UserType;
-			AvTrace.UserType = AvTrace.UserTypeEnum.User;
 			bool oknoPrihlaseni = false;
 			string prihlasen = null;
 			object agenda = null;
@@ -107,8 +106,103 @@ namespace CYVETO.Tests
 				return true;
 			});
 
-			// The program runs on a thread of its own, as in its own process: Main's message loop
-			// with the timer that drives the windows.
+			Exception vyjimka = spust();
+			// the other tests of the collection go on with a logged-in session
+			new PrihlasenaSession();
+
+			Assert.Null(vyjimka);
+			Assert.Empty(chyby);
+			Assert.True(oknoPrihlaseni);
+			Assert.Contains("Přihlášení se nezdařilo.", hlaseni[0]);
+			Assert.Contains("Neplatné přihlašovací jméno nebo heslo.", hlaseni[0]);
+			Assert.Equal(2, hlaseni.Count);
+			Assert.Equal("Opravdu si přejete heslo změnit?", hlaseni[1]);
+			Assert.Equal("admin", prihlasen);
+			Assert.IsType<AgendaSestavy>(agenda);
+			Assert.True(zavrena);
+			Assert.True(odhlasen);
+			Assert.True(znovuPrihlasen);
+			Assert.True(heslaZmenena);
+			// Exit closed the main window
+			Assert.Equal(kroky.Count, krok);
+			Assert.True(hlavni.IsDisposed || !hlavni.Visible);
+			// the saved password is admin's again: the collection's session logs in with it
+			Assert.False(Session.Current.ID.IsNull);
+		}
+
+		/// <summary>
+		/// SESTAVY lists the report definitions of cSestavySeznamAgenda (db/schema.sql); the users'
+		/// report is previewed from its sort tab with the data rows of vSestavaUzivatele.
+		/// </summary>
+		[Fact]
+		public void Sestavy_SeznamUzivateluSeZobraziVNahledu()
+		{
+			List<string> sestavy = new List<string>();
+			string nahled = null;
+			CYVETO.WinControls.Report.frmReports formular = null;
+
+			kroky.Add(() => prihlas("admin", null));
+			kroky.Add(() =>
+			{
+				if (!prihlasenoVOkne()) return false;
+				klikni(polozka(okno(), "SESTAVY"));
+				return true;
+			});
+			kroky.Add(() =>
+			{
+				AvTreeViewSCudly strom = (AvTreeViewSCudly)najdi(typeof(AvTreeViewSCudly));
+				DetailReports detail = (DetailReports)najdi(typeof(DetailReports));
+				if (strom == null || strom.TreeView.Nodes.Count == 0 || detail == null) return false;
+				TreeNode vybrana = null;
+				foreach (TreeNode slozka in strom.TreeView.Nodes)
+				{
+					slozka.Expand();
+					foreach (TreeNode sestava in slozka.Nodes)
+					{
+						sestavy.Add(sestava.Text);
+						if (sestava.Text == "Seznam uživatelů") vybrana = sestava;
+					}
+				}
+				strom.TreeView.SelectedNode = vybrana;
+				return true;
+			});
+			kroky.Add(() =>
+			{
+				// the sort tab comes first; the user turns to the preview
+				formular = (CYVETO.WinControls.Report.frmReports)najdi(typeof(CYVETO.WinControls.Report.frmReports));
+				if (formular == null || !formular.Enabled || formular.avReportTab.TabPages.Count < 2) return false;
+				formular.avReportTab.SelectedTab = formular.tabReport;
+				return true;
+			});
+			kroky.Add(() =>
+			{
+				CrystalDecisions.Windows.Forms.CrystalReportViewer prohlizec = (CrystalDecisions.Windows.Forms.CrystalReportViewer)najdi(formular, typeof(CrystalDecisions.Windows.Forms.CrystalReportViewer));
+				TextBox text = prohlizec == null ? null : (TextBox)najdi(prohlizec, typeof(TextBox));
+				if (text == null || text.Text.Length == 0) return false;
+				nahled = text.Text;
+				polozka(okno(), "mnuKonec").PerformClick();
+				return true;
+			});
+
+			Exception vyjimka = spust();
+			new PrihlasenaSession();
+
+			Assert.Null(vyjimka);
+			Assert.Empty(chyby);
+			Assert.Equal(new[] { "Seznam uživatelů", "Chybová hlášení" }, sestavy);
+			Assert.Contains("admin", nahled);
+		}
+
+		#region Ovladani oken
+		/// <summary>
+		/// The program runs on a thread of its own, as in its own process: Main's message loop with the
+		/// timer that takes the steps one by one, each when it returns true; the user type is the one
+		/// of the program's client.config.
+		/// </summary>
+		private Exception spust()
+		{
+			AvTrace.UserTypeEnum puvodniTyp = AvTrace.UserType;
+			AvTrace.UserType = AvTrace.UserTypeEnum.User;
 			Exception vyjimka = null;
 			Thread program = new Thread(() =>
 			{
@@ -136,30 +230,9 @@ namespace CYVETO.Tests
 			if (!program.Join(TimeSpan.FromSeconds(90)))
 				chyby.Add("Main has not returned; step " + krok + ", windows: " + otevreneFormy());
 			AvTrace.UserType = puvodniTyp;
-			// the other tests of the collection go on with a logged-in session
-			new PrihlasenaSession();
-
-			Assert.Null(vyjimka);
-			Assert.Empty(chyby);
-			Assert.True(oknoPrihlaseni);
-			Assert.Contains("Přihlášení se nezdařilo.", hlaseni[0]);
-			Assert.Contains("Neplatné přihlašovací jméno nebo heslo.", hlaseni[0]);
-			Assert.Equal(2, hlaseni.Count);
-			Assert.Equal("Opravdu si přejete heslo změnit?", hlaseni[1]);
-			Assert.Equal("admin", prihlasen);
-			Assert.IsType<AgendaSestavy>(agenda);
-			Assert.True(zavrena);
-			Assert.True(odhlasen);
-			Assert.True(znovuPrihlasen);
-			Assert.True(heslaZmenena);
-			// Exit closed the main window
-			Assert.Equal(kroky.Count, krok);
-			Assert.True(hlavni.IsDisposed || !hlavni.Visible);
-			// the saved password is admin's again: the collection's session logs in with it
-			Assert.False(Session.Current.ID.IsNull);
+			return vyjimka;
 		}
 
-		#region Ovladani oken
 		private static MainMdiContainerIsprofin okno()
 		{
 			return MainMdiContainerIsprofin.HlavniOknoAplikaceIsprofin;

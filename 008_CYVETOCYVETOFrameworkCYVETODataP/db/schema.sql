@@ -265,6 +265,33 @@ create table if not exists dbo.cDeletedRecords (
     deleted boolean not null default false
 );
 
+-- Error log (006 cErrorLog, written by CYVETOError.ErrorLog for each error window; an error that
+-- cannot be written titles its window "chybu nelze zalogovat").
+create table if not exists dbo.cErrorLog (
+    id uuid primary key default gen_random_uuid(),
+    errorDateTime timestamp,
+    pcName varchar(200),
+    userName varchar(100),
+    agenda varchar(500),
+    className text,
+    procName text,
+    line integer,
+    errorType varchar(500),
+    errorMessage text,
+    callStack text,
+    sqlMessageNumber integer,
+    sqlServer varchar(200),
+    port varchar(50),
+    sqlProcName varchar(500),
+    session_id uuid,
+    spid integer,
+    sqlCommand text,
+    osVersion varchar(500),
+    hlUradovaHL text,
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);
+
 -- State server (006 Sys/InnerState.cs, innerStateServerSingl): tables it keeps in memory, loads with
 -- dsp_<table>_select and writes back every 20 s; the active users (cActiveUsersStack) and the
 -- semaphores (NastavSemafor, ZjistiSemafor); its start is noted in the journal (adm_zurnal_insert).
@@ -569,6 +596,59 @@ create table if not exists dbo.cSestavySeznamAgenda (
     deleted boolean not null default false,
     lastVersion integer not null default 0
 );
+
+-- Columns of a report's filter and sort tabs (006 Sestavy/cDefiniceSestavySingl reads them by
+-- cSestavySeznam_id): a filter column names its control by assembly (AssemblyName) and class
+-- (ClassName, created with the comma-separated "parameters"); a sort column only its name.
+create table if not exists dbo.cSestavyDefiniceSloupcu (
+    id uuid primary key default gen_random_uuid(),
+    cSestavySeznam_id uuid,
+    JmenoVDatabazi varchar(200),
+    UzivatelskeJmeno varchar(200),
+    AssemblyName varchar(200),
+    ClassName varchar(200),
+    povinne boolean not null default false,
+    doAdditionalParams boolean not null default false,
+    parameters varchar(500),
+    dalsiWhere text
+);
+create table if not exists dbo.cSestavyDefiniceSloupcuSort (
+    id uuid primary key default gen_random_uuid(),
+    cSestavySeznam_id uuid,
+    JmenoVDatabazi varchar(200),
+    UzivatelskeJmeno varchar(200)
+);
+
+-- The own organisation in a report's header (010 frmReports): the name of the session's cost
+-- centre (id = its cStredisko_id; the table comes with 007 db/pokladna.sql).
+create or replace function dbo.dsp_cOrganizaceToPrint_select(id text default null, sessionid uuid default null)
+    returns table (uplnyNazevUtvaru varchar)
+    language plpgsql stable as $$
+begin
+    return query execute 'select s.nazev::varchar from dbo.cStredisko s where s.id::text = lower($1)'
+        using dsp_cOrganizaceToPrint_select.id;
+end $$;
+
+-- Reports of the SESTAVY agenda under "Správa aplikace": SE01 the users (a general report, sorted
+-- on its sort tab; data from the view vSestavaUzivatele, without the password hashes), SE02 the
+-- logged errors (cErrorLog). The templates (SablonyRPT) come with 006 Sestavy.
+create or replace view dbo.vSestavaUzivatele as
+    select login, titulPred, jmeno, prijmeni, titulZa, osobniCislo, generalMail, platnostOd, platnostDo
+      from dbo.cUzivatel where not deleted;
+insert into dbo.cSestavySeznamAgenda (id, kod, popisek, text)
+select 'a3c1e5a0-5e00-4c00-8000-000000000001', 'SE', 'Správa aplikace', 'Správa aplikace'
+ where not exists (select 1 from dbo.cSestavySeznamAgenda where id = 'a3c1e5a0-5e00-4c00-8000-000000000001');
+insert into dbo.cSestavySeznamAgenda (id, kod, idParent, popisek, text, IDproc, obecnaSestava, pathRpt, cisloSestavy)
+select v.id::uuid, 'SE', 'a3c1e5a0-5e00-4c00-8000-000000000001', v.popisek, v.popisek, v.proc, v.obecna, v.rpt, v.cislo
+  from (values ('a3c1e5a0-5e00-4c00-8000-000000000002', 'Seznam uživatelů', 'vSestavaUzivatele', true, 'SE01.rpt', 'SE01'),
+               ('a3c1e5a0-5e00-4c00-8000-000000000003', 'Chybová hlášení', 'cErrorLog', false, 'SE02.rpt', 'SE02'))
+       as v (id, popisek, proc, obecna, rpt, cislo)
+ where not exists (select 1 from dbo.cSestavySeznamAgenda a where a.id = v.id::uuid);
+insert into dbo.cSestavyDefiniceSloupcuSort (cSestavySeznam_id, JmenoVDatabazi, UzivatelskeJmeno)
+select 'a3c1e5a0-5e00-4c00-8000-000000000002', v.sloupec, v.popis
+  from (values ('prijmeni', 'Příjmení'), ('login', 'Přihlašovací jméno')) as v (sloupec, popis)
+ where not exists (select 1 from dbo.cSestavyDefiniceSloupcuSort s
+                    where s.cSestavySeznam_id = 'a3c1e5a0-5e00-4c00-8000-000000000002' and s.JmenoVDatabazi = v.sloupec);
 
 -- Versions (006 VersionInfo, MainMdiContainer status bar and About): the database version and
 -- the version of a named object of a type (e.g. name LanbeVan, type_object Aplikace).

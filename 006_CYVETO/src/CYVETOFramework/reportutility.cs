@@ -1794,11 +1794,11 @@ namespace CYVETO.CYVETOFramework
 		public static string TransferFileFromServer(string sServerPath, string sLocalPath, string fileName)
 		{
 			// A DirectoryInfo is used here only to normalise the path and split off the file name.
-			// The folder is got back by removing "\\" + name from the full path, which also strips
-			// that text from any folder in the path that has the same name.
+			// The folder is got back by removing the separator of this system and the name from the
+			// full path, which also strips that text from any folder in the path that has the same name.
 			System.IO.DirectoryInfo downloadedFile = new System.IO.DirectoryInfo(sLocalPath + "\\" + fileName);
 			byte[] returnDataFile = null;
-			string containingFolder = downloadedFile.FullName.ToString().Replace("\\" + downloadedFile.Name, "");
+			string containingFolder = downloadedFile.FullName.ToString().Replace(CYVETO.Sys.SharedFramework.CheckSeparatorChars("\\" + downloadedFile.Name), "");
 
 			if (!System.IO.File.Exists(containingFolder + "\\" + downloadedFile.Name))
 			{

@@ -114,7 +114,7 @@ namespace CYVETO.WinControls.Utils
 			sLocalPath = Enviroment.GetAppPath() + "\\" + sLocalPath;
 
 			DirectoryInfo oFileName = new DirectoryInfo(sLocalPath + "\\" + sFileName);
-			sLocalPath = oFileName.FullName.ToString().Replace(("\\" + oFileName.Name), "");
+			sLocalPath = oFileName.FullName.ToString().Replace(CYVETO.Sys.SharedFramework.CheckSeparatorChars("\\" + oFileName.Name), "");
 
 			// For a missing file, the folder is created first so the write cannot fail on a
 			// missing directory.

@@ -60,8 +60,8 @@ namespace CYVETO.WinControls.Report
 			// 
 			// frmReportPreviewBrowser
 			// 
-			this.Controls.Add(this.webBrowser);
-			this.Controls.Add(this.toolStrip);
+			this.HorniPanel.Controls.Add(this.webBrowser);
+			this.HorniPanel.Controls.Add(this.toolStrip);
 			this.Name = "frmReportPreviewBrowser";
 			this.toolStrip.ResumeLayout(false);
 			this.ResumeLayout(false);

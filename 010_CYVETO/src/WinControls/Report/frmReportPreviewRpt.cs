@@ -62,8 +62,8 @@ namespace CYVETO.WinControls.Report
 			// 
 			// frmReportPreviewRpt
 			// 
-			this.Controls.Add(this.crViewer);
-			this.Controls.Add(this.toolStrip);
+			this.HorniPanel.Controls.Add(this.crViewer);
+			this.HorniPanel.Controls.Add(this.toolStrip);
 			this.Name = "frmReportPreviewRpt";
 			this.toolStrip.ResumeLayout(false);
 			this.ResumeLayout(false);

@@ -322,6 +322,9 @@ namespace CYVETO.WinControls.Report
 			UkazSpodniCudly(false);
 			HorniPanel.Dock=DockStyle.Fill;
 			ReportUtility.SetSideProcessingAndFormat(ref this.definiceSestavy);
+			// Adding and selecting the tabs below raises SelectedIndexChanged under Mono, before the
+			// preview window exists; the tabs are switched by the user or by the callers afterwards.
+			nastavujuZevnitr = true;
 			ClearAllControls();
 			// For the cEM21 and cEM21a filter forms, the filter values are saved before the tabs
 			// are cleared and read back after the rebuild.
@@ -352,6 +355,10 @@ namespace CYVETO.WinControls.Report
 				{
 					if(HlavniTrida.Instance.ObjektProStareSestavy!=null)
 						frmFilter=(CYVETO.WinControls.Prizpusobeni.IfrmReportsSeVsemaVlastnostma) HlavniTrida.Instance.ObjektProStareSestavy.ReturnFilter(ref this.definiceSestavy);
+					else
+						// with no object for old reports they have no filter form: the report runs
+						// on its own procedure, template and title
+						this.definiceSestavy.HaveFilter = false;
 				}
        
 				// HaveFilter is checked again because the filter lookup takes the definition by
@@ -408,6 +415,7 @@ namespace CYVETO.WinControls.Report
 				// A definition without a report gets only the filter and sort tabs; the preview
 				// window, header fields and title are not prepared.
 				this.frmFilter = null;
+				nastavujuZevnitr = false;
 				return;
 			}
 			#endregion Report
@@ -485,6 +493,7 @@ namespace CYVETO.WinControls.Report
 			{
 				avReportTab.SelectedIndex = 0;
 			}
+			nastavujuZevnitr = false;
 
 			//Priprava prohlizece sestavy podle formatu reportu
 			if(isCrystalReports && this.definiceSestavy.ReportFormat==ReportUtility.ReportFormats.CrystalReports)
@@ -955,8 +964,8 @@ namespace CYVETO.WinControls.Report
 		{
 			
 			// nastavujuZevnitr is set while the code itself switches back to the report tab after
-			// the user declines cancelling, so this handler does not ask again or rebuild the
-			// report.
+			// the user declines cancelling, and while PrepareTabsAndForms builds the tabs, so this
+			// handler does not ask again or rebuild the report.
 			if (nastavujuZevnitr || avReportTab.TabPages.Count == 0)
 				return;
 			
