@@ -7,6 +7,8 @@ using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using CYVETO.CYVETOFramework;
+using CYVETO.CYVETOFramework.Mail;
 using CYVETO.Sys;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.CiselnikyWhere;
@@ -258,6 +260,22 @@ namespace CYVETO.Tests
 				castka.Text = "12";
 				Assert.True(formular.CheckControl());
 			});
+		}
+
+		/// <summary>
+		/// The e-mail window of the error window and every AvGridView list read their images from the
+		/// resources of Framework.dll (placeholders); a missing one stops the window being built.
+		/// </summary>
+		[Fact]
+		public void Okna_ObrazkyZeZdrojuAplikace()
+		{
+			using (frmMail mail = new frmMail((DBGuid)null, (DBString)"admin", "Chyba", "Popis chyby"))
+			{
+				mail.Show();
+				Assert.NotNull(mail.Icon);
+			}
+			using (AvGridView grid = new AvGridView())
+				Assert.False(grid.AutoGenerateColumns);
 		}
 
 		[Fact]
