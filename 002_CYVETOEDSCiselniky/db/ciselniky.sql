@@ -1,0 +1,396 @@
+-- EDS code lists (part 002, PostgreSQL): a table per business class, named after its SQLObjectName, with
+-- the columns its ServerLoad/ServerSave read and write, plus id, deleted (SmallHistoricObject) and
+-- lastVersion; columns a class only shows (it marks them read-only in SetReadonlyColumns) are plain columns.
+-- After them the pickers' views "<SQLObjectName>DD" (004 src/Ciselniky: ciselnikPredek adds the postfix DD),
+-- with the columns the pickers and the project panel (005 ProjektPanel) read. A picker keeps only valid
+-- rows (AvCiselnik.VratRowFilter: platnost = 'P'); the tree pickers read the parent column, proStrom or
+-- doStromu (text), ikona (index into their icon list) and vybratelny (only leaves can be picked).
+-- Names are left unquoted, so PostgreSQL keeps them in lower case and the code's SQL finds them.
+-- Run after the base schema (008 db/schema.sql). Safe to run again.
+
+set client_min_messages = warning;
+
+-- 'P' while a row is valid today, else 'N' (the pickers' column platnost)
+create or replace function dbo.platnostKodu(od timestamp, az timestamp) returns varchar
+    language sql stable as $$
+    select case when coalesce(od, '-infinity') <= localtimestamp and coalesce(az, 'infinity') >= current_date
+                then 'P' else 'N' end::varchar
+$$;
+
+-- ---------------------------------------------------------------------------------------------
+-- Code lists the project panel picks from
+-- ---------------------------------------------------------------------------------------------
+-- Chapters (cKodKa) and the chapters given to a user (cKapitolyUzivatel)
+create table if not exists dbo._KodyKa (
+    id uuid primary key default gen_random_uuid(),
+    kod_ka varchar,
+    popis varchar,
+    plny_popis varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+create table if not exists dbo.isp_kapitolyUzivatel (
+    id uuid primary key default gen_random_uuid(),
+    kodyka_id uuid,
+    cUzivatel_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+create unique index if not exists "IX_UNQ_isp_kapitolyUzivatel$cUzivatel_id$kodyka_id"
+    on dbo.isp_kapitolyUzivatel (cUzivatel_id, kodyka_id);
+
+-- State functions (cKodyFunkceStatu, a tree: eKodyFunkceStatu_ID is the parent; urovenHierarchie is
+-- only read, the picker's view counts it)
+create table if not exists dbo._eKodyFunkceStatu (
+    id uuid primary key default gen_random_uuid(),
+    kod varchar,
+    charakter varchar,
+    popis varchar,
+    cilVlady varchar,
+    zavaznost varchar,
+    prurezovy varchar,
+    profilujici varchar,
+    pouzitiUkazatele varchar,
+    identifikacniUdaje varchar,
+    bilance varchar,
+    indikatory varchar,
+    parametry varchar,
+    harmonogram varchar,
+    gesceKapitola_ID uuid,
+    druh varchar,
+    druh_ID uuid,
+    eKodyCinnost_ID uuid,
+    typ varchar,
+    eKodyPoskytovatel_ID uuid,
+    "limit" varchar,
+    eKodyFunkceStatu_ID uuid,
+    urovenHierarchie int,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    doplnkoveInformace varchar,
+    schvalenoVladou varchar,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+create index if not exists ix__eKodyFunkceStatu_eKodyFunkceStatu_ID on dbo._eKodyFunkceStatu (eKodyFunkceStatu_ID);
+
+-- Performance structure (cVsKodyCinnost, a tree: eKodyCinnost_ID is the parent)
+create table if not exists dbo._eKodyCinnost (
+    id uuid primary key default gen_random_uuid(),
+    kod varchar,
+    charakter varchar,
+    popis varchar,
+    cilVlady varchar,
+    zavaznost varchar,
+    prurezovy varchar,
+    profilujici varchar,
+    identifikacniUdaje varchar,
+    bilance varchar,
+    indikatory varchar,
+    parametry varchar,
+    harmonogram varchar,
+    gesceKapitola_ID uuid,
+    druh varchar,
+    druh_ID uuid,
+    eKodyCinnost_ID uuid,
+    urovenHierarchie int,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- Project types (cKodyTypuProjektu; urcenoPro: the application the type is for, E = EDS, S = SMVS) and
+-- the allowed changes of type (cKodyTypuProjektuVazba, pred -> post; the codes, descriptions and
+-- urcenoPro of both ends are only shown)
+create table if not exists dbo._eKodyTypuProjektu (
+    id uuid primary key default gen_random_uuid(),
+    kodTypProjektu varchar,
+    popis varchar,
+    dotace varchar,
+    uzivatelsky boolean,
+    limitka boolean,
+    prikaz boolean,
+    statniRozpocet varchar,
+    urcenoPro varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+create table if not exists dbo._eKodyTypuProjektuVazba (
+    id uuid primary key default gen_random_uuid(),
+    eKodyTypuProjektu_ID_pred uuid,
+    eKodyTypuProjektu_ID_post uuid,
+    kod_typProjektu_pred varchar,
+    popis_pred varchar,
+    kod_typProjektu_post varchar,
+    popis_post varchar,
+    urcenoPro_pred varchar,
+    urcenoPro_post varchar,
+    urcenoPro_pred_long varchar,
+    urcenoPro_post_long varchar,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- Project priorities (cKodyPrioritaProjektu)
+create table if not exists dbo._eKodyPrioritaProjektu (
+    id uuid primary key default gen_random_uuid(),
+    kodPrioritaProjektu varchar,
+    popis varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- Purposes of the budget (project's cRSPKodyUcel_id; 004 CiselnikKodyUcel shows the chapter too)
+create table if not exists dbo._eRSPKodyUcel (
+    id uuid primary key default gen_random_uuid(),
+    kod varchar,
+    nazev varchar,
+    kodyka_ID uuid,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- Territory (cKodyUzemi, a tree: eKodyUzemi_ID is the parent)
+create table if not exists dbo._eKodyUzemi (
+    id uuid primary key default gen_random_uuid(),
+    kodUzemi varchar,
+    nazev varchar,
+    uroven int,
+    eKodyUzemi_ID uuid,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- Post codes (cPSC)
+create table if not exists dbo._ePSC (
+    id uuid primary key default gen_random_uuid(),
+    psc varchar,
+    obec varchar,
+    posta varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- Classification of production (cKodyKSD, a tree: eKodySKP_id is the parent)
+create table if not exists dbo._eKodySKP (
+    id uuid primary key default gen_random_uuid(),
+    klasifikace varchar,
+    kod varchar,
+    nazev varchar,
+    uroven varchar,
+    eKodySKP_id uuid,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- Sector classification by year (cKodyOdvetvoveTrideni, a tree: eKodyOdvetvoveTrideni_id is the parent)
+create table if not exists dbo._eKodyOdvetvoveTrideni (
+    id uuid primary key default gen_random_uuid(),
+    kodOdvetvi varchar,
+    nazevOdvetvi varchar,
+    uroven varchar,
+    rok int,
+    eKodyOdvetvoveTrideni_id uuid,
+    eKodySystemovyRok_id uuid,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- ---------------------------------------------------------------------------------------------
+-- Objects the EDS pickers read that no class of 001-003 writes: states (004 CiselnikStat reads the
+-- view cCiselnikStat; the domestic state is the parameter OOGCCDomaciStat_id of 004 db/eds_klient.sql)
+-- and accounting years (006 cUcetniRok; 010 CiselnikStredisko reads the session's year through
+-- UserFunctionSingl.GetYearFromUcetniRok, lists filter with the alias UR)
+-- ---------------------------------------------------------------------------------------------
+create table if not exists dbo.cStat (
+    id uuid primary key default gen_random_uuid(),
+    kodStatuZkraceny varchar,
+    stat varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+insert into dbo.cStat (id, kodStatuZkraceny, stat)
+select 'ea030461-5d41-43cd-954c-66c5323952dd', 'CZ', 'Česká republika'
+ where not exists (select 1 from dbo.cStat where id = 'ea030461-5d41-43cd-954c-66c5323952dd');
+
+create or replace view dbo.cCiselnikStat as
+    select s.id, s.kodStatuZkraceny, s.stat, s.platnostOd, s.platnostDo,
+        dbo.platnostKodu(s.platnostOd, s.platnostDo) as platnost
+    from dbo.cStat s
+    where not s.deleted;
+
+-- One accounting year, the current one, while none is recorded (the session has no year chosen, so
+-- the year is loaded without an id and must be the only row).
+create table if not exists dbo.cUcetniRok (
+    id uuid primary key default gen_random_uuid(),
+    platiOd timestamp,
+    platiDo timestamp,
+    stav varchar,
+    stavLong varchar,
+    prenesen boolean,
+    prenesenaUcOsnova boolean,
+    schvalenaRocniUzaverka boolean,
+    cUzivatel_id uuid,
+    login varchar,
+    datumPrenosu timestamp,
+    poznamka varchar,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+insert into dbo.cUcetniRok (platiOd, platiDo, stav, stavLong, prenesen, prenesenaUcOsnova, schvalenaRocniUzaverka)
+select date_trunc('year', localtimestamp), date_trunc('year', localtimestamp) + interval '1 year' - interval '1 second',
+       'A', 'Aktuální', false, false, false
+ where not exists (select 1 from dbo.cUcetniRok);
+
+-- ---------------------------------------------------------------------------------------------
+-- Pickers (004 src/Ciselniky)
+-- ---------------------------------------------------------------------------------------------
+-- CiselnikKodyKa: kod_ka, popis
+create or replace view dbo._eKodyKaDD as
+    select k.id, k.kod_ka, k.popis, k.plny_popis, k.platnostOd, k.platnostDo,
+        dbo.platnostKodu(k.platnostOd, k.platnostDo) as platnost
+    from dbo._KodyKa k
+    where not k.deleted;
+
+-- CiselnikKodyKaUzivatel (and the project panel) pass cUzivatel_id: only the chapters given to that user
+create or replace function dbo.dsp__eKodyKaDD_select(id text default null, sessionid uuid default null,
+    "where" text default null, cUzivatel_id text default null)
+    returns setof dbo._eKodyKaDD
+    language plpgsql stable as $$
+begin
+    return query execute
+        'select * from dbo._eKodyKaDD k
+          where ($1 is null or k.id::text = lower($1))
+            and ($2 is null or exists (select 1 from dbo.isp_kapitolyUzivatel u
+                                        where u.kodyka_id = k.id and u.cUzivatel_id::text = lower($2) and not u.deleted))'
+        || coalesce(' and (' || nullif(dsp__eKodyKaDD_select."where", '') || ')', '')
+        using nullif(dsp__eKodyKaDD_select.id, ''), nullif(dsp__eKodyKaDD_select.cUzivatel_id, '');
+end $$;
+
+-- CiselnikKodyFunkceStatu(Tree): kod, popis, charakter, druh, typ (where FS.typ), urovenHierarchie
+-- (0 at the root), the level-1 ancestor (okruh_ID, kodOkruh, popisOkruh: the project's subsidy title and
+-- EKodyFunkceStatu1u_ID), gesceKapitola_ID and eKodyCinnost_ID (the panel filters and follows them)
+create or replace view dbo._eKodyFunkceStatuDD as
+    with recursive strom (id, uroven, okruh_ID) as (
+        select f.id, 0, null::uuid from dbo._eKodyFunkceStatu f
+         where f.eKodyFunkceStatu_ID is null and not f.deleted
+        union all
+        select f.id, s.uroven + 1, case when s.uroven = 0 then f.id else s.okruh_ID end
+          from dbo._eKodyFunkceStatu f join strom s on f.eKodyFunkceStatu_ID = s.id
+         where not f.deleted
+    )
+    select f.id, f.kod, f.popis, f.charakter, f.druh, f.typ, f.gesceKapitola_ID, f.eKodyCinnost_ID,
+        f.eKodyPoskytovatel_ID, f.eKodyFunkceStatu_ID, s.uroven as urovenHierarchie,
+        s.okruh_ID, o.kod as kodOkruh, o.popis as popisOkruh,
+        (f.kod || ' - ' || coalesce(f.popis, ''))::varchar as proStrom, least(s.uroven, 3) as ikona,
+        not exists (select 1 from dbo._eKodyFunkceStatu d where d.eKodyFunkceStatu_ID = f.id and not d.deleted) as vybratelny,
+        f.platnostOd, f.platnostDo, dbo.platnostKodu(f.platnostOd, f.platnostDo) as platnost
+    from strom s
+    join dbo._eKodyFunkceStatu f on f.id = s.id
+    left join dbo._eKodyFunkceStatu o on o.id = s.okruh_ID;
+
+-- CiselnikKodyCinnost: kod, popis, charakter, druh, gesceKapitola_ID; tree by eKodyCinnost_ID with
+-- doStromu and ikona into its 28 icons (7 levels of expenditure, then of income (charakter P), then
+-- both again for rows no longer valid)
+create or replace view dbo._eKodyCinnostDD as
+    with recursive strom (id, uroven) as (
+        select c.id, 0 from dbo._eKodyCinnost c where c.eKodyCinnost_ID is null and not c.deleted
+        union all
+        select c.id, s.uroven + 1 from dbo._eKodyCinnost c join strom s on c.eKodyCinnost_ID = s.id where not c.deleted
+    )
+    select c.id, c.kod, c.popis, c.charakter, c.druh, c.gesceKapitola_ID, c.eKodyCinnost_ID, s.uroven as urovenHierarchie,
+        (c.kod || ' - ' || coalesce(c.popis, ''))::varchar as doStromu,
+        least(s.uroven, 6) + case when upper(c.charakter) = 'P' then 7 else 0 end
+            + case when dbo.platnostKodu(c.platnostOd, c.platnostDo) = 'P' then 0 else 14 end as ikona,
+        not exists (select 1 from dbo._eKodyCinnost d where d.eKodyCinnost_ID = c.id and not d.deleted) as vybratelny,
+        c.platnostOd, c.platnostDo, dbo.platnostKodu(c.platnostOd, c.platnostDo) as platnost
+    from strom s
+    join dbo._eKodyCinnost c on c.id = s.id;
+
+-- CiselnikKodyTypyProjektuVazba: a row per project type (eKodyTypuProjektu_ID_pred null) and a row per
+-- allowed change (id the new type, eKodyTypuProjektu_ID_pred the old one); the panel filters on
+-- uzivatelsky = 1 and T.typ, reads dotace and statniRozpocet, and marks prvovyskyt itself
+create or replace view dbo._eKodyTypuProjektuVazbaDD as
+    select t.id, t.kodTypProjektu, t.popis, t.urcenoPro as typ, t.dotace, t.statniRozpocet,
+        case when t.uzivatelsky then 1 else 0 end as uzivatelsky, t.limitka, t.prikaz,
+        v.eKodyTypuProjektu_ID_pred, true as prvovyskyt,
+        t.platnostOd, t.platnostDo, dbo.platnostKodu(t.platnostOd, t.platnostDo) as platnost
+    from (select null::uuid as eKodyTypuProjektu_ID_pred, null::uuid as eKodyTypuProjektu_ID_post
+          union all
+          select p.eKodyTypuProjektu_ID_pred, p.eKodyTypuProjektu_ID_post
+            from dbo._eKodyTypuProjektuVazba p where not p.deleted) v
+    join dbo._eKodyTypuProjektu t on t.id = v.eKodyTypuProjektu_ID_post or v.eKodyTypuProjektu_ID_post is null
+    where not t.deleted;
+
+-- CiselnikKodyPrioritaProjektu: kodPrioritaProjektu, popis
+create or replace view dbo._eKodyPrioritaProjektuDD as
+    select p.id, p.kodPrioritaProjektu, p.popis, p.platnostOd, p.platnostDo,
+        dbo.platnostKodu(p.platnostOd, p.platnostDo) as platnost
+    from dbo._eKodyPrioritaProjektu p
+    where not p.deleted;
+
+-- CiselnikKodyUcel: kod, nazev, kodKapitola, popisKapitola
+create or replace view dbo._eRSPKodyUcelDD as
+    select u.id, u.kod, u.nazev, u.kodyka_ID, k.kod_ka as kodKapitola, k.popis as popisKapitola,
+        u.platnostOd, u.platnostDo, dbo.platnostKodu(u.platnostOd, u.platnostDo) as platnost
+    from dbo._eRSPKodyUcel u
+    left join dbo._KodyKa k on k.id = u.kodyka_ID
+    where not u.deleted;
+
+-- CiselnikKodyUzemi: kodUzemi, nazev
+create or replace view dbo._eKodyUzemiDD as
+    select u.id, u.kodUzemi, u.nazev, u.uroven, u.eKodyUzemi_ID, u.platnostOd, u.platnostDo,
+        dbo.platnostKodu(u.platnostOd, u.platnostDo) as platnost
+    from dbo._eKodyUzemi u
+    where not u.deleted;
+
+-- ciselnikPSC: psc, obec, posta
+create or replace view dbo._ePSCDD as
+    select p.id, p.psc, p.obec, p.posta, p.platnostOd, p.platnostDo,
+        dbo.platnostKodu(p.platnostOd, p.platnostDo) as platnost
+    from dbo._ePSC p
+    where not p.deleted;
+
+-- CiselnikKoduKSD(Tree): kod, nazev; tree by eKodySKP_id with proStrom and ikona into its 7 icons
+-- (0 for rows that cannot be picked, else the level)
+create or replace view dbo._eKodySkpDD as
+    select s.id, s.kod, s.nazev, s.klasifikace, s.uroven, s.eKodySKP_id,
+        (s.kod || ' - ' || coalesce(s.nazev, ''))::varchar as proStrom,
+        case when l.list then greatest(1, least(coalesce(substring(s.uroven from '\d+')::int, 1), 6)) else 0 end as ikona,
+        l.list as vybratelny,
+        s.platnostOd, s.platnostDo, dbo.platnostKodu(s.platnostOd, s.platnostDo) as platnost
+    from dbo._eKodySKP s
+    cross join lateral (select not exists (select 1 from dbo._eKodySKP d where d.eKodySKP_id = s.id and not d.deleted) as list) l
+    where not s.deleted;
+
+-- ciselnikKodyOdvetvoveTrideni(Tree): kodOdvetvi, nazevOdvetvi, rok (where rok = ...); tree by
+-- eKodyOdvetvoveTrideni_ID with proStrom and ikona into its 4 icons (the level)
+create or replace view dbo._eKodyOdvetvoveTrideniDD as
+    select o.id, o.kodOdvetvi, o.nazevOdvetvi, o.uroven, o.rok, o.eKodyOdvetvoveTrideni_id, o.eKodySystemovyRok_id,
+        (o.kodOdvetvi || ' - ' || coalesce(o.nazevOdvetvi, ''))::varchar as proStrom,
+        least(coalesce(substring(o.uroven from '\d+')::int, 0), 3) as ikona,
+        not exists (select 1 from dbo._eKodyOdvetvoveTrideni d where d.eKodyOdvetvoveTrideni_id = o.id and not d.deleted) as vybratelny,
+        o.platnostOd, o.platnostDo, dbo.platnostKodu(o.platnostOd, o.platnostDo) as platnost
+    from dbo._eKodyOdvetvoveTrideni o
+    where not o.deleted;
