@@ -76,6 +76,8 @@ create table if not exists dbo._eKodyFunkceStatu (
     lastVersion int default 0
 );
 create index if not exists ix__eKodyFunkceStatu_eKodyFunkceStatu_ID on dbo._eKodyFunkceStatu (eKodyFunkceStatu_ID);
+-- the user who locked the programme (001 _eProgramZamek); no class writes it
+alter table dbo._eKodyFunkceStatu add column if not exists zamklUzivatel_ID uuid;
 
 -- Performance structure (cVsKodyCinnost, a tree: eKodyCinnost_ID is the parent)
 create table if not exists dbo._eKodyCinnost (
@@ -211,6 +213,779 @@ create table if not exists dbo._eKodyOdvetvoveTrideni (
     eKodySystemovyRok_id uuid,
     platnostOd timestamp,
     platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- ---------------------------------------------------------------------------------------------
+-- The other code lists of part 002 (each table under the class that names it)
+-- ---------------------------------------------------------------------------------------------
+-- cKodFp
+create table if not exists dbo._KodyFp (
+    id uuid primary key default gen_random_uuid(),
+    kod_fp varchar,
+    popis varchar,
+    plny_popis varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodDm
+create table if not exists dbo._KodyDm (
+    id uuid primary key default gen_random_uuid(),
+    kod_dm varchar,
+    popis varchar,
+    plny_popis varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodFu
+create table if not exists dbo._KodyFu (
+    id uuid primary key default gen_random_uuid(),
+    kod_fu varchar,
+    popis varchar,
+    plny_popis varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodKo
+create table if not exists dbo._KodyKo (
+    id uuid primary key default gen_random_uuid(),
+    kod_ko varchar,
+    popis varchar,
+    plny_popis varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodNf
+create table if not exists dbo._KodyNf (
+    id uuid primary key default gen_random_uuid(),
+    kod_nf varchar,
+    popis varchar,
+    plny_popis varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodNp
+create table if not exists dbo._KodyNp (
+    id uuid primary key default gen_random_uuid(),
+    kod_np varchar,
+    popis varchar,
+    plny_popis varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodOrg
+create table if not exists dbo._KodyOrg (
+    id uuid primary key default gen_random_uuid(),
+    kod_org varchar,
+    popis varchar,
+    plny_popis varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodRpd
+create table if not exists dbo._KodyRpd (
+    id uuid primary key default gen_random_uuid(),
+    kod_rpd varchar,
+    popis varchar,
+    plny_popis varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodRpf
+create table if not exists dbo._KodyRpf (
+    id uuid primary key default gen_random_uuid(),
+    kod_rpf varchar,
+    popis varchar,
+    plny_popis varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodSkp
+create table if not exists dbo._KodySkp (
+    id uuid primary key default gen_random_uuid(),
+    kod_skp varchar,
+    popis varchar,
+    plny_popis varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodVp
+create table if not exists dbo._KodyVp (
+    id uuid primary key default gen_random_uuid(),
+    kod_vp varchar,
+    plny_popis varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    popis varchar,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodPg
+create table if not exists dbo._KodyPg (
+    id uuid primary key default gen_random_uuid(),
+    kodyKa_ID uuid,
+    kod_pg varchar,
+    popis varchar,
+    plny_popis varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodPgn
+create table if not exists dbo._KodyPgn (
+    id uuid primary key default gen_random_uuid(),
+    kod_ka varchar,
+    kod_pg varchar,
+    popis varchar,
+    plny_popis varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodParametr
+create table if not exists dbo._kodyParametr (
+    id uuid primary key default gen_random_uuid(),
+    kodyPg_ID uuid,
+    kod_parametr varchar,
+    popis varchar,
+    plny_popis varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodRa
+create table if not exists dbo._KodyRa (
+    id uuid primary key default gen_random_uuid(),
+    kod_ra varchar,
+    popis varchar,
+    plny_popis varchar,
+    kodyRpd_ID uuid,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    charakter varchar,
+    sr varchar,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodRaCleneni
+create table if not exists dbo._KodyRaCleneni (
+    id uuid primary key default gen_random_uuid(),
+    kod_raCleneni varchar,
+    popis varchar,
+    charakter varchar,
+    kodyRaCleneni_ID uuid,
+    kodyra_ID uuid,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodRaCleneniRok
+create table if not exists dbo._KodyRaCleneniRok (
+    id uuid primary key default gen_random_uuid(),
+    kodyRaCleneni_ID uuid,
+    cRozSeskupeni_id uuid,
+    cUcetniRok_id uuid,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodForm
+create table if not exists dbo._KodyForm (
+    id uuid primary key default gen_random_uuid(),
+    form varchar,
+    nazev varchar,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodVazba
+create table if not exists dbo._KodyVazba (
+    id uuid primary key default gen_random_uuid(),
+    kodyRa_ID uuid,
+    form_ID uuid,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodEvidence
+create table if not exists dbo._kodyEvidence (
+    id uuid primary key default gen_random_uuid(),
+    kod_evidence varchar,
+    popis varchar,
+    textCisla varchar,
+    formular varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodFinancovani
+create table if not exists dbo._kodyFinancovani (
+    id uuid primary key default gen_random_uuid(),
+    kod_financovani varchar,
+    popis varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodFormaUcasti
+create table if not exists dbo._kodyFormaUcasti (
+    id uuid primary key default gen_random_uuid(),
+    kod_formaUcasti varchar,
+    popis varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodOrgZarazeni
+create table if not exists dbo._kodyOrgZarazeni (
+    id uuid primary key default gen_random_uuid(),
+    kod_orgZarazeni varchar,
+    popis varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodUzivatelOrgZarazeni
+create table if not exists dbo._uzivatelOrgZarazeni (
+    id uuid primary key default gen_random_uuid(),
+    cUzivatel_id uuid,
+    kodyOrgZarazeni_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodPravniForma
+create table if not exists dbo._kodyPravniForma (
+    id uuid primary key default gen_random_uuid(),
+    kod_pravniForma varchar,
+    popis varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodSektorAlokace
+create table if not exists dbo._kodySektorAlokace (
+    id uuid primary key default gen_random_uuid(),
+    kod_sektorAlokace varchar,
+    popis varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodZamereniAkce
+create table if not exists dbo._kodyZamereni (
+    id uuid primary key default gen_random_uuid(),
+    kod_zamereni varchar,
+    popis varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodHarmonogram
+create table if not exists dbo._kodyHarmonogram (
+    id uuid primary key default gen_random_uuid(),
+    kod_harmonogram varchar,
+    popis varchar,
+    kodyOrgZarazeni_id uuid,
+    aplikace boolean,
+    opakovatelnost boolean,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    zpracovatel varchar,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodStavAkce
+create table if not exists dbo._kodyStavAkce (
+    id uuid primary key default gen_random_uuid(),
+    kod_stavAkce varchar,
+    popis varchar,
+    uzivatelsky boolean,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodStavAkcePod
+create table if not exists dbo._kodyStavAkceVazba (
+    id uuid primary key default gen_random_uuid(),
+    kodyStavAkce_pred_ID uuid,
+    kodyStavAkce_post_ID uuid,
+    kod1 varchar,
+    kod2 varchar,
+    popis1 varchar,
+    popis2 varchar,
+    DUMMY varchar,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodVstupniData
+create table if not exists dbo._kodyVstupniData (
+    id uuid primary key default gen_random_uuid(),
+    kod_vstupniData varchar,
+    popis varchar,
+    kodyStavAkce_ID uuid,
+    implicitni boolean,
+    lhuta int,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    kod_StavAkce varchar,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodyKaVazba
+create table if not exists dbo._kodykaVazba (
+    id uuid primary key default gen_random_uuid(),
+    kodyka_id uuid,
+    cStredisko_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodyRaLimitPrikaz
+create table if not exists dbo._kodyRaLimitPrikaz (
+    id uuid primary key default gen_random_uuid(),
+    kodyRa_ID uuid,
+    bankaISPROFIN_id uuid,
+    kodRadkuBanky uuid,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cBankaISPROFIN
+create table if not exists dbo._bankaISPROFIN (
+    id uuid primary key default gen_random_uuid(),
+    cBanka_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodOdvetvoveTrideni
+create table if not exists dbo.cRozOdvetvi (
+    id uuid primary key default gen_random_uuid(),
+    kod varchar,
+    popis varchar,
+    typ varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    cRozOdvetvi_id uuid,
+    cUcetniRok_id uuid,
+    kodNad varchar,
+    popisNad varchar,
+    popisProTree varchar,
+    celyKod varchar,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodyBanky
+create table if not exists dbo._eKodyBanky (
+    id uuid primary key default gen_random_uuid(),
+    kodBanky varchar,
+    swift varchar,
+    nazev varchar,
+    zkratka varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    cStat_id uuid,
+    smvs boolean,
+    kodStatuZkraceny varchar,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cAdresa
+create table if not exists dbo._eAdresa (
+    id uuid primary key default gen_random_uuid(),
+    cStat_ID uuid,
+    cisloPopisne varchar,
+    cisloEvidencni varchar,
+    cisloOrientacni varchar,
+    ulice varchar,
+    obec varchar,
+    postaDorucovaci varchar,
+    psc varchar,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodyBankyEAdresa
+create table if not exists dbo._eKodyBankyEAdresa (
+    id uuid primary key default gen_random_uuid(),
+    eKodyBanky_id uuid,
+    eAdresa_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cBankovniUcet
+create table if not exists dbo._eBankovniUcet (
+    id uuid primary key default gen_random_uuid(),
+    ucet varchar,
+    hlavniUcet boolean,
+    poznamka varchar,
+    eKodyBanky_ID uuid,
+    cMena_ID uuid,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    kod varchar,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodyRadku
+create table if not exists dbo._eKodyRadku (
+    id uuid primary key default gen_random_uuid(),
+    kodRadku varchar,
+    popis varchar,
+    charakter varchar,
+    rezerva varchar,
+    sr varchar,
+    zobrazovat varchar,
+    typRadku varchar,
+    rezerva_id uuid,
+    rezerva2_id uuid,
+    eKodyRadku_ID uuid,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodyRadkuKodyDruhoveTrideni
+create table if not exists dbo._eKodyRadkuKodyDruhoveTrideni (
+    id uuid primary key default gen_random_uuid(),
+    eKodyRadku_id uuid,
+    eKodyDruhoveTrideni_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodyDruhoveTrideni
+create table if not exists dbo._eKodyDruhoveTrideni (
+    id uuid primary key default gen_random_uuid(),
+    kodPolozky varchar,
+    nazevPolozky varchar,
+    uroven varchar,
+    rok int,
+    eKodyDruhoveTrideni_id uuid,
+    eKodySystemovyRok_id uuid,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodyUcelovyZnak
+create table if not exists dbo._eKodyUcelovyZnak (
+    id uuid primary key default gen_random_uuid(),
+    kodUcelovyZnak varchar,
+    popisUcelovehoZnaku varchar,
+    kodyka_ID uuid,
+    eKodyFunkceStatu_ID uuid,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    kod_ka varchar,
+    kod varchar,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodyUcelovyZnakKodyPriorityProjektu
+create table if not exists dbo._eKodyUcelovyZnakKodyPriorityProjektu (
+    id uuid primary key default gen_random_uuid(),
+    eKodyUcelovyZnak_ID uuid,
+    eKodyPrioritaProjektu_ID uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodyUcelovyZnakKodyRadku
+create table if not exists dbo._eKodyUcelovyZnakKodyRadku (
+    id uuid primary key default gen_random_uuid(),
+    eKodyUcelovyZnak_ID uuid,
+    eKodyRadku_ID uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodyPravniForma
+create table if not exists dbo._eKodyPravniForma (
+    id uuid primary key default gen_random_uuid(),
+    kodPravniForma varchar,
+    popis varchar,
+    seskupeni varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    seskupeniLong varchar,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodyHarmonogram
+create table if not exists dbo._eKodyHarmonogram (
+    id uuid primary key default gen_random_uuid(),
+    kodRadku varchar,
+    popisRadku varchar,
+    typ varchar,
+    systemovy boolean,
+    opakovatelny boolean,
+    eKodyOrgZarazeni_ID uuid,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    kod_orgZarazeni varchar,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodyProgramHarmonogram
+create table if not exists dbo._eKodyProgramHarmonogram (
+    id uuid primary key default gen_random_uuid(),
+    kodRadku varchar,
+    urovenHierarchie int,
+    popisRadku varchar,
+    typ varchar,
+    typ2 varchar,
+    systemovy boolean,
+    opakovatelny boolean,
+    eKodyOrgZarazeni_id uuid,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodyPoskytovatel
+create table if not exists dbo._eKodyPoskytovatel (
+    id uuid primary key default gen_random_uuid(),
+    poskytovatel varchar,
+    ulice varchar,
+    cisloPopisne varchar,
+    cisloOrientacni varchar,
+    cisloEvidencni varchar,
+    obec varchar,
+    dorucovaciPosta varchar,
+    psc varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodyPoskytovatelOsoba
+create table if not exists dbo._eKodyPoskytovatelOsoba (
+    id uuid primary key default gen_random_uuid(),
+    utvar varchar,
+    schvalil varchar,
+    funkce varchar,
+    vypracoval varchar,
+    email varchar,
+    telefon varchar,
+    eKodyPoskytovatel_ID uuid,
+    platnost varchar,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodyFunkceStatuKodyHarmonogram
+create table if not exists dbo._eKodyFunkceStatuKodyHarmonogram (
+    id uuid primary key default gen_random_uuid(),
+    eKodyFunkceStatu_id uuid,
+    eKodyHarmonogram_id uuid,
+    povinny boolean,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodyFunkceStatuKodyOdvetvoveTrideni
+create table if not exists dbo._eKodyFunkceStatuKodyOdvetvoveTrideni (
+    id uuid primary key default gen_random_uuid(),
+    eKodyFunkceStatu_id uuid,
+    eKodyOdvetvoveTrideni_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodyFunkceStatuKodyPravniForma
+create table if not exists dbo._eKodyFunkceStatuKodyPravniForma (
+    id uuid primary key default gen_random_uuid(),
+    eKodyFunkceStatu_id uuid,
+    eKodyPravniForma_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodyFunkceStatuKodyPrioritaProjektu
+create table if not exists dbo._eKodyFunkceStatuKodyPrioritaProjektu (
+    id uuid primary key default gen_random_uuid(),
+    eKodyFunkceStatu_id uuid,
+    eKodyPrioritaProjektu_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodyFunkceStatuKodyRadku
+create table if not exists dbo._eKodyFunkceStatuKodyRadku (
+    id uuid primary key default gen_random_uuid(),
+    eKodyFunkceStatu_id uuid,
+    eKodyRadku_ID uuid,
+    povinny boolean,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodyFunkceStatuKodySKP
+create table if not exists dbo._eKodyFunkceStatuKodySkp (
+    id uuid primary key default gen_random_uuid(),
+    eKodyFunkceStatu_id uuid,
+    eKodySkp_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodyFunkceStatuPoznamka
+create table if not exists dbo._eKodyFunkceStatuPoznamka (
+    id uuid primary key default gen_random_uuid(),
+    poradoveCislo int,
+    poznamka varchar,
+    eKodyFunkceStatu_ID uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodyFunkceStatuSpravce
+create table if not exists dbo._eKodyFunkceStatuSpravce (
+    id uuid primary key default gen_random_uuid(),
+    eKodyFunkceStatu_id uuid,
+    cUzivatel_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cTitulVydajovyLimit
+create table if not exists dbo._eTitulVydajovyLimit (
+    id uuid primary key default gen_random_uuid(),
+    castka numeric,
+    eKodyFunkceStatu_id uuid,
+    eKodySystemovyRok_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cHodnoticiKriteriumTitul
+create table if not exists dbo._eHodnoticiKriteriumTitul (
+    id uuid primary key default gen_random_uuid(),
+    vaha int,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    eKodyHodnoticiKriterium_id uuid,
+    eKodyFunkceStatu_id uuid,
+    nazev varchar,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cFormularePrirazeni
+create table if not exists dbo._eFormularePrirazeni (
+    id uuid primary key default gen_random_uuid(),
+    kodFormulare varchar,
+    nazev varchar,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cFormularePrirazeniEKodyRadku
+create table if not exists dbo._eFormularePrirazeniEKodyRadku (
+    id uuid primary key default gen_random_uuid(),
+    eFormularePrirazeni_id uuid,
+    eKodyRadku_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodyStavRozOpatreni
+create table if not exists dbo._eKodyStavRozOpatreni (
+    id uuid primary key default gen_random_uuid(),
+    kod varchar,
+    nazev varchar,
+    platnostOd timestamp,
+    platnostDo timestamp,
+    poznamka varchar,
+    schvaleniKonec boolean,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cKodyTypRozOpatreniUzivatel
+create table if not exists dbo._eKodyTypRozOpatreniUzivatel (
+    id uuid primary key default gen_random_uuid(),
+    cRTRozpoctoveOpatreniTyp_id uuid,
+    cUzivatel_id uuid,
     deleted boolean default false,
     lastVersion int default 0
 );
@@ -394,3 +1169,77 @@ create or replace view dbo._eKodyOdvetvoveTrideniDD as
         o.platnostOd, o.platnostDo, dbo.platnostKodu(o.platnostOd, o.platnostDo) as platnost
     from dbo._eKodyOdvetvoveTrideni o
     where not o.deleted;
+
+-- ---------------------------------------------------------------------------------------------
+-- Years of the yearly code lists (the eKodySystemovyRok_id of _eKodyDruhoveTrideni,
+-- _eKodyOdvetvoveTrideni and _eTitulVydajovyLimit): one row per year, from 2009 (the year the sector
+-- picker shows) to the year after the current one
+-- ---------------------------------------------------------------------------------------------
+create table if not exists dbo._eKodySystemovyRok (
+    id uuid primary key default gen_random_uuid(),
+    rok int not null unique,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+insert into dbo._eKodySystemovyRok (rok)
+select r from generate_series(2009, extract(year from localtimestamp)::int + 1) r
+ where not exists (select 1 from dbo._eKodySystemovyRok s where s.rok = r);
+
+-- cKodyOdvetvoveTrideniSingl.Copy: the code list of year UcRokOld copied to year UcRokNew (rows of the
+-- target year are replaced; the copies point to the copies of their parents and get the target's rok)
+create or replace function dbo.dsp__eKodyDruhoveTrideni_copy(UcRokOld text default null, UcRokNew text default null,
+    sessionid uuid default null)
+    returns void
+    language plpgsql as $$
+declare
+    novyRok int;
+begin
+    select s.rok into novyRok from dbo._eKodySystemovyRok s where s.id::text = lower(UcRokNew);
+    delete from dbo._eKodyDruhoveTrideni where eKodySystemovyRok_id::text = lower(UcRokNew);
+    with zdroj as (
+        select d.*, gen_random_uuid() as noveId from dbo._eKodyDruhoveTrideni d
+         where d.eKodySystemovyRok_id::text = lower(UcRokOld) and not d.deleted
+    )
+    insert into dbo._eKodyDruhoveTrideni (id, kodPolozky, nazevPolozky, uroven, rok, eKodyDruhoveTrideni_id,
+        eKodySystemovyRok_id, platnostOd, platnostDo)
+    select z.noveId, z.kodPolozky, z.nazevPolozky, z.uroven, coalesce(novyRok, z.rok + 1),
+        (select n.noveId from zdroj n where n.id = z.eKodyDruhoveTrideni_id), UcRokNew::uuid, z.platnostOd, z.platnostDo
+      from zdroj z;
+end $$;
+
+create or replace function dbo.dsp__eKodyOdvetvoveTrideni_copy(UcRokOld text default null, UcRokNew text default null,
+    sessionid uuid default null)
+    returns void
+    language plpgsql as $$
+declare
+    novyRok int;
+begin
+    select s.rok into novyRok from dbo._eKodySystemovyRok s where s.id::text = lower(UcRokNew);
+    delete from dbo._eKodyOdvetvoveTrideni where eKodySystemovyRok_id::text = lower(UcRokNew);
+    with zdroj as (
+        select o.*, gen_random_uuid() as noveId from dbo._eKodyOdvetvoveTrideni o
+         where o.eKodySystemovyRok_id::text = lower(UcRokOld) and not o.deleted
+    )
+    insert into dbo._eKodyOdvetvoveTrideni (id, kodOdvetvi, nazevOdvetvi, uroven, rok, eKodyOdvetvoveTrideni_id,
+        eKodySystemovyRok_id, platnostOd, platnostDo)
+    select z.noveId, z.kodOdvetvi, z.nazevOdvetvi, z.uroven, coalesce(novyRok, z.rok + 1),
+        (select n.noveId from zdroj n where n.id = z.eKodyOdvetvoveTrideni_id), UcRokNew::uuid, z.platnostOd, z.platnostDo
+      from zdroj z;
+end $$;
+
+-- Spending limits of the titles; cTitulVydajovyLimitSingl.SaveLimit passes AktualniSysRok: only the limits
+-- of the working year (_eGetRok, 003 db/eds.sql)
+create or replace function dbo.dsp__eTitulVydajovyLimit_select(id text default null, uid text default null,
+    sessionid uuid default null, "where" text default null, AktualniSysRok boolean default null)
+    returns setof dbo._eTitulVydajovyLimit
+    language plpgsql stable as $$
+begin
+    return query execute
+        'select * from dbo._eTitulVydajovyLimit a
+          where ($1 is null or a.id::text = lower($1))
+            and (not $2 or a.eKodySystemovyRok_id = (select s.id from dbo._eKodySystemovyRok s
+                                                      where s.rok = (select g.rok from dbo._eGetRok g)))'
+        || coalesce(' and (' || nullif(dsp__eTitulVydajovyLimit_select."where", '') || ')', '')
+        using coalesce(nullif(dsp__eTitulVydajovyLimit_select.id, ''), nullif(dsp__eTitulVydajovyLimit_select.uid, '')),
+              coalesce(dsp__eTitulVydajovyLimit_select.AktualniSysRok, false);
+end $$;
