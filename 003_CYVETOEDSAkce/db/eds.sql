@@ -473,3 +473,271 @@ create table if not exists dbo._eLimitPrikazRadek (
     lastVersion int default 0
 );
 create index if not exists ix__eLimitPrikazRadek_eLimitPrikaz_id on dbo._eLimitPrikazRadek (eLimitPrikaz_id);
+
+-- =============================================================================================
+-- Control documentation of a project (cRidiciDokumentaceSingl: UlozRidiciDokumentaci saves the
+-- document with its parts, OpravDatumSchvaleni its approval date; a document valid for evaluation
+-- (platnyProVyhodnoceni) makes the others of the project invalid and carries its amounts into the
+-- project's budget) and the information letters (cInformacniDopis). Each part is linked to its document
+-- by eRidiciDokumentace_id.
+-- =============================================================================================
+-- cRidiciDokumentace
+create table if not exists dbo._eRidiciDokumentace (
+    id uuid primary key default gen_random_uuid(),
+    cisloJednaci varchar,
+    datumSchvaleni timestamp,
+    datumUlozeni timestamp,
+    podminky varchar,
+    poradi int,
+    poskytovatel varchar,
+    rok int,
+    rozhodnutiHodnoceni varchar,
+    schvalil varchar,
+    schvalilFunkce varchar,
+    typRD varchar,
+    typRDNazev varchar,
+    vypracovalUtvar varchar,
+    vypracoval varchar,
+    vypracovalEmail varchar,
+    vypracovalTelefon varchar,
+    platnyProVyhodnoceni boolean,
+    typFinancovani varchar,
+    tiskPodminky boolean,
+    cStredisko_id uuid,
+    eKodyPoskytovatel_id uuid,
+    eKodyTypuProjektu_id uuid,
+    eProjekt_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cRidiciDokumentaceIdentifikace
+create table if not exists dbo._eRidiciDokumentaceIdentifikace (
+    id uuid primary key default gen_random_uuid(),
+    identifikacniCisloEDS varchar,
+    identifikacniCisloSF varchar,
+    kapitola varchar,
+    vykonovaStruktura varchar,
+    nazevProjektu varchar,
+    formaFinancovani varchar,
+    stredisko varchar,
+    kodPriorityProjektu varchar,
+    prioritaSpravceI varchar,
+    prioritaSpravceII varchar,
+    ucastnikNazev varchar,
+    ucastnikObchodniJmeno varchar,
+    ucastnikJmeno varchar,
+    ucastnikPrijmeni varchar,
+    ucastnikTitulPred varchar,
+    ucastnikTitulZa varchar,
+    ucastnikStat varchar,
+    ucastnikUlice varchar,
+    ucastnikCisPopis varchar,
+    ucastnikCisEvid varchar,
+    ucastnikCisOri varchar,
+    ucastnikPSC varchar,
+    ucastnikObec varchar,
+    ucastnikDorucPosta varchar,
+    ucastnikOkresLAU varchar,
+    ucastnikOkresLAUNazev varchar,
+    ic varchar,
+    dic varchar,
+    rc varchar,
+    icZahranici varchar,
+    pravniForma varchar,
+    cisloUctu varchar,
+    kodBanky varchar,
+    iban varchar,
+    swift varchar,
+    kontakt varchar,
+    kontaktTel varchar,
+    kontaktFax varchar,
+    kontaktEmail varchar,
+    statutar varchar,
+    statutarTel varchar,
+    statutarFax varchar,
+    statutarEmail varchar,
+    statutarFunkce varchar,
+    realizaceCisEvid varchar,
+    realizaceCisOri varchar,
+    realizaceCisPopis varchar,
+    realizacePSC varchar,
+    realizaceObec varchar,
+    realizaceDorucPosta varchar,
+    realizaceUlice varchar,
+    realizaceStat varchar,
+    realizaceLinie varchar,
+    alokaceOkresLau varchar,
+    okresLauNazev varchar,
+    ksd varchar,
+    prilohy varchar,
+    bilanceZobrazeni varchar,
+    paragraf varchar,
+    zapsalDoSystemu varchar,
+    datumZapisu timestamp,
+    zapsanoNaZaklade varchar,
+    eRidiciDokumentace_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cRidiciDokumentaceCil
+create table if not exists dbo._eRidiciDokumentaceCil (
+    id uuid primary key default gen_random_uuid(),
+    cil varchar,
+    splnen varchar,
+    eRidiciDokumentace_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cRidiciDokumentaceIndikator
+create table if not exists dbo._eRidiciDokumentaceIndikator (
+    id uuid primary key default gen_random_uuid(),
+    kodRadku varchar,
+    indikatorNazev varchar,
+    indikatorTyp varchar,
+    mernaJednotka varchar,
+    zdroj varchar,
+    vychoziHodnota numeric,
+    cilovaHodnota numeric,
+    datumCiloveHodnoty timestamp,
+    eRidiciDokumentace_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cRidiciDokumentaceParametr
+create table if not exists dbo._eRidiciDokumentaceParametr (
+    id uuid primary key default gen_random_uuid(),
+    parametrNazev varchar,
+    mernaJednotka varchar,
+    mernaJednotkaSkutecne varchar,
+    hodnota numeric,
+    hodnotaSkutecne numeric,
+    zavaznost varchar,
+    minHodnota numeric,
+    maxHodnota numeric,
+    hodnotaVyhovuje varchar,
+    mernaJednotkaVyhovuje varchar,
+    poradoveCislo int,
+    eRidiciDokumentace_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cRidiciDokumentaceTerminy
+create table if not exists dbo._eRidiciDokumentaceTerminy (
+    id uuid primary key default gen_random_uuid(),
+    zahajeni timestamp,
+    zahajeniSkutecne timestamp,
+    zahajeniZavaznost varchar,
+    zahajeniVyhovuje varchar,
+    dokonceni timestamp,
+    dokonceniSkutecne timestamp,
+    dokonceniZavaznost varchar,
+    dokonceniVyhovuje varchar,
+    kodHarmonogram varchar,
+    popisHarmonogram varchar,
+    eRidiciDokumentace_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cRidiciDokumentaceBilance
+create table if not exists dbo._eRidiciDokumentaceBilance (
+    id uuid primary key default gen_random_uuid(),
+    kodRadku varchar,
+    nazevRadku varchar,
+    rok int,
+    castkaPredR_1 numeric,
+    castkaPredR_1Skutecne numeric,
+    castkaPredR_1Vyhovuje varchar,
+    castkaR_1 numeric,
+    castkaR_1Skutecne numeric,
+    castkaR_1Vyhovuje varchar,
+    castkaR numeric,
+    castkaSkutecnostR numeric,
+    castkaRSkutecne numeric,
+    castkaRVyhovuje varchar,
+    castkaR1 numeric,
+    castkaR1Skutecne numeric,
+    castkaR1Vyhovuje varchar,
+    castkaR2 numeric,
+    castkaR3 numeric,
+    castkaR4 numeric,
+    castkaR5 numeric,
+    castkaPoR3 numeric,
+    castkaPoR1 numeric,
+    castkaPoR1Skutecne numeric,
+    castkaPoR1Vyhovuje varchar,
+    castkaCelkem numeric,
+    castkaCelkemSkutecne numeric,
+    castkaCelkemVyhovuje varchar,
+    zavaznost varchar,
+    minHodnota numeric,
+    maxHodnota numeric,
+    rpd varchar,
+    ucelovyZnak varchar,
+    spolufinancovani varchar,
+    mena varchar,
+    kurz numeric,
+    zobrazeniVKc varchar,
+    eRidiciDokumentace_id uuid,
+    eKodyRadku_id uuid,
+    eBilance_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cRidiciDokumentaceSouhlasMF
+create table if not exists dbo._eRidiciDokumentaceSouhlasMF (
+    id uuid primary key default gen_random_uuid(),
+    cisloMF varchar,
+    pozadavek varchar,
+    datumSchvaleni timestamp,
+    poskytovatel varchar,
+    schvalil varchar,
+    schvalilFunkce varchar,
+    vypracoval varchar,
+    vypracovalTelefon varchar,
+    vypracovalUtvar varchar,
+    vypracovalEmail varchar,
+    eRidiciDokumentace_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cInformacniDopis
+create table if not exists dbo._eInformacniDopis (
+    id uuid primary key default gen_random_uuid(),
+    poskytovatel varchar,
+    datum timestamp,
+    cisloJednaci varchar,
+    rok int,
+    ucastnik varchar,
+    titul varchar,
+    projekt varchar,
+    identifikacniCislo varchar,
+    castka numeric,
+    datumPodkladu timestamp,
+    podpis varchar,
+    eRidiciDokumentace_id uuid,
+    eKodyFunkceStatu_id_Titul uuid,
+    eKodyFunkceStatu_id_Subtitul uuid,
+    eProjekt_id uuid,
+    eProjektUcastnik_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- The project's yearly budget amounts as cRidiciDokumentaceSingl compares them with the document: the
+-- row code, the item (kodPolozky of _eKodyDruhoveTrideni, the document's rpd) and co-financing make the key,
+-- rok picks the document's column; dokumentace is 0 where not filled in.
+create or replace view dbo._eBilanceRokyRidiciDokumentace as
+    select r.id, b.eProjekt_ID, r.eBilance_ID, b.eKodyRadku_ID, d.kodPolozky, b.spolufinancovani, r.rok,
+        coalesce(r.dokumentace, 0) as dokumentace
+    from dbo._eBilanceRoky r
+    join dbo._eBilance b on b.id = r.eBilance_ID
+    left join dbo._eKodyDruhoveTrideni d on d.id = b.eKodyDruhoveTrideni_ID
+    where not r.deleted and not b.deleted;
