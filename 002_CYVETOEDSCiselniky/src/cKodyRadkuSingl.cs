@@ -56,7 +56,6 @@ namespace CYVETO.EDS.Ciselniky
                 newList.Add(cKodyRadku);
 
                 //Priprava where parametru
-                string typRadku = cKodyRadku.TypRadku.ToString().ToUpper();
                 string where = "";
 
                 bool zmenaKod = false;
@@ -139,13 +138,9 @@ namespace CYVETO.EDS.Ciselniky
                     foreach (cKodyRadku cKod in newList)
                     {
                         cKod.ServerSave();
-                        // The returned id belongs to the last saved row whose type equals the
-                        // edited row's type in upper case.
-                        if (cKod.TypRadku.ToString().Equals(typRadku))
-                        {
-                            koderadkuId = cKod.ID;
-                        }
                     }
+                    // The edited code's id, not that of a child saved after it.
+                    koderadkuId = cKodyRadku.ID;
                     cKodyRadku.CommitTransaction();
                 }
                 catch (Exception)
