@@ -83,8 +83,8 @@ namespace CYVETO.CYVETOFramework
       DataRow row;
 
       // Saves only when the value differs from the loaded one; an unchanged value never reaches
-      // the database.
-      if (Hodnota.ToString().ToString() != StaraHodnota.ToString().ToString())
+      // the database. A new parameter has no loaded value (null).
+      if (Hodnota.ToString() != StaraHodnota.ToString())
       {
         ds = FillEmpty();
         row = ds.Tables[0].Rows[0];

@@ -55,6 +55,15 @@ namespace CYVETO.CYVETOFramework
 		{
 			NH_DBString_DBString_ServerDBName retVal = new NH_DBString_DBString_ServerDBName();
 
+			// The clone session (of copies of objects, e.g. the old state of a saved one) stands for
+			// the current session, as in ServerSession.
+			if (sessionid == cBaseDataCommunication.CloneGuid)
+			{
+				Session.potlacitChybuNaCurrent = true;
+				sessionid = Session.Current.ID;
+				Session.potlacitChybuNaCurrent = false;
+			}
+
 			SessionConnectPublicInfo sci = CYVETODataProviderServerOnly.GetSessionConnectInfo(
 				sessionid.ToGuid());
 
