@@ -7,6 +7,8 @@ using CYVETO.EDS.Akce;
 using CYVETO.EDS.Base;
 using CYVETO.EDS.Ciselniky;
 using Xunit;
+using cAdresa = CYVETO.EDS.Ciselniky.cAdresa;
+using cParametr = CYVETO.CYVETOFramework.cParametr;
 
 namespace CYVETO.Tests
 {
@@ -69,7 +71,8 @@ namespace CYVETO.Tests
 			DBDateTime puvodniOd = k.PlatnostOd, puvodniDo = k.PlatnostDo;
 			k.PlatnostOd = (DBDateTime)new DateTime(2022, 4, 3);
 			k.PlatnostDo = (DBDateTime)new DateTime(2025, 6, 30);
-			cKodyRadkuSingl_Proxy.UlozKodyRadku(k, k.KodRadku, puvodniOd, puvodniDo);
+			// the save returns the edited code, not the last of its children saved with it
+			Assert.Equal(rodic, cKodyRadkuSingl_Proxy.UlozKodyRadku(k, k.KodRadku, puvodniOd, puvodniDo));
 
 			foreach (string id in new string[] { rodic, dite, vnuk })
 			{
@@ -225,6 +228,329 @@ namespace CYVETO.Tests
 				cLimitPrikazSingl_Proxy.UlozLimitPrikaz(druhy, new cLimitPrikazRadek[] { radek2 }, new ArrayList()));
 			Assert.Equal("Zadaný kód čísla jednacího již existuje.", e.Message);
 			Assert.Equal(1, radky("_eLimitPrikaz", "cisloEDS = '" + cisloEDS + "'").Rows.Count);
+		}
+		#endregion
+
+		#region Ridici dokumentace (issue 14)
+		private cRidiciDokumentace novaDokumentace(string idProjektu, string typ, DateTime schvaleno)
+		{
+			cRidiciDokumentace rd = new cRidiciDokumentace(sId);
+			rd.EProjekt_id = (DBGuid)idProjektu;
+			rd.TypRD = (DBString)typ;
+			rd.CisloJednaci = (DBString)("RD/" + typ);
+			rd.DatumSchvaleni = (DBDateTime)schvaleno;
+			rd.PlatnyProVyhodnoceni = DBBool.True;
+			return rd;
+		}
+
+		private string ulozDokumentaci(cRidiciDokumentace rd, params cRidiciDokumentaceBilance[] bilance)
+		{
+			return cRidiciDokumentaceSingl_Proxy.UlozRidiciDokumentaci(null, rd, new cRidiciDokumentaceIdentifikace(sId),
+				new cRidiciDokumentaceCil[0], new cRidiciDokumentaceIndikator[0], new cRidiciDokumentaceParametr[0],
+				new cRidiciDokumentaceTerminy[0], bilance, null);
+		}
+
+		[Fact]
+		public void RidiciDokumentace_DvaTypyADatumSchvaleni()
+		{
+			int rok;
+			string idProjektu = ulozNovyProjekt(kod(13), out rok);
+			DataRow radekBilance = radky("_eBilance", "eProjekt_ID = '" + idProjektu + "'").Rows[0];
+
+			// a decision with the amounts of the project's budget row: they become its documented amounts
+			cRidiciDokumentaceBilance castky = new cRidiciDokumentaceBilance(sId);
+			castky.KodRadku = (DBString)"1000";
+			castky.EKodyRadku_id = (DBGuid)radekBilance["eKodyRadku_ID"].ToString();
+			castky.EBilance_id = (DBGuid)radekBilance["id"].ToString();
+			castky.Rpd = (DBString)"5169";
+			castky.Spolufinancovani = (DBString)"N";
+			castky.Zavaznost = (DBString)"A";
+			castky.CastkaR = (DBDecimal)1200m;
+			castky.CastkaR1 = (DBDecimal)2000m;
+			castky.CastkaR2 = castky.CastkaR3 = castky.CastkaR4 = castky.CastkaR5 = (DBDecimal)0m;
+			string prvni = ulozDokumentaci(novaDokumentace(idProjektu, "EA1", new DateTime(2024, 3, 1)), castky);
+			string roky = "eBilance_ID = '" + radekBilance["id"] + "' and rok = ";
+			Assert.Equal(1200m, Convert.ToDecimal(radky("_eBilanceRoky", roky + rok).Rows[0]["dokumentace"]));
+			Assert.Equal(2000m, Convert.ToDecimal(radky("_eBilanceRoky", roky + (rok + 1)).Rows[0]["dokumentace"]));
+
+			// a later document of type N2 replaces it for evaluation and clears the documented amounts
+			string druha = ulozDokumentaci(novaDokumentace(idProjektu, "N2", new DateTime(2024, 6, 1)));
+			Assert.False((bool)radky("_eRidiciDokumentace", "id = '" + prvni + "'").Rows[0]["platnyProVyhodnoceni"]);
+			Assert.True((bool)radky("_eRidiciDokumentace", "id = '" + druha + "'").Rows[0]["platnyProVyhodnoceni"]);
+			Assert.Equal(0m, Convert.ToDecimal(radky("_eBilanceRoky", roky + rok).Rows[0]["dokumentace"]));
+
+			cRidiciDokumentace rd = new cRidiciDokumentace(sId);
+			rd.ClientLoad(druha);
+			rd.DatumSchvaleni = (DBDateTime)new DateTime(2024, 6, 15);
+			cRidiciDokumentaceSingl_Proxy.OpravDatumSchvaleni(rd, null);
+			Assert.Equal(new DateTime(2024, 6, 15), Convert.ToDateTime(radky("_eRidiciDokumentace", "id = '" + druha + "'").Rows[0]["datumSchvaleni"]));
+		}
+		#endregion
+
+		#region Ciselniky (issue 14)
+		private DataTable radkyZ(string objekt, string where, Hashtable parametry)
+		{
+			return cBaseDataCommunication.VratTabulkuZSQL(objekt, sId, where, parametry);
+		}
+
+		private string systemovyRok(int rok)
+		{
+			return radky("_eKodySystemovyRok", "rok = " + rok).Rows[0]["id"].ToString();
+		}
+
+		[Fact]
+		public void KodFp_UlozenyNactenyZmenenyAVymazany()
+		{
+			string k = kod(4);
+			cKodFp fp = new cKodFp(sId);
+			fp.Kod_fp = (DBString)k;
+			fp.Popis = (DBString)"forma podpory";
+			fp.PlatnostOd = (DBDateTime)new DateTime(2024, 1, 1);
+			string id = fp.ClientSave();
+
+			fp = new cKodFp(sId);
+			fp.ClientLoad(id);
+			Assert.Equal(k, fp.Kod_fp.ToString());
+			Assert.Equal(new DateTime(2024, 1, 1), fp.PlatnostOd.ToDateTime());
+			fp.Popis = (DBString)"jiná forma";
+			fp.ClientSave();
+
+			// the change is in the history under the object's history name, with the old and new value
+			DataRow[] historie = CYVETODataCommunication.GetDataTableFromDataStore("cHistoryGeneral", sId, id, null, null).Select("property = 'Popis'");
+			Assert.Equal(1, historie.Length);
+			Assert.Equal("isp_KodyFp", historie[0]["object"].ToString());
+			Assert.Equal("forma podpory", historie[0]["staraHodnota"].ToString());
+			Assert.Equal("jiná forma", historie[0]["novaHodnota"].ToString());
+
+			fp = new cKodFp(sId);
+			fp.ClientLoad(id);
+			fp.ClientDelete();
+			Assert.True((bool)radky("_KodyFp", "id = '" + id + "'").Rows[0]["deleted"]);
+		}
+
+		[Fact]
+		public void DruhoveTrideni_ZkopirovanoDoDalsihoRoku()
+		{
+			string rokOld = systemovyRok(2010), rokNew = systemovyRok(2011);
+			// the target year is replaced by the copy
+			cKodyDruhoveTrideni stary = new cKodyDruhoveTrideni(sId);
+			stary.KodPolozky = (DBString)"9999";
+			stary.EKodySystemovyRok_id = (DBGuid)rokNew;
+			stary.ClientSave();
+			cKodyDruhoveTrideni trida = new cKodyDruhoveTrideni(sId);
+			trida.KodPolozky = (DBString)"5";
+			trida.NazevPolozky = (DBString)"Běžné výdaje";
+			trida.Rok = (DBInt)2010;
+			trida.EKodySystemovyRok_id = (DBGuid)rokOld;
+			string idTrida = trida.ClientSave();
+			cKodyDruhoveTrideni polozka = new cKodyDruhoveTrideni(sId);
+			polozka.KodPolozky = (DBString)"5169";
+			polozka.Rok = (DBInt)2010;
+			polozka.EKodyDruhoveTrideni_id = (DBGuid)idTrida;
+			polozka.EKodySystemovyRok_id = (DBGuid)rokOld;
+			polozka.ClientSave();
+
+			cKodyOdvetvoveTrideniSingl_Proxy.Copy(sId, "DT", rokOld, rokNew);
+
+			DataTable kopie = radky("_eKodyDruhoveTrideni", "eKodySystemovyRok_id = '" + rokNew + "'");
+			Assert.Equal(radky("_eKodyDruhoveTrideni", "eKodySystemovyRok_id = '" + rokOld + "' and not deleted").Rows.Count, kopie.Rows.Count);
+			DataRow kopiePolozky = kopie.Select("kodPolozky = '5169'")[0];
+			DataRow kopieTridy = kopie.Select("id = '" + kopiePolozky["eKodyDruhoveTrideni_id"] + "'")[0];
+			Assert.Equal("5", kopieTridy["kodPolozky"].ToString());
+			Assert.Equal(2011, Convert.ToInt32(kopiePolozky["rok"]));
+			Assert.Empty(kopie.Select("kodPolozky = '9999'"));
+
+			// a year without rows cannot be copied
+			Assert.Throws<OnlyMessageBoxException>(() => cKodyOdvetvoveTrideniSingl_Proxy.Copy(sId, "OT", systemovyRok(2009), rokNew));
+		}
+
+		[Fact]
+		public void Adresa_SKodemBankyABankovnimUctem()
+		{
+			cKodyBanky banka = new cKodyBanky(sId);
+			banka.KodBanky = (DBString)kod(4);
+			banka.Nazev = (DBString)"Banka";
+			string idBanky = banka.ClientSave();
+
+			cAdresa adresa = new cAdresa(sId);
+			adresa.Ulice = (DBString)"Dlouhá";
+			adresa.Obec = (DBString)"Praha";
+			adresa.Psc = (DBString)"11000";
+			cKodyBankyEAdresa vazba = new cKodyBankyEAdresa(sId);
+			vazba.EKodyBanky_id = (DBGuid)idBanky;
+			string idAdresy = cAdresaSingl_Proxy.UlozAdresu(adresa, vazba);
+			Assert.Equal(idAdresy, radky("_eKodyBankyEAdresa", "eKodyBanky_id = '" + idBanky + "'").Rows[0]["eAdresa_id"].ToString());
+
+			// the first main account of the bank, then another one becomes the main account
+			cBankovniUcet prvni = new cBankovniUcet(sId);
+			prvni.Ucet = (DBString)"123456789";
+			prvni.EKodyBanky_ID = (DBGuid)idBanky;
+			prvni.HlavniUcet = DBBool.True;
+			string idPrvni = cBankovniUcetSingl_Proxy.UlozBankovniUcet(prvni, DBBool.False);
+			cBankovniUcet druhy = new cBankovniUcet(sId);
+			druhy.Ucet = (DBString)"987654321";
+			druhy.EKodyBanky_ID = (DBGuid)idBanky;
+			druhy.HlavniUcet = DBBool.True;
+			string idDruhy = cBankovniUcetSingl_Proxy.UlozBankovniUcet(druhy, DBBool.False);
+			Assert.False((bool)radky("_eBankovniUcet", "id = '" + idPrvni + "'").Rows[0]["hlavniUcet"]);
+			Assert.True((bool)radky("_eBankovniUcet", "id = '" + idDruhy + "'").Rows[0]["hlavniUcet"]);
+
+			// the main account stays
+			cBankovniUcet hlavni = new cBankovniUcet(sId);
+			hlavni.ClientLoad(idDruhy);
+			Assert.Throws<Exception>(() => hlavni.ClientHardDelete(idDruhy));
+
+			cAdresaSingl_Proxy.SmazAdresu(idAdresy, radky("_eKodyBankyEAdresa", "eAdresa_id = '" + idAdresy + "'").Rows[0]["id"].ToString(), sId);
+			Assert.Equal(0, radky("_eAdresa", "id = '" + idAdresy + "'").Rows.Count);
+		}
+
+		[Fact]
+		public void KapitolyUzivatele_PrirazeneAOdebrane()
+		{
+			cKodKa ka = new cKodKa(sId);
+			ka.Kod_ka = (DBString)kod(3);
+			ka.Popis = (DBString)"Kapitola";
+			string idKa = ka.ClientSave();
+			DBGuid uzivatel = Session.Current.CUzivatel_id;
+
+			Hashtable kapitoly = new Hashtable();
+			kapitoly.Add(idKa, "kapitola");
+			ExceptionCollection chyby = cKapitolyUzivatelSingl_Proxy.PriradKapitolyUzivateli(kapitoly, uzivatel, sId, new ExceptionCollection());
+			Assert.Equal(0, chyby.Count);
+			// the user's chapter picker offers it
+			Hashtable parametry = new Hashtable();
+			parametry.Add("cUzivatel_id", uzivatel.ToString());
+			Assert.Equal(1, radkyZ("_eKodyKaDD", "kod_ka = '" + ka.Kod_ka.ToString() + "'", parametry).Rows.Count);
+
+			string idPrirazeni = radky("isp_kapitolyUzivatel", "kodyka_id = '" + idKa + "'").Rows[0]["id"].ToString();
+			Hashtable odebrat = new Hashtable();
+			odebrat.Add(idPrirazeni, "kapitola");
+			cKapitolyUzivatelSingl_Proxy.OdeberKapitolyUzivateli(odebrat, sId, null);
+			Assert.Equal(0, radkyZ("_eKodyKaDD", "kod_ka = '" + ka.Kod_ka.ToString() + "'", parametry).Rows.Count);
+		}
+
+		private string novyTitul(string kodTitulu)
+		{
+			cKodyFunkceStatu titul = new cKodyFunkceStatu(sId);
+			titul.Kod = (DBString)kodTitulu;
+			titul.Popis = (DBString)"Titul";
+			titul.Typ = (DBString)"E";
+			return titul.ClientSave();
+		}
+
+		[Fact]
+		public void VydajovyLimit_JedenNaTitulARok()
+		{
+			string idTitulu = novyTitul(kod(6));
+			string rok = systemovyRok(cIsprofinMain.VratRok(sId));
+			cTitulVydajovyLimit limit = new cTitulVydajovyLimit(sId);
+			limit.EKodyFunkceStatu_id = (DBGuid)idTitulu;
+			limit.EKodySystemovyRok_id = (DBGuid)rok;
+			limit.Castka = (DBDecimal)1000000m;
+			cTitulVydajovyLimitSingl_Proxy.SaveLimit(sId, limit);
+
+			// a second new limit of the title for the same year is refused
+			cTitulVydajovyLimit dalsi = new cTitulVydajovyLimit(sId);
+			dalsi.EKodyFunkceStatu_id = (DBGuid)idTitulu;
+			dalsi.EKodySystemovyRok_id = (DBGuid)rok;
+			dalsi.Castka = (DBDecimal)5m;
+			Assert.Throws<OnlyMessageBoxException>(() => cTitulVydajovyLimitSingl_Proxy.SaveLimit(sId, dalsi));
+
+			// the limit itself can be changed
+			DataTable limity = radky("_eTitulVydajovyLimit", "eKodyFunkceStatu_id = '" + idTitulu + "'");
+			Assert.Equal(1, limity.Rows.Count);
+			cTitulVydajovyLimit zmena = new cTitulVydajovyLimit(sId);
+			zmena.ClientLoad(limity.Rows[0]["id"].ToString());
+			zmena.Castka = (DBDecimal)1500000m;
+			cTitulVydajovyLimitSingl_Proxy.SaveLimit(sId, zmena);
+			Assert.Equal(1500000m, Convert.ToDecimal(radky("_eTitulVydajovyLimit", "eKodyFunkceStatu_id = '" + idTitulu + "'").Rows[0]["castka"]));
+		}
+
+		[Fact]
+		public void ZamekProgramu_NastavenyJinymUzivatelemJeVidet()
+		{
+			string kodTitulu = kod(6);
+			string idTitulu = novyTitul(kodTitulu);
+			Assert.Equal("", cZamekProgram.JeZamceno(idTitulu, sId));
+			Assert.Equal("Zamek", cZamekProgram.JeZamceno(Guid.NewGuid().ToString(), sId));
+
+			// another user locks the programme
+			Hashtable zamek = new Hashtable();
+			zamek.Add("zamklUzivatel_ID", Guid.NewGuid().ToString());
+			cBaseDataCommunication.SpustSQLProceduru(idTitulu, "dsp__eKodyFunkceStatu_update", sId, null, zamek);
+
+			Assert.StartsWith(" Titul zamknut uživatelem", cZamekProgram.JeZamceno(idTitulu, sId));
+			Assert.StartsWith(" Titul zamknuta uživatelem", cZamekProgram.JeZamcenoNavrhem(idTitulu, sId));
+		}
+
+		[Fact]
+		public void RokKapitolyAVychoziMenaAStat()
+		{
+			cKodKa ka = new cKodKa(sId);
+			ka.Kod_ka = (DBString)kod(3);
+			string idKa = ka.ClientSave();
+			int rok = cIsprofinMain_Proxy.vratRok(sId);
+			Assert.Equal(rok, cIsprofinMain.VratRok(sId, (DBGuid)idKa));
+
+			// a chapter with its own EDS year
+			Hashtable rokKapitoly = new Hashtable();
+			rokKapitoly.Add("isp_KodyKa_id", idKa);
+			rokKapitoly.Add("rok", rok - 1);
+			cBaseDataCommunication.SpustSQLProceduru("dsp_cEDSKapitolaRok_insert", sId, null, rokKapitoly);
+			Assert.Equal(rok - 1, cIsprofinMain.VratRok(sId, (DBGuid)idKa));
+
+			Assert.Equal(new Guid("0023606f-e733-414a-82da-4cb7156e818b"), cIsprofinMain_Proxy.vratDefaultMena(sId));
+			Guid stat = cIsprofinMain_Proxy.vratDefaultStat(sId);
+			Assert.Equal("CZ", radky("cCiselnikStat", "id = '" + stat + "'").Rows[0]["kodStatuZkraceny"].ToString());
+		}
+
+		[Fact]
+		public void NovyParametr_UlozenANacten()
+		{
+			string klic = "Test" + kod(8);
+			cParametr par = new cParametr(sId);
+			par.Organizace = (DBString)"OO";
+			par.Modul = (DBString)"ISP";
+			par.Key = (DBString)klic;
+			par.Hodnota = (DBString)"hodnota 1";
+			par.ClientSave();
+			Assert.Equal("hodnota 1", cParametr.DejHodnotu("OO", "ISP", klic, sId));
+
+			par = new cParametr(sId);
+			par.Organizace = (DBString)"OO";
+			par.Modul = (DBString)"ISP";
+			par.ClientLoad(klic);
+			par.Hodnota = (DBString)"hodnota 2";
+			par.ClientSave();
+			Assert.Equal("hodnota 2", cParametr.DejHodnotu("OO", "ISP", klic, sId));
+		}
+
+		[Fact]
+		public void Ciselniky_OdmitnouDuplicituASmazaniSystemovehoRadku()
+		{
+			cKodStavAkce a = new cKodStavAkce(sId);
+			a.Kod_stavAkce = (DBString)kod(4);
+			string idA = a.ClientSave();
+			cKodStavAkce b = new cKodStavAkce(sId);
+			b.Kod_stavAkce = (DBString)kod(4);
+			string idB = b.ClientSave();
+			cKodStavAkcePod prechod = new cKodStavAkcePod(sId);
+			prechod.KodyStavAkce_pred_ID = (DBString)idA;
+			prechod.KodyStavAkce_post_ID = (DBString)idB;
+			prechod.ClientSave();
+
+			cKodStavAkcePod znovu = new cKodStavAkcePod(sId);
+			znovu.KodyStavAkce_pred_ID = (DBString)idA;
+			znovu.KodyStavAkce_post_ID = (DBString)idB;
+			Assert.Equal("Kombinace kódů musí být unikátní.", Assert.Throws<OnlyMessageBoxException>(() => znovu.ClientSave()).Message);
+			Assert.Equal(1, radky("_kodyStavAkceVazba", "kodyStavAkce_post_ID = '" + idB + "'").Rows.Count);
+
+			cKodyHarmonogram systemovy = new cKodyHarmonogram(sId);
+			systemovy.KodRadku = (DBString)kod(4);
+			systemovy.Systemovy = DBBool.True;
+			string idSys = systemovy.ClientSave();
+			Assert.Equal("Systémový řádek nelze smazat.", Assert.Throws<Exception>(() => systemovy.ClientHardDelete(idSys)).Message);
+			Assert.Equal(1, radky("_eKodyHarmonogram", "id = '" + idSys + "'").Rows.Count);
 		}
 		#endregion
 	}
