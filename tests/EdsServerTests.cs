@@ -256,6 +256,8 @@ namespace CYVETO.Tests
 			int rok;
 			string idProjektu = ulozNovyProjekt(kod(13), out rok);
 			DataRow radekBilance = radky("_eBilance", "eProjekt_ID = '" + idProjektu + "'").Rows[0];
+			Assert.True(cIsprofinMain_Proxy.ExistujeBilance(sId, idProjektu));
+			Assert.False(cIsprofinMain_Proxy.ExistujeRozpocet(sId, idProjektu));
 
 			// a decision with the amounts of the project's budget row: they become its documented amounts
 			cRidiciDokumentaceBilance castky = new cRidiciDokumentaceBilance(sId);
@@ -498,6 +500,10 @@ namespace CYVETO.Tests
 			rokKapitoly.Add("rok", rok - 1);
 			cBaseDataCommunication.SpustSQLProceduru("dsp_cEDSKapitolaRok_insert", sId, null, rokKapitoly);
 			Assert.Equal(rok - 1, cIsprofinMain.VratRok(sId, (DBGuid)idKa));
+
+			// the EDS client's settings: no budget proposals, approved projects locked to the first user
+			Assert.False(caMain.NavrhyPovoleny);
+			Assert.Equal(Session.Current.CUzivatel_id.ToString(), caMain.ZamknoutSchvalenaAkceUctem_ID);
 
 			Assert.Equal(new Guid("0023606f-e733-414a-82da-4cb7156e818b"), cIsprofinMain_Proxy.vratDefaultMena(sId));
 			Guid stat = cIsprofinMain_Proxy.vratDefaultStat(sId);
