@@ -716,6 +716,7 @@ create table if not exists dbo._eKodyRadku (
     deleted boolean default false,
     lastVersion int default 0
 );
+create index if not exists ix__eKodyRadku_eKodyRadku_ID on dbo._eKodyRadku (eKodyRadku_ID);
 
 -- cKodyRadkuKodyDruhoveTrideni
 create table if not exists dbo._eKodyRadkuKodyDruhoveTrideni (
