@@ -5,6 +5,7 @@
 -- with the columns the pickers and the project panel (005 ProjektPanel) read. A picker keeps only valid
 -- rows (AvCiselnik.VratRowFilter: platnost = 'P'); the tree pickers read the parent column, proStrom or
 -- doStromu (text), ikona (index into their icon list) and vybratelny (only leaves can be picked).
+-- Last the years of the yearly code lists, their copy to another year and the spending limits' select.
 -- Names are left unquoted, so PostgreSQL keeps them in lower case and the code's SQL finds them.
 -- Run after the base schema (008 db/schema.sql). Safe to run again.
 
