@@ -1,17 +1,30 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.Globalization;
 using System.IO;
+using System.Security.Cryptography.Pkcs;
+using System.Text;
 using System.Threading;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Excel;
+using CertificationAuthority = CYVETO.CYVETOFramework.Security.CertificationAuthority;
 using CYVETO.Sys;
+using CYVETO.WinControls.Crypto.UI;
+using Org.BouncyCastle.Asn1.X509;
+using Org.BouncyCastle.Crypto;
+using Org.BouncyCastle.X509;
+using Org.BouncyCastle.X509.Extension;
 using Xunit;
+using X509Certificate2 = System.Security.Cryptography.X509Certificates.X509Certificate2;
 
 namespace CYVETO.Tests
 {
 	/// <summary>
 	/// Issue 3: the framework's own rules - Excel save and load, zip with password, the null rules
 	/// of the DB types the data layer rests on, rounding (MathEx).
+	/// Issue 16: the framework's calls - Excel read of a part or one cell, certificates issued by its
+	/// certification authority, time stamps, the smart card, DBF files, bank account and IČO checks.
 	/// </summary>
 	public class FrameworkTests
 	{
@@ -134,6 +147,68 @@ namespace CYVETO.Tests
 			finally
 			{
 				Thread.CurrentThread.CurrentCulture = puvodni;
+			}
+		}
+
+		[Fact]
+		public void CertifikacniAutorita_KlientskeCertifikaty()
+		{
+			string adresar = novyAdresar();
+			CertificationAuthority.GenerateCertificateAuthorityCertificate(adresar, "ca", new X509Name("CN=Testovaci CA"), DateTime.Now.AddDays(-1), DateTime.Now.AddYears(1), "ca-heslo", "http://127.0.0.1/crl");
+			X509CertificateParser parser = new X509CertificateParser();
+			X509Certificate ca = parser.ReadCertificate(File.ReadAllBytes(Path.Combine(adresar, "ca.cer")));
+			Assert.True(new X509Certificate2(Path.Combine(adresar, "ca.pfx"), "ca-heslo").HasPrivateKey);
+			List<AsymmetricKeyParameter> klice = new List<AsymmetricKeyParameter> { ca.GetPublicKey() };
+
+			foreach (string jmeno in new[] { "Jan Novak", "Eva Svobodova" })
+			{
+				CertificationAuthority.IssueClientCertificate(adresar, jmeno, "heslo", Path.Combine(adresar, "ca.pfx"), "ca-heslo", DateTime.Now.AddDays(-1), DateTime.Now.AddYears(1), new X509Name("CN=" + jmeno));
+				X509Certificate2 pfx = new X509Certificate2(Path.Combine(adresar, jmeno + ".pfx"), "heslo");
+				Assert.True(pfx.HasPrivateKey);
+				X509Certificate klient = parser.ReadCertificate(pfx.RawData);
+				klient.Verify(ca.GetPublicKey());
+				// the chain is found through the CA's key identifier
+				Assert.Equal(new SubjectKeyIdentifierStructure(ca.GetPublicKey()).GetKeyIdentifier(),
+					AuthorityKeyIdentifier.GetInstance(X509ExtensionUtilities.FromExtensionValue(klient.GetExtensionValue(X509Extensions.AuthorityKeyIdentifier))).GetKeyIdentifier());
+				// a key of its own
+				Assert.DoesNotContain(klient.GetPublicKey(), klice);
+				klice.Add(klient.GetPublicKey());
+			}
+
+			// the CA's password mistyped: nothing is issued
+			Assert.ThrowsAny<Exception>(() => CertificationAuthority.IssueClientCertificate(adresar, "Petr", "heslo", Path.Combine(adresar, "ca.pfx"), "spatne", DateTime.Now, DateTime.Now.AddYears(1), new X509Name("CN=Petr")));
+			Assert.False(File.Exists(Path.Combine(adresar, "Petr.pfx")));
+		}
+
+		[Fact]
+		public void CasoveRazitko_OdmitnutiPonechaPodpis()
+		{
+			string adresar = novyAdresar();
+			CertificationAuthority.GenerateCertificateAuthorityCertificate(adresar, "ca", new X509Name("CN=Testovaci CA"), DateTime.Now.AddDays(-1), DateTime.Now.AddYears(1), "ca-heslo", "http://127.0.0.1/crl");
+			CertificationAuthority.IssueClientCertificate(adresar, "podpis", "heslo", Path.Combine(adresar, "ca.pfx"), "ca-heslo", DateTime.Now.AddDays(-1), DateTime.Now.AddYears(1), new X509Name("CN=Podpis"));
+			X509Certificate2 certifikat = new X509Certificate2(Path.Combine(adresar, "podpis.pfx"), "heslo");
+			CryptoComponentRev2 podpis = new CryptoComponentRev2();
+			byte[] podepsana = null, orazitkovana;
+			SignedCms cms = new SignedCms();
+
+			using (CasovaAutorita tsa = new CasovaAutorita())
+			{
+				foreach (string obsah in new[] { "Smlouva 1/2024", "Dodatek 2/2024" })
+				{
+					Assert.True(podpis.SignData(Encoding.UTF8.GetBytes(obsah), certifikat, out podepsana, true));
+					Assert.True(podpis.TimeStampData(podepsana, out orazitkovana, TimeStampMethod.HTTP, "1.2.3.4", tsa.Adresa, "", "", null));
+					cms.Decode(orazitkovana);
+					cms.CheckSignature(true);
+					Assert.Equal("1.2.840.113549.1.9.16.2.14", cms.SignerInfos[0].UnsignedAttributes[0].Oid.Value);
+				}
+
+				// the authority refuses: the call says so and the signature stays, without a stamp
+				tsa.Odmitat = true;
+				Assert.False(podpis.TimeStampData(podepsana, out orazitkovana, TimeStampMethod.HTTP, "1.2.3.4", tsa.Adresa, "", "", null));
+				cms.Decode(orazitkovana);
+				cms.CheckSignature(true);
+				Assert.Single(cms.SignerInfos);
+				Assert.Empty(cms.SignerInfos[0].UnsignedAttributes);
 			}
 		}
 

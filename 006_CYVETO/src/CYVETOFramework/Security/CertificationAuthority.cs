@@ -62,7 +62,7 @@ namespace CYVETO.CYVETOFramework.Security
 
 			// The private key must be attached before the Pfx export, otherwise the .pfx would
 			// carry no key.
-			rootCertificate.PrivateKey = generator.RSA;
+			rootCertificate = rootCertificate.CopyWithPrivateKey((System.Security.Cryptography.RSA)generator.RSA);
 			byte[] exportedPkcs12 = rootCertificate.Export(X509ContentType.Pfx, PasswordToCertificates);
             
 			// Existing files are deleted first because FileMode.CreateNew throws when the file
@@ -105,7 +105,7 @@ namespace CYVETO.CYVETOFramework.Security
 			KeyGenerator generator = new KeyGenerator();
 			// Generate Client Certificate
 			X509Certificate2 ClientCertficate = privateIssueClientCertificate(generator.PublicKey, generator.PrivateKey, pathToCAPfx, PasswordToCAPfx, ValidFrom, ValidTo, fileNames, SubjectName);
-			ClientCertficate.PrivateKey = generator.RSA;
+			ClientCertficate = ClientCertficate.CopyWithPrivateKey((System.Security.Cryptography.RSA)generator.RSA);
 			byte[] exportedPfx = ClientCertficate.Export(X509ContentType.Pfx, PasswordToCertificates);
             
 			if(File.Exists(Path.Combine(generatedCertPath, fileNames + ".pfx")))
@@ -248,9 +248,9 @@ namespace CYVETO.CYVETOFramework.Security
 		private static void privateModifyAuthorityForClientIdentifier(ref X509V3CertificateGenerator Generator, AsymmetricKeyParameter PublicKey, X509Certificate certificate)
 		{
 			Generator.AddExtension(X509Extensions.KeyUsage, true, new KeyUsage(KeyUsage.DataEncipherment | KeyUsage.DigitalSignature));
-			// The authority key identifier is built as a subject key identifier of the CA public
-			// key.
-			Generator.AddExtension(X509Extensions.AuthorityKeyIdentifier, false, new SubjectKeyIdentifierStructure(certificate.GetPublicKey()));
+			// The authority key identifier names the CA's key (its subject key identifier), its
+			// issuer and serial number.
+			Generator.AddExtension(X509Extensions.AuthorityKeyIdentifier, false, new AuthorityKeyIdentifierStructure(certificate));
 			Generator.AddExtension(X509Extensions.SubjectKeyIdentifier, false, new SubjectKeyIdentifierStructure(PublicKey));
 		}
 

@@ -44,16 +44,14 @@ namespace CYVETO.CYVETOFramework.Security
 		}
 
 		/// <summary>
-		/// Every instance opens the same named CSP container, so a new KeyGenerator may reuse the
-		/// key already stored there rather than a new one.
+		/// Every call makes a new key pair (no named CSP container, which would give the key
+		/// already stored there).
 		/// </summary>
 		public virtual void GenerateNew()
 		{
 
-			CspParameters cspParams = new CspParameters();
-			cspParams.KeyContainerName = "CYVETOKeyContainer";
 			// 1024-bit RSA key.
-			mCrypto = new RSACryptoServiceProvider(1024, cspParams);
+			mCrypto = new RSACryptoServiceProvider(1024);
 
 		}
 

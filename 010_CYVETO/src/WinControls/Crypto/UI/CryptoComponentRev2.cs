@@ -125,14 +125,17 @@ namespace CYVETO.WinControls.Crypto.UI
                     htTSO.Add("1.2.840.113549.1.9.16.2.14", attribute);
 
                     AttributeTable AT = new AttributeTable(new Asn1EncodableVector(attribute));
-                    // A signer whose token request failed is not added to SIC, so it is absent
-                    // from the rebuilt store.
                     SIC.Add(SignerInformation.ReplaceUnsignedAttributes(SI, AT));
+                }
+                else
+                {
+                    // No token (the request failed or the authority refused it): the signer is
+                    // kept without a stamp.
+                    res = false;
+                    SIC.Add(SI);
                 }
             }
 
-            // SISS holds only the signers collected in SIC, and every signer left out is dropped
-            // from CMSNew.
             SignerInformationStore SISS = new SignerInformationStore((SignerInformation[])SIC.ToArray(typeof(SignerInformation)));
             CmsSignedData CMSNew = CmsSignedData.ReplaceSigners(CMS, SISS);
 
