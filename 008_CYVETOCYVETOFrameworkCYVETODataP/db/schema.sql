@@ -255,6 +255,42 @@ create table if not exists dbo.cParametry (
     lastVersion integer not null default 0
 );
 
+-- Mail settings (006 Security/EmailSender, SmallPop3Client: cParametry *Vypravna; 006 Mail/MailClient,
+-- cWebMail, frmMail, frmShowError: cParametr OO GC), pointing at this machine. The logins, the
+-- certificate of the signed mail and the time-stamp policy are left empty for the administrator
+-- (an empty SMTP user sends without a login).
+insert into dbo.cParametry (klic, hodnota, systemovy)
+select v.klic, v.hodnota, true
+  from (values ('SMTPServerVypravna', '127.0.0.1'),
+               ('SMTPUzivatelVypravna', null),
+               ('SMTPHesloVypravna', null),
+               ('POP3ServerVypravna', '127.0.0.1'),
+               ('POP3PortVypravna', '110'),
+               ('POP3UzivatelVypravna', null),
+               ('POP3HesloVypravna', null),
+               ('dirElektronickaZnackaVypravna', null),
+               ('adresaProCasoveRazitkoVypravna', 'http://127.0.0.1/'),
+               ('loginProCasoveRazitkoVypravna', null),
+               ('hesloProCasoveRazitkoVypravna', null),
+               ('politikaProCasoveRazitkoVypravna', null)) v(klic, hodnota)
+ where not exists (select 1 from dbo.cParametry p where p.klic = v.klic);
+
+create table if not exists dbo.cParametr (
+    id varchar(200) primary key,
+    organizace varchar(10),
+    modul varchar(10),
+    key varchar(150),
+    hodnota varchar(1000),
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);
+
+insert into dbo.cParametr (id, organizace, modul, key, hodnota)
+select 'OOGC' || v.key, 'OO', 'GC', v.key, v.hodnota
+  from (values ('SMTPmailServer', '127.0.0.1'),
+               ('DefaultMailReceiver', 'root@localhost')) v(key, hodnota)
+ where not exists (select 1 from dbo.cParametr p where p.id = 'OOGC' || v.key);
+
 create table if not exists dbo.cDeletedRecords (
     id uuid primary key default gen_random_uuid(),
     datum timestamp,

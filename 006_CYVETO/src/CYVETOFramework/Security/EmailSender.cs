@@ -93,11 +93,15 @@ namespace CYVETO.CYVETOFramework.Security
             }
             SmtpClient smtpClient = new SmtpClient(smtpServer);
 
-            // Default credentials are used only when neither user nor password is set. The loaded
-            // user and password are never assigned to the client.
+            // Default credentials are used only when neither user nor password is set; an empty
+            // user sends without a login.
             if (smtpUser == null && smtpPassword == null)
             {
                 smtpClient.UseDefaultCredentials = true;
+            }
+            else if (smtpUser != "")
+            {
+                smtpClient.Credentials = new System.Net.NetworkCredential(smtpUser, smtpPassword);
             }
 
 
@@ -148,7 +152,7 @@ namespace CYVETO.CYVETOFramework.Security
             byte[] returnV = null;
             SmtpClient sc = new SmtpClient();
 
-            string temppath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.InternetCache);
+            string temppath = Path.GetTempPath();
             string tempDir = Path.Combine(temppath, "FD744287-EEB4-47f6-A96D-178B71D71FCE");
 
             if (!Directory.Exists(tempDir))
@@ -255,11 +259,25 @@ namespace CYVETO.CYVETOFramework.Security
         /// </summary>
         public EmailObject SendSigned(string body, List<string> to, List<string> attachments, string from, string subj)
         {
+            return sendSigned(body, to, attachments, from, subj, false);
+        }
+
+        /// <summary>
+        /// As SendSigned, with the signature time-stamped by the authority named in the session
+        /// parameters.
+        /// </summary>
+        public void SendSignedAndStamped(string body, List<string> to, List<string> attachments, string from, string subj)
+        {
+            sendSigned(body, to, attachments, from, subj, true);
+        }
+
+        private EmailObject sendSigned(string body, List<string> to, List<string> attachments, string from, string subj, bool razitko)
+        {
             smtpCert = cParametry.DejHodnotu("dirElektronickaZnackaVypravna", _sessionID);
             EmailObject retv;
             retv = new EmailObject();
 
-            string temppath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.InternetCache);
+            string temppath = Path.GetTempPath();
             string tempDir = Path.Combine(temppath, "FD744287-EEB4-47f6-A96D-178B71D71FCE");
 
             m = buildBasicMessage(body, to, attachments, from, subj);
@@ -292,11 +310,24 @@ namespace CYVETO.CYVETOFramework.Security
 
             byte[] encodedBytes = scms.Encode();
 
+            if (razitko)
+            {
+                byte[] orazitkovano;
+                if (!new CYVETO.WinControls.Crypto.UI.CryptoComponentRev2().TimeStampData(encodedBytes, out orazitkovano, CYVETO.WinControls.Crypto.UI.TimeStampMethod.HTTP,
+                    cParametry.DejHodnotu("politikaProCasoveRazitkoVypravna", _sessionID), cParametry.DejHodnotu("adresaProCasoveRazitkoVypravna", _sessionID),
+                    cParametry.DejHodnotu("loginProCasoveRazitkoVypravna", _sessionID), cParametry.DejHodnotu(true, "hesloProCasoveRazitkoVypravna", _sessionID), null))
+                {
+                    throw new Exception("Časové razítko se nepodařilo získat.");
+                }
+                encodedBytes = orazitkovano;
+            }
+
             MemoryStream ms = new MemoryStream(encodedBytes);
 
             Guid id = System.Guid.NewGuid();
             string idx = id.ToString();
-            AlternateView av = new AlternateView(ms, "application/pkcs7-mime; smime-type=signed-data;name=smime.p7m");
+            // A media type with parameters is a whole ContentType (as a media type string it throws).
+            AlternateView av = new AlternateView(ms, new System.Net.Mime.ContentType("application/pkcs7-mime; smime-type=signed-data;name=smime.p7m"));
             msgx.AlternateViews.Add(av);
             msgx.DeliveryNotificationOptions = DeliveryNotificationOptions.OnSuccess
                 | DeliveryNotificationOptions.OnFailure
@@ -311,6 +342,8 @@ namespace CYVETO.CYVETOFramework.Security
 
             byte[] xx = getMeBytes(msgx);
 
+            // getMeBytes has read the signed data to its end; the message sent reads it again.
+            ms.Position = 0;
             SendX(msgx, null);
             retv.Message = encodedBytes;
             // The returned bytes are the whole outgoing message, not just the signature.
@@ -331,13 +364,6 @@ namespace CYVETO.CYVETOFramework.Security
             MailMessage a = buildBasicMessage(body, to, attachments, from, subj, false);
 
             SendX(a, null);
-
-        }
-
-        public void SendSignedAndStamped(string body, List<string> to, List<string> attachments, string from, string subj)
-        {
-
-            MailMessage message = buildBasicMessage(body, to, attachments, from, subj);
 
         }
 

@@ -82,7 +82,8 @@ namespace CYVETO.CYVETOFramework.Security
 
             if (input.Length > 3)
             {
-                message = input.Substring(3).Trim();
+                // "+OK" is three characters, "-ERR" four.
+                message = input.Substring(result ? 3 : 4).Trim();
             }
             else
             {
@@ -438,7 +439,12 @@ namespace CYVETO.CYVETOFramework.Security
 
                 pStreamReader = new StreamReader(pClient.GetStream());
 
+                success = wasResultSuccess(pStreamReader.ReadLine(), ref message);
 
+                if (!success)
+                {
+                    throw new Exception("POP3 Server vrátil chybu : " + message);
+                }
 
                 pSData = convertCommand("USER " + pop3User + pCRLF);
                 pNetworkStream.Write(pSData, 0, pSData.Length);
@@ -468,26 +474,22 @@ namespace CYVETO.CYVETOFramework.Security
                     throw new Exception("POP3 Server vrátil chybu : " + message);
                 }
 
-                // RETR 1 is sent before the count is known. The count is then taken from the first
-                // word of its +OK reply, which is assumed to state the message count.
-                pSData = convertCommand("RETR " + 1 + pCRLF);
-                pNetworkStream.Write(pSData, 0, pSData.Length);
-                success = wasResultSuccess(pStreamReader.ReadLine(), ref message);
-
                 if (message == "")
                 {
                     throw new Exception("POP3 Server vrátil chybu FirstHintException");
                 }
 
-                // Throws when the reply text contains no space.
+                // The STAT reply states the message count and the mailbox size, e.g. "+OK 2 320".
                 int numMessages = int.Parse(message.Substring(0, message.IndexOf(" ")).Trim());
 
                 string line;
                 bool deleteB = false;
                 for (int i = 0; i < numMessages; i++)
                 {
-                    // Discards the first line of each message. From the second message on, this is
-                    // the +OK reply to the RETR pipelined at the end of the previous pass.
+                    // POP3 message numbers are 1-based, while i is 0-based.
+                    pSData = convertCommand("RETR " + (i + 1).ToString() + pCRLF);
+                    pNetworkStream.Write(pSData, 0, pSData.Length);
+                    // Discards the +OK reply to RETR.
                     line = pStreamReader.ReadLine();
                     string info = string.Empty;
                     bool mail = false;
@@ -536,14 +538,6 @@ namespace CYVETO.CYVETOFramework.Security
 
                     }
 
-
-
-
-                    // Pipelines the next RETR. After the last message this asks for a number one
-                    // past the count, and the -ERR reply is left unread before QUIT.
-                    pSData = convertCommand("RETR " + (i + 2).ToString() + pCRLF);
-                    pNetworkStream.Write(pSData, 0, pSData.Length);
-
                 }
 
             }
@@ -558,8 +552,6 @@ namespace CYVETO.CYVETOFramework.Security
                 {
                     pSData = convertCommand("QUIT" + pCRLF);
                     pNetworkStream.Write(pSData, 0, pSData.Length);
-                    // Reads one line as the QUIT reply, which may instead be an earlier unread
-                    // reply still sitting in the stream.
                     pStreamReader.ReadLine();
                     pNetworkStream.Close();
                     pStreamReader.Close();

@@ -1,0 +1,196 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Security.Cryptography.Pkcs;
+using CYVETO.CYVETOFramework;
+using CYVETO.CYVETOFramework.Security;
+using CYVETO.CYVETOFramework.TransparentProxy;
+using CYVETO.WinControls.Custom;
+using Org.BouncyCastle.Asn1.X509;
+using Xunit;
+
+namespace CYVETO.Tests
+{
+	/// <summary>
+	/// Issue 16: framework calls that read the session's settings - mail sent through SMTP (with a
+	/// login, signed, signed and time-stamped) and delivery reports read over POP3, against servers
+	/// that the tests start on 127.0.0.1 (the shipped settings point there); a list's saved layout
+	/// deleted on PostgreSQL.
+	/// </summary>
+	[Collection("Databaze")]
+	public class FrameworkSluzbyTests
+	{
+		private readonly DBGuid sId;
+
+		public FrameworkSluzbyTests(PrihlasenaSession session)
+		{
+			sId = session.SessionId;
+		}
+
+		#region pomocné
+
+		/// <summary>
+		/// Runs akce with the given settings (klíč, hodnota; a key starting with * is stored encrypted,
+		/// as the classes read it decrypted) and puts the stored values back afterwards.
+		/// </summary>
+		private void sNastavenim(Action akce, params string[] klicHodnota)
+		{
+			Dictionary<string, string> puvodni = new Dictionary<string, string>();
+			try
+			{
+				for (int i = 0; i < klicHodnota.Length; i += 2)
+				{
+					string klic = klicHodnota[i].TrimStart('*');
+					if (!puvodni.ContainsKey(klic))
+						puvodni.Add(klic, cParametry.DejHodnotu(klic, sId));
+					cParametry.UlozHodnotu(klicHodnota[i].StartsWith("*"), klic, sId, klicHodnota[i + 1]);
+				}
+				akce();
+			}
+			finally
+			{
+				foreach (KeyValuePair<string, string> p in puvodni)
+					cParametry.UlozHodnotu(p.Key, sId, p.Value);
+			}
+		}
+
+		private static List<string> seznam(params string[] polozky)
+		{
+			return new List<string>(polozky);
+		}
+
+		/// <summary>
+		/// The signed data (smime.p7m, base64) of a message as the SMTP server received it.
+		/// </summary>
+		private static SignedCms podpis(string data)
+		{
+			int zacatek = data.IndexOf("\r\n\r\n", data.IndexOf("application/pkcs7-mime")) + 4;
+			int konec = data.IndexOf("\r\n--", zacatek);
+			SignedCms cms = new SignedCms();
+			cms.Decode(Convert.FromBase64String(data.Substring(zacatek, (konec < 0 ? data.Length : konec) - zacatek).Replace("\r\n", "")));
+			cms.CheckSignature(true);
+			return cms;
+		}
+
+		/// <summary>
+		/// A delivery report (multipart/report) for the message whose id is uid.
+		/// </summary>
+		private static string dorucenka(string uid, bool dorucena)
+		{
+			return "Return-Path: <>\r\n"
+				+ "Date: Mon, 15 Jan 2024 10:00:00 +0100\r\n"
+				+ "From: Mail Delivery System <MAILER-DAEMON@localhost>\r\n"
+				+ "To: podatelna@localhost\r\n"
+				+ "Subject: Delivery Status Notification <" + uid + "@localhost>\r\n"
+				+ "Content-Type: multipart/report; boundary=\"_000_dsn\"; report-type=delivery-status\r\n"
+				+ "MIME-Version: 1.0\r\n"
+				+ "\r\n"
+				+ "--_000_dsn\r\n"
+				+ "Content-Type: text/plain\r\n"
+				+ "\r\n"
+				+ "This is the mail system at host localhost. This is the report on your message.\r\n"
+				+ "\r\n"
+				+ "--_000_dsn\r\n"
+				+ "Content-Type: message/delivery-status\r\n"
+				+ "\r\n"
+				+ "Reporting-MTA: dns; localhost\r\n"
+				+ "Final-Recipient: rfc822; jan.novak@localhost\r\n"
+				+ (dorucena ? "Action: delivered\r\nStatus: 2.0.0\r\n" : "Action: failed\r\nStatus: 5.1.1\r\n")
+				+ "\r\n"
+				+ "--_000_dsn--";
+		}
+
+		#endregion
+
+		[Fact]
+		public void Posta_OdeslaniSPrihlasenim()
+		{
+			string priloha = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+			File.WriteAllText(priloha, "usnesení");
+			using (SmtpServer smtp = new SmtpServer(25, "vypravna", "Heslo.1"))
+			{
+				sNastavenim(delegate
+				{
+					EmailSender posta = new EmailSender(sId);
+					posta.Send("Dobrý den, posíláme rozhodnutí.", seznam("jan.novak@localhost"), null, "podatelna@localhost", "Rozhodnutí 1/2024");
+					posta.SendWithoutNotification("Přílohou zasíláme usnesení.", seznam("eva.svobodova@localhost", "petr.maly@localhost"), seznam(priloha), "podatelna@localhost", "Usnesení");
+
+					Assert.Equal(2, smtp.Zpravy.Count);
+					Assert.Equal(seznam("jan.novak@localhost"), smtp.Zpravy[0].Prijemci);
+					Assert.Equal(seznam("eva.svobodova@localhost", "petr.maly@localhost"), smtp.Zpravy[1].Prijemci);
+					Assert.Contains(Path.GetFileName(priloha), smtp.Zpravy[1].Data);
+
+					// a wrong password: the server refuses the login, and nothing goes out
+					cParametry.UlozHodnotu("SMTPHesloVypravna", sId, "Heslo.2");
+					Exception chyba = Assert.ThrowsAny<Exception>(() => posta.Send("Třetí", seznam("jan.novak@localhost"), null, "podatelna@localhost", "Třetí"));
+					Assert.StartsWith("Chyba při odesílání emailu", chyba.Message);
+					Assert.Equal(2, smtp.Zpravy.Count);
+				}, "SMTPUzivatelVypravna", "vypravna", "SMTPHesloVypravna", "Heslo.1");
+			}
+		}
+
+		[Fact]
+		public void Posta_PodepsanaACasoveOrazitkovana()
+		{
+			// the sender's certificate, issued by the framework's own certification authority
+			string adresar = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+			Directory.CreateDirectory(adresar);
+			CertificationAuthority.GenerateCertificateAuthorityCertificate(adresar, "ca", new X509Name("CN=Testovaci CA"), DateTime.Now.AddDays(-1), DateTime.Now.AddYears(1), "ca-heslo", "http://127.0.0.1/crl");
+			CertificationAuthority.IssueClientCertificate(adresar, "podatelna", "", Path.Combine(adresar, "ca.pfx"), "ca-heslo", DateTime.Now.AddDays(-1), DateTime.Now.AddYears(1), new X509Name("CN=Podatelna"));
+
+			using (SmtpServer smtp = new SmtpServer(25, null, null))
+			using (CasovaAutorita tsa = new CasovaAutorita())
+			{
+				sNastavenim(delegate
+				{
+					EmailSender posta = new EmailSender(sId);
+					EmailSender.EmailObject odeslana = posta.SendSigned("Podepsaná zpráva", seznam("jan.novak@localhost"), null, "podatelna@localhost", "Podepsáno");
+					posta.SendSignedAndStamped("Podepsaná zpráva s razítkem", seznam("eva.svobodova@localhost"), null, "podatelna@localhost", "Orazítkováno");
+
+					Assert.Equal(2, smtp.Zpravy.Count);
+					Assert.Contains("Message-ID: <" + odeslana.Id + "@", smtp.Zpravy[0].Data);
+					SignedCms podepsana = podpis(smtp.Zpravy[0].Data);
+					Assert.Equal("CN=Podatelna", podepsana.SignerInfos[0].Certificate.Subject);
+					Assert.Contains("jan.novak@localhost", System.Text.Encoding.ASCII.GetString(podepsana.ContentInfo.Content));
+					Assert.Empty(podepsana.SignerInfos[0].UnsignedAttributes);
+					SignerInfo orazitkovana = podpis(smtp.Zpravy[1].Data).SignerInfos[0];
+					Assert.Equal("1.2.840.113549.1.9.16.2.14", orazitkovana.UnsignedAttributes[0].Oid.Value);
+
+					// the authority refuses the stamp: the call says so, and nothing goes out
+					tsa.Odmitat = true;
+					Exception chyba = Assert.ThrowsAny<Exception>(() => posta.SendSignedAndStamped("Třetí", seznam("jan.novak@localhost"), null, "podatelna@localhost", "Třetí"));
+					Assert.Equal("Časové razítko se nepodařilo získat.", chyba.Message);
+					Assert.Equal(2, smtp.Zpravy.Count);
+				}, "dirElektronickaZnackaVypravna", Path.Combine(adresar, "podatelna.pfx"),
+					"adresaProCasoveRazitkoVypravna", tsa.Adresa, "politikaProCasoveRazitkoVypravna", "1.2.3.4");
+			}
+		}
+
+		[Fact]
+		public void Posta_DorucenkyZeSchrankyPop3()
+		{
+			string dorucena = Guid.NewGuid().ToString(), nedorucena = Guid.NewGuid().ToString();
+			using (Pop3Server pop3 = new Pop3Server("vypravna", "Heslo.3", dorucenka(dorucena, true), "Subject: jina posta\r\n\r\ntext", dorucenka(nedorucena, false)))
+			{
+				sNastavenim(delegate
+				{
+					SmallPop3Client schranka = new SmallPop3Client(sId);
+					schranka.Initialize();
+
+					// the reports only, each message fetched once
+					Assert.Equal(2, schranka.MailBoxMessages.Count);
+					Assert.Equal(seznam("USER vypravna", "PASS Heslo.3", "STAT", "RETR 1", "RETR 2", "RETR 3", "QUIT"), pop3.Prikazy);
+					Assert.True(schranka.DeliveryCheck(dorucena).delivered);
+					MailObject vracena = schranka.DeliveryCheck(nedorucena);
+					Assert.False(vracena.delivered);
+					Assert.Equal("5.1.1", vracena.error);
+
+					// a wrong password: the server's refusal comes back
+					cParametry.UlozHodnotu(true, "POP3HesloVypravna", sId, "Heslo.4");
+					Exception chyba = Assert.ThrowsAny<Exception>(() => new SmallPop3Client(sId).Initialize());
+					Assert.Equal("POP3 Server vrátil chybu : invalid login", chyba.Message);
+				}, "POP3PortVypravna", pop3.Port.ToString(), "POP3UzivatelVypravna", "vypravna", "*POP3HesloVypravna", "Heslo.3");
+			}
+		}
+	}
+}
