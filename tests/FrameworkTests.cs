@@ -212,6 +212,14 @@ namespace CYVETO.Tests
 			}
 		}
 
+		[Fact]
+		public void CipovaKarta_BezCteckyOdpovedKodu()
+		{
+			// no PC/SC service runs here: the code's own answer (winscard.dll is libpcsclite under Mono)
+			Exception chyba = Assert.ThrowsAny<Exception>(() => new SmartCardAPIRev2().Readers);
+			Assert.Equal("Vzniknul problém při pokusu o komunikaci s SCR.", chyba.Message);
+		}
+
 		/// <summary>
 		/// The client's settings (client.config) are reloaded when the file is written, not when it is
 		/// read: a read, the reload's own among them, leaves a user type set since then as it is.

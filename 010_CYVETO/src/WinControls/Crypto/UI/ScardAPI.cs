@@ -374,7 +374,7 @@ namespace CYVETO.WinControls.Crypto.UI
                 }
 
                 // RELEASE CONTEXT
-                ManagedSmartCardHelper.SCardReleaseContext(BufferLength);
+                ManagedSmartCardHelper.SCardReleaseContext(hContext0);
 
                 // returns the string[] as List string
                 if (Readers != null)
