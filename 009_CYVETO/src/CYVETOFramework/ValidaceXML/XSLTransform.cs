@@ -42,17 +42,18 @@ namespace CYVETO.CYVETOFramework.ValidaceXML
 
         long velikostProtokolu = 0;
         bool transfBezi = false;
+        Exception chybaTransformace = null;
         private void inThreat(object par) { 
             try {
                 object[] o = (object[])par;
                 ((System.Xml.Xsl.XslCompiledTransform)o[0]).Transform((XmlReader)o[1], null, (StreamWriter)o[2]);
             }
             catch (System.Threading.ThreadAbortException) { }
-            catch { 
-                // Clearing the flag lets the polling loop in transformace end when the worker
-                // fails.
+            catch (Exception ex) { 
+                // The error goes back to the caller of transformace (thrown on this thread it
+                // would end the process); clearing the flag ends its polling loop.
+                chybaTransformace = ex;
                 transfBezi = false;
-                throw;
             }
             finally { transfBezi = false; }
         }
@@ -95,6 +96,7 @@ namespace CYVETO.CYVETOFramework.ValidaceXML
                     xreaderVnItem.ReadOuterXml();
 
                     transfBezi = true;
+                    chybaTransformace = null;
 
                     System.Threading.Thread thrd = null;
                     try
@@ -147,6 +149,8 @@ namespace CYVETO.CYVETOFramework.ValidaceXML
                         transfBezi = false;
                         pomocnyStream.Flush();
                     }
+                    if (chybaTransformace != null)
+                        throw chybaTransformace;
                     // True means nothing was written, i.e. the transform produced no error text.
                     vraceni = pomocnyStream.BaseStream.Position == pozice_pred;
 
