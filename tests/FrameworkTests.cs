@@ -151,6 +151,31 @@ namespace CYVETO.Tests
 		}
 
 		[Fact]
+		public void Excel_JednaBunkaAVyrezListu()
+		{
+			CYVETOWorkbook sesit = new CYVETOWorkbook();
+			CYVETOWorksheet souhrn = new CYVETOWorksheet("Souhrn");
+			souhrn.CellCollection["A1"] = new CYVETOCell(42.0);
+			CYVETOWorksheet data = new CYVETOWorksheet("Data");
+			foreach (string bunka in new[] { "A1", "B1", "C1", "A2", "B2", "C2", "A3", "B3", "C3" })
+				data.CellCollection[bunka] = new CYVETOCell(bunka);
+			sesit.Worksheets.Add(souhrn);
+			sesit.Worksheets.Add(data);
+			string soubor = Path.Combine(novyAdresar(), "sesit.xls");
+			sesit.SaveAs(soubor);
+
+			// a sheet of one cell, and the first two rows and columns of a sheet of three
+			CYVETOWorkbook nacteny = CYVETOWorkbook.Load(soubor, 2, 2);
+			Assert.Equal(42.0, Convert.ToDouble(nacteny.Worksheets[0].CellCollection["A1"].Value));
+			CYVETOCellCollection vyrez = nacteny.Worksheets[1].CellCollection;
+			Assert.Equal(2, vyrez.Rows.Count);
+			Assert.Equal(2, vyrez.Rows[1].Cells.Count);
+			Assert.Equal("B2", vyrez["B2"].Value.ToString());
+
+			Assert.Throws<FileNotFoundException>(() => CYVETOWorkbook.Load(Path.Combine(novyAdresar(), "neni.xls")));
+		}
+
+		[Fact]
 		public void CertifikacniAutorita_KlientskeCertifikaty()
 		{
 			string adresar = novyAdresar();
@@ -218,6 +243,61 @@ namespace CYVETO.Tests
 			// no PC/SC service runs here: the code's own answer (winscard.dll is libpcsclite under Mono)
 			Exception chyba = Assert.ThrowsAny<Exception>(() => new SmartCardAPIRev2().Readers);
 			Assert.Equal("Vzniknul problém při pokusu o komunikaci s SCR.", chyba.Message);
+		}
+
+		[Fact]
+		public void DBF_ZapisACteniMimoCeskouKulturu()
+		{
+			DataTable akce = new DataTable();
+			akce.Columns.Add("NAZEV", typeof(string));
+			akce.Columns.Add("CASTKA", typeof(decimal));
+			akce.Columns.Add("DATUM", typeof(DateTime));
+			akce.Columns.Add("SCHVALENO", typeof(bool));
+			akce.Rows.Add("Oprava mostu", 125000.50m, new DateTime(2024, 3, 1), true);
+			akce.Rows.Add("Chodník", 980.25m, new DateTime(2023, 11, 30), false);
+			List<FieldDescription> pole = new List<FieldDescription> {
+				new FieldDescription("NAZEV", "NAZEV", 'C', 30), new FieldDescription("CASTKA", "CASTKA", 'N', 12, 2),
+				new FieldDescription("DATUM", "DATUM", 'D', 8), new FieldDescription("SCHVALENO", "SCHVALENO", 'L', 1) };
+			string adresar = "test" + Guid.NewGuid().ToString("N");
+			CultureInfo puvodni = Thread.CurrentThread.CurrentCulture;
+			try
+			{
+				Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+				DBF_worker_Proxy.VytvorSoubor(akce, "akce.dbf", adresar, pole, Encoding.GetEncoding(1250));
+				DataTable nactena = DBF_worker_Proxy.VratTabulkuZDBF(Path.Combine(Enviroment.GetAppPath(), Enviroment.AdresarKterySeNemaze, adresar, "akce.dbf"), true, null, false);
+
+				Assert.Equal(2, nactena.Rows.Count);
+				Assert.Equal("Chodník", nactena.Rows[1]["NAZEV"]);
+				Assert.Equal(125000.50m, nactena.Rows[0]["CASTKA"]);
+				Assert.Equal(980.25m, nactena.Rows[1]["CASTKA"]);
+				Assert.Equal(new DateTime(2023, 11, 30), nactena.Rows[1]["DATUM"]);
+				Assert.Equal(true, nactena.Rows[0]["SCHVALENO"]);
+				Assert.Equal(false, nactena.Rows[1]["SCHVALENO"]);
+
+				// a name leading out of the program's folder is refused
+				Exception chyba = Assert.ThrowsAny<Exception>(() => DBF_worker_Proxy.VytvorSoubor(akce, "../../akce.dbf", adresar, pole, Encoding.GetEncoding(1250)));
+				Assert.Equal("Cesta k souboru DBF je mimo povolený adresář.", chyba.Message);
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = puvodni;
+				Directory.Delete(Path.Combine(Enviroment.GetAppPath(), Enviroment.AdresarKterySeNemaze, adresar), true);
+			}
+		}
+
+		[Fact]
+		public void Kontroly_IBANAICO()
+		{
+			Assert.True(UserFunction.KontrolaBankovniUcetIBAN("CZ6508000000192000145399"));
+			// letters in the account part, written in groups
+			Assert.True(UserFunction.KontrolaBankovniUcetIBAN("GB29 NWBK 6016 1331 9268 19"));
+			Assert.False(UserFunction.KontrolaBankovniUcetIBAN("GB29 NWBK 6016 1331 9268 18"));
+			Assert.False(UserFunction.KontrolaBankovniUcetIBAN("CZ65-0800"));
+
+			Assert.True(UserFunction.KontrolaICO("25596641"));
+			Assert.True(UserFunction.KontrolaICO("00064581"));
+			Assert.False(UserFunction.KontrolaICO("25596642"));
+			Assert.False(UserFunction.KontrolaICO("1234-567"));
 		}
 
 		/// <summary>

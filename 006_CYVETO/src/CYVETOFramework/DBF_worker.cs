@@ -107,9 +107,9 @@ namespace CYVETO.CYVETOFramework {
                 case 'N':
                   string tmpN = Encoding.ASCII.GetString(line.ReadBytes(fld.fieldLen)).Trim('\0');
 
-                  tmpN = tmpN.Trim().Replace(".", ",");
+                  tmpN = tmpN.Trim().Replace(",", ".");
                   decimal desetinneCislo = 0;
-                  decimal.TryParse(tmpN, out desetinneCislo);
+                  decimal.TryParse(tmpN, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out desetinneCislo);
 
                   dr[fld.fieldName] = desetinneCislo; break;
                 case 'C':
@@ -127,7 +127,7 @@ namespace CYVETO.CYVETOFramework {
                   break;
 
                 case 'L':
-                  if (line.ReadByte() == 0x59) { dr[fld.fieldName] = true; } else { dr[fld.fieldName] = false; } break;
+                  dr[fld.fieldName] = "YyTt".IndexOf((char)line.ReadByte()) > -1; break;
                 #endregion
 
                 //Nenacítají se, nejsou realizovány
@@ -433,6 +433,7 @@ namespace CYVETO.CYVETOFramework {
       string desetina;
       DateTime datum;
       decimal desetinneCislo;
+      bool logicka;
       int tecka;
 
       #region Write field's data
@@ -473,6 +474,14 @@ namespace CYVETO.CYVETOFramework {
               }
               mystring = mystring.PadLeft(dataColumn.FieldLen, ' ');
               stringBuffer = _kodovani.GetBytes(mystring);
+              break;
+            case 'L':
+              if (bool.TryParse(dataRow[dataColumn.DtColumnName].ToString(), out logicka)) {
+                mystring = logicka ? "T" : "F";
+              } else {
+                mystring = "?";
+              }
+              stringBuffer = _kodovani.GetBytes(mystring.PadRight(dataColumn.FieldLen, ' '));
               break;
           }
 

@@ -111,7 +111,7 @@ namespace CYVETO.CYVETOFramework
       /// <returns>True když je účet v pořádku</returns>
       public static bool KontrolaBankovniUcet(string sCislo)
       {
-         const string shodnePolohyCisel = "0123456789-";
+         const string shodnePolohyCisel = "0123456789";
          int i = 0;
          int pocetPomlcek = 0;
          long lPrefix = 0;
@@ -201,7 +201,12 @@ namespace CYVETO.CYVETOFramework
 
          if (!String.IsNullOrEmpty(ucet))
          {
-            //uprava formatu
+            //uprava formatu - mezery se vynechaji, IBAN ma nejmene 15 znaku
+            ucet = ucet.Replace(" ", "");
+            if (ucet.Length < 15)
+            {
+               return false;
+            }
             string stat = ucet.Substring(0, 2);
 
             bool statOK = true;
@@ -215,7 +220,26 @@ namespace CYVETO.CYVETOFramework
             }
 
             ucet = ucet.Substring(4, ucet.Length - 4) + ucet.Substring(0, 4);
-            ucet = ucet.Replace(stat, kodStatu);
+
+            //pismena (kod statu i pismena v cisle uctu) se prevedou na cisla A = 10 .. Z = 35
+            const string pismena = "ABCDEFGHIJKLMNOPQRSTUVWXYZ";
+            StringBuilder cislice = new StringBuilder();
+            foreach (char znak in ucet)
+            {
+               if (znak >= '0' && znak <= '9')
+               {
+                  cislice.Append(znak);
+               }
+               else if (pismena.IndexOf(znak) > -1)
+               {
+                  cislice.Append(pismena.IndexOf(znak) + 10);
+               }
+               else
+               {
+                  return false;
+               }
+            }
+            ucet = cislice.ToString();
 
             int poradi = 0;
             int pocAkt = 0;
@@ -366,7 +390,7 @@ namespace CYVETO.CYVETOFramework
             return true;
          }
 
-         const string shodnePolohyCisel = "0123456789-";
+         const string shodnePolohyCisel = "0123456789";
          int i = 0;
          int soucet = 0;
          int soucinek = 0;

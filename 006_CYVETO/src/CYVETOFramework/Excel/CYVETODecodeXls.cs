@@ -21,8 +21,9 @@ namespace CYVETO.CYVETOFramework.Excel
                 CYVETOWorksheet ssws = new CYVETOWorksheet(worksheet.Name);
 
                 // Value2 is null for an empty sheet, which then gets no cell collection. A single
-                // used cell returns a scalar, so this cast throws.
-                object[,] valueArray = (object[,])worksheet.UsedRange.Value2;
+                // used cell returns its value, not an array: one row of one column.
+                object value2 = worksheet.UsedRange.Value2;
+                object[,] valueArray = value2 as object[,] ?? (value2 == null ? null : new object[,] { { value2 } });
                 Range usedRange = worksheet.UsedRange;
 
                 if (valueArray != null)
@@ -43,9 +44,9 @@ namespace CYVETO.CYVETOFramework.Excel
                         }
                         else
                         {
-                            // A RowRange below the row count reads one row more than the range,
-                            // for example 5 reads 6 rows. Otherwise every used row is read.
-                            rowBegin = w.RowRange < valueArray.GetLength(0) ? w.RowRange.Value + 1 : valueArray.GetLength(0);
+                            // A RowRange below the row count reads that many rows, for example 5
+                            // reads 5 rows. Otherwise every used row is read.
+                            rowBegin = w.RowRange < valueArray.GetLength(0) ? w.RowRange.Value : valueArray.GetLength(0);
                         }
                     
 
@@ -55,7 +56,7 @@ namespace CYVETO.CYVETOFramework.Excel
                         }
                         else
                         {
-                            columnBegin = w.ColumnRange < valueArray.GetLength(1) ? w.ColumnRange.Value + 1 : valueArray.GetLength(1);
+                            columnBegin = w.ColumnRange < valueArray.GetLength(1) ? w.ColumnRange.Value : valueArray.GetLength(1);
                         }
 
                     }
