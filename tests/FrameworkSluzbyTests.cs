@@ -192,5 +192,33 @@ namespace CYVETO.Tests
 				}, "POP3PortVypravna", pop3.Port.ToString(), "POP3UzivatelVypravna", "vypravna", "*POP3HesloVypravna", "Heslo.3");
 			}
 		}
+
+		[Fact]
+		public void NastaveniSeznamu_SmazaniJenJehoUzlu()
+		{
+			// two lists' saved layouts; the key holds a backslash (AvSeznamColumnsSettings\<uid>)
+			string prvni = "Test" + Guid.NewGuid().ToString("N"), druhy = "Test" + Guid.NewGuid().ToString("N");
+			AvROGrid grid = new AvROGrid();
+			// what earlier tests left unsaved in the client's cache is dropped, as at a new login
+			AvClientUserConfigSingl.VymazCacheNastaveniUzivatele();
+			AvClientUserConfigSingl.SetProperty("AvSeznamColumnsSettings\\" + prvni + "\\ColumnsVisibleIndex", "0;1");
+			AvClientUserConfigSingl.SetProperty("AvSeznamColumnsSettings\\" + druhy + "\\ColumnsVisibleIndex", "1;0");
+			cXmlConfigClientCache.UlozNastaveni();
+			AvClientUserConfigSingl.VymazCacheNastaveniUzivatele();
+			Assert.True(grid.OptionInXMLExists(prvni));
+
+			grid.SmazNastaveniZXml(prvni);
+			Assert.False(grid.OptionInXMLExists(prvni));
+			// read again from the database: the first is gone there too, the second stays
+			AvClientUserConfigSingl.VymazCacheNastaveniUzivatele();
+			Assert.False(grid.OptionInXMLExists(prvni));
+			Assert.True(grid.OptionInXMLExists(druhy));
+
+			// a list with no saved layout: nothing is deleted
+			grid.SmazNastaveniZXml("Test" + Guid.NewGuid().ToString("N"));
+			AvClientUserConfigSingl.VymazCacheNastaveniUzivatele();
+			Assert.True(grid.OptionInXMLExists(druhy));
+			grid.SmazNastaveniZXml(druhy);
+		}
 	}
 }

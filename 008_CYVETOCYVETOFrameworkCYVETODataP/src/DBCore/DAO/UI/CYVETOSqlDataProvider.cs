@@ -631,20 +631,23 @@ namespace CYVETO.DBCore.DAO.UI
         /// Prevede jen to, co PostgreSQL nevyjadri: [jmeno] na jmeno (bez uvozovek, takze jako jinde
         /// nezalezi na velikosti pismen), convert(typ, ...) na dbo.convert('typ', ...), datediff(day, ...)
         /// a dateadd(day, ...) na dbo.datediff('day', ...), with (nolock) vynecha.
-        /// Text v apostrofech zustava beze zmeny.
+        /// Text v apostrofech zustava beze zmeny; jen ve vzoru za like se zpetne lomitko zdvoji (SQL Server
+        /// ho v like bere doslova, PostgreSQL jako escape znak).
         /// </summary>
         public static string prevedSql(string sql)
         {
             if (string.IsNullOrEmpty(sql)) return sql;
             StringBuilder vysledek = new StringBuilder();
             string[] casti = Regex.Split(sql, "('(?:[^']|'')*')");
+            string predchozi = "";
             foreach (string cast in casti)
             {
                 if (cast.StartsWith("'"))
                 {
-                    vysledek.Append(cast);
+                    vysledek.Append(Regex.IsMatch(predchozi, @"\blike\s*$", RegexOptions.IgnoreCase) ? cast.Replace("\\", "\\\\") : cast);
                     continue;
                 }
+                predchozi = cast;
                 string s = Regex.Replace(cast, @"\[([^\]]+)\]", delegate (Match m)
                 {
                     string jmeno = m.Groups[1].Value;
