@@ -7,7 +7,7 @@ set client_min_messages = warning;
 -- Enviroment.GetCDomaciMena_id / GetCDomaciStat_id -> cParametr.DejHodnotu("OO", "GC", ...)), written into
 -- every project file that cDataFormu saves and read back when it is opened. The values are the ones
 -- cIsprofinMain uses without a database. The table is the one 007 db/pokladna.sql describes (it creates it
--- too, if no other schema has); this file runs first.
+-- too, if no other schema has, as does 008 db/schema.sql).
 create table if not exists dbo.cParametr (
     id varchar(200) primary key,
     organizace varchar(10),
