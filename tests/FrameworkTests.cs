@@ -1,17 +1,30 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.Globalization;
 using System.IO;
+using System.Security.Cryptography.Pkcs;
+using System.Text;
 using System.Threading;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Excel;
+using CertificationAuthority = CYVETO.CYVETOFramework.Security.CertificationAuthority;
 using CYVETO.Sys;
+using CYVETO.WinControls.Crypto.UI;
+using Org.BouncyCastle.Asn1.X509;
+using Org.BouncyCastle.Crypto;
+using Org.BouncyCastle.X509;
+using Org.BouncyCastle.X509.Extension;
 using Xunit;
+using X509Certificate2 = System.Security.Cryptography.X509Certificates.X509Certificate2;
 
 namespace CYVETO.Tests
 {
 	/// <summary>
 	/// Issue 3: the framework's own rules - Excel save and load, zip with password, the null rules
 	/// of the DB types the data layer rests on, rounding (MathEx).
+	/// Issue 16: the framework's calls - Excel read of a part or one cell, certificates issued by its
+	/// certification authority, time stamps, the smart card, DBF files, bank account and IČO checks.
 	/// </summary>
 	public class FrameworkTests
 	{
@@ -135,6 +148,156 @@ namespace CYVETO.Tests
 			{
 				Thread.CurrentThread.CurrentCulture = puvodni;
 			}
+		}
+
+		[Fact]
+		public void Excel_JednaBunkaAVyrezListu()
+		{
+			CYVETOWorkbook sesit = new CYVETOWorkbook();
+			CYVETOWorksheet souhrn = new CYVETOWorksheet("Souhrn");
+			souhrn.CellCollection["A1"] = new CYVETOCell(42.0);
+			CYVETOWorksheet data = new CYVETOWorksheet("Data");
+			foreach (string bunka in new[] { "A1", "B1", "C1", "A2", "B2", "C2", "A3", "B3", "C3" })
+				data.CellCollection[bunka] = new CYVETOCell(bunka);
+			sesit.Worksheets.Add(souhrn);
+			sesit.Worksheets.Add(data);
+			string soubor = Path.Combine(novyAdresar(), "sesit.xls");
+			sesit.SaveAs(soubor);
+
+			// a sheet of one cell, and the first two rows and columns of a sheet of three
+			CYVETOWorkbook nacteny = CYVETOWorkbook.Load(soubor, 2, 2);
+			Assert.Equal(42.0, Convert.ToDouble(nacteny.Worksheets[0].CellCollection["A1"].Value));
+			CYVETOCellCollection vyrez = nacteny.Worksheets[1].CellCollection;
+			Assert.Equal(2, vyrez.Rows.Count);
+			Assert.Equal(2, vyrez.Rows[1].Cells.Count);
+			Assert.Equal("B2", vyrez["B2"].Value.ToString());
+
+			Assert.Throws<FileNotFoundException>(() => CYVETOWorkbook.Load(Path.Combine(novyAdresar(), "neni.xls")));
+		}
+
+		[Fact]
+		public void CertifikacniAutorita_KlientskeCertifikaty()
+		{
+			string adresar = novyAdresar();
+			CertificationAuthority.GenerateCertificateAuthorityCertificate(adresar, "ca", new X509Name("CN=Testovaci CA"), DateTime.Now.AddDays(-1), DateTime.Now.AddYears(1), "ca-heslo", "http://127.0.0.1/crl");
+			X509CertificateParser parser = new X509CertificateParser();
+			X509Certificate ca = parser.ReadCertificate(File.ReadAllBytes(Path.Combine(adresar, "ca.cer")));
+			Assert.True(new X509Certificate2(Path.Combine(adresar, "ca.pfx"), "ca-heslo").HasPrivateKey);
+			List<AsymmetricKeyParameter> klice = new List<AsymmetricKeyParameter> { ca.GetPublicKey() };
+
+			foreach (string jmeno in new[] { "Jan Novak", "Eva Svobodova" })
+			{
+				CertificationAuthority.IssueClientCertificate(adresar, jmeno, "heslo", Path.Combine(adresar, "ca.pfx"), "ca-heslo", DateTime.Now.AddDays(-1), DateTime.Now.AddYears(1), new X509Name("CN=" + jmeno));
+				X509Certificate2 pfx = new X509Certificate2(Path.Combine(adresar, jmeno + ".pfx"), "heslo");
+				Assert.True(pfx.HasPrivateKey);
+				X509Certificate klient = parser.ReadCertificate(pfx.RawData);
+				klient.Verify(ca.GetPublicKey());
+				// the chain is found through the CA's key identifier
+				Assert.Equal(new SubjectKeyIdentifierStructure(ca.GetPublicKey()).GetKeyIdentifier(),
+					AuthorityKeyIdentifier.GetInstance(X509ExtensionUtilities.FromExtensionValue(klient.GetExtensionValue(X509Extensions.AuthorityKeyIdentifier))).GetKeyIdentifier());
+				// a key of its own
+				Assert.DoesNotContain(klient.GetPublicKey(), klice);
+				klice.Add(klient.GetPublicKey());
+			}
+
+			// the CA's password mistyped: nothing is issued
+			Assert.ThrowsAny<Exception>(() => CertificationAuthority.IssueClientCertificate(adresar, "Petr", "heslo", Path.Combine(adresar, "ca.pfx"), "spatne", DateTime.Now, DateTime.Now.AddYears(1), new X509Name("CN=Petr")));
+			Assert.False(File.Exists(Path.Combine(adresar, "Petr.pfx")));
+		}
+
+		[Fact]
+		public void CasoveRazitko_OdmitnutiPonechaPodpis()
+		{
+			string adresar = novyAdresar();
+			CertificationAuthority.GenerateCertificateAuthorityCertificate(adresar, "ca", new X509Name("CN=Testovaci CA"), DateTime.Now.AddDays(-1), DateTime.Now.AddYears(1), "ca-heslo", "http://127.0.0.1/crl");
+			CertificationAuthority.IssueClientCertificate(adresar, "podpis", "heslo", Path.Combine(adresar, "ca.pfx"), "ca-heslo", DateTime.Now.AddDays(-1), DateTime.Now.AddYears(1), new X509Name("CN=Podpis"));
+			X509Certificate2 certifikat = new X509Certificate2(Path.Combine(adresar, "podpis.pfx"), "heslo");
+			CryptoComponentRev2 podpis = new CryptoComponentRev2();
+			byte[] podepsana = null, orazitkovana;
+			SignedCms cms = new SignedCms();
+
+			using (CasovaAutorita tsa = new CasovaAutorita())
+			{
+				foreach (string obsah in new[] { "Smlouva 1/2024", "Dodatek 2/2024" })
+				{
+					Assert.True(podpis.SignData(Encoding.UTF8.GetBytes(obsah), certifikat, out podepsana, true));
+					Assert.True(podpis.TimeStampData(podepsana, out orazitkovana, TimeStampMethod.HTTP, "1.2.3.4", tsa.Adresa, "", "", null));
+					cms.Decode(orazitkovana);
+					cms.CheckSignature(true);
+					Assert.Equal("1.2.840.113549.1.9.16.2.14", cms.SignerInfos[0].UnsignedAttributes[0].Oid.Value);
+				}
+
+				// the authority refuses: the call says so and the signature stays, without a stamp
+				tsa.Odmitat = true;
+				Assert.False(podpis.TimeStampData(podepsana, out orazitkovana, TimeStampMethod.HTTP, "1.2.3.4", tsa.Adresa, "", "", null));
+				cms.Decode(orazitkovana);
+				cms.CheckSignature(true);
+				Assert.Single(cms.SignerInfos);
+				Assert.Empty(cms.SignerInfos[0].UnsignedAttributes);
+			}
+		}
+
+		[Fact]
+		public void CipovaKarta_BezCteckyOdpovedKodu()
+		{
+			// no PC/SC service runs here: the code's own answer (winscard.dll is libpcsclite under Mono)
+			Exception chyba = Assert.ThrowsAny<Exception>(() => new SmartCardAPIRev2().Readers);
+			Assert.Equal("Vzniknul problém při pokusu o komunikaci s SCR.", chyba.Message);
+		}
+
+		[Fact]
+		public void DBF_ZapisACteniMimoCeskouKulturu()
+		{
+			DataTable akce = new DataTable();
+			akce.Columns.Add("NAZEV", typeof(string));
+			akce.Columns.Add("CASTKA", typeof(decimal));
+			akce.Columns.Add("DATUM", typeof(DateTime));
+			akce.Columns.Add("SCHVALENO", typeof(bool));
+			akce.Rows.Add("Oprava mostu", 125000.50m, new DateTime(2024, 3, 1), true);
+			akce.Rows.Add("Chodník", 980.25m, new DateTime(2023, 11, 30), false);
+			List<FieldDescription> pole = new List<FieldDescription> {
+				new FieldDescription("NAZEV", "NAZEV", 'C', 30), new FieldDescription("CASTKA", "CASTKA", 'N', 12, 2),
+				new FieldDescription("DATUM", "DATUM", 'D', 8), new FieldDescription("SCHVALENO", "SCHVALENO", 'L', 1) };
+			string adresar = "test" + Guid.NewGuid().ToString("N");
+			CultureInfo puvodni = Thread.CurrentThread.CurrentCulture;
+			try
+			{
+				Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+				DBF_worker_Proxy.VytvorSoubor(akce, "akce.dbf", adresar, pole, Encoding.GetEncoding(1250));
+				DataTable nactena = DBF_worker_Proxy.VratTabulkuZDBF(Path.Combine(Enviroment.GetAppPath(), Enviroment.AdresarKterySeNemaze, adresar, "akce.dbf"), true, null, false);
+
+				Assert.Equal(2, nactena.Rows.Count);
+				Assert.Equal("Chodník", nactena.Rows[1]["NAZEV"]);
+				Assert.Equal(125000.50m, nactena.Rows[0]["CASTKA"]);
+				Assert.Equal(980.25m, nactena.Rows[1]["CASTKA"]);
+				Assert.Equal(new DateTime(2023, 11, 30), nactena.Rows[1]["DATUM"]);
+				Assert.Equal(true, nactena.Rows[0]["SCHVALENO"]);
+				Assert.Equal(false, nactena.Rows[1]["SCHVALENO"]);
+
+				// a name leading out of the program's folder is refused
+				Exception chyba = Assert.ThrowsAny<Exception>(() => DBF_worker_Proxy.VytvorSoubor(akce, "../../akce.dbf", adresar, pole, Encoding.GetEncoding(1250)));
+				Assert.Equal("Cesta k souboru DBF je mimo povolený adresář.", chyba.Message);
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = puvodni;
+				Directory.Delete(Path.Combine(Enviroment.GetAppPath(), Enviroment.AdresarKterySeNemaze, adresar), true);
+			}
+		}
+
+		[Fact]
+		public void Kontroly_IBANAICO()
+		{
+			Assert.True(UserFunction.KontrolaBankovniUcetIBAN("CZ6508000000192000145399"));
+			// letters in the account part, written in groups
+			Assert.True(UserFunction.KontrolaBankovniUcetIBAN("GB29 NWBK 6016 1331 9268 19"));
+			Assert.False(UserFunction.KontrolaBankovniUcetIBAN("GB29 NWBK 6016 1331 9268 18"));
+			Assert.False(UserFunction.KontrolaBankovniUcetIBAN("CZ65-0800"));
+
+			Assert.True(UserFunction.KontrolaICO("25596641"));
+			Assert.True(UserFunction.KontrolaICO("00064581"));
+			Assert.False(UserFunction.KontrolaICO("25596642"));
+			Assert.False(UserFunction.KontrolaICO("1234-567"));
 		}
 
 		/// <summary>
