@@ -16,10 +16,10 @@ using Xunit;
 namespace CYVETO.Tests
 {
 	/// <summary>
-	/// The start of the program (issue 6): EDS's Main in local mode, login on Load through
-	/// cLoginTools and frmLogin, the light menu from the agenda list, an agenda opened and closed,
-	/// log out and log in again, Exit. The windows are driven through their own fields and menu
-	/// items from a timer of the same message loop, as a user would click them.
+	/// The program as its users run it: EDS's Main in local mode, login on Load through cLoginTools
+	/// and frmLogin, then the jobs of the main window and its agendas, Exit. The windows are driven
+	/// through their own fields and menu items from a timer of the same message loop, as a user would
+	/// click them.
 	/// Needs the database: sh 008_CYVETOCYVETOFrameworkCYVETODataP/db/setup.sh
 	/// </summary>
 	[Collection("Databaze")]
@@ -36,7 +36,7 @@ namespace CYVETO.Tests
 			bool oknoPrihlaseni = false;
 			string prihlasen = null;
 			object agenda = null;
-			bool zavrena = false, odhlasen = false, znovuPrihlasen = false, heslaZmenena = false;
+			bool zavrena = false;
 			Form hlavni = null;
 
 			kroky.Add(() => prihlas("spatne", () => oknoPrihlaseni = true));
@@ -67,41 +67,11 @@ namespace CYVETO.Tests
 			{
 				if (CYVETO.Client.Agendy.SpusteneAgendy.Count > 0) return false;
 				zavrena = true;
-				klikni(polozka(okno(), "mnuZmenaHesla"));
 				return true;
 			});
 			kroky.Add(() =>
 			{
-				// the same password again: the old one is checked and the new one saved
-				Control zmena = najdi(typeof(CYVETO.LanbeVan.RegistrZamestnancu.frmChangePassword));
-				if (zmena == null) return false;
-				pole<TextBox>(zmena, "txtPuvodni").Text = "admin";
-				pole<TextBox>(zmena, "txtHeslo").Text = "admin";
-				pole<TextBox>(zmena, "txtHeslo1").Text = "admin";
-				Button ok = pole<Button>(zmena, "btnOK");
-				zmena.BeginInvoke(new MethodInvoker(ok.PerformClick));
-				return true;
-			});
-			kroky.Add(() =>
-			{
-				// the dialog has returned: it is hidden and the main window enabled again
-				if (najdi(typeof(CYVETO.LanbeVan.RegistrZamestnancu.frmChangePassword)) != null || !okno().Enabled) return false;
-				heslaZmenena = true;
-				klikni(polozka(okno(), "mnuLogout"));
-				return true;
-			});
-			kroky.Add(() =>
-			{
-				if (!Session.Current.ID.IsNull || !polozka(okno(), "mnuLogin").Enabled) return false;
-				odhlasen = true;
-				klikni(polozka(okno(), "mnuLogin"));
-				return true;
-			});
-			kroky.Add(() => prihlas("admin", null));
-			kroky.Add(() =>
-			{
-				if (!prihlasenoVOkne() || !zHlavniSmycky()) return false;
-				znovuPrihlasen = true;
+				if (!zHlavniSmycky()) return false;
 				polozka(okno(), "mnuKonec").PerformClick();
 				return true;
 			});
@@ -111,23 +81,97 @@ namespace CYVETO.Tests
 			new PrihlasenaSession();
 
 			Assert.Null(vyjimka);
-			Assert.Empty(chyby);
+			Assert.True(chyby.Count == 0, string.Join("\n", chyby));
 			Assert.True(oknoPrihlaseni);
 			Assert.Contains("Přihlášení se nezdařilo.", hlaseni[0]);
 			Assert.Contains("Neplatné přihlašovací jméno nebo heslo.", hlaseni[0]);
-			Assert.Equal(2, hlaseni.Count);
-			Assert.Equal("Opravdu si přejete heslo změnit?", hlaseni[1]);
+			Assert.Single(hlaseni);
 			Assert.Equal("admin", prihlasen);
 			Assert.IsType<AgendaSestavy>(agenda);
 			Assert.True(zavrena);
-			Assert.True(odhlasen);
-			Assert.True(znovuPrihlasen);
-			Assert.True(heslaZmenena);
 			// Exit closed the main window
 			Assert.Equal(kroky.Count, krok);
 			Assert.True(hlavni.IsDisposed || !hlavni.Visible);
+		}
+
+		/// <summary>
+		/// Soubor › Změnit heslo: a wrong old password and a mismatched confirmation are refused and the
+		/// dialog stays open; the new password is saved (with its change in cPasswordHistorie), logs in
+		/// after log out, where the login window offers the last name, and is changed back. Logging out
+		/// saves the settings (cXmlConfig) without an error.
+		/// </summary>
+		[Fact]
+		public void ZmenaHesla_ChybneOdmitne_NoveSePrihlasiPoOdhlaseni_AVratiSe()
+		{
+			DateTime zacatek = DateTime.Now;
+			List<bool> oknoZustalo = new List<bool>();
+			string nabizeneJmeno = null;
+			bool prihlasenNovym = false;
+
+			kroky.Add(() => prihlas("admin", null));
+			kroky.Add(() =>
+			{
+				if (!prihlasenoVOkne() || !zHlavniSmycky()) return false;
+				klikni(polozka(okno(), "mnuZmenaHesla"));
+				return true;
+			});
+			kroky.Add(() => zmenHeslo("spatne", "heslo1", "heslo1"));
+			kroky.Add(() =>
+			{
+				if (hlaseni.Count < 2) return false;
+				oknoZustalo.Add(zmenaHesla() != null);
+				return zmenHeslo("admin", "heslo1", "heslo2");
+			});
+			kroky.Add(() =>
+			{
+				if (hlaseni.Count < 3) return false;
+				oknoZustalo.Add(zmenaHesla() != null);
+				return zmenHeslo("admin", "heslo1", "heslo1");
+			});
+			kroky.Add(() =>
+			{
+				// the dialog has returned: it is hidden and the main window enabled again
+				if (zmenaHesla() != null || !okno().Enabled) return false;
+				klikni(polozka(okno(), "mnuLogout"));
+				return true;
+			});
+			kroky.Add(() =>
+			{
+				// the user logs in again once the logout has finished
+				if (!Session.Current.ID.IsNull || !polozka(okno(), "mnuLogin").Enabled || !zHlavniSmycky()) return false;
+				klikni(polozka(okno(), "mnuLogin"));
+				return true;
+			});
+			kroky.Add(() => prihlas("heslo1", () => nabizeneJmeno = pole<TextBox>(viditelny<frmLogin>(), "txtLogin").Text));
+			kroky.Add(() =>
+			{
+				if (!prihlasenoVOkne() || !zHlavniSmycky()) return false;
+				prihlasenNovym = true;
+				klikni(polozka(okno(), "mnuZmenaHesla"));
+				return true;
+			});
+			kroky.Add(() => zmenHeslo("heslo1", "admin", "admin"));
+			kroky.Add(() =>
+			{
+				if (zmenaHesla() != null || !zHlavniSmycky()) return false;
+				polozka(okno(), "mnuKonec").PerformClick();
+				return true;
+			});
+
+			Exception vyjimka = spust();
 			// the saved password is admin's again: the collection's session logs in with it
+			Session.Current.NastavSiNoveSessionID((DBGuid)null, "CYVETO.Tests.StartTests");
+			new PrihlasenaSession();
+
+			Assert.Null(vyjimka);
+			Assert.True(chyby.Count == 0, string.Join("\n", chyby));
+			Assert.Equal(new[] { "Opravdu si přejete heslo změnit?", "Původní heslo není správné!",
+				"Zadaná hesla nejsou shodná!", "Opravdu si přejete heslo změnit?", "Opravdu si přejete heslo změnit?" }, hlaseni);
+			Assert.Equal(new[] { true, true }, oknoZustalo);
+			Assert.Equal("admin", nabizeneJmeno);
+			Assert.True(prihlasenNovym);
 			Assert.False(Session.Current.ID.IsNull);
+			Assert.Equal(0, chybNastaveni(zacatek));
 		}
 
 		/// <summary>
@@ -144,7 +188,7 @@ namespace CYVETO.Tests
 			kroky.Add(() => prihlas("admin", null));
 			kroky.Add(() =>
 			{
-				if (!prihlasenoVOkne()) return false;
+				if (!prihlasenoVOkne() || !zHlavniSmycky()) return false;
 				klikni(polozka(okno(), "SESTAVY"));
 				return true;
 			});
@@ -188,7 +232,7 @@ namespace CYVETO.Tests
 			new PrihlasenaSession();
 
 			Assert.Null(vyjimka);
-			Assert.Empty(chyby);
+			Assert.True(chyby.Count == 0, string.Join("\n", chyby));
 			Assert.Equal(new[] { "Seznam uživatelů", "Chybová hlášení" }, sestavy);
 			Assert.Contains("admin", nahled);
 		}
@@ -228,7 +272,7 @@ namespace CYVETO.Tests
 			program.SetApartmentState(ApartmentState.STA);
 			program.Start();
 			if (!program.Join(TimeSpan.FromSeconds(90)))
-				chyby.Add("Main has not returned; step " + krok + ", windows: " + otevreneFormy());
+				chyby.Add("Main has not returned; step " + krok + ", messages: " + string.Join(" | ", hlaseni) + ", windows: " + otevreneFormy());
 			AvTrace.UserType = puvodniTyp;
 			return vyjimka;
 		}
@@ -286,6 +330,38 @@ namespace CYVETO.Tests
 		}
 
 		/// <summary>
+		/// Errors logged since the given time on saving the settings (cXmlConfig_NewSingl names the
+		/// table's unique index).
+		/// </summary>
+		private static int chybNastaveni(DateTime od)
+		{
+			int pocet = 0;
+			foreach (System.Data.DataRow radek in cBaseDataCommunication.VratTabulkuZSQL("cErrorLog", Session.Current.ID).Rows)
+				if ((DateTime)radek["errorDateTime"] >= od && radek["errorMessage"].ToString().Contains("cXmlConfig")) pocet++;
+			return pocet;
+		}
+
+		private static Control zmenaHesla()
+		{
+			return najdi(typeof(CYVETO.LanbeVan.RegistrZamestnancu.frmChangePassword));
+		}
+
+		/// <summary>
+		/// Fills the shown password dialog and presses its OK button.
+		/// </summary>
+		private static bool zmenHeslo(string puvodni, string heslo, string znovu)
+		{
+			Control zmena = zmenaHesla();
+			if (zmena == null) return false;
+			pole<TextBox>(zmena, "txtPuvodni").Text = puvodni;
+			pole<TextBox>(zmena, "txtHeslo").Text = heslo;
+			pole<TextBox>(zmena, "txtHeslo1").Text = znovu;
+			Button ok = pole<Button>(zmena, "btnOK");
+			zmena.BeginInvoke(new MethodInvoker(ok.PerformClick));
+			return true;
+		}
+
+		/// <summary>
 		/// Message boxes are read and confirmed; an error window is recorded as a failure.
 		/// </summary>
 		private void obsluzHlaseni()
@@ -299,12 +375,12 @@ namespace CYVETO.Tests
 					hlaseni.Add(text == null ? f.Text : (string)text.GetValue(f));
 					Button ano = null;
 					foreach (Button b in pole<Button[]>(f, "buttons") ?? new Button[0])
-						if (b != null && b.DialogResult == DialogResult.Yes) ano = b;
+						if (b != null && (b.DialogResult == DialogResult.Yes || b.Text.Replace("&", "") == "Yes")) ano = b;
 					if (ano != null) ano.PerformClick(); else f.Close();
 				}
 				else if (f is frmShowError)
 				{
-					chyby.Add(f.Text + ": " + pole<Control>(f, "txtError")?.Text + " " + pole<Control>(f, "txtStack")?.Text);
+					chyby.Add("step " + krok + ": " + f.Text + ": " + pole<Control>(f, "txtError")?.Text + " " + pole<Control>(f, "txtStack")?.Text);
 					f.Close();
 				}
 			}

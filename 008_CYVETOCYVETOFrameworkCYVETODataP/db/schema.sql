@@ -703,6 +703,16 @@ create table if not exists dbo.adm_Objects_version (
 -- Password change (010 FrmChangePassword, 006 cPassword): the user's login and password hash.
 create or replace view dbo.cPassword as
     select id, login, heslo, deleted, lastVersion from dbo.cUzivatel;
+-- Its changes (SQLObjectNameOfHistory cPasswordHistorie): the columns of the general history;
+-- the changes of one user (id = the user's id), oldest first.
+create table if not exists dbo.cPasswordHistorie (like dbo.cHistoryGeneral including all);
+create or replace function dbo.dsp_cPasswordHistorie_select(id text default null, sessionid uuid default null)
+    returns setof dbo.cPasswordHistorie
+    language sql stable as $$
+    select * from dbo.cPasswordHistorie h
+     where lower(h.idObjektu) = lower(dsp_cPasswordHistorie_select.id)
+     order by h.cas, h.PoradoveCisloZmeny
+$$;
 
 -- ---------------------------------------------------------------------------------------------
 -- First user: login admin, password admin (change it after the first login).

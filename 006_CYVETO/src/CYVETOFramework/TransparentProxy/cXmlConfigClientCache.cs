@@ -30,7 +30,10 @@ namespace CYVETO.CYVETOFramework.TransparentProxy
 			DataTable dt;
 			if (!nastaveni.TryGetValue(sUzivatel_id, out dt))
 			{
-				if (Enviroment.BezimBezDatabaze || Session.Current.ID.IsNull)
+				// Before login the settings are read as well (the data layer then uses the default
+				// connection): a bucket kept empty would hide the stored rows, so the login window
+				// would not offer the last name and the rows would be inserted again at logout.
+				if (Enviroment.BezimBezDatabaze)
 				{
 					dt = new DataTable("cXmlConfig");
 					dt.Columns.Add("id", typeof(Guid));

@@ -138,6 +138,7 @@ namespace CYVETO.LanbeVan.RegistrZamestnancu
 			this.btnOK.Location = new System.Drawing.Point(98, 9);
 			this.btnOK.Name = "btnOK";
 			this.btnOK.Text = "";
+			this.btnOK.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
 			// 
 			// btnZrus
@@ -358,7 +359,9 @@ namespace CYVETO.LanbeVan.RegistrZamestnancu
 
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
-			// Keeps the dialog open on every early return; only a successful save sets OK.
+			// Keeps the dialog open on every early return; only a successful save sets OK. btnOK has
+			// no DialogResult of its own: under Mono the form's DialogResult closes a modal dialog as
+			// soon as it is set, before this handler could set None again.
 			this.Thisform.DialogResult = DialogResult.None;
 
 			// Each entered field needs at least 4 characters. The old password counts only when it
