@@ -237,6 +237,68 @@ namespace CYVETO.Tests
 			Assert.Contains("admin", nahled);
 		}
 
+		/// <summary>
+		/// Nápověda › O aplikaci: the application's version (adm_Objects_version, also in the status bar),
+		/// the libraries' versions and the database's scripts (adm_DB_version); Provést diagnostiku
+		/// databáze runs the diagnostics (dsp_cDBAVMEdiagnostika_select) and lists their result.
+		/// </summary>
+		[Fact]
+		public void OAplikaci_VerzeADiagnostikaDatabaze()
+		{
+			string verze = null, stavovyRadek = null, diagnostika = null;
+			List<string> soubory = new List<string>();
+
+			kroky.Add(() => prihlas("admin", null));
+			kroky.Add(() =>
+			{
+				if (!prihlasenoVOkne() || !zHlavniSmycky()) return false;
+				klikni(polozka(okno(), "mnuOProgramu"));
+				return true;
+			});
+			kroky.Add(() =>
+			{
+				frmAbout oAplikaci = viditelny<frmAbout>();
+				DataGridView mrizka = oAplikaci == null ? null : pole<DataGridView>(oAplikaci, "gridVerze");
+				if (mrizka == null || mrizka.Rows.Count == 0) return false;
+				verze = pole<Control>(oAplikaci, "lbVerzeAplikace").Text;
+				foreach (DataGridViewRow radek in mrizka.Rows)
+					soubory.Add(Convert.ToString(radek.Cells["soubor"].Value));
+				stavovyRadek = pole<StatusBar>(okno(), "StatusBar1").Panels[1].Text;
+				// the diagnostics' tab, then its button
+				pole<TabControl>(oAplikaci, "tabInformace").SelectedTab = pole<TabPage>(oAplikaci, "tabPageDiagnostika");
+				Button diag = pole<Button>(oAplikaci, "btnDiagnostika");
+				oAplikaci.BeginInvoke(new MethodInvoker(diag.PerformClick));
+				return true;
+			});
+			kroky.Add(() =>
+			{
+				frmAbout oAplikaci = viditelny<frmAbout>();
+				System.Data.DataTable vysledek = pole<DataGridView>(oAplikaci, "gridDiagnostika").DataSource as System.Data.DataTable;
+				if (vysledek == null || !vysledek.Columns.Contains("posledniAktualizace") || vysledek.Rows.Count == 0) return false;
+				diagnostika = vysledek.Rows[vysledek.Rows.Count - 1]["message"].ToString();
+				Button ok = pole<Button>(oAplikaci, "btOK");
+				oAplikaci.BeginInvoke(new MethodInvoker(ok.PerformClick));
+				return true;
+			});
+			kroky.Add(() =>
+			{
+				if (viditelny<frmAbout>() != null || !zHlavniSmycky()) return false;
+				polozka(okno(), "mnuKonec").PerformClick();
+				return true;
+			});
+
+			Exception vyjimka = spust();
+			new PrihlasenaSession();
+
+			Assert.Null(vyjimka);
+			Assert.True(chyby.Count == 0, string.Join("\n", chyby));
+			Assert.Equal("1.0", verze);
+			Assert.Equal("Verze: 1.0", stavovyRadek);
+			Assert.Contains("Framework.dll", soubory);
+			Assert.Contains("DB 1", soubory);
+			Assert.StartsWith("Databáze cyveto: ", diagnostika);
+		}
+
 		#region Ovladani oken
 		/// <summary>
 		/// The program runs on a thread of its own, as in its own process: Main's message loop with the

@@ -699,6 +699,50 @@ create table if not exists dbo.adm_Objects_version (
     type_object varchar(50),
     version varchar(50)
 );
+-- the application's row (MainMdiContainer status bar "Verze:", About: name LanbeVan, type Aplikace)
+insert into dbo.adm_Objects_version (name, type_object, version)
+select 'LanbeVan', 'Aplikace', '1.0'
+ where not exists (select 1 from dbo.adm_Objects_version where name = 'LanbeVan' and type_object = 'Aplikace');
+-- The scripts the database was built with (006 cVersionInfoSingl, About): this schema is script 1.
+create table if not exists dbo.adm_DB_version (
+    id uuid primary key default gen_random_uuid(),
+    sequence integer,
+    version varchar(50),
+    created timestamp default localtimestamp,
+    created_by varchar(100) default current_user
+);
+insert into dbo.adm_DB_version (sequence, version) select 1, '1' where not exists (select 1 from dbo.adm_DB_version);
+
+-- Database diagnostics (006 cDBDiagnostikaSingl, About › Provést diagnostiku): the results of the last
+-- run; with pregenerovat the run is made again: a row for each table of dbo without a primary key
+-- (barvime 5, a warning) and one with the database's name, table count and size.
+create table if not exists dbo.cDBAVMEdiagnostika (
+    id uuid primary key default gen_random_uuid(),
+    message text,
+    nurSo varchar(200),
+    barvime varchar(10),
+    posledniAktualizace timestamp
+);
+create or replace function dbo.dsp_cDBAVMEdiagnostika_select(pregenerovat boolean default false, sessionid uuid default null)
+    returns table (message text, nurSo varchar, barvime varchar, posledniAktualizace timestamp)
+    language plpgsql as $$
+begin
+    if pregenerovat then
+        delete from dbo.cDBAVMEdiagnostika;
+        insert into dbo.cDBAVMEdiagnostika (message, nurSo, barvime, posledniAktualizace)
+        select 'Tabulka ' || c.relname || ' nemá primární klíč.', c.relname, '5', localtimestamp
+          from pg_class c join pg_namespace n on n.oid = c.relnamespace
+         where n.nspname = 'dbo' and c.relkind = 'r'
+           and not exists (select 1 from pg_constraint k where k.conrelid = c.oid and k.contype = 'p');
+        insert into dbo.cDBAVMEdiagnostika (message, nurSo, barvime, posledniAktualizace)
+        select 'Databáze ' || current_database() || ': ' || count(*) || ' tabulek, velikost '
+               || pg_size_pretty(pg_database_size(current_database())) || '.', current_database(), '0', localtimestamp
+          from pg_class c join pg_namespace n on n.oid = c.relnamespace
+         where n.nspname = 'dbo' and c.relkind = 'r';
+    end if;
+    return query select d.message, d.nurSo, d.barvime, d.posledniAktualizace
+                   from dbo.cDBAVMEdiagnostika d order by d.barvime desc, d.message;
+end $$;
 
 -- Password change (010 FrmChangePassword, 006 cPassword): the user's login and password hash.
 create or replace view dbo.cPassword as
