@@ -7,6 +7,8 @@ using System.Windows.Forms;
 using CYVETO.Client;
 using CYVETO.CYVETOFramework;
 using CYVETO.EDS.Base;
+using cZpravaInfo = CYVETO.Servis.cZpravaInfo;
+using cZpravaInfoUzivatel = CYVETO.Servis.cZpravaInfoUzivatel;
 using CYVETO.Sestavy;
 using CYVETO.Sys;
 using CYVETO.WinControls.Agendy;
@@ -297,6 +299,116 @@ namespace CYVETO.Tests
 			Assert.Contains("Framework.dll", soubory);
 			Assert.Contains("DB 1", soubory);
 			Assert.StartsWith("Databáze cyveto: ", diagnostika);
+		}
+
+		/// <summary>
+		/// A message sent to the user (cZpravaInfo with its recipient in cZpravaInfoUzivatel) opens after
+		/// login with its text and its sender's login and names (cUzivatel, view vZpravaInfoUzivatel);
+		/// confirmed, it is marked read.
+		/// </summary>
+		[Fact]
+		public void Zprava_PoPrihlaseniSeZobraziSOdesilatelem()
+		{
+			new PrihlasenaSession();
+			cZpravaInfo zprava = new cZpravaInfo(Session.Current.ID);
+			zprava.Telo = (DBString)"Zítra od 8:00 se server restartuje.";
+			zprava.Vytvoreno = (DBDateTime)DateTime.Now;
+			zprava.Odeslano = (DBDateTime)DateTime.Now;
+			zprava.Platnostdo = (DBDateTime)DateTime.Now.AddDays(7);
+			zprava.CUzivatel_id = Session.Current.CUzivatel_id;
+			cZpravaInfoUzivatel adresat = new cZpravaInfoUzivatel(Session.Current.ID);
+			adresat.CUzivatel_id = Session.Current.CUzivatel_id;
+			adresat.CZpravaInfo_id = (DBGuid)zprava.ClientSave();
+			string idAdresata = adresat.ClientSave();
+			string text = null, odesilatel = null;
+
+			kroky.Add(() => prihlas("admin", null));
+			kroky.Add(() =>
+			{
+				Control okno = najdi(typeof(CYVETO.Servis.frmShowInfoZpravaDetail));
+				if (okno == null) return false;
+				text = pole<Control>(okno, "avTextBox_TextZpravy").Text;
+				odesilatel = pole<Control>(okno, "avLabel_login").Text + " " + pole<Control>(okno, "avLabel_jmeno").Text + " " + pole<Control>(okno, "avLabel_prijmeni").Text;
+				Button ok = pole<Button>(okno, "btnOK");
+				okno.BeginInvoke(new MethodInvoker(ok.PerformClick));
+				return true;
+			});
+			kroky.Add(() =>
+			{
+				if (najdi(typeof(CYVETO.Servis.frmShowInfoZpravaDetail)) != null || !prihlasenoVOkne() || !zHlavniSmycky()) return false;
+				polozka(okno(), "mnuKonec").PerformClick();
+				return true;
+			});
+
+			Exception vyjimka = spust();
+			new PrihlasenaSession();
+
+			Assert.Null(vyjimka);
+			Assert.True(chyby.Count == 0, string.Join("\n", chyby));
+			Assert.Equal("Zítra od 8:00 se server restartuje.", text);
+			Assert.Equal("admin Správce Aplikace", odesilatel);
+			cZpravaInfoUzivatel precteno = (cZpravaInfoUzivatel)new cZpravaInfoUzivatel(Session.Current.ID).ClientLoad(idAdresata);
+			Assert.False(precteno.Precteno.IsNull);
+		}
+
+		/// <summary>
+		/// Nápověda › Uživatelská schránka: a text written for Ctrl+1 is there when the dialog opens
+		/// again and is saved among the user's settings (cXmlConfig) when the program ends.
+		/// </summary>
+		[Fact]
+		public void Schranka_TextSeUlozi()
+		{
+			string text = "S pozdravem, Správce " + Guid.NewGuid().ToString("N").Substring(0, 6);
+			string znovu = null;
+
+			kroky.Add(() => prihlas("admin", null));
+			kroky.Add(() =>
+			{
+				if (!prihlasenoVOkne() || !zHlavniSmycky()) return false;
+				klikni(polozka(okno(), "mnuUserClipboard"));
+				return true;
+			});
+			kroky.Add(() =>
+			{
+				Control schranka = najdi(typeof(CYVETO.Servis.frmUzivatelskeSchranky));
+				if (schranka == null) return false;
+				pole<TextBox>(schranka, "avTextBox1").Text = text;
+				Button ok = pole<Button>(schranka, "btnOK");
+				schranka.BeginInvoke(new MethodInvoker(ok.PerformClick));
+				return true;
+			});
+			kroky.Add(() =>
+			{
+				if (najdi(typeof(CYVETO.Servis.frmUzivatelskeSchranky)) != null || !zHlavniSmycky()) return false;
+				klikni(polozka(okno(), "mnuUserClipboard"));
+				return true;
+			});
+			kroky.Add(() =>
+			{
+				Control schranka = najdi(typeof(CYVETO.Servis.frmUzivatelskeSchranky));
+				if (schranka == null) return false;
+				znovu = pole<TextBox>(schranka, "avTextBox1").Text;
+				Button zpet = pole<Button>(schranka, "btnZrus");
+				schranka.BeginInvoke(new MethodInvoker(zpet.PerformClick));
+				return true;
+			});
+			kroky.Add(() =>
+			{
+				if (najdi(typeof(CYVETO.Servis.frmUzivatelskeSchranky)) != null || !zHlavniSmycky()) return false;
+				polozka(okno(), "mnuKonec").PerformClick();
+				return true;
+			});
+
+			Exception vyjimka = spust();
+			new PrihlasenaSession();
+
+			Assert.Null(vyjimka);
+			Assert.True(chyby.Count == 0, string.Join("\n", chyby));
+			Assert.Equal(text, znovu);
+			bool ulozeno = false;
+			foreach (System.Data.DataRow radek in cBaseDataCommunication.VratTabulkuZSQL("cXmlConfig", Session.Current.ID).Rows)
+				ulozeno |= radek["kod"].ToString() == "AvCustomClipboard\\Body" && radek["hodnota"].ToString().StartsWith(text + "~|~");
+			Assert.True(ulozeno);
 		}
 
 		#region Ovladani oken

@@ -568,7 +568,8 @@ create unique index if not exists "IX_UNQ_cXmlConfig$cUzivatel_id$kod$pcname"
     on dbo.cXmlConfig (cUzivatel_id, kod, pcname) nulls not distinct;
 
 -- Messages to users (006 Servis cZpravaInfo, cZpravaInfoUzivatel; after login IZServe.NoveZpravy
--- shows the unread ones of the session's user with the sender's login and names).
+-- shows the unread ones of the session's user with the sender's login and names, those of the
+-- user cZpravaInfo.cUzivatel_id).
 create table if not exists dbo.cZpravaInfo (
     id uuid primary key default gen_random_uuid(),
     telo text,
@@ -592,8 +593,9 @@ create table if not exists dbo.cZpravaInfoUzivatel (
 );
 create or replace view dbo.vZpravaInfoUzivatel as
     select z.id, z.cUzivatel_id, z.cZpravaInfo_id, z.precteno, z.deleted, z.lastVersion,
-           i.odlogin as login, i.odjmeno as jmeno, i.odprijmeni as prijmeni
-      from dbo.cZpravaInfoUzivatel z left join dbo.cZpravaInfo i on i.id = z.cZpravaInfo_id;
+           u.login, u.jmeno, u.prijmeni
+      from dbo.cZpravaInfoUzivatel z left join dbo.cZpravaInfo i on i.id = z.cZpravaInfo_id
+      left join dbo.cUzivatel u on u.id = i.cUzivatel_id;
 create or replace function dbo.dsp_cZpravaInfoUzivatel_select(id text default null, sessionid uuid default null,
     "where" text default null)
     returns setof dbo.vZpravaInfoUzivatel
