@@ -11,6 +11,7 @@ using cZpravaInfo = CYVETO.Servis.cZpravaInfo;
 using cZpravaInfoUzivatel = CYVETO.Servis.cZpravaInfoUzivatel;
 using CYVETO.Sestavy;
 using CYVETO.Sys;
+using CYVETO.CYVETOFramework.TransparentProxy;
 using CYVETO.WinControls.Agendy;
 using CYVETO.WinControls.Basic;
 using Xunit;
@@ -31,6 +32,9 @@ namespace CYVETO.Tests
 		private int krok;
 		private readonly List<string> hlaseni = new List<string>();
 		private readonly List<string> chyby = new List<string>();
+		private readonly List<string> sestavy = new List<string>();
+		/// <summary>The user's report format on this computer (rpt: the viewer, html: an exported file).</summary>
+		private const string formatSestav = "NastaveniAplikace\\Sestavy\\ReportFormat";
 
 		[Fact]
 		public void Start_SpatneHesloOdmitne_SpravnymSePrihlasi_SestavySeOtevrouAZavrou()
@@ -178,54 +182,42 @@ namespace CYVETO.Tests
 
 		/// <summary>
 		/// SESTAVY lists the report definitions of cSestavySeznamAgenda (db/schema.sql); the users'
-		/// report is previewed from its sort tab with the data rows of vSestavaUzivatele.
+		/// report is previewed from its sort tab with the data rows of vSestavaUzivatele. With the
+		/// user's report format set to HTML (NastaveniAplikace\Sestavy\ReportFormat) the report is
+		/// exported by the report stand-in to a file, which the preview opens.
 		/// </summary>
 		[Fact]
-		public void Sestavy_SeznamUzivateluSeZobraziVNahledu()
+		public void Sestavy_SeznamUzivateluVNahleduAVExportu()
 		{
-			List<string> sestavy = new List<string>();
-			string nahled = null;
-			CYVETO.WinControls.Report.frmReports formular = null;
+			string nahled = null, export = null;
 
 			kroky.Add(() => prihlas("admin", null));
 			kroky.Add(() =>
 			{
 				if (!prihlasenoVOkne() || !zHlavniSmycky()) return false;
+				AvCompConfigSingl.SetProperty(null, Environment.MachineName, formatSestav, "rpt");
 				klikni(polozka(okno(), "SESTAVY"));
 				return true;
 			});
+			kroky.Add(() => vyberSestavu("Seznam uživatelů"));
+			kroky.Add(() => ukazNahled());
 			kroky.Add(() =>
 			{
-				AvTreeViewSCudly strom = (AvTreeViewSCudly)najdi(typeof(AvTreeViewSCudly));
-				DetailReports detail = (DetailReports)najdi(typeof(DetailReports));
-				if (strom == null || strom.TreeView.Nodes.Count == 0 || detail == null) return false;
-				TreeNode vybrana = null;
-				foreach (TreeNode slozka in strom.TreeView.Nodes)
-				{
-					slozka.Expand();
-					foreach (TreeNode sestava in slozka.Nodes)
-					{
-						sestavy.Add(sestava.Text);
-						if (sestava.Text == "Seznam uživatelů") vybrana = sestava;
-					}
-				}
-				strom.TreeView.SelectedNode = vybrana;
-				return true;
+				// the preview has finished loading
+				nahled = textNahledu();
+				if (string.IsNullOrEmpty(nahled) || (bool)typeof(CYVETO.WinControls.Report.frmReports).GetField("probihaNacitani", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(najdi(typeof(CYVETO.WinControls.Report.frmReports)))) return false;
+				// the report format is read when a report is chosen: another one, then this one again
+				AvCompConfigSingl.SetProperty(null, Environment.MachineName, formatSestav, "html");
+				return vyberSestavu("Chybová hlášení");
 			});
+			kroky.Add(() => najdi(typeof(CYVETO.WinControls.Report.frmReportPreviewBrowser)) != null && vyberSestavu("Seznam uživatelů"));
+			kroky.Add(() => ukazNahled());
 			kroky.Add(() =>
 			{
-				// the sort tab comes first; the user turns to the preview
-				formular = (CYVETO.WinControls.Report.frmReports)najdi(typeof(CYVETO.WinControls.Report.frmReports));
-				if (formular == null || !formular.Enabled || formular.avReportTab.TabPages.Count < 2) return false;
-				formular.avReportTab.SelectedTab = formular.tabReport;
-				return true;
-			});
-			kroky.Add(() =>
-			{
-				CrystalDecisions.Windows.Forms.CrystalReportViewer prohlizec = (CrystalDecisions.Windows.Forms.CrystalReportViewer)najdi(formular, typeof(CrystalDecisions.Windows.Forms.CrystalReportViewer));
-				TextBox text = prohlizec == null ? null : (TextBox)najdi(prohlizec, typeof(TextBox));
-				if (text == null || text.Text.Length == 0) return false;
-				nahled = text.Text;
+				CYVETO.WinControls.Report.frmReportPreview prohlizec = (CYVETO.WinControls.Report.frmReportPreview)najdi(typeof(CYVETO.WinControls.Report.frmReportPreviewBrowser));
+				if (prohlizec == null || prohlizec.ReportFileName == null || !System.IO.File.Exists(prohlizec.ReportFileName)) return false;
+				export = System.IO.File.ReadAllText(prohlizec.ReportFileName);
+				AvCompConfigSingl.SetProperty(null, Environment.MachineName, formatSestav, "rpt");
 				polozka(okno(), "mnuKonec").PerformClick();
 				return true;
 			});
@@ -236,7 +228,10 @@ namespace CYVETO.Tests
 			Assert.Null(vyjimka);
 			Assert.True(chyby.Count == 0, string.Join("\n", chyby));
 			Assert.Equal(new[] { "Seznam uživatelů", "Chybová hlášení" }, sestavy);
+			Assert.StartsWith("SE01", nahled);
 			Assert.Contains("admin", nahled);
+			Assert.Contains("<title>SE01</title>", export);
+			Assert.Contains("<td>admin</td>", export);
 		}
 
 		/// <summary>
@@ -411,6 +406,53 @@ namespace CYVETO.Tests
 			Assert.True(ulozeno);
 		}
 
+		/// <summary>
+		/// An error reported by the program (CYVETOErrors.UserErrors, as its handlers do) is written to
+		/// cErrorLog, so its window does not say "chybu nelze zalogovat"; the report SE02 (an old
+		/// report: no filter form, its own procedure) lists it in SESTAVY.
+		/// </summary>
+		[Fact]
+		public void Chyba_SeZapiseAVypiseVSestave()
+		{
+			string zprava = "Zkouška záznamu chyby " + Guid.NewGuid().ToString("N");
+			string nahled = null;
+
+			kroky.Add(() => prihlas("admin", null));
+			kroky.Add(() =>
+			{
+				if (!prihlasenoVOkne() || !zHlavniSmycky()) return false;
+				AvCompConfigSingl.SetProperty(null, Environment.MachineName, formatSestav, "rpt");
+				okno().BeginInvoke(new MethodInvoker(() => CYVETOErrors.UserErrors(new Exception(zprava), Session.Current.ID, Session.Current.LoginName)));
+				return true;
+			});
+			kroky.Add(() =>
+			{
+				if (chyby.Count == 0 || !zHlavniSmycky()) return false;
+				klikni(polozka(okno(), "SESTAVY"));
+				return true;
+			});
+			kroky.Add(() => vyberSestavu("Chybová hlášení"));
+			kroky.Add(() =>
+			{
+				// without a filter or sort tab the report is shown at once
+				string text = textNahledu();
+				if (text == null || !text.Contains(zprava)) return false;
+				nahled = text;
+				polozka(okno(), "mnuKonec").PerformClick();
+				return true;
+			});
+
+			Exception vyjimka = spust();
+			new PrihlasenaSession();
+
+			Assert.Null(vyjimka);
+			Assert.Single(chyby);
+			Assert.Contains(": Nastala výjimka v programu: ", chyby[0]);
+			Assert.Contains(zprava, chyby[0]);
+			Assert.DoesNotContain("nelze zalogovat", chyby[0]);
+			Assert.StartsWith("SE02", nahled);
+		}
+
 		#region Ovladani oken
 		/// <summary>
 		/// The program runs on a thread of its own, as in its own process: Main's message loop with the
@@ -421,6 +463,9 @@ namespace CYVETO.Tests
 		{
 			AvTrace.UserTypeEnum puvodniTyp = AvTrace.UserType;
 			AvTrace.UserType = AvTrace.UserTypeEnum.User;
+			// each run of Main stands for a new process: the Exit of an earlier run is forgotten (error
+			// windows are not shown while the program is closing)
+			typeof(Enviroment).GetField("zaviraniAplikaceZahajeno", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, DateTime.MaxValue);
 			Exception vyjimka = null;
 			Thread program = new Thread(() =>
 			{
@@ -513,6 +558,50 @@ namespace CYVETO.Tests
 			foreach (System.Data.DataRow radek in cBaseDataCommunication.VratTabulkuZSQL("cErrorLog", Session.Current.ID).Rows)
 				if ((DateTime)radek["errorDateTime"] >= od && radek["errorMessage"].ToString().Contains("cXmlConfig")) pocet++;
 			return pocet;
+		}
+
+		/// <summary>
+		/// Selects a report of the SESTAVY tree by its label, as a click on it; the tree's labels are
+		/// collected in sestavy.
+		/// </summary>
+		private bool vyberSestavu(string popisek)
+		{
+			AvTreeViewSCudly strom = (AvTreeViewSCudly)najdi(typeof(AvTreeViewSCudly));
+			if (strom == null || strom.TreeView.Nodes.Count == 0 || najdi(typeof(DetailReports)) == null) return false;
+			TreeNode vybrana = null;
+			sestavy.Clear();
+			foreach (TreeNode slozka in strom.TreeView.Nodes)
+			{
+				slozka.Expand();
+				foreach (TreeNode sestava in slozka.Nodes)
+				{
+					sestavy.Add(sestava.Text);
+					if (sestava.Text == popisek) vybrana = sestava;
+				}
+			}
+			strom.BeginInvoke(new MethodInvoker(() => strom.TreeView.SelectedNode = vybrana));
+			return true;
+		}
+
+		/// <summary>
+		/// Turns from the report's sort tab to its preview, as the user does.
+		/// </summary>
+		private static bool ukazNahled()
+		{
+			CYVETO.WinControls.Report.frmReports formular = (CYVETO.WinControls.Report.frmReports)najdi(typeof(CYVETO.WinControls.Report.frmReports));
+			if (formular == null || !formular.Enabled || formular.avReportTab.TabPages.Count < 2) return false;
+			formular.avReportTab.SelectedTab = formular.tabReport;
+			return true;
+		}
+
+		/// <summary>
+		/// The text of the report preview (the report stand-in's viewer), or null.
+		/// </summary>
+		private static string textNahledu()
+		{
+			Control prohlizec = najdi(typeof(CrystalDecisions.Windows.Forms.CrystalReportViewer));
+			TextBox text = prohlizec == null ? null : (TextBox)najdi(prohlizec, typeof(TextBox));
+			return text == null ? null : text.Text;
 		}
 
 		private static Control zmenaHesla()
