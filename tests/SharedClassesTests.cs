@@ -140,6 +140,40 @@ namespace CYVETO.Tests
 				odhlas(pokladna);
 			}
 		}
+
+		[Fact]
+		public void Pokladny_UzivatelBezStrediskaZustaneOdhlasen()
+		{
+			// two centres exist, the user has neither: the login stops at the centre and leaves no desk set
+			sql("insert into dbo.cStredisko (cislo, nazev) values (@p0, 'jiné')", kod());
+			Guid pokladna = pokladnaSObdobimi(false, rok + "01", "O");
+			Guid uzivatel = Session.Current.CUzivatel_id.ToGuid();
+			Guid pk = Guid.NewGuid(), stav = Guid.NewGuid(), druh = Guid.NewGuid();
+			sql("update dbo.cPKPokladnaPristup set deleted = true where cUzivatel_id = @p0", uzivatel);
+			sql("insert into dbo.cPKStavZpracovani (id, stav, nazevStavu) values (@p0, 1, 'pořízení')", stav);
+			sql("insert into dbo.cPKDokladDruh (id, kodDruhu, popisDruhu, typDruhu) values (@p0, @p1, 'příjem', 'P')", druh, kod());
+			sql("insert into dbo.cPKPokladna (id, kodPokladny, popisPokladny) values (@p0, @p1, 'PK')", pk, kod());
+			sql("insert into dbo.cPKPokladnaPristup (cPKPokladna_id, cUzivatel_id, cPKStavZpracovani_id, cPKDokladDruh_id) values (@p0, @p1, @p2, @p3)", pk, uzivatel, stav, druh);
+			sql("insert into dbo.cPKObdobi (cPKPokladna_id, obdobi, stav) values (@p0, @p1, 'O')", pk, rok + "01");
+			strediskoUzivatele(null);
+			PKAktualniPristup.Pokladna = null;
+			try
+			{
+				Assert.ThrowsAny<Exception>(() => AktualniPristup.JePrihlasen(true));
+				Assert.Null(AktualniPristup.Pokladna);
+				Assert.Equal("Aktuální pokladna: Uživatel není přihlášen k žádné pokladně.", AktualniPristup.InfoText[0]);
+
+				Assert.ThrowsAny<Exception>(() => PKAktualniPristup.JePrihlasen(true));
+				Assert.Null(PKAktualniPristup.Pokladna);
+				Assert.Equal("Aktuální pokladna: Uživatel není přihlášen k žádné pokladně.", PKAktualniPristup.InfoText[0]);
+			}
+			finally
+			{
+				sql("update dbo.cPKPokladnaPristup set deleted = true where cPKPokladna_id = @p0", pk);
+				PKAktualniPristup.Pokladna = null;
+				odhlas(pokladna);
+			}
+		}
 		#endregion
 
 		#region Doklad PK pokladny

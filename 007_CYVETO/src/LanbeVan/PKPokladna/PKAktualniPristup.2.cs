@@ -37,13 +37,13 @@ namespace CYVETO.LanbeVan.PKPokladna
                     {
                         cPKPokladna pokladna = new cPKPokladna(Session.Current.ID);
                         pokladna = (cPKPokladna)pokladna.ClientLoad(row["cPKPokladna_id"].ToString());
-                        Pokladna = pokladna;
 
                         cPKStavZpracovani stav = new cPKStavZpracovani(Session.Current.ID);
                         StavZpracovani = (cPKStavZpracovani)stav.ClientLoad(row["cPKStavZpracovani_id"].ToString());
 
                         cStredisko stredisko = new cStredisko(Session.Current.ID);
                         Stredisko = (cStredisko)stredisko.ClientLoad(Session.Current.CStredisko_id.ToString());
+                        Pokladna = pokladna;
 
                         cPKObdobi obdobi = cPKObdobiSingl_Proxy.SoucasneObdobi(Session.Current.ID, pokladna.ID);
                         if (obdobi != null)

@@ -88,7 +88,6 @@ namespace CYVETO.LanbeVan.Pokladna
                             {
                                 throw new OnlyMessageBoxException("Pokladna nemá pro aktuální účetní rok přiřazené vlastnosti (hlavní/vedlejší...). Vlastnosti doplníte přes opravu pokladny v aktuálním účetním roce.");
                             }
-                            Pokladna = pokladna;
                             StavZpracovani = new cStavZpracovani(Session.Current.ID);
                             StavZpracovani = (cStavZpracovani)StavZpracovani.ClientLoad(id_stavzpracovani);
 
@@ -97,6 +96,7 @@ namespace CYVETO.LanbeVan.Pokladna
                             // not from the chosen cash desk.
                             tmpStredisko = (cStredisko)tmpStredisko.ClientLoad(CYVETO.CYVETOFramework.Session.Current.CStredisko_id.ToString());
                             Stredisko = tmpStredisko;
+                            Pokladna = pokladna;
 
                             cPoObdobi obd = cPoObdobiSingl_Proxy.SoucasneObdobi(Session.Current.ID, id_pokladna);
                             // A missing current period keeps whatever Obdobi was stored before,
