@@ -210,6 +210,7 @@ namespace CYVETO.Tests
 			Assert.Equal(100m, (decimal)r["castkaBezDph_20"]);
 			Assert.Equal(0m, (decimal)r["castkaDph_0"]);
 			Assert.Equal(50m, (decimal)r["castkaBezDph_0"]);
+			Assert.Equal(new decimal[] { 0m, 10m, 20m }, new decimal[] { (decimal)r["sazbaDph_0"], (decimal)r["sazbaDph_10"], (decimal)r["sazbaDph_20"] });
 			Assert.Equal("Kč", r["mena"]);
 			Assert.True((bool)r["prijem"]);
 			Assert.Equal("Firma", r["nazevFirmy"]);

@@ -206,6 +206,9 @@ namespace CYVETO.LanbeVan.PKPokladna
                     dr["castkaBezDph_0"] = castkaBezDPH_0;
                     dr["castkaBezDph_10"] = castkaBezDPH_10;
                     dr["castkaBezDph_20"] = castkaBezDPH_20;
+                    dr["sazbaDph_0"] = 0;
+                    dr["sazbaDph_10"] = 10;
+                    dr["sazbaDph_20"] = 20;
                 }
                 else
                 {
