@@ -5,6 +5,8 @@ using CYVETO.LanbeVan.PKPokladna;
 using CYVETO.LanbeVan.PodvojneUcetnictvi;
 using CYVETO.LanbeVan.Pokladna;
 using CYVETO.LanbeVan.SharedClasses;
+using CYVETO.LanbeVan.VystrojniSklad;
+using CYVETO.WinControls.Forms;
 using Npgsql;
 using Xunit;
 
@@ -215,6 +217,43 @@ namespace CYVETO.Tests
 			Assert.True((bool)r["prijem"]);
 			Assert.Equal("Firma", r["nazevFirmy"]);
 			Assert.Equal("PK1 (příruční)", r["kodPokladny"]);
+		}
+		#endregion
+
+		#region Vystrojni sklad
+		[Fact]
+		public void VsSklad_NovaCislaDokladuNavazujiNaPosledniCisloSkladu()
+		{
+			Guid sklad = Guid.NewGuid(), jinySklad = Guid.NewGuid(), prijemka = Guid.NewGuid();
+			string kodSkladu = kod().Substring(0, 3);
+			sql("insert into dbo.cVsSklad (id, kod, nazev) values (@p0, @p1, 'výstroj'), (@p2, 'X', 'jiný')", sklad, kodSkladu, jinySklad);
+			VsAktualniPristup.Sklad = (cVsSklad)new cVsSklad(sId).ClientLoad(sklad.ToString());
+			string rok = Session.Current.UcetniRok.ToString().Substring(2, 2);
+			try
+			{
+				// an empty warehouse starts at 00001
+				Assert.Equal(rok + "OZ" + kodSkladu + "00001", VsAktualniPristup.GetNewCisloObjednavky("OZ"));
+				Assert.Equal(rok + "VD" + kodSkladu + "00001", VsAktualniPristup.GetNewCisloVydejky("VD"));
+				Assert.Equal(1, VsAktualniPristup.GetNewCisloPrijemkyRadku(prijemka.ToString()));
+
+				// two documents of each kind: the next number follows the highest one of this warehouse
+				foreach (string tabulka in new string[] { "cVsObjednavka (cVsSklad_id, cisloObjednavky)", "cVsVydejka (cVsSklad_id, cisloDokladu)",
+					"cVsOpravnyDoklad (cVsSklad_id, cisloDokladu)", "cVsPrijemka (cVsSklad_id, cisloPrijemky)" })
+				{
+					sql("insert into dbo." + tabulka + " values (@p0, @p1), (@p0, @p2), (@p3, @p4)", sklad, "24XX" + kodSkladu + "00041", "24XX" + kodSkladu + "00007", jinySklad, "24XXX00900");
+				}
+				sql("insert into dbo.cVsPrijemkaRadek (cVsPrijemka_id, cisloRadku) values (@p0, 1), (@p0, 2)", prijemka);
+
+				Assert.Equal(rok + "OZ" + kodSkladu + "00042", VsAktualniPristup.GetNewCisloObjednavky("OZ"));
+				Assert.Equal(rok + "VD" + kodSkladu + "00042", VsAktualniPristup.GetNewCisloVydejky("VD"));
+				Assert.Equal(rok + "OD" + kodSkladu + "00042", VsAktualniPristup.GetNewCisloOpravnehoDokladu("OD"));
+				Assert.Equal(rok + "PR" + kodSkladu + "00042", VsAktualniPristup.GetNewCisloPrijemky("PR"));
+				Assert.Equal(3, VsAktualniPristup.GetNewCisloPrijemkyRadku(prijemka.ToString()));
+			}
+			finally
+			{
+				VsAktualniPristup.Sklad = null;
+			}
 		}
 		#endregion
 

@@ -608,6 +608,44 @@ create table if not exists dbo.cVsSkladPristup (
     lastVersion integer not null default 0
 );
 
+-- Documents of an equipment warehouse and the lines of a receipt: VsAktualniPristup.GetNewCislo*
+-- takes the next number from the last five characters of the numbers of the warehouse.
+create table if not exists dbo.cVsObjednavka (
+    id uuid primary key default gen_random_uuid(),
+    cVsSklad_id uuid not null,
+    cisloObjednavky varchar(50),
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);
+create table if not exists dbo.cVsVydejka (
+    id uuid primary key default gen_random_uuid(),
+    cVsSklad_id uuid not null,
+    cisloDokladu varchar(50),
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);
+create table if not exists dbo.cVsOpravnyDoklad (
+    id uuid primary key default gen_random_uuid(),
+    cVsSklad_id uuid not null,
+    cisloDokladu varchar(50),
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);
+create table if not exists dbo.cVsPrijemka (
+    id uuid primary key default gen_random_uuid(),
+    cVsSklad_id uuid not null,
+    cisloPrijemky varchar(50),
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);
+create table if not exists dbo.cVsPrijemkaRadek (
+    id uuid primary key default gen_random_uuid(),
+    cVsPrijemka_id uuid not null,
+    cisloRadku integer,
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);
+
 -- ---------------------------------------------------------------------------------------------
 -- Views read as lists
 -- ---------------------------------------------------------------------------------------------
