@@ -1,10 +1,12 @@
 using System;
+using System.Collections;
 using System.Data;
 using CYVETO.CYVETOFramework;
 using CYVETO.LanbeVan.PKPokladna;
 using CYVETO.LanbeVan.PodvojneUcetnictvi;
 using CYVETO.LanbeVan.Pokladna;
 using CYVETO.LanbeVan.SharedClasses;
+using CYVETO.LanbeVan.UcetniSklad;
 using CYVETO.LanbeVan.VystrojniSklad;
 using CYVETO.WinControls.Forms;
 using Npgsql;
@@ -217,6 +219,42 @@ namespace CYVETO.Tests
 			Assert.True((bool)r["prijem"]);
 			Assert.Equal("Firma", r["nazevFirmy"]);
 			Assert.Equal("PK1 (příruční)", r["kodPokladny"]);
+		}
+		#endregion
+
+		#region Ucetni sklad
+		[Fact]
+		public void UsSklad_PrihlaseniNabidneJenNesmazaneSklady()
+		{
+			// the warehouses of this test alone: one valid, one deleted, then one out of its validity
+			sql("update dbo.cUsSklad set deleted = true");
+			Guid platny = Guid.NewGuid(), smazany = Guid.NewGuid(), prosly = Guid.NewGuid();
+			sql("insert into dbo.cUsSklad (id, cisloSkladu, nazev, uctovani) values (@p0, '01', 'platný', 'N')", platny);
+			sql("insert into dbo.cUsSklad (id, cisloSkladu, nazev, uctovani, deleted) values (@p0, '02', 'smazaný', 'N', true)", smazany);
+			Hashtable filtr = new Hashtable();
+			filtr.Add("jenPlatne", 0);
+			// the list the login counts (more than one row would open the choice window)
+			Assert.Single(cBaseDataCommunication.VratTabulkuZSQL("cUsSklad", sId, null, filtr).Rows);
+			try
+			{
+				Assert.Equal(1, Prihlaseni_UsSklad.Prihlasit(false, null));
+				Assert.Equal(platny.ToString(), Prihlaseni_UsSklad.ID_Skladu);
+				Assert.Equal(new string[] { "01", "platný" }, Prihlaseni_UsSklad.VratCisloAJmenoPrihlSkladu());
+
+				// a warehouse out of its validity is offered and kept, the login only warns about it
+				sql("insert into dbo.cUsSklad (id, cisloSkladu, nazev, uctovani, platnostDo) values (@p0, '03', 'prošlý', 'N', now() - interval '2 days')", prosly);
+				Prihlaseni_UsSklad.ID_Skladu = prosly.ToString();
+				Assert.True(Prihlaseni_UsSklad.OverPristup(false));
+				Assert.False(Prihlaseni_UsSklad.PrihlSkladJePlatny());
+
+				// a deleted one is no longer accessible
+				Prihlaseni_UsSklad.ID_Skladu = smazany.ToString();
+				Assert.False(Prihlaseni_UsSklad.OverPristup(false));
+			}
+			finally
+			{
+				Prihlaseni_UsSklad.ID_Skladu = null;
+			}
 		}
 		#endregion
 

@@ -711,6 +711,24 @@ select B.id, B.kodBanky, B.nazev, B.sidloBanky, B.kodSWIFTBIC, B.zahranicniBanka
 from dbo.cBanka B
 where not B.deleted;
 
+-- Accounting warehouses (cUsSklad: the login's list and count, ClientLoad): deleted ones never;
+-- jenPlatne 0 keeps those out of their validity too (the login then warns about them), otherwise
+-- only the ones valid today. The where text names the table Sklad (Prihlaseni_UsSklad.OverPristup).
+create or replace function dbo.dsp_cUsSklad_select(id text default null, uid text default null, sessionid uuid default null,
+    "where" text default null, jenPlatne integer default 0)
+    returns setof dbo.cUsSklad
+    language plpgsql stable as $$
+begin
+    return query execute
+        'select Sklad.* from dbo.cUsSklad Sklad
+          where not Sklad.deleted
+            and (coalesce($1, $2) is null or Sklad.id::text = lower(coalesce($1, $2)))
+            and (coalesce($3, 0) = 0 or current_date between coalesce(Sklad.platnostOd::date, current_date)
+                                                         and coalesce(Sklad.platnostDo::date, current_date))'
+        || coalesce(' and (' || nullif(dsp_cUsSklad_select."where", '') || ')', '')
+        using dsp_cUsSklad_select.id, dsp_cUsSklad_select.uid, dsp_cUsSklad_select.jenPlatne;
+end $$;
+
 -- ---------------------------------------------------------------------------------------------
 -- Objects of part 006 that the code of 007 reads (created here only if no other schema has them)
 -- ---------------------------------------------------------------------------------------------
