@@ -2,9 +2,12 @@ using System;
 using System.Collections;
 using System.Data;
 using CYVETO.CYVETOFramework;
+using CYVETO.Shared.Ciselniky;
+using CYVETO.Sys;
 using CYVETO.LanbeVan.PKPokladna;
 using CYVETO.LanbeVan.PodvojneUcetnictvi;
 using CYVETO.LanbeVan.Pokladna;
+using CYVETO.LanbeVan.GlobalniCiselniky;
 using CYVETO.LanbeVan.SharedClasses;
 using CYVETO.LanbeVan.UcetniSklad;
 using CYVETO.LanbeVan.VystrojniSklad;
@@ -291,6 +294,35 @@ namespace CYVETO.Tests
 			finally
 			{
 				VsAktualniPristup.Sklad = null;
+			}
+		}
+		#endregion
+
+		#region Menovy kurz
+		[Fact]
+		public void MenovyKurz_UpravKurzPorovnaKurzZListku()
+		{
+			Guid mena = Guid.NewGuid(), bezKurzu = Guid.NewGuid();
+			sql("insert into dbo.cMena (id, kod, nazev) values (@p0, 'USD', 'dolar'), (@p1, 'GBP', 'libra')", mena, bezKurzu);
+			// a daily rate and, three days later, a row of the rate list with no rate yet
+			sql("insert into dbo.cMenovyKurz (cMena_id, typKurzu, datumKurzu, kurz) values (@p0, 'D', '2024-03-01', 22.5), (@p0, 'D', '2024-03-04', null), (@p0, 'M', '2024-03-02', 21)", mena);
+			AvTrace.UserTypeEnum typ = AvTrace.UserType;
+			// the robot user answers the question "update the rate list?" with no
+			AvTrace.UserType = AvTrace.UserTypeEnum.AutomaticRobot;
+			try
+			{
+				Assert.Equal("22.5000", Convert.ToDecimal(CiselnikMenovyKurz3.VratRadekKurzu(mena.ToString(), new DateTime(2024, 3, 3), "GC")["kurz"]).ToString(System.Globalization.CultureInfo.InvariantCulture));
+				foreach (string modul in new string[] { "GC", "PO" })
+				{
+					frmMenovyKurz.UpravKurz(mena.ToString(), new DateTime(2024, 3, 3), modul, (DBDecimal)22.5m);
+					frmMenovyKurz.UpravKurz(mena.ToString(), new DateTime(2024, 3, 3), modul, (DBDecimal)23m);
+					frmMenovyKurz.UpravKurz(mena.ToString(), new DateTime(2024, 3, 5), modul, (DBDecimal)23m);
+					frmMenovyKurz.UpravKurz(bezKurzu.ToString(), new DateTime(2024, 3, 5), modul, (DBDecimal)23m);
+				}
+			}
+			finally
+			{
+				AvTrace.UserType = typ;
 			}
 		}
 		#endregion

@@ -729,6 +729,22 @@ begin
         using dsp_cUsSklad_select.id, dsp_cUsSklad_select.uid, dsp_cUsSklad_select.jenPlatne;
 end $$;
 
+-- CiselnikMena (currency picker of frmMenovyKurz and frmPodAgendaBankovniUcty, Init("cCiselnikMena")):
+-- code, name and the number of units a rate is given for (mnozstvi, shown by frmMenovyKurz).
+alter table dbo.cMena add column if not exists mnozstvi integer not null default 1;
+
+create or replace view dbo.cCiselnikMena as
+select M.id, M.kod, M.nazev as popis, M.mnozstvi
+from dbo.cMena M
+where not M.deleted;
+
+-- Rate types of frmMenovyKurz (DropDownSeznam("menovyKurz", "typ"), PrevodniTabulka.menovyKurz.Typ).
+insert into dbo.cPrevodniTabulkaZkratky (objekt, polozka, zkratka, nazev)
+select 'menovyKurz', 'typ', v.zkratka, v.nazev
+  from (values ('D', 'Denní'), ('M', 'Měsíční'), ('R', 'Roční')) v(zkratka, nazev)
+ where not exists (select 1 from dbo.cPrevodniTabulkaZkratky p
+                    where p.objekt = 'menovyKurz' and p.polozka = 'typ' and p.zkratka = v.zkratka);
+
 -- ---------------------------------------------------------------------------------------------
 -- Objects of part 006 that the code of 007 reads (created here only if no other schema has them)
 -- ---------------------------------------------------------------------------------------------
@@ -780,4 +796,14 @@ select v.organizace || v.modul || v.key, v.organizace, v.modul, v.key, v.hodnota
                ('OO', 'PK', 'MaxValueHlavni', '2'),
                ('OO', 'PK', 'JednoduchyFormular', 'false'),
                ('OO', 'PK', 'CastkyDphFormular', 'true')) v(organizace, modul, key, hodnota)
+ where not exists (select 1 from dbo.cParametr p where p.id = v.organizace || v.modul || v.key);
+
+-- Exchange rates (frmMenovyKurz.UpravKurz, CiselnikMenovyKurz3, frmPodAgendaBankovniUcty): the type of
+-- the rates looked up (D daily, M monthly, R yearly; module PO has its own key) and the code of the
+-- home currency.
+insert into dbo.cParametr (id, organizace, modul, key, hodnota)
+select v.organizace || v.modul || v.key, v.organizace, v.modul, v.key, v.hodnota
+  from (values ('OO', 'GC', 'MenovyKurzTyp', 'D'),
+               ('OO', 'PO', 'TypKurzu', 'D'),
+               ('OO', 'GC', 'KodDomaciMeny', 'CZK')) v(organizace, modul, key, hodnota)
  where not exists (select 1 from dbo.cParametr p where p.id = v.organizace || v.modul || v.key);

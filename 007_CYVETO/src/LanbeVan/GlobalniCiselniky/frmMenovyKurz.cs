@@ -113,9 +113,9 @@ namespace CYVETO.LanbeVan.GlobalniCiselniky
 
             string typ = cParametr.DejHodnotu("OO", modul, typKurzu, Session.Current.ID);
             DataRow kurz = CiselnikMenovyKurz3.VratRadekKurzu(cMena_id, kdatu, modul);
-            // Returns silently only when a row exists and its "kurz" parses to exactly castka. A
-            // row whose "kurz" is empty makes Decimal.Parse throw here.
-            if (kurz != null && kurz["kurz"].ToString() != null
+            // Returns silently only when a row exists and its "kurz" parses to exactly castka; a
+            // row with no rate asks for an update of the rate list.
+            if (kurz != null && kurz["kurz"].ToString() != ""
                 && Decimal.Parse(kurz["kurz"].ToString()) == castka.ToDecimal())
             {
                 return;
