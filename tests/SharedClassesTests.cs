@@ -7,6 +7,7 @@ using CYVETO.Sys;
 using CYVETO.LanbeVan.PKPokladna;
 using CYVETO.LanbeVan.PodvojneUcetnictvi;
 using CYVETO.LanbeVan.Pokladna;
+using CYVETO.LanbeVan;
 using CYVETO.LanbeVan.GlobalniCiselniky;
 using CYVETO.LanbeVan.SharedClasses;
 using CYVETO.LanbeVan.UcetniSklad;
@@ -324,6 +325,85 @@ namespace CYVETO.Tests
 			{
 				AvTrace.UserType = typ;
 			}
+		}
+		#endregion
+
+		#region Bankovni ucty
+		/// <summary>
+		/// An account of a branch saved as frmPodAgendaBankovniUcty saves it.
+		/// </summary>
+		private string ulozUcet(Guid pobocka, Guid banka, string ucet, bool hlavni, object platnostOd)
+		{
+			cBankovniUcty u = new cBankovniUcty(sId);
+			u.CBanka_id = banka.ToString();
+			u.Ucet = ucet;
+			u.UcetIBAN = "";
+			u.SpecSymbol = "";
+			u.VarSymbol = "";
+			u.Poznamka = "";
+			u.IdObjektu = pobocka.ToString();
+			u.CObjectName = "cPobocka";
+			u.HlavniUcet = hlavni;
+			u.CMena_id = DBGuid.Null;
+			u.PlatnostOd = platnostOd == null ? DBDateTime.Null : (DBDateTime)(DateTime)platnostOd;
+			u.PlatnostDo = DBDateTime.Null;
+			return u.ClientSave();
+		}
+
+		/// <summary>
+		/// The checks the sub-form runs before it saves an account of a branch (ucet at banka, no symbols).
+		/// </summary>
+		private DataTable duplicity(string objekt, string ucet, Guid banka, Guid pobocka, object platnostDo)
+		{
+			Hashtable coHledat = new Hashtable();
+			coHledat.Add("ucet", ucet);
+			coHledat.Add("cBanka_id", banka.ToString());
+			coHledat.Add("cObject_id", pobocka.ToString());
+			if (objekt == "cBankovniUcetDuplicita")
+			{
+				if (platnostDo != null)
+					coHledat.Add("platnostDo", platnostDo);
+				coHledat.Add("cBankovniUcet_id", Guid.NewGuid());
+				coHledat.Add("cObjectName", "cPobocka");
+			}
+			return cBaseDataCommunication.VratTabulkuZSQL(objekt, sId, null, coHledat);
+		}
+
+		[Fact]
+		public void BankovniUcty_UcetPobockyUlozenyAJinaPobockaHoNedostane()
+		{
+			Guid brno = Guid.NewGuid(), praha = Guid.NewGuid(), banka = Guid.NewGuid(), zrusena = Guid.NewGuid();
+			string ucet = "19-" + new Random().Next(100000, 999999);
+			sql("insert into dbo.cPobocka (id, kodPobocky, nazev) values (@p0, 'P1', 'Brno'), (@p1, 'P2', 'Praha')", brno, praha);
+			sql("insert into dbo.cBanka (id, kodBanky, nazev, sidloBanky) values (@p0, @p1, 'banka', 'Ostrava')", banka, kod().Substring(0, 4));
+			sql("insert into dbo.cBanka (id, kodBanky, nazev, platnostDo) values (@p0, @p1, 'zrušená', '2020-01-01')", zrusena, kod());
+
+			// Brno's first account is its main one (the sub-form asks whether one exists), then a second
+			Assert.False(cBankovniUcty.ExistHeadAccount(brno.ToString(), sId));
+			string prvni = ulozUcet(brno, banka, ucet, true, new DateTime(2024, 1, 1));
+			Assert.True(cBankovniUcty.ExistHeadAccount(brno.ToString(), sId));
+			ulozUcet(brno, banka, "123457", false, null);
+			cBankovniUcty nacteny = (cBankovniUcty)new cBankovniUcty(sId).ClientLoad(prvni);
+			Assert.Equal(new object[] { ucet, true, banka.ToString() }, new object[] { nacteny.Ucet.ToString(), nacteny.HlavniUcet.ToBoolean(), nacteny.CBanka_id.ToString() });
+			DataRow[] ucty = cBaseDataCommunication.VratTabulkuZSQL("cBankovniUcet", sId, "idObjektu = '" + brno + "'").Select(null, "ucet");
+			Assert.Equal(new object[] { "123457", "Ostrava" }, new object[] { ucty[0]["ucet"], ucty[0]["sidloBanky"] });
+
+			// the same account for Praha: Brno has it, valid from 2024; valid only up to 2023 it is no duplicate
+			DataRow pobocka = (DataRow)Assert.Single(duplicity("cBankovniUctyDuplicity", ucet, banka, praha, null).Rows);
+			Assert.Equal(new object[] { brno.ToString(), "P1" }, new object[] { pobocka["cObject_id"].ToString(), pobocka["kodPobocky"] });
+			DataRow platny = (DataRow)Assert.Single(duplicity("cBankovniUcetDuplicita", ucet, banka, praha, null).Rows);
+			Assert.Equal(new object[] { "P1", "N" }, new object[] { platny["kod"], platny["jednorazovy"] });
+			Assert.Empty(duplicity("cBankovniUcetDuplicita", ucet, banka, praha, new DateTime(2023, 12, 31)).Rows);
+			// Brno itself is no other partner
+			Assert.Empty(duplicity("cBankovniUcetDuplicita", ucet, banka, brno, null).Rows);
+
+			// the bank picker of an editable sub-form offers only the banks valid today
+			CiselnikBanka banky = new CiselnikBanka();
+			banky.DoReadData();
+			banky.Aktual = true;
+			banky.Key = banka.ToString();
+			Assert.Equal("Ostrava", banky.CurrentDataRow["sidloBanky"]);
+			Assert.Empty(banky.CurrentDataView.Table.Select("id = '" + zrusena + "' and " + banky.CurrentDataView.RowFilter));
 		}
 		#endregion
 

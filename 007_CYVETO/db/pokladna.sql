@@ -704,12 +704,98 @@ alter table dbo.cBanka add column if not exists adresaUlice varchar(255);
 alter table dbo.cBanka add column if not exists adresaMestoPSC varchar(255);
 alter table dbo.cBanka add column if not exists stat varchar(100);
 alter table dbo.cBanka add column if not exists importKurzu boolean not null default false;
+-- validity: an editable frmPodAgendaBankovniUcty offers only the banks valid today (Aktual)
+alter table dbo.cBanka add column if not exists platnostOd timestamp;
+alter table dbo.cBanka add column if not exists platnostDo timestamp;
 
 create or replace view dbo.cCiselnikBanka as
 select B.id, B.kodBanky, B.nazev, B.sidloBanky, B.kodSWIFTBIC, B.zahranicniBanka, B.adresaUlice,
-       B.adresaMestoPSC, B.stat, B.importKurzu
+       B.adresaMestoPSC, B.stat, B.importKurzu, B.platnostOd, B.platnostDo
 from dbo.cBanka B
 where not B.deleted;
+
+-- Bank accounts of an owner (cBankovniUcty, SQLObjectName cBankovniUcet: idObjektu + cObjectName, e.g. a
+-- partner's branch cPobocka). Saved into the table; loaded and counted (ExistHeadAccount) through
+-- dsp_cBankovniUcet_select with the bank and currency columns the object keeps read-only (the owner
+-- is no project here, so akce_ID stays empty).
+create table if not exists dbo.cBankovniUcet (
+    id uuid primary key default gen_random_uuid(),
+    ucet varchar(50),
+    ucetIBAN varchar(50),
+    specSymbol varchar(20),
+    varSymbol varchar(20),
+    hlavniUcet boolean not null default false,
+    poznamka varchar(1000),
+    cBanka_id uuid,
+    cMena_id uuid,
+    idObjektu uuid,
+    cObjectName varchar(100),
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);
+
+create or replace view dbo.cBankovniUcetBanka as
+select U.*, B.kodBanky, B.nazev, null::uuid as akce_ID, M.kod as kodMena, B.sidloBanky, B.zahranicniBanka,
+       B.kodSWIFTBIC, trim(concat_ws(' ', B.adresaUlice, B.adresaMestoPSC, B.stat)) as adresaBanky
+from dbo.cBankovniUcet U
+left join dbo.cBanka B on B.id = U.cBanka_id
+left join dbo.cMena M on M.id = U.cMena_id;
+
+-- the where text names columns in brackets ([hlavniUcet]=1), which a function has to unwrap itself
+create or replace function dbo.dsp_cBankovniUcet_select(id text default null, uid text default null,
+    sessionid uuid default null, "where" text default null)
+    returns setof dbo.cBankovniUcetBanka
+    language plpgsql stable as $$
+begin
+    return query execute
+        'select * from dbo.cBankovniUcetBanka
+          where not deleted and (coalesce($1, $2) is null or id::text = lower(coalesce($1, $2)))'
+        || coalesce(' and (' || nullif(regexp_replace(dsp_cBankovniUcet_select."where", '\[(\w+)\]', '\1', 'g'), '') || ')', '')
+        using dsp_cBankovniUcet_select.id, dsp_cBankovniUcet_select.uid;
+end $$;
+
+-- Branches of partners, the owners (cObjectName 'cPobocka') whose codes the duplicate checks name;
+-- jednorazovy 'A' marks a one-off partner.
+create table if not exists dbo.cPobocka (
+    id uuid primary key default gen_random_uuid(),
+    kodPobocky varchar(50),
+    nazev varchar(255),
+    jednorazovy varchar(1) not null default 'N',
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);
+
+-- frmPodAgendaBankovniUcty, an account of a branch: the branches (this one too) that have the same
+-- account (number, symbols, bank).
+create or replace function dbo.cBankovniUctyDuplicity(ucet text default null, specSymbol text default null,
+    varSymbol text default null, cBanka_id uuid default null)
+    returns table (cObject_id uuid, kodPobocky varchar, nazev varchar)
+    language sql stable as $$
+    select U.idObjektu, P.kodPobocky, P.nazev
+      from dbo.cBankovniUcet U
+      join dbo.cPobocka P on P.id = U.idObjektu and not P.deleted
+     where not U.deleted and U.cObjectName = 'cPobocka' and U.ucet = $1
+       and coalesce(U.specSymbol, '') = coalesce($2, '') and coalesce(U.varSymbol, '') = coalesce($3, '')
+       and U.cBanka_id is not distinct from $4 $$;
+
+-- frmPodAgendaBankovniUcty: the same account of another owner of the same kind whose validity overlaps
+-- the one entered (an empty bound is open); kod is the owner's code.
+create or replace function dbo.cBankovniUcetDuplicita(ucet text default null, specSymbol text default null,
+    varSymbol text default null, cBanka_id uuid default null, cObject_id uuid default null,
+    platnostOd timestamp default null, platnostDo timestamp default null, cBankovniUcet_id uuid default null,
+    cObjectName text default null)
+    returns table (kod varchar, jednorazovy varchar, platnostOd timestamp, platnostDo timestamp)
+    language sql stable as $$
+    select P.kodPobocky, coalesce(P.jednorazovy, 'N'), U.platnostOd, U.platnostDo
+      from dbo.cBankovniUcet U
+      left join dbo.cPobocka P on P.id = U.idObjektu and U.cObjectName = 'cPobocka'
+     where not U.deleted and U.cObjectName = $9 and U.idObjektu is distinct from $5 and U.id is distinct from $8
+       and U.ucet = $1 and coalesce(U.specSymbol, '') = coalesce($2, '') and coalesce(U.varSymbol, '') = coalesce($3, '')
+       and U.cBanka_id is not distinct from $4
+       and coalesce(U.platnostOd, '-infinity') <= coalesce($7, 'infinity')
+       and coalesce(U.platnostDo, 'infinity') >= coalesce($6, '-infinity') $$;
 
 -- Accounting warehouses (cUsSklad: the login's list and count, ClientLoad): deleted ones never;
 -- jenPlatne 0 keeps those out of their validity too (the login then warns about them), otherwise
