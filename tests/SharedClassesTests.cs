@@ -407,6 +407,36 @@ namespace CYVETO.Tests
 		}
 		#endregion
 
+		#region Evidence DPH
+		[Fact]
+		public void EvidenceDph_RozdilyZalohVeSloupcichSeznamu()
+		{
+			// an advance invoice (net 1000) and an invoice that settles 600 of it: one VAT record drawn from
+			// the advance, one of the invoice's own (no advance: the differences are 0)
+			Guid zaloha = Guid.NewGuid(), faktura = Guid.NewGuid(), zeZalohy = Guid.NewGuid();
+			sql("insert into dbo.cFaPrijatyDoklad (id, cislo, castkaBezDph) values (@p0, @p1, 1000), (@p2, @p3, 2000)", zaloha, kod(), faktura, kod());
+			sql("insert into dbo.cFaPrijatyDokladObject (cFaPrijatyDoklad_id, cObject_id, castkaBezDph, castkaDPH) values (@p0, @p1, 600, 126)", faktura, zaloha);
+			sql("insert into dbo.cFaDPHZdroj (id, cObject_id, castkaZaklad, castkaDPH, cObject_id_Zdroj, cObject_Name_Zdroj) values (@p0, @p1, -600, -126, @p2, 'cFaPrijatyDoklad')", zeZalohy, faktura, zaloha);
+			sql("insert into dbo.cFaDPHZdroj (cObject_id, castkaZaklad, castkaDPH) values (@p0, 2000, 420)", faktura);
+
+			int i = Array.IndexOf(AgEvidenceDPH.DataSetNames(), "rozdilZaloh");
+			foreach (AgEvidenceDPH.TypDokladu typ in new AgEvidenceDPH.TypDokladu[] { AgEvidenceDPH.TypDokladu.cFaPrijatyDoklad, AgEvidenceDPH.TypDokladu.cPKDoklad })
+			{
+				string[] sloupce = AgEvidenceDPH.SqlNames("DPH_Z.cObject_id", typ);
+				Hashtable parametry = new Hashtable();
+				parametry.Add("select", "select DPH_Z.id, " + sloupce[i] + " as rozdilZaloh, " + sloupce[i + 1] + " as rozdilZaklad, " + sloupce[i + 2] + " as rozdilDPH");
+				DataTable dt = cBaseDataCommunication.VratTabulkuZSQL(null, "cFaDPHZdroj", sId, "DPH_Z.cObject_id = '" + faktura + "'", parametry);
+				Assert.Equal(2, dt.Rows.Count);
+				foreach (DataRow r in dt.Rows)
+				{
+					bool zalohy = typ == AgEvidenceDPH.TypDokladu.cFaPrijatyDoklad && r["id"].ToString() == zeZalohy.ToString();
+					Assert.Equal(new decimal[] { zalohy ? 400m : 0m, 0m, 0m },
+						new decimal[] { Convert.ToDecimal(r["rozdilZaloh"]), Convert.ToDecimal(r["rozdilZaklad"]), Convert.ToDecimal(r["rozdilDPH"]) });
+				}
+			}
+		}
+		#endregion
+
 		#region Platebni predkontace
 		[Fact]
 		public void Predkontace_UhrazenaPrijataFakturaDaParametryJenProCteni()

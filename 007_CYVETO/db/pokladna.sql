@@ -646,6 +646,47 @@ create table if not exists dbo.cVsPrijemkaRadek (
     lastVersion integer not null default 0
 );
 
+-- VAT records (AgEvidenceDPH.SqlNames: DPH_Z): the VAT base and amount a document (cObject_id, an
+-- invoice) records, possibly drawn from an advance (cObject_id_Zdroj / cObject_Name_Zdroj); the lines of
+-- a document that settle an advance (<document>Object: cObject_id = the advance) and the net total of a
+-- document (castkaBezDph) give what of the advance is still unmatched.
+create table if not exists dbo.cFaDPHZdroj (
+    id uuid primary key default gen_random_uuid(),
+    cObject_id uuid,
+    typDokladu varchar(10),
+    castkaZaklad numeric(19,4),
+    castkaDPH numeric(19,4),
+    duzp timestamp,
+    obdobiDPH varchar(6),
+    storno boolean not null default false,
+    poznamka varchar(1000),
+    cSazbaDPH_id uuid,
+    cObject_id_Zdroj uuid,
+    cObject_Name_Zdroj varchar(100),
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);
+create table if not exists dbo.cFaPrijatyDokladObject (
+    id uuid primary key default gen_random_uuid(),
+    cFaPrijatyDoklad_id uuid not null,
+    cObject_id uuid,
+    castkaBezDph numeric(19,4),
+    castkaDPH numeric(19,4),
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);
+create table if not exists dbo.cFaVydanyDokladObject (
+    id uuid primary key default gen_random_uuid(),
+    cFaVydanyDoklad_id uuid not null,
+    cObject_id uuid,
+    castkaBezDph numeric(19,4),
+    castkaDPH numeric(19,4),
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);
+alter table dbo.cFaPrijatyDoklad add column if not exists castkaBezDph numeric(19,4);
+alter table dbo.cFaVydanyDoklad add column if not exists castkaBezDph numeric(19,4);
+
 -- ---------------------------------------------------------------------------------------------
 -- Views read as lists
 -- ---------------------------------------------------------------------------------------------

@@ -219,7 +219,7 @@ namespace CYVETO.LanbeVan.SharedClasses
 			                                                                  " where [id]=DPH_Z.[cObject_id_Zdroj]) " +
 			                                                                  " - (select IsNull(Sum(IsNull([castkaBezDph],0)),0) from dbo."+
                                                                               typDokladu.ToString() + "Object " +
-			                                                                  " where [cObject_id]=DPH_Z.[cObject_id_Zdroj] and ['+@cObject_name+'_id] = DPH_Z.[cObject_id] " +
+			                                                                  " where [cObject_id]=DPH_Z.[cObject_id_Zdroj] and [" + typDokladu.ToString() + "_id] = DPH_Z.[cObject_id] " +
 			                                                                  ") " +
 	                                                                  "end ",
                                                                   "case IsNull(cast(DPH_Z.[cObject_id_Zdroj] as varchar(36)),'') " + //když se jedná o nevedeném zdroji
@@ -265,11 +265,10 @@ namespace CYVETO.LanbeVan.SharedClasses
                                                             " when 'cFaVydanyDoklad' then dbo.fnc_cisloFakturyZobraz(DOKL_ZAL_VF.[cislo]) " +
                                                             "end",
                                                          "Cast(0 as numeric(15,2))",
-					                                     "Cast(0 as numeric(15,2)) end",
-					                                     "Cast(0 as numeric(15,2)) end"});
+					                                     "Cast(0 as numeric(15,2))",
+					                                     "Cast(0 as numeric(15,2))"});
             }
 
-            // The last two PK entries end with a trailing "end" that has no matching case.
             return vratit.ToArray();
         }
 
