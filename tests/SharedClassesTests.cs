@@ -437,6 +437,21 @@ namespace CYVETO.Tests
 		}
 		#endregion
 
+		#region Povinna platebni predkontace
+		[Fact]
+		public void PovinnaPredkontace_ZrusiSeJenDruhuBezZachovani()
+		{
+			string prijem = kod(), vydej = kod();
+			sql("insert into dbo.cRoZrusPkInfo (zachovat, cObject_name, typ, kod) values (true, 'cPokladniDoklad', 'P', @p0), (false, 'cPokladniDoklad', 'V', @p1)", prijem, vydej);
+			string doklad = Guid.NewGuid().ToString();
+
+			Assert.False(LanbeVan.SharedClasses.Utils.ZachovatPovinnouPlatebniPredkontaci(doklad, "cPokladniDoklad", prijem, "P"));
+			Assert.False(LanbeVan.SharedClasses.Utils.ZrusitPovinnouPlatebniPredkontaci(doklad, "cPokladniDoklad", vydej, "V"));
+			// the same kind under another superior document is not set: its pre-posting is cancelled
+			Assert.True(LanbeVan.SharedClasses.Utils.ZachovatPovinnouPlatebniPredkontaci(doklad, "cBankAvizo", prijem, "P"));
+		}
+		#endregion
+
 		#region Platebni predkontace
 		[Fact]
 		public void Predkontace_UhrazenaPrijataFakturaDaParametryJenProCteni()

@@ -687,6 +687,17 @@ create table if not exists dbo.cFaVydanyDokladObject (
 alter table dbo.cFaPrijatyDoklad add column if not exists castkaBezDph numeric(19,4);
 alter table dbo.cFaVydanyDoklad add column if not exists castkaBezDph numeric(19,4);
 
+-- Mandatory payment pre-postings (Utils.ZachovatPovinnouPlatebniPredkontaci): per kind (typ, kod) of a
+-- superior document (cObject_name, e.g. cPokladniDoklad), whether a document bound to it keeps its
+-- mandatory pre-posting; the first column is read.
+create table if not exists dbo.cRoZrusPkInfo (
+    zachovat boolean not null default false,
+    id uuid primary key default gen_random_uuid(),
+    cObject_name varchar(100) not null,
+    typ varchar(10),
+    kod varchar(50)
+);
+
 -- ---------------------------------------------------------------------------------------------
 -- Views read as lists
 -- ---------------------------------------------------------------------------------------------

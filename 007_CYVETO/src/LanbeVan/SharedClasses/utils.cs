@@ -28,9 +28,10 @@ namespace CYVETO.LanbeVan.SharedClasses
 			Hashtable parametry = new Hashtable();
 			parametry.Add("typ", typDruh);
 			parametry.Add("kod", kodDruh);
+			parametry.Add("cObject_name", typ);
 			// id is not passed to the query; only the document type and the kind's type and code
 			// select the row.
-			DataTable dt = cBaseDataCommunication.VratTabulkuZSQL("cRoZrusPkInfo", Session.Current.ID, typ, parametry);
+			DataTable dt = cBaseDataCommunication.VratTabulkuZSQL("cRoZrusPkInfo", Session.Current.ID, null, parametry);
 
 			if ((dt != null) && (dt.Rows.Count > 0))
 			{   // ověřeno že druh existuje
