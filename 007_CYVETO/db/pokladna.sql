@@ -850,8 +850,8 @@ create or replace function dbo.cBankovniUcetDuplicita(ucet text default null, sp
        and coalesce(U.platnostDo, 'infinity') >= coalesce($6, '-infinity') $$;
 
 -- Accounting warehouses (cUsSklad: the login's list and count, ClientLoad): deleted ones never;
--- jenPlatne 0 keeps those out of their validity too (the login then warns about them), otherwise
--- only the ones valid today. The where text names the table Sklad (Prihlaseni_UsSklad.OverPristup).
+-- with jenPlatne 0 (the login) also those out of their validity, which the login then warns about,
+-- otherwise only the ones valid today. The where text names the table Sklad (Prihlaseni_UsSklad.OverPristup).
 create or replace function dbo.dsp_cUsSklad_select(id text default null, uid text default null, sessionid uuid default null,
     "where" text default null, jenPlatne integer default 0)
     returns setof dbo.cUsSklad
