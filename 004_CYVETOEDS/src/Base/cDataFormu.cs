@@ -174,7 +174,8 @@ namespace CYVETO.EDS.Base
 				openFileDialog.RestoreDirectory = true;
 				openFileDialog.CheckFileExists = true;
 				if (CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.EDS
-					|| CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.EDSCR)
+					|| CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.EDSCR
+					|| CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.EDSForm)
 				{
 					openFileDialog.Title = "Výběr souboru EDS";
 					openFileDialog.DefaultExt = ".EDS";
@@ -212,7 +213,8 @@ namespace CYVETO.EDS.Base
 				SaveFileDialog saveFileDialog = new SaveFileDialog();
 
 				if (CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.EDS
-					|| CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.EDSCR)
+					|| CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.EDSCR
+					|| CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.EDSForm)
 				{
 					saveFileDialog.Title = "Uložení projektu EDS";
 					saveFileDialog.Filter = "Projekty EDS (*.EDS)|*.EDS";
@@ -240,7 +242,8 @@ namespace CYVETO.EDS.Base
 					if (Path.GetExtension(soubor) == null || Path.GetExtension(soubor).Length == 0)
 					{
 						if (CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.EDS
-							|| CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.EDSCR)
+							|| CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.EDSCR
+							|| CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.EDSForm)
 						{
 							soubor = soubor + ".EDS";
 						}
@@ -324,7 +327,8 @@ namespace CYVETO.EDS.Base
 			string soubor0 = this.souborPracovni;
 			String verze = string.Empty;
 			if (CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.EDS
-				|| CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.EDSCR)
+				|| CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.EDSCR
+				|| CYVETOAplication.Instance.ApplicationIdentifier == CYVETOAplication.ApplicationIdentifierEnum.EDSForm)
 			{
 				typProjektu = "EDS";
 			}
@@ -919,6 +923,40 @@ namespace CYVETO.EDS.Base
 			{
 				cFileDataEDS.UlozitDDS(this.SouborPracovni, dss);
 			}
+		}
+
+		/// <summary>
+		/// Číselníky formuláře: IDProCache číselníku (pod tímto jménem je bez databáze čte
+		/// DataFromcDataFormu) a objekt, ze kterého se v EDS načítá.
+		/// </summary>
+		private static readonly string[,] ciselnikyFormulare = {
+			{"_eKodyTypuProjektuVazba", "_eKodyTypuProjektuVazbaDD"},
+			{"_eKodyPrioritaProjektu", "_eKodyPrioritaProjektuDD"},
+			{"_eKodyKa", "_eKodyKaDD"},
+			{"_eKodyFunkceStatu", "_eKodyFunkceStatuDD"},
+			{"_eKodyCinnost", "_eKodyCinnostDD"},
+			{"_eRSPKodyUcel", "_eRSPKodyUcelDD"},
+			{"_eKodyOdvetvoveTrideni", "_eKodyOdvetvoveTrideniDD"},
+			{"_eKodySkp", "_eKodySkpDD"},
+			{"_eKodyUzemi", "_eKodyUzemiDD"},
+			{"_ePSC", "_ePSCDD"},
+			{"cCiselnikStat", "cCiselnikStat"},
+			{"_emena", "cmena"}};
+
+		/// <summary>
+		/// Naplní z databáze EDS dataset číselníků, který soubor nese pro formulář (UlozData do
+		/// souboru ho vyžaduje).
+		/// </summary>
+		public void NaplnitEDS()
+		{
+			DataSet ds = new DataSet("Ciselniky");
+			for (int i = 0; i < ciselnikyFormulare.GetLength(0); i++)
+			{
+				DataTable dt = IsDataComunication.GetTable(ciselnikyFormulare[i, 1], Session.Current.ID);
+				dt.TableName = ciselnikyFormulare[i, 0];
+				ds.Tables.Add(dt.Copy());
+			}
+			this.dsCiselniky = ds;
 		}
 
 		/// <summary>
