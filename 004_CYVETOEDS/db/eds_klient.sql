@@ -36,3 +36,12 @@ create table if not exists dbo.cPrevodniTabulkaZkratky (
     deleted boolean not null default false,
     lastVersion integer not null default 0
 );
+
+-- ---------------------------------------------------------------------------------------------
+-- Anonymous client of the EDS form (cCallAppServer.LoginAppServer): the form signs in under this login
+-- with the password the code gives, to send a project (cDataFormu, KamSDatyEnum.Webservice).
+-- heslo = PasswordTools.GetHash(Password("ANONYMOUS_CLIENT_PASSWORD").Hash, "EDSAnonymniKlient")
+-- ---------------------------------------------------------------------------------------------
+insert into dbo.cUzivatel (login, heslo, jmeno, prijmeni, platnostOd)
+select 'EDSAnonymniKlient', 'A0 03 F1 03 B8 2D F5 B9 E5 05 3D F1 41 28 0C E2', 'EDS', 'Anonymní klient', date '2000-01-01'
+ where not exists (select 1 from dbo.cUzivatel where lower(login) = 'edsanonymniklient');
