@@ -1,3 +1,6 @@
+// Stand-in for an outside zip component that builds self-extracting programs (the Xceed Zip
+// self-extractor), written from its caller 001 ExportFormSingl.GetSFXForm: CreateSFX writes a plain zip
+// (SharpZipLib) with the files and the install description (sfx.xml); no extractor program is attached.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

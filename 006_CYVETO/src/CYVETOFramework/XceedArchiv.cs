@@ -1,3 +1,6 @@
+// Stand-in for the descriptions of an outside self-extracting zip component (the Xceed Zip
+// self-extractor: folder placeholders, programs run after extracting, associated extensions, Start menu
+// items), written from its caller 001 ExportFormSingl.GetSFXForm; SelfExtractFile writes them into sfx.xml.
 using System;
 
 namespace CYVETO.CYVETOFramework
