@@ -941,7 +941,7 @@ namespace CYVETO.EDS.Base
 			{"_eKodyUzemi", "_eKodyUzemiDD"},
 			{"_ePSC", "_ePSCDD"},
 			{"cCiselnikStat", "cCiselnikStat"},
-			{"_emena", "cmena"}};
+			{"_mena", "cmena"}};
 
 		/// <summary>
 		/// Naplní z databáze EDS dataset číselníků, který soubor nese pro formulář (UlozData do
