@@ -36,7 +36,9 @@ namespace CYVETO.EDS.Akce
                 if (!businessId.IsNull)
                     sProjektID = businessId.ToString();
 
-                System.Data.DataTable dtLokalita = CYVETO.EDS.Base.IsDataComunication.GetTable(oCil.SQLObjectName, Session.Current.ID, "eProjekt_ID ='" + sProjektID.ToString() + "'", null);
+                // On the form (without a database) the goals come from the project file.
+                System.Data.DataTable dtLokalita = CYVETO.Sys.AvTrace.BezimBezDatabaze ? this.ObjDataZalozek.DataFormu.VratTabulku(oCil.SQLObjectName)
+                    : CYVETO.EDS.Base.IsDataComunication.GetTable(oCil.SQLObjectName, Session.Current.ID, "eProjekt_ID ='" + sProjektID.ToString() + "'", null);
 
                 gridZamer1.SetDataTable(dtLokalita);
                 // Adds one blank row when the project has no rows, so the user always has a row to
