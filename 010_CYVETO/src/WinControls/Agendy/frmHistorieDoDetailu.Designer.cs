@@ -23,6 +23,15 @@ namespace CYVETO.WinControls.Agendy
 			this.gridHistorie.Name = "gridHistorie";
 			this.gridHistorie.Size = new System.Drawing.Size(688, 272);
 			this.gridHistorie.TabIndex = 0;
+			// columns of the history rows (cHistoryShow), so that their captions can be set before the first load
+			System.Data.DataTable historie = new System.Data.DataTable();
+			historie.Columns.Add("poradoveCisloZmeny", typeof(int));
+			historie.Columns.Add("property", typeof(string));
+			historie.Columns.Add("staraHodnota", typeof(string));
+			historie.Columns.Add("novaHodnota", typeof(string));
+			historie.Columns.Add("interniCas", typeof(System.DateTime));
+			historie.Columns.Add("login", typeof(string));
+			this.gridHistorie.SetDataTable(historie, true);
 			// 
 			// HorniPanel
 			// 

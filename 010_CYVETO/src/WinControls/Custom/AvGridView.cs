@@ -791,7 +791,12 @@ namespace CYVETO.WinControls.Custom {
 
         protected override void OnCellLeave(DataGridViewCellEventArgs e)
         {
-            base.OnCellLeave(e);
+            // Under Mono each column added to a bound grid rebinds it, and the old current cell is
+            // left only after its row is gone.
+            if (e.RowIndex < this.Rows.Count)
+            {
+                base.OnCellLeave(e);
+            }
         }
 
         public string GetRowFilterForColumn(string DataPropertyName)

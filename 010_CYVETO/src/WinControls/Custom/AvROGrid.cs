@@ -49,7 +49,7 @@ namespace CYVETO.WinControls.Custom
         private bool semVgridView_MouseDown = false;
         private bool eventHandled = false;
         private string[] statusBarText;
-        private string text;
+        private string text = "";
 
         private bool odstranSiObjektyVolano = false;
         private bool blah = false;
