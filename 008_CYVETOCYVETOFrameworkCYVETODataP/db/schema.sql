@@ -243,6 +243,21 @@ create or replace function dbo.dsp_cHistoryGeneral_select(id text default null, 
     order by 8, 6
 $$;
 
+-- History of one record as the agendas show and print it (cHistoryShow: 004 AgendaIsprofinBase, 010
+-- frmHistorieDoDetailu, ShowReport.TiskHistorie): the changes of record id kept under its history name (the
+-- list's tableName, the print's "object"), in the order they were made; interniCas is when they were written.
+create or replace function dbo.dsp_cHistoryShow_select(id text default null, uid text default null,
+    sessionid uuid default null, tableName text default null, "object" text default null)
+    returns table (id uuid, poradoveCisloZmeny integer, property varchar, staraHodnota varchar, novaHodnota varchar,
+        interniCas timestamp, login varchar)
+    language sql stable as $$
+    select h.id, h.PoradoveCisloZmeny, h.property, h.staraHodnota, h.novaHodnota, h.casZapisu, h.login
+      from dbo.cHistoryGeneral h
+     where lower(h.idObjektu) = lower(coalesce(dsp_cHistoryShow_select.id, dsp_cHistoryShow_select.uid))
+       and h."object" = coalesce(dsp_cHistoryShow_select.tableName, dsp_cHistoryShow_select."object", h."object")
+     order by h.PoradoveCisloZmeny, h.poradi, h.casZapisu
+$$;
+
 -- Settings (006 cParametry: klic, hodnota, typ, systemovy, cModul_id; cParametrySingl reads the table)
 create table if not exists dbo.cParametry (
     id uuid primary key default gen_random_uuid(),

@@ -590,7 +590,7 @@ namespace CYVETO.EDS.Base
 		/// </summary>
 		public virtual void of_Opravit()
 		{
-			string cekaciOkno = CekaciOkno.NahodOkno("Tisk dokladů.");
+			string cekaciOkno = CekaciOkno.NahodOkno("Probíhá otevírání formuláře.");
 			try
 			{
 				if(this.grid.CurrentRowNumber > -1)

@@ -112,8 +112,7 @@ namespace CYVETO.EDS.Base
         protected override void Init()
         {
             createStandardniPolozky();
-            // The print-history item is created but not placed in the menu.
-            this.SetItems(itemPridat, itemOpravit, itemSmazat, itemTisk, itemObnovit,itemVybrat);
+            this.SetItems(itemPridat, itemOpravit, itemSmazat, itemTisk, itemTiskHistorie, itemObnovit,itemVybrat);
         }
 
         /// <summary>
