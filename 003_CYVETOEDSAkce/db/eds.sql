@@ -376,17 +376,45 @@ create table if not exists dbo._ePoznamka (
 );
 create index if not exists ix__ePoznamka_eProjekt_ID on dbo._ePoznamka (eProjekt_ID);
 
+-- Budget proposals (006 PrevodniTabulka.isp_NavrhRozpoctu: stav N = current, P/S/Z = closed); a project in
+-- one points at it by eNavrhRozpoctu_ID (cProjekt.PridejDoNavrhu).
+create table if not exists dbo.isp_NavrhRozpoctu (
+    id uuid primary key default gen_random_uuid(),
+    cislo varchar,
+    stav varchar,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
 -- Project lock as cZamek reads it: one row per project with the locking user (zamklUzivatel_ID, login),
--- cisloEDS and the number of the budget proposal the project is in (cislo; no proposal table here, so
--- always ''). login and cislo are '' rather than null, as cZamek compares them with "".
+-- cisloEDS and the number of the budget proposal the project is in (cislo). login and cislo are '' rather
+-- than null, as cZamek compares them with "".
 create or replace view dbo._eProjektZamek as
     select p.id as eProjekt_ID,
         p.zamklUzivatel_ID,
         coalesce(u.login, '')::varchar as login,
         p.cisloEDS,
-        ''::varchar as cislo
+        coalesce(n.cislo, '')::varchar as cislo
     from dbo._eProjekt p
-    left join dbo.cUzivatel u on u.id = p.zamklUzivatel_ID;
+    left join dbo.cUzivatel u on u.id = p.zamklUzivatel_ID
+    left join dbo.isp_NavrhRozpoctu n on n.id = p.eNavrhRozpoctu_ID;
+
+-- Centres (cStredisko, as 007 db/pokladna.sql describes it; this file runs first): the EDS centre pickers
+-- (004 ciselnikStrediskoEDS) keep valid rows (platnostOd, platnostDo) and the project panel narrows them to
+-- the chosen chapter (kodykaVazba_id); cProjektSingle.UlozDataZWebu looks a chapter's centre up by
+-- isp_kodyKa_id. The chapter is one column, read under both names.
+create table if not exists dbo.cStredisko (
+    id uuid primary key default gen_random_uuid(),
+    cislo varchar(255),
+    nazev varchar(255),
+    cAdresa_id uuid,
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);
+alter table dbo.cStredisko add column if not exists isp_kodyKa_id uuid;
+alter table dbo.cStredisko add column if not exists kodykaVazba_id uuid generated always as (isp_kodyKa_id) stored;
+alter table dbo.cStredisko add column if not exists platnostOd timestamp;
+alter table dbo.cStredisko add column if not exists platnostDo timestamp;
 
 -- Limit order (cLimitPrikaz) and its lines (cLimitPrikazRadek, linked by eLimitPrikaz_id)
 create table if not exists dbo._eLimitPrikaz (

@@ -11,6 +11,14 @@ namespace CYVETO.EDS.Akce
     public class GridZamer : GridPredek
     {
         /// <summary>
+        /// Grid ukazuje sloupec cíl; ostatní sloupce tabulky jsou skryté.
+        /// </summary>
+        public GridZamer()
+        {
+            this.AddMetaDataInfo("cil", "Cíl", false, null);
+        }
+
+        /// <summary>
         /// Přidá prázdný cíl s novým ID a dalším pořadovým číslem.
         /// </summary>
         public override void PridatRadek()

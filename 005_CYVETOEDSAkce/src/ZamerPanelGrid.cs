@@ -48,6 +48,14 @@ namespace CYVETO.EDS.Akce
             }
         }
 
+        /// <summary>
+        /// Příští Nacti načte řádky znovu (jiný projekt ve stejném formuláři).
+        /// </summary>
+        public void ResetNacteno()
+        {
+            nacteno = false;
+        }
+
         public override T VratBusiness<T>()
         {
             if (typeof(T) != typeof(System.Data.DataTable))
