@@ -14,6 +14,7 @@
 -- lower case and the SQL written in the code (where clauses such as "eKodyRadku_ID = '...'") finds them;
 -- DataRow column lookup ignores case. Quoted: "limit" (reserved word) and the index name the limit order
 -- save looks for in the error text (cLimitPrikazSingl.cs:47), which must keep its case.
+-- The code lists of part 002 (_eKodyRadku and those the history reads) are in 002 db/ciselniky.sql.
 -- Run after the base schema (008 db/schema.sql: schema dbo, isnull, cUzivatel, cParametry). Safe to run again.
 
 set client_min_messages = warning;
@@ -57,95 +58,6 @@ select 'PovolitNavrhyRozpoctu', 'false', true
 create or replace view dbo._eGetRok as
     select extract(year from localtimestamp)::int as rok,
         extract(year from localtimestamp)::int as rokLimitky;
-
--- Row codes (hierarchical: eKodyRadku_ID points to the parent row code)
-create table if not exists dbo._eKodyRadku (
-    id uuid primary key default gen_random_uuid(),
-    kodRadku varchar,
-    popis varchar,
-    charakter varchar,
-    rezerva varchar,
-    sr varchar,
-    zobrazovat varchar,
-    typRadku varchar,
-    rezerva_id uuid,
-    rezerva2_id uuid,
-    eKodyRadku_ID uuid,
-    platnostOd timestamp,
-    platnostDo timestamp,
-    deleted boolean default false,
-    lastVersion int default 0
-);
-create index if not exists ix__eKodyRadku_eKodyRadku_ID on dbo._eKodyRadku (eKodyRadku_ID);
-
--- Code lists read when the project history turns ids into codes (cProjekt.serverSaveHistory).
--- seskupeniLong, kod_orgZarazeni, kod_ka and kod are only shown (SetReadonlyColumns marks them read-only).
-create table if not exists dbo._eKodyUzemi (
-    id uuid primary key default gen_random_uuid(),
-    kodUzemi varchar,
-    nazev varchar,
-    uroven int,
-    eKodyUzemi_ID uuid,
-    platnostOd timestamp,
-    platnostDo timestamp,
-    deleted boolean default false,
-    lastVersion int default 0
-);
-
-create table if not exists dbo._eKodyPravniForma (
-    id uuid primary key default gen_random_uuid(),
-    kodPravniForma varchar,
-    popis varchar,
-    seskupeni varchar,
-    seskupeniLong varchar,
-    platnostOd timestamp,
-    platnostDo timestamp,
-    deleted boolean default false,
-    lastVersion int default 0
-);
-
-create table if not exists dbo._eKodyHarmonogram (
-    id uuid primary key default gen_random_uuid(),
-    kodRadku varchar,
-    popisRadku varchar,
-    typ varchar,
-    systemovy boolean,
-    opakovatelny boolean,
-    eKodyOrgZarazeni_ID uuid,
-    kod_orgZarazeni varchar,
-    platnostOd timestamp,
-    platnostDo timestamp,
-    deleted boolean default false,
-    lastVersion int default 0
-);
-
-create table if not exists dbo._eKodyUcelovyZnak (
-    id uuid primary key default gen_random_uuid(),
-    kodUcelovyZnak varchar,
-    popisUcelovehoZnaku varchar,
-    kodyka_ID uuid,
-    eKodyFunkceStatu_ID uuid,
-    kod_ka varchar,
-    kod varchar,
-    platnostOd timestamp,
-    platnostDo timestamp,
-    deleted boolean default false,
-    lastVersion int default 0
-);
-
-create table if not exists dbo._eKodyDruhoveTrideni (
-    id uuid primary key default gen_random_uuid(),
-    kodPolozky varchar,
-    nazevPolozky varchar,
-    uroven varchar,
-    rok int,
-    eKodyDruhoveTrideni_id uuid,
-    eKodySystemovyRok_id uuid,
-    platnostOd timestamp,
-    platnostDo timestamp,
-    deleted boolean default false,
-    lastVersion int default 0
-);
 
 -- Project (cProjekt) and its participant (cProjektUcastnik)
 create table if not exists dbo._eProjekt (
@@ -501,3 +413,271 @@ create table if not exists dbo._eLimitPrikazRadek (
     lastVersion int default 0
 );
 create index if not exists ix__eLimitPrikazRadek_eLimitPrikaz_id on dbo._eLimitPrikazRadek (eLimitPrikaz_id);
+
+-- =============================================================================================
+-- Control documentation of a project (cRidiciDokumentaceSingl: UlozRidiciDokumentaci saves the
+-- document with its parts, OpravDatumSchvaleni its approval date; a document valid for evaluation
+-- (platnyProVyhodnoceni) makes the others of the project invalid and carries its amounts into the
+-- project's budget) and the information letters (cInformacniDopis). Each part is linked to its document
+-- by eRidiciDokumentace_id.
+-- =============================================================================================
+-- cRidiciDokumentace
+create table if not exists dbo._eRidiciDokumentace (
+    id uuid primary key default gen_random_uuid(),
+    cisloJednaci varchar,
+    datumSchvaleni timestamp,
+    datumUlozeni timestamp,
+    podminky varchar,
+    poradi int,
+    poskytovatel varchar,
+    rok int,
+    rozhodnutiHodnoceni varchar,
+    schvalil varchar,
+    schvalilFunkce varchar,
+    typRD varchar,
+    typRDNazev varchar,
+    vypracovalUtvar varchar,
+    vypracoval varchar,
+    vypracovalEmail varchar,
+    vypracovalTelefon varchar,
+    platnyProVyhodnoceni boolean,
+    typFinancovani varchar,
+    tiskPodminky boolean,
+    cStredisko_id uuid,
+    eKodyPoskytovatel_id uuid,
+    eKodyTypuProjektu_id uuid,
+    eProjekt_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cRidiciDokumentaceIdentifikace
+create table if not exists dbo._eRidiciDokumentaceIdentifikace (
+    id uuid primary key default gen_random_uuid(),
+    identifikacniCisloEDS varchar,
+    identifikacniCisloSF varchar,
+    kapitola varchar,
+    vykonovaStruktura varchar,
+    nazevProjektu varchar,
+    formaFinancovani varchar,
+    stredisko varchar,
+    kodPriorityProjektu varchar,
+    prioritaSpravceI varchar,
+    prioritaSpravceII varchar,
+    ucastnikNazev varchar,
+    ucastnikObchodniJmeno varchar,
+    ucastnikJmeno varchar,
+    ucastnikPrijmeni varchar,
+    ucastnikTitulPred varchar,
+    ucastnikTitulZa varchar,
+    ucastnikStat varchar,
+    ucastnikUlice varchar,
+    ucastnikCisPopis varchar,
+    ucastnikCisEvid varchar,
+    ucastnikCisOri varchar,
+    ucastnikPSC varchar,
+    ucastnikObec varchar,
+    ucastnikDorucPosta varchar,
+    ucastnikOkresLAU varchar,
+    ucastnikOkresLAUNazev varchar,
+    ic varchar,
+    dic varchar,
+    rc varchar,
+    icZahranici varchar,
+    pravniForma varchar,
+    cisloUctu varchar,
+    kodBanky varchar,
+    iban varchar,
+    swift varchar,
+    kontakt varchar,
+    kontaktTel varchar,
+    kontaktFax varchar,
+    kontaktEmail varchar,
+    statutar varchar,
+    statutarTel varchar,
+    statutarFax varchar,
+    statutarEmail varchar,
+    statutarFunkce varchar,
+    realizaceCisEvid varchar,
+    realizaceCisOri varchar,
+    realizaceCisPopis varchar,
+    realizacePSC varchar,
+    realizaceObec varchar,
+    realizaceDorucPosta varchar,
+    realizaceUlice varchar,
+    realizaceStat varchar,
+    realizaceLinie varchar,
+    alokaceOkresLau varchar,
+    okresLauNazev varchar,
+    ksd varchar,
+    prilohy varchar,
+    bilanceZobrazeni varchar,
+    paragraf varchar,
+    zapsalDoSystemu varchar,
+    datumZapisu timestamp,
+    zapsanoNaZaklade varchar,
+    eRidiciDokumentace_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cRidiciDokumentaceCil
+create table if not exists dbo._eRidiciDokumentaceCil (
+    id uuid primary key default gen_random_uuid(),
+    cil varchar,
+    splnen varchar,
+    eRidiciDokumentace_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cRidiciDokumentaceIndikator
+create table if not exists dbo._eRidiciDokumentaceIndikator (
+    id uuid primary key default gen_random_uuid(),
+    kodRadku varchar,
+    indikatorNazev varchar,
+    indikatorTyp varchar,
+    mernaJednotka varchar,
+    zdroj varchar,
+    vychoziHodnota numeric,
+    cilovaHodnota numeric,
+    datumCiloveHodnoty timestamp,
+    eRidiciDokumentace_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cRidiciDokumentaceParametr
+create table if not exists dbo._eRidiciDokumentaceParametr (
+    id uuid primary key default gen_random_uuid(),
+    parametrNazev varchar,
+    mernaJednotka varchar,
+    mernaJednotkaSkutecne varchar,
+    hodnota numeric,
+    hodnotaSkutecne numeric,
+    zavaznost varchar,
+    minHodnota numeric,
+    maxHodnota numeric,
+    hodnotaVyhovuje varchar,
+    mernaJednotkaVyhovuje varchar,
+    poradoveCislo int,
+    eRidiciDokumentace_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cRidiciDokumentaceTerminy
+create table if not exists dbo._eRidiciDokumentaceTerminy (
+    id uuid primary key default gen_random_uuid(),
+    zahajeni timestamp,
+    zahajeniSkutecne timestamp,
+    zahajeniZavaznost varchar,
+    zahajeniVyhovuje varchar,
+    dokonceni timestamp,
+    dokonceniSkutecne timestamp,
+    dokonceniZavaznost varchar,
+    dokonceniVyhovuje varchar,
+    kodHarmonogram varchar,
+    popisHarmonogram varchar,
+    eRidiciDokumentace_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cRidiciDokumentaceBilance
+create table if not exists dbo._eRidiciDokumentaceBilance (
+    id uuid primary key default gen_random_uuid(),
+    kodRadku varchar,
+    nazevRadku varchar,
+    rok int,
+    castkaPredR_1 numeric,
+    castkaPredR_1Skutecne numeric,
+    castkaPredR_1Vyhovuje varchar,
+    castkaR_1 numeric,
+    castkaR_1Skutecne numeric,
+    castkaR_1Vyhovuje varchar,
+    castkaR numeric,
+    castkaSkutecnostR numeric,
+    castkaRSkutecne numeric,
+    castkaRVyhovuje varchar,
+    castkaR1 numeric,
+    castkaR1Skutecne numeric,
+    castkaR1Vyhovuje varchar,
+    castkaR2 numeric,
+    castkaR3 numeric,
+    castkaR4 numeric,
+    castkaR5 numeric,
+    castkaPoR3 numeric,
+    castkaPoR1 numeric,
+    castkaPoR1Skutecne numeric,
+    castkaPoR1Vyhovuje varchar,
+    castkaCelkem numeric,
+    castkaCelkemSkutecne numeric,
+    castkaCelkemVyhovuje varchar,
+    zavaznost varchar,
+    minHodnota numeric,
+    maxHodnota numeric,
+    rpd varchar,
+    ucelovyZnak varchar,
+    spolufinancovani varchar,
+    mena varchar,
+    kurz numeric,
+    zobrazeniVKc varchar,
+    eRidiciDokumentace_id uuid,
+    eKodyRadku_id uuid,
+    eBilance_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cRidiciDokumentaceSouhlasMF
+create table if not exists dbo._eRidiciDokumentaceSouhlasMF (
+    id uuid primary key default gen_random_uuid(),
+    cisloMF varchar,
+    pozadavek varchar,
+    datumSchvaleni timestamp,
+    poskytovatel varchar,
+    schvalil varchar,
+    schvalilFunkce varchar,
+    vypracoval varchar,
+    vypracovalTelefon varchar,
+    vypracovalUtvar varchar,
+    vypracovalEmail varchar,
+    eRidiciDokumentace_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- cInformacniDopis
+create table if not exists dbo._eInformacniDopis (
+    id uuid primary key default gen_random_uuid(),
+    poskytovatel varchar,
+    datum timestamp,
+    cisloJednaci varchar,
+    rok int,
+    ucastnik varchar,
+    titul varchar,
+    projekt varchar,
+    identifikacniCislo varchar,
+    castka numeric,
+    datumPodkladu timestamp,
+    podpis varchar,
+    eRidiciDokumentace_id uuid,
+    eKodyFunkceStatu_id_Titul uuid,
+    eKodyFunkceStatu_id_Subtitul uuid,
+    eProjekt_id uuid,
+    eProjektUcastnik_id uuid,
+    deleted boolean default false,
+    lastVersion int default 0
+);
+
+-- The project's yearly budget amounts as cRidiciDokumentaceSingl compares them with the document: the
+-- row code, the item (kodPolozky of _eKodyDruhoveTrideni, the document's rpd) and co-financing make the key,
+-- rok picks the document's column; dokumentace is 0 where not filled in.
+create or replace view dbo._eBilanceRokyRidiciDokumentace as
+    select r.id, b.eProjekt_ID, r.eBilance_ID, b.eKodyRadku_ID, d.kodPolozky, b.spolufinancovani, r.rok,
+        coalesce(r.dokumentace, 0) as dokumentace
+    from dbo._eBilanceRoky r
+    join dbo._eBilance b on b.id = r.eBilance_ID
+    left join dbo._eKodyDruhoveTrideni d on d.id = b.eKodyDruhoveTrideni_ID
+    where not r.deleted and not b.deleted;
