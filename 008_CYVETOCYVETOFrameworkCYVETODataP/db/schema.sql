@@ -243,6 +243,21 @@ create or replace function dbo.dsp_cHistoryGeneral_select(id text default null, 
     order by 8, 6
 $$;
 
+-- History of one record as the agendas show and print it (cHistoryShow: 004 AgendaIsprofinBase, 010
+-- frmHistorieDoDetailu, ShowReport.TiskHistorie): the changes of record id kept under its history name (the
+-- list's tableName, the print's "object"), in the order they were made; interniCas is when they were written.
+create or replace function dbo.dsp_cHistoryShow_select(id text default null, uid text default null,
+    sessionid uuid default null, tableName text default null, "object" text default null)
+    returns table (id uuid, poradoveCisloZmeny integer, property varchar, staraHodnota varchar, novaHodnota varchar,
+        interniCas timestamp, login varchar)
+    language sql stable as $$
+    select h.id, h.PoradoveCisloZmeny, h.property, h.staraHodnota, h.novaHodnota, h.casZapisu, h.login
+      from dbo.cHistoryGeneral h
+     where lower(h.idObjektu) = lower(coalesce(dsp_cHistoryShow_select.id, dsp_cHistoryShow_select.uid))
+       and h."object" = coalesce(dsp_cHistoryShow_select.tableName, dsp_cHistoryShow_select."object", h."object")
+     order by h.PoradoveCisloZmeny, h.poradi, h.casZapisu
+$$;
+
 -- Settings (006 cParametry: klic, hodnota, typ, systemovy, cModul_id; cParametrySingl reads the table)
 create table if not exists dbo.cParametry (
     id uuid primary key default gen_random_uuid(),
@@ -255,6 +270,42 @@ create table if not exists dbo.cParametry (
     lastVersion integer not null default 0
 );
 
+-- Mail settings (006 Security/EmailSender, SmallPop3Client: cParametry *Vypravna; 006 Mail/MailClient,
+-- cWebMail, frmMail, frmShowError: cParametr OO GC), pointing at this machine. The logins, the
+-- certificate of the signed mail and the time-stamp policy are left empty for the administrator
+-- (an empty SMTP user sends without a login).
+insert into dbo.cParametry (klic, hodnota, systemovy)
+select v.klic, v.hodnota, true
+  from (values ('SMTPServerVypravna', '127.0.0.1'),
+               ('SMTPUzivatelVypravna', null),
+               ('SMTPHesloVypravna', null),
+               ('POP3ServerVypravna', '127.0.0.1'),
+               ('POP3PortVypravna', '110'),
+               ('POP3UzivatelVypravna', null),
+               ('POP3HesloVypravna', null),
+               ('dirElektronickaZnackaVypravna', null),
+               ('adresaProCasoveRazitkoVypravna', 'http://127.0.0.1/'),
+               ('loginProCasoveRazitkoVypravna', null),
+               ('hesloProCasoveRazitkoVypravna', null),
+               ('politikaProCasoveRazitkoVypravna', null)) v(klic, hodnota)
+ where not exists (select 1 from dbo.cParametry p where p.klic = v.klic);
+
+create table if not exists dbo.cParametr (
+    id varchar(200) primary key,
+    organizace varchar(10),
+    modul varchar(10),
+    key varchar(150),
+    hodnota varchar(1000),
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);
+
+insert into dbo.cParametr (id, organizace, modul, key, hodnota)
+select 'OOGC' || v.key, 'OO', 'GC', v.key, v.hodnota
+  from (values ('SMTPmailServer', '127.0.0.1'),
+               ('DefaultMailReceiver', 'root@localhost')) v(key, hodnota)
+ where not exists (select 1 from dbo.cParametr p where p.id = 'OOGC' || v.key);
+
 create table if not exists dbo.cDeletedRecords (
     id uuid primary key default gen_random_uuid(),
     datum timestamp,
@@ -263,6 +314,33 @@ create table if not exists dbo.cDeletedRecords (
     columnsString text,
     lastVersion integer not null default 0,
     deleted boolean not null default false
+);
+
+-- Error log (006 cErrorLog, written by CYVETOError.ErrorLog for each error window; an error that
+-- cannot be written titles its window "chybu nelze zalogovat").
+create table if not exists dbo.cErrorLog (
+    id uuid primary key default gen_random_uuid(),
+    errorDateTime timestamp,
+    pcName varchar(200),
+    userName varchar(100),
+    agenda varchar(500),
+    className text,
+    procName text,
+    line integer,
+    errorType varchar(500),
+    errorMessage text,
+    callStack text,
+    sqlMessageNumber integer,
+    sqlServer varchar(200),
+    port varchar(50),
+    sqlProcName varchar(500),
+    session_id uuid,
+    spid integer,
+    sqlCommand text,
+    osVersion varchar(500),
+    hlUradovaHL text,
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
 );
 
 -- State server (006 Sys/InnerState.cs, innerStateServerSingl): tables it keeps in memory, loads with
@@ -569,6 +647,59 @@ create table if not exists dbo.cSestavySeznamAgenda (
     deleted boolean not null default false,
     lastVersion integer not null default 0
 );
+
+-- Columns of a report's filter and sort tabs (006 Sestavy/cDefiniceSestavySingl reads them by
+-- cSestavySeznam_id): a filter column names its control by assembly (AssemblyName) and class
+-- (ClassName, created with the comma-separated "parameters"); a sort column only its name.
+create table if not exists dbo.cSestavyDefiniceSloupcu (
+    id uuid primary key default gen_random_uuid(),
+    cSestavySeznam_id uuid,
+    JmenoVDatabazi varchar(200),
+    UzivatelskeJmeno varchar(200),
+    AssemblyName varchar(200),
+    ClassName varchar(200),
+    povinne boolean not null default false,
+    doAdditionalParams boolean not null default false,
+    parameters varchar(500),
+    dalsiWhere text
+);
+create table if not exists dbo.cSestavyDefiniceSloupcuSort (
+    id uuid primary key default gen_random_uuid(),
+    cSestavySeznam_id uuid,
+    JmenoVDatabazi varchar(200),
+    UzivatelskeJmeno varchar(200)
+);
+
+-- The own organisation in a report's header (010 frmReports): the name of the session's cost
+-- centre (id = its cStredisko_id; the table comes with 007 db/pokladna.sql).
+create or replace function dbo.dsp_cOrganizaceToPrint_select(id text default null, sessionid uuid default null)
+    returns table (uplnyNazevUtvaru varchar)
+    language plpgsql stable as $$
+begin
+    return query execute 'select s.nazev::varchar from dbo.cStredisko s where s.id::text = lower($1)'
+        using dsp_cOrganizaceToPrint_select.id;
+end $$;
+
+-- Reports of the SESTAVY agenda under "Správa aplikace": SE01 the users (a general report, sorted
+-- on its sort tab; data from the view vSestavaUzivatele, without the password hashes), SE02 the
+-- logged errors (cErrorLog). The templates (SablonyRPT) come with 006 Sestavy.
+create or replace view dbo.vSestavaUzivatele as
+    select login, titulPred, jmeno, prijmeni, titulZa, osobniCislo, generalMail, platnostOd, platnostDo
+      from dbo.cUzivatel where not deleted;
+insert into dbo.cSestavySeznamAgenda (id, kod, popisek, text)
+select 'a3c1e5a0-5e00-4c00-8000-000000000001', 'SE', 'Správa aplikace', 'Správa aplikace'
+ where not exists (select 1 from dbo.cSestavySeznamAgenda where id = 'a3c1e5a0-5e00-4c00-8000-000000000001');
+insert into dbo.cSestavySeznamAgenda (id, kod, idParent, popisek, text, IDproc, obecnaSestava, pathRpt, cisloSestavy)
+select v.id::uuid, 'SE', 'a3c1e5a0-5e00-4c00-8000-000000000001', v.popisek, v.popisek, v.proc, v.obecna, v.rpt, v.cislo
+  from (values ('a3c1e5a0-5e00-4c00-8000-000000000002', 'Seznam uživatelů', 'vSestavaUzivatele', true, 'SE01.rpt', 'SE01'),
+               ('a3c1e5a0-5e00-4c00-8000-000000000003', 'Chybová hlášení', 'cErrorLog', false, 'SE02.rpt', 'SE02'))
+       as v (id, popisek, proc, obecna, rpt, cislo)
+ where not exists (select 1 from dbo.cSestavySeznamAgenda a where a.id = v.id::uuid);
+insert into dbo.cSestavyDefiniceSloupcuSort (cSestavySeznam_id, JmenoVDatabazi, UzivatelskeJmeno)
+select 'a3c1e5a0-5e00-4c00-8000-000000000002', v.sloupec, v.popis
+  from (values ('prijmeni', 'Příjmení'), ('login', 'Přihlašovací jméno')) as v (sloupec, popis)
+ where not exists (select 1 from dbo.cSestavyDefiniceSloupcuSort s
+                    where s.cSestavySeznam_id = 'a3c1e5a0-5e00-4c00-8000-000000000002' and s.JmenoVDatabazi = v.sloupec);
 
 -- Versions (006 VersionInfo, MainMdiContainer status bar and About): the database version and
 -- the version of a named object of a type (e.g. name LanbeVan, type_object Aplikace).
