@@ -58,8 +58,11 @@ namespace CYVETO.EDS.Akce
 
             this.nastavFormDleTypu();
             this.nastavDefaulty();
-            // The chapter lookup is filtered by the signed-in user.
-            this.cisKapitola.PridejAdditionalParms("cUzivatel_id", CYVETO.CYVETOFramework.Session.Current.CUzivatel_id.ToString());
+            // The chapter lookup is filtered by the signed-in user; the form (without a database) has none.
+            if (!CYVETO.CYVETOFramework.Session.Current.CUzivatel_id.IsNull)
+            {
+                this.cisKapitola.PridejAdditionalParms("cUzivatel_id", CYVETO.CYVETOFramework.Session.Current.CUzivatel_id.ToString());
+            }
         }
 
         /// <summary>
