@@ -177,7 +177,7 @@ namespace CYVETO.EDS.Ciselniky
         /// <summary>
         /// Skipped at design time; offline mode reads from cache instead of the server.
         /// </summary>
-        public override void ReadData()
+        public override void ReadData(DataTable source)
         {
             if (SharedFramework.NotDesignMode)
             {
@@ -187,7 +187,7 @@ namespace CYVETO.EDS.Ciselniky
                 } else
                 {
                     //normalni postup
-                    base.ReadData();
+                    base.ReadData(source);
 
                 }
             }
