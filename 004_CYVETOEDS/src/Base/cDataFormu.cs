@@ -960,15 +960,19 @@ namespace CYVETO.EDS.Base
 		}
 
 		/// <summary>
-		/// Any table passed as null is taken as a copy of the currently loaded one. The whole
-		/// project data set is rebuilt and replaces DsProjektu, and the header keys written here
-		/// are the ones jeSouborVPoradku checks.
+		/// Any table, and the participant, passed as null is taken as a copy of the currently
+		/// loaded one. The whole project data set is rebuilt and replaces DsProjektu, and the
+		/// header keys written here are the ones jeSouborVPoradku checks.
 		/// </summary>
 		public void NaplnitDSProjektu(CYVETO.EDS.Akce.cProjekt projekt, CYVETO.EDS.Akce.cProjektUcastnik ucastnik, DataTable investTable, DataTable neinvestTable, int ai_minRokI, int ai_maxRokI, int ai_minRokN, int ai_maxRokN, DataTable harmonogramTable, DataTable parametryTable, DataTable cileTable, DataTable indikatoryTable, DataTable poznamkyTable, KlicovaSlovaEDS coUkladam)
 		{
 			
 			#region naplnDT
 
+			if (ucastnik == null)
+			{
+				ucastnik = this.Nacti<CYVETO.EDS.Akce.cProjektUcastnik>();
+			}
 			if (investTable == null) 
 			{
 				investTable = this.VratTabulku("BilanceI").Copy();
