@@ -36,6 +36,23 @@ namespace CYVETO.EDS.Akce
             this.zamerPanel.ObjDataZalozek = this.dataZalozek;
         }
 
+        /// <summary>
+        /// Formulář EDS (EDSformular.exe): projekt ze souboru otevřeného v dataFormu, bez agendy a databáze.
+        /// </summary>
+        public frmProjekt(cDataFormu dataFormu)
+        {
+            this.InitializeComponent();
+            this.dataZalozek.DataFormu = dataFormu;
+            this.dataZalozek.FrmNaKteremLezim = this;
+            this.projektPanel.ObjDataZalozek = this.dataZalozek;
+            this.zamerPanel.ObjDataZalozek = this.dataZalozek;
+            this.objectProForm = new cProjekt(Session.Current.ID);
+            this.btnUloz.ItemUlozAPridej.Visible = false;
+            this.ReadLookups();
+            this.projektPanel.Nacti();
+            this.zamerPanel.Nacti();
+        }
+
         #region Práce s daty
 
         /// <summary>
