@@ -36,6 +36,8 @@ namespace CYVETO
 			itemRefresh = new AvItem(MenuItemType.Refresh, agenda, sdc, formType, usrControlProPridatOpravit);
 			itemRefreshCriteria = new AvItem(MenuItemType.RefreshCriteria, agenda, sdc, formType, usrControlProPridatOpravit);
 			SetItems(itemAdd, itemEdit, itemDelete, itemPrint, itemPrintHistory, itemRefresh, itemRefreshCriteria);
+			// the agenda's menu in the main window is captioned with the agenda's name
+			Caption = agenda.Label;
 		}
 
 		#region Vlastnosti

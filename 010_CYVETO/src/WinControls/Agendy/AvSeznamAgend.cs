@@ -33,7 +33,7 @@ namespace CYVETO.WinControls.Agendy
 			private string className;
 			private string idNadrizenaAgenda;
 			private string guidProFrmWorking;
-			private ParametryProAgendu parms;
+			private ParametryProAgendu parms = new ParametryProAgendu();
 
 			public string ID { get { return id; } set { id = value; } }
 			public string Label { get { return label; } set { label = value; } }
