@@ -54,6 +54,14 @@ namespace CYVETO.LanbeVan.SharedClasses
 		protected ISeznamSCudlySeVsemaVlastnostma m_SeznamSCudly;
 
 		/// <summary>
+		/// Agenda definice volitelných textů spuštěná ze seznamu agend: texty všech modulů (GC).
+		/// </summary>
+		/// <param name="agenda">Definice agendy ze seznamu agend.</param>
+		public AgendaVolitelneTexty(IDefiniceAgendy agenda) : this(agenda, AgVolitelneTexty.Modul.GC)
+		{
+		}
+
+		/// <summary>
 		/// Agenda definice volitelných textů.
 		/// </summary>
 		/// <param name="agenda">Definice agendy, pro kterou je AgendaVolitelneTexty zavolána.</param>
@@ -135,7 +143,7 @@ namespace CYVETO.LanbeVan.SharedClasses
 			AvMenu menu = new AvMenu(this, typeof(frmVolitelneTexty), new CYVETO.LanbeVan.GlobalniCiselniky.cGcText(Session.Current.ID),
                 "GLobalniCiselniky/wusrVolitelneTextu.ascx");
 
-			AvItem itemPridej = new AvItem(MenuItemType.Add, this, null);
+			AvItem itemPridej = new AvItem(MenuItemType.Custom, this, null);
 			itemPridej.ID = "ADD";
 			itemPridej.Label = "&Přidat";
 			itemPridej.Description = "Přidá záznam do seznamu.";
@@ -143,7 +151,7 @@ namespace CYVETO.LanbeVan.SharedClasses
 			itemPridej.Action += new CancelEventHandler(itemPridej_OnItemClick);
             itemPridej.ActionWeb += new CancelEventHandler(itemPridej_OnItemClickWeb);
 
-			AvItem itemOprav = new AvItem(MenuItemType.Add, this, null);
+			AvItem itemOprav = new AvItem(MenuItemType.Custom, this, null);
 			itemOprav.ID = "EDIT";
 			itemOprav.Label = "&Opravit";
 			itemOprav.Description = "Opraví záznam v seznamu.";
@@ -151,7 +159,7 @@ namespace CYVETO.LanbeVan.SharedClasses
 			itemOprav.Action += new CancelEventHandler(itemOprav_OnItemClick);
             itemOprav.ActionWeb += new CancelEventHandler(itemOprav_OnItemClickWeb);
 
-			AvItem itemSmaz = new AvItem(MenuItemType.Add, this, null);
+			AvItem itemSmaz = new AvItem(MenuItemType.Custom, this, null);
 			itemSmaz.ID = "DELETE";
 			itemSmaz.Label = "&Smazat";
 			itemSmaz.Description = "Zruší záznam ze seznamu.";
@@ -162,7 +170,7 @@ namespace CYVETO.LanbeVan.SharedClasses
 			// menu.
 			itemSmaz.Group |= AvSeznamMenu.Item.ItemLocation.Toolbar;
 
-			AvItem itemTiskText = new AvItem(MenuItemType.Add, this, null);
+			AvItem itemTiskText = new AvItem(MenuItemType.Custom, this, null);
 			itemTiskText.ID = "TISK_TEXT";
 			itemTiskText.Label = "Tisk te&xtu";
 			itemTiskText.Description = "Vytiskne volitený text.";

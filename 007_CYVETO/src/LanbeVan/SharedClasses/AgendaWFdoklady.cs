@@ -58,13 +58,10 @@ namespace CYVETO.LanbeVan.SharedClasses
         }
 
         /// <summary>
-        /// Chains to the two-argument constructor, which already subscribes Synchronize. This line
-        /// adds the handler again, so every synchronization reaches Synchronize twice through this
-        /// path.
+        /// Chains to the two-argument constructor, which already subscribes Synchronize.
         /// </summary>
         public AgendaWFdoklady(IDefiniceAgendy agenda) : this(agenda, AgWFdoklady.TypAgendy.WFDoklady)
         {
-            m_SeznamSCudly.SynchronizeEvent += new WinControls.Interfaces.SynchronizeDelegate(Synchronize);
         }
 
 

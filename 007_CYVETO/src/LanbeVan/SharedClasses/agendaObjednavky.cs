@@ -127,7 +127,7 @@ namespace CYVETO.LanbeVan.SharedClasses
                                                "o.technickaPomoc",
                                                "o.informacniZdroj",
                                                "zk_ci.kodZakazkyCI",
-                                               "zk.kodZakazkyCI",
+                                               "zk_ci.kodZakazkyCI",
                                                "cast(case dbo.fnc_SO_StavObjednavky(o.[id],'kod') when 'S' then 0 when 'F' then 0 else VYP.[castkaOBJ]- VYP.[castkaVyparovana] end as numeric(20,2))",
                                                "cast( case dbo.fnc_SO_StavObjednavky(o.[id],'kod') when 'S' then 0  when 'F' then 0 else case when (VYP.[castkaOBJ] <> (VYP.[castkaOBJ] - VYP.[castkaVyparovana])) and (VYP.[castkaOBJ] - VYP.[castkaVyparovana]) > 0" +
                                                     "   then 1 else 0 end end as bit)"});

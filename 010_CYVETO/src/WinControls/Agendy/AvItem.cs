@@ -215,6 +215,7 @@ namespace CYVETO.WinControls.Agendy
                 case MenuItemType.RefreshCriteria:
                     this.IcoFileNad = @"\Images\univerzalni\vybrat.ico";
                     break;
+                case MenuItemType.Function:
                 case MenuItemType.Custom:
                     this.IcoFileNad = null;
                     break;
@@ -255,6 +256,7 @@ namespace CYVETO.WinControls.Agendy
                 case MenuItemType.RefreshCriteria:
                     this.ID = "REFRESHCRITERIA";
                     break;
+                case MenuItemType.Function:
                 case MenuItemType.Custom:
                     this.ID = null;
                     break;
@@ -291,6 +293,7 @@ namespace CYVETO.WinControls.Agendy
                 case MenuItemType.RefreshCriteria:
                     this.Label = "&Vybrat";
                     break;
+                case MenuItemType.Function:
                 case MenuItemType.Custom:
                     this.Label = null;
                     break;
@@ -327,6 +330,7 @@ namespace CYVETO.WinControls.Agendy
                 case MenuItemType.RefreshCriteria:
                     this.Description = "Výběr dat podle zadaných kritérií z SQL Serveru.";
                     break;
+                case MenuItemType.Function:
                 case MenuItemType.Custom:
                     this.Description = null;
                     break;
@@ -367,6 +371,7 @@ namespace CYVETO.WinControls.Agendy
                 case MenuItemType.RefreshCriteria:
                     this.Shortcut = Shortcut.CtrlF5;
                     break;
+                case MenuItemType.Function:
                 case MenuItemType.Custom:
                     this.Shortcut = Shortcut.None;
                     break;
@@ -420,6 +425,7 @@ namespace CYVETO.WinControls.Agendy
                             goto case MenuItemType.RefreshCriteria;
 
                         case MenuItemType.RefreshCriteria:
+                        case MenuItemType.Function:
                         case MenuItemType.Custom:
                         case MenuItemType.CustomWrite:
                             setActionForWebJizProbehlo = true;
@@ -437,6 +443,7 @@ namespace CYVETO.WinControls.Agendy
                 {
                     switch (menuItemType)
                     {
+                        case MenuItemType.Function:
                         case MenuItemType.Custom:
                             break;
                         case MenuItemType.CustomWrite:
@@ -649,6 +656,7 @@ namespace CYVETO.WinControls.Agendy
                 case MenuItemType.RefreshCriteria:
                     this.Pravo = sdc.SQLObjectName + "_load";
                     break;
+                case MenuItemType.Function:
                 case MenuItemType.Custom:
                     this.Pravo = null;
                     break;
