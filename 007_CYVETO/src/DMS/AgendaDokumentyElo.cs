@@ -79,6 +79,25 @@ namespace CYVETO.DMS
 			: base(nadAgenda, IDAgendy, IDAgendy)
 		{
 			jsemPodAgenda = (nadAgenda != null);
+			inicializuj(entita, readOnly);
+		}
+
+		/// <summary>
+		/// Agenda spuštěná ze seznamu agend: dokumenty nové písemnosti.
+		/// </summary>
+		/// <param name="agenda">Definice agendy ze seznamu agend</param>
+		public AgendaDokumentyElo(IDefiniceAgendy agenda)
+			: base(agenda)
+		{
+			cPisemnost pisemnost = new cPisemnost(Session.Current.ID);
+			pisemnost.Vec = agenda.Label;
+			pisemnost.ID = pisemnost.ClientSave();
+			NadpisNadAgendou = agenda.Label;
+			inicializuj(pisemnost, false);
+		}
+
+		private void inicializuj(IObjectDMS entita, bool readOnly)
+		{
 			agendaPrimaryEntity = entita;
 			addFromMailVisible = Session.Current.Rights.IsAccessExecute("cDokumentDMS_MailBox");
 			addFromPrinterVisible = Session.Current.Rights.IsAccessExecute("cDokumentDMS_Printer");

@@ -40,7 +40,7 @@ namespace CYVETO.DMS
 			// 
 			this.lblNazev.Location = new System.Drawing.Point(16, 16);
 			this.lblNazev.Name = "lblNazev";
-			this.lblNazev.Size = new System.Drawing.Size(64, 13);
+			this.lblNazev.Size = new System.Drawing.Size(64, 16);
 			this.lblNazev.TabIndex = 0;
 			this.lblNazev.Text = "Název:";
 			// 

@@ -46,7 +46,7 @@ namespace CYVETO.DMS
 			// 
 			this.lblSoubor.Location = new System.Drawing.Point(16, 16);
 			this.lblSoubor.Name = "lblSoubor";
-			this.lblSoubor.Size = new System.Drawing.Size(80, 13);
+			this.lblSoubor.Size = new System.Drawing.Size(80, 16);
 			this.lblSoubor.TabIndex = 0;
 			this.lblSoubor.Text = "Soubor:";
 			// 

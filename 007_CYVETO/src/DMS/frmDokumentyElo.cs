@@ -60,7 +60,7 @@ namespace CYVETO.DMS
 		}
 
 		/// <summary>
-		/// Uloží soubor do DMS; bez existujícího souboru zůstane formulář otevřený.
+		/// Uloží soubor do DMS a zavře se; bez existujícího souboru zůstane formulář otevřený.
 		/// </summary>
 		protected override void btnOK_Click(object sender, EventArgs e)
 		{
@@ -92,6 +92,7 @@ namespace CYVETO.DMS
 				((AgendaDokumentyElo)agenda).SetPrimaryRecord(dokument);
 			else if (agenda != null && agenda.Seznam is ISeznamSCudly)
 				((ISeznamSCudly)agenda.Seznam).RefreshDataset();
+			this.Thisform.Close();
 		}
 
 		#endregion
