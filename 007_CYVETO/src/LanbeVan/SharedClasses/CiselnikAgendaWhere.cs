@@ -1,55 +1,47 @@
-using System.ComponentModel;
+using System;
+using System.Data;
 
-using CYVETO.WinControls.Interfaces;
-using CYVETO.WinControls.Custom;
+using CYVETO.WinControls.CiselnikyWhere;
 
 namespace CYVETO.LanbeVan.SharedClasses
 {
 	/// <summary>
-	/// Číselník agendy pro filtr seznamu volitelných textů (sloupec popis).
+	/// Výběr agend do filtru seznamu volitelných textů (sloupec popisAgenda): podmínka "UID in (vybrané názvy agend)".
 	/// </summary>
-	public class CiselnikAgendaWhere : AvCiselnik, AvICiselnik
+	public class CiselnikAgendaWhere : ObecnyMultiselectWhere
 	{
-		private System.ComponentModel.Container components = null;
-
 		public CiselnikAgendaWhere()
 		{
-			InitializeComponent();
-			KeyField = "popis";
-			DisplayField = "popis";
-			DetailField = "kodAgendy";
-			PopisekVisible = false;
-			JsemVeFiltru = true;
-
-			//vstupní SQL dotazy
-			Init("cCiselnikAgenda");
-
-			// sloupce, které se mají zobrazit v seznamu číselníku
-			AddPopupColumn("kodAgendy", "Kód agendy", 30);
-			AddPopupColumn("popis", "Agenda", 80);
-		}
-
-		#region Component Designer generated code
-		/// <summary>
-		/// Required method for Designer support - do not modify
-		/// the contents of this method with the code editor.
-		/// </summary>
-		private void InitializeComponent()
-		{
-			this.components = new System.ComponentModel.Container();
-		}
-		#endregion
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing)
+			if (NotDesignMode)
 			{
-				if (components != null)
-				{
-					components.Dispose();
-				}
+				NactiSe(new CiselnikAgenda());
 			}
-			base.Dispose(disposing);
+		}
+
+		public override string VratVyrazWhere(bool cesky)
+		{
+			if (UID == null)
+			{
+				return null;
+			}
+			DataTable vybrane = GetSelectedRows();
+			if (vybrane == null || vybrane.Rows.Count == 0)
+			{
+				return null;
+			}
+			string seznam = "";
+			foreach (DataRow dr in vybrane.Rows)
+			{
+				seznam += (seznam.Length > 0 ? ", " : "") + "'" + Convert.ToString(dr[InnerMzdrojDat.KeyField]).Replace("'", "''") + "'";
+			}
+			return UID + " in (" + seznam + ")";
+		}
+
+		public override object Clone()
+		{
+			CiselnikAgendaWhere kopie = new CiselnikAgendaWhere();
+			kopie.UID = UID;
+			return kopie;
 		}
 	}
 }

@@ -1,55 +1,47 @@
-using System.ComponentModel;
+using System;
+using System.Data;
 
-using CYVETO.WinControls.Interfaces;
-using CYVETO.WinControls.Custom;
+using CYVETO.WinControls.CiselnikyWhere;
 
 namespace CYVETO.LanbeVan.SharedClasses
 {
 	/// <summary>
-	/// Číselník modulu pro filtr seznamu volitelných textů (sloupec kodModulu).
+	/// Výběr modulů do filtru seznamu volitelných textů (sloupec kodModulu): podmínka "UID in (vybrané kódy modulů)".
 	/// </summary>
-	public class CiselnikModulWhere : AvCiselnik, AvICiselnik
+	public class CiselnikModulWhere : ObecnyMultiselectWhere
 	{
-		private System.ComponentModel.Container components = null;
-
 		public CiselnikModulWhere()
 		{
-			InitializeComponent();
-			KeyField = "kodModulu";
-			DisplayField = "kodModulu";
-			DetailField = "popis";
-			PopisekVisible = false;
-			JsemVeFiltru = true;
-
-			//vstupní SQL dotazy
-			Init("cCiselnikModul");
-
-			// sloupce, které se mají zobrazit v seznamu číselníku
-			AddPopupColumn("kodModulu", "Kód modulu", 30);
-			AddPopupColumn("popis", "Popis", 80);
-		}
-
-		#region Component Designer generated code
-		/// <summary>
-		/// Required method for Designer support - do not modify
-		/// the contents of this method with the code editor.
-		/// </summary>
-		private void InitializeComponent()
-		{
-			this.components = new System.ComponentModel.Container();
-		}
-		#endregion
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing)
+			if (NotDesignMode)
 			{
-				if (components != null)
-				{
-					components.Dispose();
-				}
+				NactiSe(new CiselnikModul());
 			}
-			base.Dispose(disposing);
+		}
+
+		public override string VratVyrazWhere(bool cesky)
+		{
+			if (UID == null)
+			{
+				return null;
+			}
+			DataTable vybrane = GetSelectedRows();
+			if (vybrane == null || vybrane.Rows.Count == 0)
+			{
+				return null;
+			}
+			string seznam = "";
+			foreach (DataRow dr in vybrane.Rows)
+			{
+				seznam += (seznam.Length > 0 ? ", " : "") + "'" + Convert.ToString(dr[InnerMzdrojDat.KeyField]).Replace("'", "''") + "'";
+			}
+			return UID + " in (" + seznam + ")";
+		}
+
+		public override object Clone()
+		{
+			CiselnikModulWhere kopie = new CiselnikModulWhere();
+			kopie.UID = UID;
+			return kopie;
 		}
 	}
 }

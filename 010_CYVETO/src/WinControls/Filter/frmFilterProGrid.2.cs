@@ -261,7 +261,7 @@ namespace CYVETO.WinControls.Filter
 
         /// <summary>
         /// Creates the filter input for column i. A prototype in ObjectsForFilterTypeMapping is
-        /// cloned, a type in TypesForFilterTypeMapping or the type name in Types is created; the
+        /// cloned, a type in TypesForFilterTypeMapping or RealTypes or the type name in Types is created; the
         /// plain types get the text inputs (text, date, whole and decimal number). A sub-list
         /// (AvSeznamSCudlyWhere) gets the sub-list with the same order from SeznamySCudlyObject.
         /// primaryTableName is not needed by any of these inputs.
@@ -278,6 +278,13 @@ namespace CYVETO.WinControls.Filter
                 && typeof(IWhereAbleControl).IsAssignableFrom(predanaDefinice.TypesForFilterTypeMapping[colName]))
             {
                 return (IWhereAbleControl)System.Activator.CreateInstance(predanaDefinice.TypesForFilterTypeMapping[colName]);
+            }
+
+            // the filter control's type given with its name (SetFilterTypeMapping with real types)
+            if (predanaDefinice.RealTypes != null && predanaDefinice.RealTypes[i] != null
+                && typeof(IWhereAbleControl).IsAssignableFrom(predanaDefinice.RealTypes[i]))
+            {
+                return (IWhereAbleControl)System.Activator.CreateInstance(predanaDefinice.RealTypes[i]);
             }
 
             string typ = predanaDefinice.Types[i];
@@ -307,7 +314,7 @@ namespace CYVETO.WinControls.Filter
                     return new AvSeznamSCudlyWhere((AvSeznamSCudlyProFilterObject)predanaDefinice.SeznamySCudlyObject[poradi]);
                 return new AvSeznamSCudlyWhere();
             }
-            if (typ != null)
+            if (!string.IsNullOrEmpty(typ))
             {
                 foreach (System.Reflection.Assembly assembly in System.AppDomain.CurrentDomain.GetAssemblies())
                 {

@@ -447,6 +447,12 @@ namespace CYVETO.DBCore.DAO.UI
                 sql = "select " + volani;
             else
                 sql = "select * from " + volani;
+            // @select (the lists' "select count(*) as pocet") of a function that does not take it
+            // is applied to the function's rows, as the obecny select applies it to a table
+            object select;
+            if (!funkce.Argumenty.Exists(a => a.Equals("select", StringComparison.OrdinalIgnoreCase))
+                && pars.TryGetValue("select", out select) && !jePrazdna(select))
+                sql = prevedSql(select.ToString()) + " from (" + sql + ") f";
             if (pocitat)
                 sql = "select count(*) from (" + sql + ") q";
 
