@@ -185,7 +185,8 @@ create table if not exists dbo.cMena (
     lastVersion integer not null default 0
 );
 
--- cGcText (CYVETO.LanbeVan.GlobalniCiselniky, LanbeVan/GlobalniCiselniky/cGcText.cs)
+-- cGcText (CYVETO.LanbeVan.GlobalniCiselniky, LanbeVan/GlobalniCiselniky/cGcText.cs); its loads and
+-- the list with module and agenda go through dsp_cGcText_select (sdilenetridy.sql)
 create table if not exists dbo.cGcText (
     id uuid primary key default gen_random_uuid(),
     popis varchar(255),
