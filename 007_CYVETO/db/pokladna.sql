@@ -185,7 +185,8 @@ create table if not exists dbo.cMena (
     lastVersion integer not null default 0
 );
 
--- cGcText (CYVETO.LanbeVan.GlobalniCiselniky, LanbeVan/GlobalniCiselniky/cGcText.cs)
+-- cGcText (CYVETO.LanbeVan.GlobalniCiselniky, LanbeVan/GlobalniCiselniky/cGcText.cs); its loads and
+-- the list with module and agenda go through dsp_cGcText_select (sdilenetridy.sql)
 create table if not exists dbo.cGcText (
     id uuid primary key default gen_random_uuid(),
     popis varchar(255),
@@ -608,6 +609,96 @@ create table if not exists dbo.cVsSkladPristup (
     lastVersion integer not null default 0
 );
 
+-- Documents of an equipment warehouse and the lines of a receipt: VsAktualniPristup.GetNewCislo*
+-- takes the next number from the last five characters of the numbers of the warehouse.
+create table if not exists dbo.cVsObjednavka (
+    id uuid primary key default gen_random_uuid(),
+    cVsSklad_id uuid not null,
+    cisloObjednavky varchar(50),
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);
+create table if not exists dbo.cVsVydejka (
+    id uuid primary key default gen_random_uuid(),
+    cVsSklad_id uuid not null,
+    cisloDokladu varchar(50),
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);
+create table if not exists dbo.cVsOpravnyDoklad (
+    id uuid primary key default gen_random_uuid(),
+    cVsSklad_id uuid not null,
+    cisloDokladu varchar(50),
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);
+create table if not exists dbo.cVsPrijemka (
+    id uuid primary key default gen_random_uuid(),
+    cVsSklad_id uuid not null,
+    cisloPrijemky varchar(50),
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);
+create table if not exists dbo.cVsPrijemkaRadek (
+    id uuid primary key default gen_random_uuid(),
+    cVsPrijemka_id uuid not null,
+    cisloRadku integer,
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);
+
+-- VAT records (AgEvidenceDPH.SqlNames: DPH_Z): the VAT base and amount a document (cObject_id, an
+-- invoice) records, possibly drawn from an advance (cObject_id_Zdroj / cObject_Name_Zdroj); the lines of
+-- a document that settle an advance (<document>Object: cObject_id = the advance) and the net total of a
+-- document (castkaBezDph) give what of the advance is still unmatched.
+create table if not exists dbo.cFaDPHZdroj (
+    id uuid primary key default gen_random_uuid(),
+    cObject_id uuid,
+    typDokladu varchar(10),
+    castkaZaklad numeric(19,4),
+    castkaDPH numeric(19,4),
+    duzp timestamp,
+    obdobiDPH varchar(6),
+    storno boolean not null default false,
+    poznamka varchar(1000),
+    cSazbaDPH_id uuid,
+    cObject_id_Zdroj uuid,
+    cObject_Name_Zdroj varchar(100),
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);
+create table if not exists dbo.cFaPrijatyDokladObject (
+    id uuid primary key default gen_random_uuid(),
+    cFaPrijatyDoklad_id uuid not null,
+    cObject_id uuid,
+    castkaBezDph numeric(19,4),
+    castkaDPH numeric(19,4),
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);
+create table if not exists dbo.cFaVydanyDokladObject (
+    id uuid primary key default gen_random_uuid(),
+    cFaVydanyDoklad_id uuid not null,
+    cObject_id uuid,
+    castkaBezDph numeric(19,4),
+    castkaDPH numeric(19,4),
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);
+alter table dbo.cFaPrijatyDoklad add column if not exists castkaBezDph numeric(19,4);
+alter table dbo.cFaVydanyDoklad add column if not exists castkaBezDph numeric(19,4);
+
+-- Mandatory payment pre-postings (Utils.ZachovatPovinnouPlatebniPredkontaci): per kind (typ, kod) of a
+-- superior document (cObject_name, e.g. cPokladniDoklad), whether a document bound to it keeps its
+-- mandatory pre-posting; the first column is read.
+create table if not exists dbo.cRoZrusPkInfo (
+    zachovat boolean not null default false,
+    id uuid primary key default gen_random_uuid(),
+    cObject_name varchar(100) not null,
+    typ varchar(10),
+    kod varchar(50)
+);
+
 -- ---------------------------------------------------------------------------------------------
 -- Views read as lists
 -- ---------------------------------------------------------------------------------------------
@@ -666,12 +757,132 @@ alter table dbo.cBanka add column if not exists adresaUlice varchar(255);
 alter table dbo.cBanka add column if not exists adresaMestoPSC varchar(255);
 alter table dbo.cBanka add column if not exists stat varchar(100);
 alter table dbo.cBanka add column if not exists importKurzu boolean not null default false;
+-- validity: an editable frmPodAgendaBankovniUcty offers only the banks valid today (Aktual)
+alter table dbo.cBanka add column if not exists platnostOd timestamp;
+alter table dbo.cBanka add column if not exists platnostDo timestamp;
 
 create or replace view dbo.cCiselnikBanka as
 select B.id, B.kodBanky, B.nazev, B.sidloBanky, B.kodSWIFTBIC, B.zahranicniBanka, B.adresaUlice,
-       B.adresaMestoPSC, B.stat, B.importKurzu
+       B.adresaMestoPSC, B.stat, B.importKurzu, B.platnostOd, B.platnostDo
 from dbo.cBanka B
 where not B.deleted;
+
+-- Bank accounts of an owner (cBankovniUcty, SQLObjectName cBankovniUcet: idObjektu + cObjectName, e.g. a
+-- partner's branch cPobocka). Saved into the table; loaded and counted (ExistHeadAccount) through
+-- dsp_cBankovniUcet_select with the bank and currency columns the object keeps read-only (the owner
+-- is no project here, so akce_ID stays empty).
+create table if not exists dbo.cBankovniUcet (
+    id uuid primary key default gen_random_uuid(),
+    ucet varchar(50),
+    ucetIBAN varchar(50),
+    specSymbol varchar(20),
+    varSymbol varchar(20),
+    hlavniUcet boolean not null default false,
+    poznamka varchar(1000),
+    cBanka_id uuid,
+    cMena_id uuid,
+    idObjektu uuid,
+    cObjectName varchar(100),
+    platnostOd timestamp,
+    platnostDo timestamp,
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);
+
+create or replace view dbo.cBankovniUcetBanka as
+select U.*, B.kodBanky, B.nazev, null::uuid as akce_ID, M.kod as kodMena, B.sidloBanky, B.zahranicniBanka,
+       B.kodSWIFTBIC, trim(concat_ws(' ', B.adresaUlice, B.adresaMestoPSC, B.stat)) as adresaBanky
+from dbo.cBankovniUcet U
+left join dbo.cBanka B on B.id = U.cBanka_id
+left join dbo.cMena M on M.id = U.cMena_id;
+
+-- the where text names columns in brackets ([hlavniUcet]=1), which a function has to unwrap itself
+create or replace function dbo.dsp_cBankovniUcet_select(id text default null, uid text default null,
+    sessionid uuid default null, "where" text default null)
+    returns setof dbo.cBankovniUcetBanka
+    language plpgsql stable as $$
+begin
+    return query execute
+        'select * from dbo.cBankovniUcetBanka
+          where not deleted and (coalesce($1, $2) is null or id::text = lower(coalesce($1, $2)))'
+        || coalesce(' and (' || nullif(regexp_replace(dsp_cBankovniUcet_select."where", '\[(\w+)\]', '\1', 'g'), '') || ')', '')
+        using dsp_cBankovniUcet_select.id, dsp_cBankovniUcet_select.uid;
+end $$;
+
+-- Branches of partners, the owners (cObjectName 'cPobocka') whose codes the duplicate checks name;
+-- jednorazovy 'A' marks a one-off partner.
+create table if not exists dbo.cPobocka (
+    id uuid primary key default gen_random_uuid(),
+    kodPobocky varchar(50),
+    nazev varchar(255),
+    jednorazovy varchar(1) not null default 'N',
+    deleted boolean not null default false,
+    lastVersion integer not null default 0
+);
+
+-- frmPodAgendaBankovniUcty, an account of a branch: the branches (this one too) that have the same
+-- account (number, symbols, bank).
+create or replace function dbo.cBankovniUctyDuplicity(ucet text default null, specSymbol text default null,
+    varSymbol text default null, cBanka_id uuid default null)
+    returns table (cObject_id uuid, kodPobocky varchar, nazev varchar)
+    language sql stable as $$
+    select U.idObjektu, P.kodPobocky, P.nazev
+      from dbo.cBankovniUcet U
+      join dbo.cPobocka P on P.id = U.idObjektu and not P.deleted
+     where not U.deleted and U.cObjectName = 'cPobocka' and U.ucet = $1
+       and coalesce(U.specSymbol, '') = coalesce($2, '') and coalesce(U.varSymbol, '') = coalesce($3, '')
+       and U.cBanka_id is not distinct from $4 $$;
+
+-- frmPodAgendaBankovniUcty: the same account of another owner of the same kind whose validity overlaps
+-- the one entered (an empty bound is open); kod is the owner's code.
+create or replace function dbo.cBankovniUcetDuplicita(ucet text default null, specSymbol text default null,
+    varSymbol text default null, cBanka_id uuid default null, cObject_id uuid default null,
+    platnostOd timestamp default null, platnostDo timestamp default null, cBankovniUcet_id uuid default null,
+    cObjectName text default null)
+    returns table (kod varchar, jednorazovy varchar, platnostOd timestamp, platnostDo timestamp)
+    language sql stable as $$
+    select P.kodPobocky, coalesce(P.jednorazovy, 'N'), U.platnostOd, U.platnostDo
+      from dbo.cBankovniUcet U
+      left join dbo.cPobocka P on P.id = U.idObjektu and U.cObjectName = 'cPobocka'
+     where not U.deleted and U.cObjectName = $9 and U.idObjektu is distinct from $5 and U.id is distinct from $8
+       and U.ucet = $1 and coalesce(U.specSymbol, '') = coalesce($2, '') and coalesce(U.varSymbol, '') = coalesce($3, '')
+       and U.cBanka_id is not distinct from $4
+       and coalesce(U.platnostOd, '-infinity') <= coalesce($7, 'infinity')
+       and coalesce(U.platnostDo, 'infinity') >= coalesce($6, '-infinity') $$;
+
+-- Accounting warehouses (cUsSklad: the login's list and count, ClientLoad): deleted ones never;
+-- with jenPlatne 0 (the login) also those out of their validity, which the login then warns about,
+-- otherwise only the ones valid today. The where text names the table Sklad (Prihlaseni_UsSklad.OverPristup).
+create or replace function dbo.dsp_cUsSklad_select(id text default null, uid text default null, sessionid uuid default null,
+    "where" text default null, jenPlatne integer default 0)
+    returns setof dbo.cUsSklad
+    language plpgsql stable as $$
+begin
+    return query execute
+        'select Sklad.* from dbo.cUsSklad Sklad
+          where not Sklad.deleted
+            and (coalesce($1, $2) is null or Sklad.id::text = lower(coalesce($1, $2)))
+            and (coalesce($3, 0) = 0 or current_date between coalesce(Sklad.platnostOd::date, current_date)
+                                                         and coalesce(Sklad.platnostDo::date, current_date))'
+        || coalesce(' and (' || nullif(dsp_cUsSklad_select."where", '') || ')', '')
+        using dsp_cUsSklad_select.id, dsp_cUsSklad_select.uid, dsp_cUsSklad_select.jenPlatne;
+end $$;
+
+-- CiselnikMena (currency picker of frmMenovyKurz and frmPodAgendaBankovniUcty, Init("cCiselnikMena")):
+-- code, name and the number of units a rate is given for (mnozstvi, shown by frmMenovyKurz).
+alter table dbo.cMena add column if not exists mnozstvi integer not null default 1;
+
+create or replace view dbo.cCiselnikMena as
+select M.id, M.kod, M.nazev as popis, M.mnozstvi
+from dbo.cMena M
+where not M.deleted;
+
+-- Rate types of frmMenovyKurz (DropDownSeznam("menovyKurz", "typ"), PrevodniTabulka.menovyKurz.Typ).
+insert into dbo.cPrevodniTabulkaZkratky (objekt, polozka, zkratka, nazev)
+select 'menovyKurz', 'typ', v.zkratka, v.nazev
+  from (values ('D', 'Denní'), ('M', 'Měsíční'), ('R', 'Roční')) v(zkratka, nazev)
+ where not exists (select 1 from dbo.cPrevodniTabulkaZkratky p
+                    where p.objekt = 'menovyKurz' and p.polozka = 'typ' and p.zkratka = v.zkratka);
 
 -- ---------------------------------------------------------------------------------------------
 -- Objects of part 006 that the code of 007 reads (created here only if no other schema has them)
@@ -724,4 +935,14 @@ select v.organizace || v.modul || v.key, v.organizace, v.modul, v.key, v.hodnota
                ('OO', 'PK', 'MaxValueHlavni', '2'),
                ('OO', 'PK', 'JednoduchyFormular', 'false'),
                ('OO', 'PK', 'CastkyDphFormular', 'true')) v(organizace, modul, key, hodnota)
+ where not exists (select 1 from dbo.cParametr p where p.id = v.organizace || v.modul || v.key);
+
+-- Exchange rates (frmMenovyKurz.UpravKurz, CiselnikMenovyKurz3, frmPodAgendaBankovniUcty): the type of
+-- the rates looked up (D daily, M monthly, R yearly; module PO has its own key) and the code of the
+-- home currency.
+insert into dbo.cParametr (id, organizace, modul, key, hodnota)
+select v.organizace || v.modul || v.key, v.organizace, v.modul, v.key, v.hodnota
+  from (values ('OO', 'GC', 'MenovyKurzTyp', 'D'),
+               ('OO', 'PO', 'TypKurzu', 'D'),
+               ('OO', 'GC', 'KodDomaciMeny', 'CZK')) v(organizace, modul, key, hodnota)
  where not exists (select 1 from dbo.cParametr p where p.id = v.organizace || v.modul || v.key);
