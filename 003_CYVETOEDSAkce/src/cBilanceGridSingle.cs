@@ -395,7 +395,7 @@ namespace CYVETO.EDS.Akce
 							if (r["IDR" + i.ToString()] == DBNull.Value)
 							{								
 								// máte vůbec cenu eše ukaldat? pokud je cena 0
-								if ((decimal)r["R" + i.ToString()] != (decimal)0)
+								if (r["R" + i.ToString()] != DBNull.Value && (decimal)r["R" + i.ToString()] != (decimal)0)
 								{
 									bilanceRoky = new cBilanceRoky(SessionId);									
 								}

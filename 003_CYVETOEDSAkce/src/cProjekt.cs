@@ -299,13 +299,13 @@ namespace CYVETO.EDS.Akce
 		}
 
 		/// <summary>
-		/// poradoveCisloZmeny is taken from the first item, so at least one item must be present.
-		/// It is reused for every item written later by serverSaveHistory. The properties removed
-		/// here are not logged as project changes.
+		/// poradoveCisloZmeny is taken from the first item, or is the next change number when only
+		/// the children changed. It is reused for every item written later by serverSaveHistory.
+		/// The properties removed here are not logged as project changes.
 		/// </summary>
 		public override void UpravHistoryPredSave(ref SmallHistoricItemCollection history)
 		{
-            poradoveCisloZmeny = history.Items[0].PoradoveCisloZmeny;
+            poradoveCisloZmeny = history.Items != null ? history.Items[0].PoradoveCisloZmeny : SmallHistoricObjectUtils.GetPosledniZmena(this) + 1;
             history.RemoveItem("eProjekt_ID");
 			history.RemoveItem("DatumZapisu");
 			history.RemoveItem("Ucastnik");

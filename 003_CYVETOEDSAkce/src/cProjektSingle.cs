@@ -191,7 +191,7 @@ namespace CYVETO.EDS.Akce
             {
                 projekt.Ucastnik = ucastnik;
             }
-
+            projekt.UlozVsechno = ulozVsechno;
 
             // The year range passed in is the union of both budget ranges. Example: invest
             // 2018–2022 and non-invest 2020–2025 give 2018–2025.
@@ -200,8 +200,7 @@ namespace CYVETO.EDS.Akce
                                 );
 
             // A null table skips that child collection entirely, giving a null array. An empty
-            // table gives an empty array. Note that projekt.UlozVsechno is passed here, not the
-            // ulozVsechno parameter.
+            // table gives an empty array.
             cHarmonogram[] chArray = harmonogramTable == null ? null : pripravHarmonogramy(SessionId, eProjekt_ID, harmonogramTable, projekt.UlozVsechno);
             cParametr[] cArray = parametryTable == null ? null : pripravParametry(SessionId, eProjekt_ID, parametryTable, projekt.UlozVsechno);
             cCil[] cilArray = cileTable == null ? null : pripravCile(SessionId, eProjekt_ID, cileTable, projekt.UlozVsechno);

@@ -36,3 +36,10 @@ create table if not exists dbo.cPrevodniTabulkaZkratky (
     deleted boolean not null default false,
     lastVersion integer not null default 0
 );
+
+-- Funding forms of a project (cProjekt / formaDotace); the project type's "dotace" column names one of them.
+insert into dbo.cPrevodniTabulkaZkratky (objekt, polozka, zkratka, nazev)
+select 'cProjekt', 'formaDotace', v.zkratka, v.nazev
+  from (values ('D', 'Dotace'), ('N', 'Návratná finanční výpomoc')) v(zkratka, nazev)
+ where not exists (select 1 from dbo.cPrevodniTabulkaZkratky p
+                    where p.objekt = 'cProjekt' and p.polozka = 'formaDotace' and p.zkratka = v.zkratka);

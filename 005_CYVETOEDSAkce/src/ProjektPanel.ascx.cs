@@ -77,7 +77,7 @@ namespace CYVETO.EDS.Akce
             }
             // CRSPKodyUcel_id may be assigned here and above, in both cases from ciselnikUcel.Key,
             // so the order of the two blocks does not change its value.
-            if (CYVETO.Prizpusobeni.CYVETOAplication.Instance.ApplicationIdentifier != CYVETOAplication.ApplicationIdentifierEnum.RozvojVenkova)
+            if (CYVETO.Prizpusobeni.CYVETOAplication.Instance.ApplicationIdentifier != CYVETOAplication.ApplicationIdentifierEnum.Nisa)
             {
                 this.projekt.Trankap_ID = (DBGuid)this.cisUcelovyPrevodProstredku.Key;
                 this.projekt.CRSPKodyUcel_id = (DBGuid)this.ciselnikUcel.Key;

@@ -27,11 +27,11 @@ namespace CYVETO.EDS.Base
 			{
 				string retPravo;
 				if (dr != null)
-					retPravo = cZamek.JeZamcenoNavrhem(dr["akce_ID"].ToString());
+					retPravo = cZamek.JeZamcenoNavrhem(dr["akce_ID"].ToString(), Session.Current.ID);
 				else if (iAgenda.is_Akce_ID == "")
 					retPravo = " V soupisech nelze přidávat";
 				else
-					retPravo = cZamek.JeZamcenoNavrhem(iAgenda.is_Akce_ID);
+					retPravo = cZamek.JeZamcenoNavrhem(iAgenda.is_Akce_ID, Session.Current.ID);
 				// Any non-empty text not starting with "~~" locks the form. The text is appended
 				// to the title either way.
 				if (!retPravo.StartsWith("~~") && retPravo.Length > 0)
