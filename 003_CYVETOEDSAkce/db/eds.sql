@@ -328,6 +328,76 @@ alter table dbo.cStredisko add column if not exists kodykaVazba_id uuid generate
 alter table dbo.cStredisko add column if not exists platnostOd timestamp;
 alter table dbo.cStredisko add column if not exists platnostDo timestamp;
 
+-- A project's schedule as its tab and the control documentation read it (_eHarmonogramGrid: filtered by
+-- eProjekt_ID or by the schedule code, alias K).
+create or replace view dbo._eHarmonogramGrid as
+    select h.id, h.eProjekt_id, h.eKodyHarmonogram_id, k.kodRadku, k.popisRadku, h.poradoveCislo,
+        h.datumZahajeni, h.datumUkonceni, h.zavaznostDatumZahajeni, h.zavaznostDatumUkonceni, h.poznamka, h.lastVersion
+    from dbo._eHarmonogram h
+    left join dbo._eKodyHarmonogram k on k.id = h.eKodyHarmonogram_id
+    where not h.deleted;
+
+-- A project's budget for its grid (cBilanceGridSingle.NactiData): the budget lines of a project or one line
+-- (invest: I for an investment row code, typRadku, else N; SR and charakter of the row code; kodRadkuKonciB
+-- A when the code ends in B), then their years. Two results, as cursors (the data provider reads them).
+create or replace function dbo._eBilanceGridRW(eProjekt_ID text default null, eBilance_ID text default null)
+    returns setof refcursor
+    language plpgsql as $$
+declare
+    bilance refcursor;
+    roky refcursor;
+begin
+    open bilance for
+        select b.id, case when r.typRadku = 'I' then 'I' else 'N' end as invest, b.eKodyRadku_ID,
+            b.eKodyDruhoveTrideni_ID, b.eKodyUcelovyZnak_ID, b.spolufinancovani, r.sr, r.charakter,
+            case when r.kodRadku like '%B' then 'A' else 'N' end as kodRadkuKonciB,
+            coalesce(b.skutecnostProjektu, 0) as skutecnostProjektu, b.prevodDoAgregace, b.odvodDoSR, b.nnpv,
+            b.zavaznost, b.minHodnota, b.maxHodnota, b.lastVersion
+        from dbo._eBilance b
+        left join dbo._eKodyRadku r on r.id = b.eKodyRadku_ID
+        where not b.deleted
+          and (b.eProjekt_ID::text = lower(_eBilanceGridRW.eProjekt_ID) or b.id::text = lower(_eBilanceGridRW.eBilance_ID));
+    return next bilance;
+    open roky for
+        select y.id, y.eBilance_ID, y.rok, coalesce(y.skutecnost, 0) as skutecnost, coalesce(y.castka, 0) as castka,
+            y.schvaleny, y.upraveny, y.dokumentace, y.lastVersion
+        from dbo._eBilanceRoky y
+        join dbo._eBilance b on b.id = y.eBilance_ID
+        where not y.deleted and not b.deleted
+          and (b.eProjekt_ID::text = lower(_eBilanceGridRW.eProjekt_ID) or b.id::text = lower(_eBilanceGridRW.eBilance_ID));
+    return next roky;
+end $$;
+
+-- What keeps a project from being made void (cProjektSingle.MohuZneplatnit): its recorded actual spending
+-- (kodRadku, rok, skutecnost), then the limit orders issued for its EDS number that are not zeroed
+-- (limitLong, rok, castka). Two results, as cursors.
+create or replace function dbo._eProjektKontrolaPredN(eProjekt_id text default null)
+    returns setof refcursor
+    language plpgsql as $$
+declare
+    skutecnost refcursor;
+    limitky refcursor;
+begin
+    open skutecnost for
+        select r.kodRadku, y.rok, y.skutecnost
+        from dbo._eBilanceRoky y
+        join dbo._eBilance b on b.id = y.eBilance_ID
+        left join dbo._eKodyRadku r on r.id = b.eKodyRadku_ID
+        where b.eProjekt_ID::text = lower(_eProjektKontrolaPredN.eProjekt_id)
+          and not b.deleted and not y.deleted and coalesce(y.skutecnost, 0) <> 0
+        order by r.kodRadku, y.rok;
+    return next skutecnost;
+    open limitky for
+        select l.cisloJednaci as limitLong, l.rok, sum(r.castka) as castka
+        from dbo._eLimitPrikaz l
+        join dbo._eLimitPrikazRadek r on r.eLimitPrikaz_id = l.id and not r.deleted
+        join dbo._eProjekt p on p.cisloEDS = l.cisloEDS
+        where p.id::text = lower(_eProjektKontrolaPredN.eProjekt_id) and not l.deleted
+        group by l.cisloJednaci, l.rok
+        having coalesce(sum(r.castka), 0) <> 0;
+    return next limitky;
+end $$;
+
 -- Limit order (cLimitPrikaz) and its lines (cLimitPrikazRadek, linked by eLimitPrikaz_id)
 create table if not exists dbo._eLimitPrikaz (
     id uuid primary key default gen_random_uuid(),

@@ -451,6 +451,33 @@ namespace CYVETO.DBCore.DAO.UI
                 sql = "select count(*) from (" + sql + ") q";
 
             DataSetMain ds = new DataSetMain();
+            if (funkce.VraciKurzory && !pocitat)
+            {
+                // Vysledky, ktere procedura SQL Serveru vraci za sebou, vraci funkce PostgreSQL jako kurzory:
+                // ctou se v teze transakci, kazdy do sve tabulky (Table, Table1, ...).
+                NpgsqlTransaction vlastni = transaction == null ? otevriSpojeni().BeginTransaction() : null;
+                if (vlastni != null) transaction = vlastni;
+                try
+                {
+                    foreach (DataRow kurzor in vykonejDotaz(sql, npars, funkce.Jmeno).Rows)
+                    {
+                        DataTable dt = vykonejDotaz("fetch all from " + uvozovky(kurzor[0].ToString()), null, funkce.Jmeno).Copy();
+                        dt.TableName = "Table" + (ds.Tables.Count == 0 ? "" : ds.Tables.Count.ToString());
+                        ds.Tables.Add(dt);
+                    }
+                    if (vlastni != null) vlastni.Commit();
+                }
+                finally
+                {
+                    if (vlastni != null)
+                    {
+                        transaction = null;
+                        vlastni.Dispose();
+                        zavriSpojeniMimoTransakci();
+                    }
+                }
+                return ds;
+            }
             vykonejDotaz(sql, npars, funkce.Jmeno, ds);
             if (!pocitat && (funkce.VraciVoid || funkce.JeProcedura))
                 ds.Tables.Clear();
@@ -669,6 +696,7 @@ namespace CYVETO.DBCore.DAO.UI
             public string Jmeno;
             public bool JeProcedura;
             public bool VraciVoid;
+            public bool VraciKurzory;
             public List<string> Argumenty = new List<string>();
             public List<string> Typy = new List<string>();
         }
@@ -723,7 +751,8 @@ namespace CYVETO.DBCore.DAO.UI
             List<NpgsqlParameter> pars = new List<NpgsqlParameter>();
             pars.Add(new NpgsqlParameter("jmeno", jmeno));
             DataTable dt = vykonejDotaz(
-                "select n.nspname, p.proname, p.prokind, p.prorettype = 'void'::regtype as vraci_void, p.pronargs, "
+                "select n.nspname, p.proname, p.prokind, p.prorettype = 'void'::regtype as vraci_void, "
+                + "p.prorettype = 'refcursor'::regtype as vraci_kurzory, p.pronargs, "
                 + "coalesce(p.proargnames, array[]::text[]) as jmena, coalesce(p.proargmodes::text[], array[]::text[]) as mody, "
                 + "array(select format_type(t.oid_typu, null) from unnest(p.proargtypes::oid[]) with ordinality as t(oid_typu, poradi) order by t.poradi) as typy "
                 + "from pg_proc p join pg_namespace n on n.oid = p.pronamespace "
@@ -738,6 +767,7 @@ namespace CYVETO.DBCore.DAO.UI
                 info.Jmeno = dr["proname"].ToString();
                 info.JeProcedura = dr["prokind"].ToString() == "p";
                 info.VraciVoid = Convert.ToBoolean(dr["vraci_void"]);
+                info.VraciKurzory = Convert.ToBoolean(dr["vraci_kurzory"]);
                 string[] jmena = (string[])dr["jmena"];
                 string[] mody = (string[])dr["mody"];
                 string[] typy = (string[])dr["typy"];
