@@ -43,3 +43,12 @@ select 'cProjekt', 'formaDotace', v.zkratka, v.nazev
   from (values ('D', 'Dotace'), ('N', 'Návratná finanční výpomoc')) v(zkratka, nazev)
  where not exists (select 1 from dbo.cPrevodniTabulkaZkratky p
                     where p.objekt = 'cProjekt' and p.polozka = 'formaDotace' and p.zkratka = v.zkratka);
+
+-- ---------------------------------------------------------------------------------------------
+-- Anonymous client of the EDS form (cCallAppServer.LoginAppServer): the form signs in under this login
+-- with the password the code gives, to send a project (cDataFormu, KamSDatyEnum.Webservice).
+-- heslo = PasswordTools.GetHash(Password("ANONYMOUS_CLIENT_PASSWORD").Hash, "EDSAnonymniKlient")
+-- ---------------------------------------------------------------------------------------------
+insert into dbo.cUzivatel (login, heslo, jmeno, prijmeni, platnostOd)
+select 'EDSAnonymniKlient', 'A0 03 F1 03 B8 2D F5 B9 E5 05 3D F1 41 28 0C E2', 'EDS', 'Anonymní klient', date '2000-01-01'
+ where not exists (select 1 from dbo.cUzivatel where lower(login) = 'edsanonymniklient');
