@@ -263,6 +263,53 @@ namespace CYVETO.Tests
 		}
 
 		/// <summary>
+		/// A label as the designers size it, lower than a line of Mono's font (13 px), shows its caption, and
+		/// a caption wider than its label keeps its end on the one line the label has (the user clipboard's
+		/// "Ctrl + F11" showed "Ctrl +"). Read off the screen: DrawToBitmap draws nothing under Mono.
+		/// </summary>
+		[Fact]
+		public void Popisek_NizsiNezRadekPismaUkazeSvujText()
+		{
+			CYVETO.WinControls.Basic.AvLabel cislo = new CYVETO.WinControls.Basic.AvLabel();
+			cislo.SetBounds(16, 16, 80, 13);
+			cislo.Text = "Číslo uživatele:";
+			CYVETO.WinControls.Basic.AvLabel klavesa = new CYVETO.WinControls.Basic.AvLabel();
+			klavesa.SetBounds(16, 40, 54, 16);
+			klavesa.Text = "Ctrl + F11";
+			using (Form okno = new Form())
+			{
+				okno.Controls.AddRange(new Control[] { cislo, klavesa });
+				okno.Show();
+				// Xvfb's screen is black until the window is drawn
+				for (int i = 0; i < 100 && tmaveBody(okno, okno.ClientSize.Width - 20) > 0; i++)
+				{
+					Application.DoEvents();
+					Thread.Sleep(20);
+				}
+				Assert.NotEqual(0, tmaveBody(cislo, 0));
+				Assert.NotEqual(0, tmaveBody(klavesa, TextRenderer.MeasureText("Ctrl +", klavesa.Font).Width));
+			}
+		}
+
+		/// <summary>
+		/// Dark points of a control's client area on the screen, from column odX to its right edge.
+		/// </summary>
+		private static int tmaveBody(Control prvek, int odX)
+		{
+			int pocet = 0;
+			using (System.Drawing.Bitmap obraz = new System.Drawing.Bitmap(prvek.ClientSize.Width, prvek.ClientSize.Height))
+			{
+				using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(obraz))
+					g.CopyFromScreen(prvek.PointToScreen(System.Drawing.Point.Empty), System.Drawing.Point.Empty, prvek.ClientSize);
+				for (int x = odX; x < obraz.Width; x++)
+					for (int y = 0; y < obraz.Height; y++)
+						if (obraz.GetPixel(x, y).GetBrightness() < 0.4)
+							pocet++;
+			}
+			return pocet;
+		}
+
+		/// <summary>
 		/// The e-mail window of the error window and every AvGridView list read their images from the
 		/// resources of Framework.dll (placeholders); a missing one stops the window being built.
 		/// </summary>

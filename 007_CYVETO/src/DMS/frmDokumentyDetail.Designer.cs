@@ -2,14 +2,14 @@ namespace CYVETO.DMS
 {
 	partial class frmDokumentyDetail
 	{
-		private System.Windows.Forms.Label lblNazev;
+		private CYVETO.WinControls.Basic.AvLabel lblNazev;
 		private System.Windows.Forms.TextBox txtNazev;
 
 		#region InitializeComponent
 
 		private void InitializeComponent()
 		{
-			this.lblNazev = new System.Windows.Forms.Label();
+			this.lblNazev = new CYVETO.WinControls.Basic.AvLabel();
 			this.txtNazev = new System.Windows.Forms.TextBox();
 			this.DolniPanel.SuspendLayout();
 			this.HorniPanel.SuspendLayout();
@@ -40,7 +40,7 @@ namespace CYVETO.DMS
 			// 
 			this.lblNazev.Location = new System.Drawing.Point(16, 16);
 			this.lblNazev.Name = "lblNazev";
-			this.lblNazev.Size = new System.Drawing.Size(64, 16);
+			this.lblNazev.Size = new System.Drawing.Size(64, 13);
 			this.lblNazev.TabIndex = 0;
 			this.lblNazev.Text = "Název:";
 			// 

@@ -2,7 +2,7 @@ namespace CYVETO.DMS
 {
 	partial class frmDokumentyElo
 	{
-		private System.Windows.Forms.Label lblSoubor;
+		private CYVETO.WinControls.Basic.AvLabel lblSoubor;
 		protected System.Windows.Forms.TextBox txtSoubor;
 		private System.Windows.Forms.Button btnProchazet;
 		protected System.Windows.Forms.CheckBox chkZaradit;
@@ -11,7 +11,7 @@ namespace CYVETO.DMS
 
 		private void InitializeComponent()
 		{
-			this.lblSoubor = new System.Windows.Forms.Label();
+			this.lblSoubor = new CYVETO.WinControls.Basic.AvLabel();
 			this.txtSoubor = new System.Windows.Forms.TextBox();
 			this.btnProchazet = new System.Windows.Forms.Button();
 			this.chkZaradit = new System.Windows.Forms.CheckBox();
@@ -46,7 +46,7 @@ namespace CYVETO.DMS
 			// 
 			this.lblSoubor.Location = new System.Drawing.Point(16, 16);
 			this.lblSoubor.Name = "lblSoubor";
-			this.lblSoubor.Size = new System.Drawing.Size(80, 16);
+			this.lblSoubor.Size = new System.Drawing.Size(80, 13);
 			this.lblSoubor.TabIndex = 0;
 			this.lblSoubor.Text = "Soubor:";
 			// 

@@ -48,7 +48,7 @@ namespace CYVETO.LanbeVan.GlobalniCiselniky
 			// 
 			this.lblPopis.Location = new System.Drawing.Point(16, 16);
 			this.lblPopis.Name = "lblPopis";
-			this.lblPopis.Size = new System.Drawing.Size(96, 16);
+			this.lblPopis.Size = new System.Drawing.Size(96, 13);
 			this.lblPopis.TabIndex = 0;
 			this.lblPopis.Text = "Popis:";
 			// 
@@ -64,7 +64,7 @@ namespace CYVETO.LanbeVan.GlobalniCiselniky
 			// 
 			this.lblVolitelnyText.Location = new System.Drawing.Point(16, 44);
 			this.lblVolitelnyText.Name = "lblVolitelnyText";
-			this.lblVolitelnyText.Size = new System.Drawing.Size(96, 16);
+			this.lblVolitelnyText.Size = new System.Drawing.Size(96, 13);
 			this.lblVolitelnyText.TabIndex = 2;
 			this.lblVolitelnyText.Text = "Volitelný text:";
 			// 
@@ -81,7 +81,7 @@ namespace CYVETO.LanbeVan.GlobalniCiselniky
 			// 
 			this.lblPlatnostOd.Location = new System.Drawing.Point(16, 144);
 			this.lblPlatnostOd.Name = "lblPlatnostOd";
-			this.lblPlatnostOd.Size = new System.Drawing.Size(96, 16);
+			this.lblPlatnostOd.Size = new System.Drawing.Size(96, 13);
 			this.lblPlatnostOd.TabIndex = 4;
 			this.lblPlatnostOd.Text = "Platnost od:";
 			// 
@@ -96,7 +96,7 @@ namespace CYVETO.LanbeVan.GlobalniCiselniky
 			// 
 			this.lblPlatnostDo.Location = new System.Drawing.Point(232, 144);
 			this.lblPlatnostDo.Name = "lblPlatnostDo";
-			this.lblPlatnostDo.Size = new System.Drawing.Size(80, 16);
+			this.lblPlatnostDo.Size = new System.Drawing.Size(80, 13);
 			this.lblPlatnostDo.TabIndex = 6;
 			this.lblPlatnostDo.Text = "Platnost do:";
 			// 
