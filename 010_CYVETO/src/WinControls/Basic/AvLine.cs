@@ -19,6 +19,15 @@ namespace CYVETO.WinControls.Basic
 			TabStop = false;
 		}
 
+		/// <summary>
+		/// Čára, které návrhář velikost nezadá (frmPrihlaseniKPokladne), je vysoká jako čára, ne 150 px
+		/// jako UserControl; ukotvená nahoře by jinak odsunula sousední prvky z panelu.
+		/// </summary>
+		protected override Size DefaultSize
+		{
+			get { return new Size(100, 1); }
+		}
+
 		[DefaultValue(false)]
 		public bool Av3Defect
 		{
