@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Windows.Forms;
 using CYVETO.CYVETOFramework;
 using CYVETO.Shared.Ciselniky;
 using CYVETO.Sys;
@@ -146,6 +147,56 @@ namespace CYVETO.Tests
 			finally
 			{
 				odhlas(pokladna);
+			}
+		}
+
+		/// <summary>
+		/// A user with two desks chooses one in the login dialog, which the user (not the robot) is shown:
+		/// its list has a window (under Mono a list without one left the dialog blank), and the second
+		/// desk's row with OK logs in to that desk.
+		/// </summary>
+		[Fact]
+		public void Pokladna_ZeDvouPokladenVybereUzivatelVDialogu()
+		{
+			Guid prvni = pokladnaSObdobimi(false, rok + "01", "O"), druha = Guid.NewGuid();
+			sql("insert into dbo.cPokladna (id, kodPokladny, popisPokladny, typPokladny, automatickyZauctovat, ptatSePoLimitu) values (@p0, @p1, 'druhá', 'H', false, false)", druha, kod());
+			sql("insert into dbo.cPokladnaPristup (cPokladna_id, cUzivatel_id, cStavZpracovani_id, cDruhPoDokladu_id) "
+				+ "select @p0, cUzivatel_id, cStavZpracovani_id, cDruhPoDokladu_id from dbo.cPokladnaPristup where cPokladna_id = @p1", druha, prvni);
+			sql("insert into dbo.cPoObdobi (cPokladna_id, obdobi, stav) values (@p0, @p1, 'O')", druha, rok + "01");
+			bool seznamMaOkno = false;
+			Timer casovac = new Timer();
+			casovac.Interval = 200;
+			casovac.Tick += delegate
+			{
+				foreach (Form okno in Application.OpenForms)
+				{
+					frmPrihlaseniKPokladne dialog = okno.Controls.Count > 0 ? okno.Controls[0] as frmPrihlaseniKPokladne : null;
+					if (dialog == null)
+						continue;
+					casovac.Stop();
+					CYVETO.WinControls.Custom.AvROGrid seznam = dialog.GridSeznamPristupu.AvROGrid1;
+					seznamMaOkno = seznam.IsHandleCreated;
+					for (int i = 0; i < 2 && seznam.CurrentDataRow["PR$cPokladna_id"].ToString() != druha.ToString(); i++)
+						seznam.CurrentRowNumber = i;
+					dialog.btnOK.PerformClick();
+					return;
+				}
+			};
+			AvTrace.UserTypeEnum typ = AvTrace.UserType;
+			AvTrace.UserType = AvTrace.UserTypeEnum.User;
+			casovac.Start();
+			try
+			{
+				Assert.True(AktualniPristup.JePrihlasen(true));
+				Assert.True(seznamMaOkno);
+				Assert.Equal(druha.ToString(), AktualniPristup.Pokladna.ID);
+			}
+			finally
+			{
+				casovac.Dispose();
+				AvTrace.UserType = typ;
+				sql("update dbo.cPokladnaPristup set deleted = true where cPokladna_id = @p0", druha);
+				odhlas(prvni);
 			}
 		}
 
