@@ -182,14 +182,15 @@ namespace CYVETO.Tests
 
 		/// <summary>
 		/// SESTAVY lists the report definitions of cSestavySeznamAgenda (db/schema.sql); the users'
-		/// report is previewed from its sort tab with the data rows of vSestavaUzivatele. With the
-		/// user's report format set to HTML (NastaveniAplikace\Sestavy\ReportFormat) the report is
-		/// exported by the report stand-in to a file, which the preview opens.
+		/// report is previewed from its sort tab with the data rows of vSestavaUzivatele and printed
+		/// with the preview's Tisk (no printer is installed here: to the file that the message names).
+		/// With the user's report format set to HTML (NastaveniAplikace\Sestavy\ReportFormat) the
+		/// report is exported by the report stand-in to a file, which the preview shows and prints.
 		/// </summary>
 		[Fact]
-		public void Sestavy_SeznamUzivateluVNahleduAVExportu()
+		public void Sestavy_SeznamUzivateluVNahleduTiskuAVExportu()
 		{
-			string nahled = null, export = null;
+			string nahled = null, tisk = null, export = null, stranka = null, tiskStranky = null;
 
 			kroky.Add(() => prihlas("admin", null));
 			kroky.Add(() =>
@@ -206,6 +207,11 @@ namespace CYVETO.Tests
 				// the preview has finished loading
 				nahled = textNahledu();
 				if (string.IsNullOrEmpty(nahled) || (bool)typeof(CYVETO.WinControls.Report.frmReports).GetField("probihaNacitani", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(najdi(typeof(CYVETO.WinControls.Report.frmReports)))) return false;
+				return tiskni(typeof(CYVETO.WinControls.Report.frmReportPreviewRpt));
+			});
+			kroky.Add(() =>
+			{
+				if ((tisk = vytisteno()) == null) return false;
 				// the report format is read when a report is chosen: another one, then this one again
 				AvCompConfigSingl.SetProperty(null, Environment.MachineName, formatSestav, "html");
 				return vyberSestavu("Chybová hlášení");
@@ -217,6 +223,12 @@ namespace CYVETO.Tests
 				CYVETO.WinControls.Report.frmReportPreview prohlizec = (CYVETO.WinControls.Report.frmReportPreview)najdi(typeof(CYVETO.WinControls.Report.frmReportPreviewBrowser));
 				if (prohlizec == null || prohlizec.ReportFileName == null || !System.IO.File.Exists(prohlizec.ReportFileName)) return false;
 				export = System.IO.File.ReadAllText(prohlizec.ReportFileName);
+				stranka = najdi(najdi(prohlizec, typeof(AxSHDocVw.AxWebBrowser)), typeof(TextBox)).Text;
+				return tiskni(typeof(CYVETO.WinControls.Report.frmReportPreviewBrowser));
+			});
+			kroky.Add(() =>
+			{
+				if (!zHlavniSmycky() || (tiskStranky = vytisteno()) == null) return false;
 				AvCompConfigSingl.SetProperty(null, Environment.MachineName, formatSestav, "rpt");
 				polozka(okno(), "mnuKonec").PerformClick();
 				return true;
@@ -230,8 +242,11 @@ namespace CYVETO.Tests
 			Assert.Equal(new[] { "Seznam uživatelů", "Chybová hlášení" }, sestavy);
 			Assert.StartsWith("SE01", nahled);
 			Assert.Contains("admin", nahled);
+			Assert.Equal(nahled.Replace("\r\n", "\n").TrimEnd(), tisk.Replace("\r\n", "\n").TrimEnd());
 			Assert.Contains("<title>SE01</title>", export);
 			Assert.Contains("<td>admin</td>", export);
+			Assert.Contains("\r\nadmin\t", stranka);
+			Assert.Contains("\nadmin\t", tiskStranky);
 		}
 
 		/// <summary>
@@ -592,6 +607,32 @@ namespace CYVETO.Tests
 			if (formular == null || !formular.Enabled || formular.avReportTab.TabPages.Count < 2) return false;
 			formular.avReportTab.SelectedTab = formular.tabReport;
 			return true;
+		}
+
+		/// <summary>
+		/// Presses Tisk on the shown report preview of the given kind, as the user does.
+		/// </summary>
+		private bool tiskni(Type nahled)
+		{
+			Control prohlizec = najdi(nahled);
+			ToolStripButton tisk = pole<ToolStripButton>(prohlizec, "btnTisk");
+			prohlizec.BeginInvoke(new MethodInvoker(tisk.PerformClick));
+			return true;
+		}
+
+		/// <summary>
+		/// What the last Tisk printed: with no printer installed, the file that its message names
+		/// (read and removed), or null before the message.
+		/// </summary>
+		private string vytisteno()
+		{
+			string soubor = "vytištěna do souboru ", zprava = hlaseni.FindLast(h => h.Contains(soubor));
+			if (zprava == null) return null;
+			hlaseni.Remove(zprava);
+			soubor = zprava.Substring(zprava.IndexOf(soubor) + soubor.Length);
+			string text = System.IO.File.ReadAllText(soubor);
+			System.IO.File.Delete(soubor);
+			return text;
 		}
 
 		/// <summary>

@@ -1,8 +1,15 @@
 // Stand-in for AxSHDocVw.AxWebBrowser and SHDocVw (the COM web browser control, Internet Explorer ActiveX),
-// written from the callers in 010 .../Basic/AvWebBrowser.cs. It wraps the WinForms WebBrowser; where that
-// cannot be created (no browser engine), it shows the address it was asked to open.
+// written from the callers in 010 .../Basic/AvWebBrowser.cs. It wraps the WinForms WebBrowser. Under Mono,
+// whose WebBrowser has no browser engine here and draws nothing, or where it cannot be created, it shows a
+// local HTML page (a report exported as HTML) as plain text in a read-only text box: table cells separated
+// by tabs, rows and blocks on lines of their own; any other address is shown as written. Its print then
+// prints that text through stubs/PrinterSupport/TiskTextu.cs (to a text file where no printer is installed).
 using System;
 using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Net;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace SHDocVw
@@ -37,7 +44,8 @@ namespace AxSHDocVw
 	public class AxWebBrowser : Control, ISupportInitialize
 	{
 		private WebBrowser browser;
-		private Label nahradniText;
+		private TextBox nahradniText;
+		private string adresa;
 
 		public event DWebBrowserEvents2_NavigateComplete2EventHandler NavigateComplete2;
 
@@ -45,6 +53,8 @@ namespace AxSHDocVw
 		{
 			try
 			{
+				// Mono's WebBrowser would draw nothing: the text box below stands in for it
+				if (Type.GetType("Mono.Runtime") != null) throw new PlatformNotSupportedException();
 				browser = new WebBrowser();
 				browser.Dock = DockStyle.Fill;
 				browser.Navigated += delegate(object s, WebBrowserNavigatedEventArgs e)
@@ -56,7 +66,12 @@ namespace AxSHDocVw
 			catch (Exception)
 			{
 				browser = null;
-				nahradniText = new Label();
+				nahradniText = new TextBox();
+				nahradniText.Multiline = true;
+				nahradniText.ReadOnly = true;
+				nahradniText.ScrollBars = ScrollBars.Both;
+				nahradniText.WordWrap = false;
+				nahradniText.Font = new Font(FontFamily.GenericMonospace, 9f);
 				nahradniText.Dock = DockStyle.Fill;
 				Controls.Add(nahradniText);
 			}
@@ -89,7 +104,8 @@ namespace AxSHDocVw
 			}
 			else
 			{
-				nahradniText.Text = url;
+				adresa = url;
+				nahradniText.Text = textStranky(url);
 				if (NavigateComplete2 != null) NavigateComplete2(this, new DWebBrowserEvents2_NavigateComplete2Event(this, url));
 			}
 		}
@@ -101,6 +117,28 @@ namespace AxSHDocVw
 			{
 				browser.ShowPrintDialog();
 			}
+			else if (cmdID == SHDocVw.OLECMDID.OLECMDID_PRINT)
+			{
+				Stubs.TiskTextu.Vytiskni(Path.GetFileNameWithoutExtension(adresa), nahradniText.Text, nahradniText.Font);
+			}
+		}
+
+		/// <summary>
+		/// The text of a local HTML page (a path or a file: address); about:blank is empty, any other address
+		/// is shown as written.
+		/// </summary>
+		private static string textStranky(string url)
+		{
+			if (url == "about:blank") return "";
+			string soubor = url.StartsWith("file:", StringComparison.OrdinalIgnoreCase) ? new Uri(url).LocalPath : url;
+			string pripona = Path.GetExtension(soubor).ToLowerInvariant();
+			if ((pripona != ".html" && pripona != ".htm") || !File.Exists(soubor)) return url;
+			string t = Regex.Replace(File.ReadAllText(soubor), @"<(head|script|style)\b.*?</\1\s*>", " ", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+			t = Regex.Replace(t, @"\s+", " ");
+			t = Regex.Replace(t, @"</t[dh]\s*>", "\t", RegexOptions.IgnoreCase);
+			t = Regex.Replace(t, @"<(br|/?p|/?div|/?tr|/?table|/?h\d|/?li)\b[^>]*>", "\n", RegexOptions.IgnoreCase);
+			t = WebUtility.HtmlDecode(Regex.Replace(t, "<[^>]*>", ""));
+			return Regex.Replace(t, @"[ \t]*\n[ \n]*", "\r\n").Trim();
 		}
 
 		public void Stop()

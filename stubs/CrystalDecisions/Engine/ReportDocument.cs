@@ -110,7 +110,7 @@ namespace CrystalDecisions.CrystalReports.Engine
         }
 
         /// <summary>Template name without folder and extension (the path may use \ or /).</summary>
-        private string nazevSestavy()
+        internal string nazevSestavy()
         {
             if (String.IsNullOrEmpty(FileName)) return "";
             string name = FileName.Substring(Math.Max(FileName.LastIndexOf('\\'), FileName.LastIndexOf('/')) + 1);

@@ -1,9 +1,9 @@
 // Stand-in for CrystalDecisions.Windows.Forms.CrystalReportViewer (the Crystal Reports viewer control; the
 // renderer cannot be had here). It shows the plain text rendering of a ReportDocument stand-in in a
-// read-only text box and prints that text on the default printer.
+// read-only text box; its print prints that text through stubs/PrinterSupport/TiskTextu.cs: on the default
+// printer, or, with no printer installed, to a text file in the temporary folder.
 using System;
 using System.Drawing;
-using System.Drawing.Printing;
 using System.IO;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
@@ -15,8 +15,6 @@ namespace CrystalDecisions.Windows.Forms
     {
         private readonly TextBox textBox;
         private object reportSource;
-        private string[] tiskRadky;
-        private int tiskRadek;
 
         public CrystalReportViewer()
         {
@@ -54,26 +52,8 @@ namespace CrystalDecisions.Windows.Forms
 
         public void PrintReport()
         {
-            tiskRadky = text().Replace("\r\n", "\n").Split('\n');
-            tiskRadek = 0;
-            using (PrintDocument pd = new PrintDocument())
-            {
-                pd.PrintPage += new PrintPageEventHandler(tiskStranky);
-                pd.Print();
-            }
-        }
-
-        private void tiskStranky(object sender, PrintPageEventArgs e)
-        {
-            float y = e.MarginBounds.Top;
-            float vyska = textBox.Font.GetHeight(e.Graphics);
-            while (tiskRadek < tiskRadky.Length && y + vyska <= e.MarginBounds.Bottom)
-            {
-                e.Graphics.DrawString(tiskRadky[tiskRadek], textBox.Font, Brushes.Black, e.MarginBounds.Left, y);
-                y += vyska;
-                tiskRadek++;
-            }
-            e.HasMorePages = tiskRadek < tiskRadky.Length;
+            ReportDocument report = reportSource as ReportDocument;
+            Stubs.TiskTextu.Vytiskni(report == null ? null : report.nazevSestavy(), text(), textBox.Font);
         }
 
         private string text()
