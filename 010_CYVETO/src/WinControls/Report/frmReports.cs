@@ -1232,9 +1232,11 @@ namespace CYVETO.WinControls.Report
 						Utility.DeleteReportFile(reportFileName);
 						#endregion Nastaveni specialnich internich vlastnosti pro zobrazovani reportu
                         // Data loads on the UI thread when threaded requery is disabled, for the
-                        // Lektor user type, and for PDF export; otherwise a background thread does
-                        // it and the tab stays responsive.
-                        if (CYVETO.Sys.AvTrace.PovolitRequeryVeVlakne == false || CYVETO.Sys.AvTrace.UserType == CYVETO.Sys.AvTrace.UserTypeEnum.Lektor)
+                        // Lektor user type, for PDF export, and before the form has a window handle
+                        // (ShowReport starts the report before it shows the window, and the loader
+                        // could not hand the preview over to the UI thread); otherwise a background
+                        // thread does it and the tab stays responsive.
+                        if (CYVETO.Sys.AvTrace.PovolitRequeryVeVlakne == false || CYVETO.Sys.AvTrace.UserType == CYVETO.Sys.AvTrace.UserTypeEnum.Lektor || !this.IsHandleCreated)
                         {
                             loadAndFinishReportThread();
                         }
