@@ -10,7 +10,9 @@ using Org.BouncyCastle.X509;
 using Org.BouncyCastle.Math;
 using Org.BouncyCastle.Asn1;
 using Org.BouncyCastle.Asn1.X509;
+using Org.BouncyCastle.Asn1.Pkcs;
 using Org.BouncyCastle.Pkcs;
+using Org.BouncyCastle.Security;
 using Org.BouncyCastle.X509.Extension;
 
 using X509Certificate = Org.BouncyCastle.X509.X509Certificate;
@@ -55,15 +57,11 @@ namespace CYVETO.CYVETOFramework.Security
 			X509Certificate2 rootCertificate = privateGenerateCACertificate(generator.PublicKey, generator.PrivateKey, issuer, validFrom, validTo, Url, fileNames);
 			// Generate sertificate revocation list
 			X509Crl rootCrl = privateGenerateCLR(issuer, generator.PrivateKey);
-			// The .cer export is taken before the private key is attached, so it holds only the
-			// public certificate.
+			// The .cer holds only the public certificate; the .pfx below adds the private key.
 			byte[] exportedCertificate = rootCertificate.Export(X509ContentType.Cert, PasswordToCertificates);
 			byte[] exportedCrl = rootCrl.GetEncoded();
 
-			// The private key must be attached before the Pfx export, otherwise the .pfx would
-			// carry no key.
-			rootCertificate = rootCertificate.CopyWithPrivateKey((System.Security.Cryptography.RSA)generator.RSA);
-			byte[] exportedPkcs12 = rootCertificate.Export(X509ContentType.Pfx, PasswordToCertificates);
+			byte[] exportedPkcs12 = privatePfx(rootCertificate, generator, fileNames, PasswordToCertificates);
             
 			// Existing files are deleted first because FileMode.CreateNew throws when the file
 			// already exists.
@@ -105,8 +103,7 @@ namespace CYVETO.CYVETOFramework.Security
 			KeyGenerator generator = new KeyGenerator();
 			// Generate Client Certificate
 			X509Certificate2 ClientCertficate = privateIssueClientCertificate(generator.PublicKey, generator.PrivateKey, pathToCAPfx, PasswordToCAPfx, ValidFrom, ValidTo, fileNames, SubjectName);
-			ClientCertficate = ClientCertficate.CopyWithPrivateKey((System.Security.Cryptography.RSA)generator.RSA);
-			byte[] exportedPfx = ClientCertficate.Export(X509ContentType.Pfx, PasswordToCertificates);
+			byte[] exportedPfx = privatePfx(ClientCertficate, generator, fileNames, PasswordToCertificates);
             
 			if(File.Exists(Path.Combine(generatedCertPath, fileNames + ".pfx")))
 				File.Delete(Path.Combine(generatedCertPath, fileNames + ".pfx"));
@@ -123,6 +120,23 @@ namespace CYVETO.CYVETOFramework.Security
 		#endregion
 
 		#region Private Methods
+
+		/// <summary>
+		/// The certificate with the generator's private key as PKCS#12 (.pfx) bytes under the password.
+		/// Written by BouncyCastle: Mono's X509Certificate2 drops a private key one of whose numbers
+		/// begins with a zero byte (about one key in seventy), and its .pfx then held no key.
+		/// </summary>
+		private static byte[] privatePfx(X509Certificate2 Certificate, KeyGenerator Generator, string FileNames, string Password)
+		{
+			Pkcs12Store store = new Pkcs12StoreBuilder().SetCertAlgorithm(PkcsObjectIdentifiers.PbeWithShaAnd3KeyTripleDesCbc).Build();
+			store.SetKeyEntry(FileNames, new AsymmetricKeyEntry(DotNetUtilities.GetRsaKeyPair((RSA)Generator.RSA).Private),
+				new X509CertificateEntry[] { new X509CertificateEntry(DotNetUtilities.FromX509Certificate(Certificate)) });
+			using (MemoryStream ms = new MemoryStream())
+			{
+				store.Save(ms, Password.ToCharArray(), new SecureRandom());
+				return ms.ToArray();
+			}
+		}
 
 		private static X509Certificate2 privateIssueClientCertificate(AsymmetricKeyParameter ClientPublicKey, AsymmetricKeyParameter PrivateKey, string PathToAuthorityPfx, string Password, DateTime BeginValidAt, DateTime ValidityEndsAt, string FileNames, X509Name SubjectName)
 		{
