@@ -152,8 +152,9 @@ namespace CYVETO.EDS.Akce
         {
             // For types with statniRozpocet "A" the number, expenditure level and chapter are
             // enabled only for a new object; for other types an existing object leaves these
-            // controls in whatever state they already have.
-            if (this.cisKodyTypyProjektuVazba.CurrentDataRow["statniRozpocet"].ToString().CompareTo("A") == 0)
+            // controls in whatever state they already have, as does a project whose type is not
+            // in the list (none selected).
+            if (this.cisKodyTypyProjektuVazba.CurrentDataRow != null && this.cisKodyTypyProjektuVazba.CurrentDataRow["statniRozpocet"].ToString().CompareTo("A") == 0)
             {
                 this.txtIdentCisloEds.Enabled = jeToNovyObjekt;
                 this.cisUrovenVydaje.Enabled = jeToNovyObjekt;
