@@ -322,6 +322,7 @@ namespace CYVETO.EDS.Akce
             // 
             this.cisUrovenVydaje.Location = new System.Drawing.Point(170, 46);
             this.cisUrovenVydaje.Name = "cisUrovenVydaje";
+            this.cisUrovenVydaje.Povinne = true;
             this.cisUrovenVydaje.Size = new System.Drawing.Size(460, 21);
             this.cisUrovenVydaje.TabIndex = 10;
             this.cisUrovenVydaje.AfterKeyChangeEvent += new CYVETO.WinControls.Custom.AvCiselnik.KeyChangeEventHandler(this.cisUrovenVydaje_AfterKeyChangeEvent);

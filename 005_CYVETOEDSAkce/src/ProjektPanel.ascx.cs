@@ -54,7 +54,8 @@ namespace CYVETO.EDS.Akce
             this.projekt.Kodyka_ID = (DBGuid)this.cisKapitola.Key;
             this.projekt.EKodyFunkceStatu_ID = (DBGuid)this.cisUrovenVydaje.Key;
             // The first-level code is not a control key but the okruh_ID column of the row
-            // selected in cisUrovenVydaje, so this line needs a current row there.
+            // selected in cisUrovenVydaje, so this line needs a current row there; the level is
+            // required (Povinne), so CheckControl refuses the save before this without one.
             this.projekt.EKodyFunkceStatu1u_ID = (DBGuid)this.cisUrovenVydaje.CurrentDataRow["okruh_ID"].ToString();
             this.projekt.EKodyCinnosti_ID = (DBGuid)this.cisVykonovaStruktura.Key;
             this.projekt.CisloZadosti = (DBString)this.txtCisloZadosti.Text;
