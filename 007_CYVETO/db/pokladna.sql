@@ -184,6 +184,10 @@ create table if not exists dbo.cMena (
     deleted boolean not null default false,
     lastVersion integer not null default 0
 );
+-- The currency picker of EDS (004 CiselnikMena, Init("cmena")) reads the table itself and keeps the
+-- currencies valid today (AvCiselnik.VratRowFilter: platnostOd, platnostDo).
+alter table dbo.cMena add column if not exists platnostOd timestamp;
+alter table dbo.cMena add column if not exists platnostDo timestamp;
 
 -- cGcText (CYVETO.LanbeVan.GlobalniCiselniky, LanbeVan/GlobalniCiselniky/cGcText.cs); its loads and
 -- the list with module and agenda go through dsp_cGcText_select (sdilenetridy.sql)
