@@ -197,8 +197,10 @@ namespace CYVETO.WinControls.Custom {
 
         void AvGridView_MouseLeave(object sender, EventArgs e)
         {
-            // A pending edit is committed when the pointer leaves the grid.
-            this.EndEdit();
+            // A pending edit is committed when the pointer leaves the grid (also onto its own
+            // editing control). In EditOnEnter the cell stays in edit mode, as .NET's EndEdit
+            // leaves it; Mono's EndEdit would end it and send the next keys to type-to-find.
+            this.CommitEdit(DataGridViewDataErrorContexts.Commit);
         }
 
 
