@@ -35,6 +35,7 @@ namespace CYVETO.Tests
 		internal static readonly Guid Uroven = new Guid("22222222-0000-0000-0000-000314123456");
 		private static readonly Guid jinyUzivatel = new Guid("44444444-0000-0000-0000-000000000001");
 		private static readonly Guid navrh = new Guid("55555555-0000-0000-0000-000000000001");
+		internal static readonly Guid Euro = new Guid("66666666-0000-0000-0000-000000000978");
 
 		private readonly List<Func<bool>> kroky = new List<Func<bool>>();
 		private int krok;
@@ -42,8 +43,9 @@ namespace CYVETO.Tests
 		private readonly List<string> chyby = new List<string>();
 
 		/// <summary>
-		/// A chapter given to admin, its spending levels (okruh 3141 above the level 314123456) and the
-		/// project type E0 paid as a subsidy (D); another user and a budget proposal.
+		/// A chapter given to admin, its spending levels (okruh 3141 above the level 314123456), the
+		/// project types E0 paid as a subsidy (D) and E1 of the state budget, the currency EUR; another user
+		/// and a budget proposal.
 		/// </summary>
 		internal static void CiselnikyProjektu()
 		{
@@ -54,7 +56,9 @@ namespace CYVETO.Tests
 				+ "('22222222-0000-0000-0000-000000003141', '3141', 'Rozvoj školství', 'E', @p0, '22222222-0000-0000-0000-000000000003'), "
 				+ "(@p1, '314123456', 'Základní školy', 'E', @p0, '22222222-0000-0000-0000-000000003141') on conflict do nothing", Kapitola, Uroven);
 			sql("insert into dbo._eKodyTypuProjektu (id, kodTypProjektu, popis, dotace, uzivatelsky, statniRozpocet, urcenoPro) values "
-				+ "('33333333-0000-0000-0000-0000000000e0', 'E0', 'Nový projekt', 'D', true, 'N', 'E') on conflict do nothing");
+				+ "('33333333-0000-0000-0000-0000000000e0', 'E0', 'Nový projekt', 'D', true, 'N', 'E'), "
+				+ "('33333333-0000-0000-0000-0000000000e1', 'E1', 'Projekt státního rozpočtu', 'D', true, 'A', 'E') on conflict do nothing");
+			sql("insert into dbo.cMena (id, kod, nazev) values (@p0, 'EUR', 'Euro') on conflict do nothing", Euro);
 			sql("insert into dbo.cUzivatel (id, login) values (@p0, 'jiny') on conflict do nothing", jinyUzivatel);
 			sql("insert into dbo.isp_NavrhRozpoctu (id, cislo, stav) values (@p0, 'N-1', 'N') on conflict do nothing", navrh);
 		}
@@ -78,10 +82,13 @@ namespace CYVETO.Tests
 			string pripona = " " + Guid.NewGuid().ToString("N").Substring(0, 6);
 			string most = "Oprava mostu" + pripona, skola = "Škola" + pripona, mostII = most + " II";
 			string idMost = null, idSkola = null;
-			string pred = null, tisk = null, tiskHistorie = null, zamceno = null, vNavrhu = null, poVyrazeni = null;
+			string pred = null, tisk = null, tiskHistorie = null, zamceno = null, vNavrhu = null, poVyrazeni = null, bezTypu = null;
 			List<string> serazene = null, historie = new List<string>();
 			int vybrane = -1, poSmazani = -1;
-			bool ulozitZamceneho = true, ulozitVNavrhu = true, ulozitPoVyrazeni = false;
+			bool ulozitZamceneho = true, ulozitVNavrhu = true, ulozitPoVyrazeni = false, ulozitBezTypu = false;
+			// a project without a type, as the web upload leaves it
+			string idBezTypu = sql("insert into dbo._eProjekt (kodyka_ID, nazev, rok) values (@p0, @p1, 2026) returning id",
+				Kapitola, "Bez typu" + pripona).ToString();
 
 			kroky.Add(() => prihlas());
 			kroky.Add(() => prihlasenoVOkne() && klikni("PROJEKTY"));
@@ -92,9 +99,17 @@ namespace CYVETO.Tests
 			// a goal is required: the empty row that the goals tab adds is refused
 			kroky.Add(() => (idSkola = idRadku(skola)) != null && klikni("PRIDEJ"));
 			kroky.Add(() => vyplnAUloz("Bez cíle" + pripona, null));
+			// with the goal but without the spending level: the required field is refused
 			kroky.Add(() =>
 			{
 				if (hlaseni.Count == 0 || okenko() == null) return false;
+				pole<AvCiselnik>(projekt(okenko()), "cisUrovenVydaje").Key = null;
+				cile(okenko()).Rows[0].Cells["cil"].Value = "Cíl";
+				return stiskni(pole<Control>(pole<Control>(okenko(), "btnUloz"), "avButton1"));
+			});
+			kroky.Add(() =>
+			{
+				if (hlaseni.Count < 2 || okenko() == null) return false;
 				stiskni(pole<Control>(okenko(), "btnZrus"));
 				return true;
 			});
@@ -183,6 +198,8 @@ namespace CYVETO.Tests
 			}));
 			kroky.Add(() => klikni("OPRAV"));
 			kroky.Add(() => zavri(ref poVyrazeni, ref ulozitPoVyrazeni, null));
+			kroky.Add(() => okenko() == null && vyber(idBezTypu) && klikni("OPRAV"));
+			kroky.Add(() => zavri(ref bezTypu, ref ulozitBezTypu, null));
 			kroky.Add(() =>
 			{
 				if (okenko() != null) return false;
@@ -199,24 +216,28 @@ namespace CYVETO.Tests
 			Assert.True(chyby.Count == 0, string.Join("\n", chyby));
 			Assert.Equal(kroky.Count, krok);
 			Assert.Equal(" Je třeba vyplnit cíl na řádku 1.Data nutno opravit", hlaseni[0]);
+			Assert.StartsWith("Některé povinné položky nejsou vyplněny.\n\rcisUrovenVydaje", hlaseni[1]);
 			Assert.Equal(most, pred);
 			Assert.True(serazene.IndexOf(skola) < serazene.IndexOf(mostII));
 			Assert.Equal(1, vybrane);
-			Assert.StartsWith("Tento výběr nevrací žádné záznamy.", hlaseni[1]);
+			Assert.StartsWith("Tento výběr nevrací žádné záznamy.", hlaseni[2]);
 			Assert.Contains("Nazev: " + most + " -> " + mostII, historie);
 			Assert.Contains("Cíl - Nový záznam:  -> ", historie);
 			Assert.Contains(mostII, tisk);
 			Assert.Contains(skola, tisk);
 			Assert.Contains(mostII, tiskHistorie);
-			Assert.Contains("Opravdu chcete vybraný záznam zrušit ?", hlaseni[2]);
+			Assert.Contains("Opravdu chcete vybraný záznam zrušit ?", hlaseni[3]);
 			Assert.EndsWith(" Projekt zamknut uživatelem jiny.", zamceno);
 			Assert.False(ulozitZamceneho);
 			Assert.EndsWith(" Nelze editovat, je v návrhu N-1.", vNavrhu);
 			Assert.False(ulozitVNavrhu);
 			Assert.EndsWith(" - oprava záznamu", poVyrazeni);
 			Assert.True(ulozitPoVyrazeni);
+			Assert.EndsWith(" - oprava záznamu", bezTypu);
+			Assert.True(ulozitBezTypu);
 			Assert.Null(sql("select eNavrhRozpoctu_ID from dbo._eProjekt where id = @p0", new Guid(idMost)) as Guid?);
 			Assert.Equal("D", sql("select formaDotace from dbo._eProjekt where id = @p0", new Guid(idMost)));
+			Assert.Equal(Euro, sql("select cMena_id from dbo._eProjekt where id = @p0", new Guid(idMost)));
 			Assert.Equal("Bezpečný most", sql("select cil from dbo._eCil where eProjekt_ID = @p0", new Guid(idMost)));
 		}
 
@@ -266,21 +287,36 @@ namespace CYVETO.Tests
 			return pole<ProjektPanel>(f, "projektPanel");
 		}
 
+		private static DataGridView cile(frmProjekt f)
+		{
+			return pole<DataGridView>(pole<GridZamer>(pole<ZamerPanelGrid>(f, "zamerPanel"), "gridZamer1"), "avGridView");
+		}
+
 		/// <summary>
-		/// The project tab: name, chapter and spending level; the goals tab: the goal typed into its row.
+		/// The project tab: name, chapter, spending level and currency; the goals tab: its goal cell
+		/// clicked (the pointer leaves the grid for the cell's editing control) and the goal typed there.
 		/// Then Uložit.
 		/// </summary>
 		private static bool vyplnAUloz(string nazev, string cil)
 		{
 			frmProjekt f = okenko();
-			DataGridView cile = f == null ? null : pole<DataGridView>(pole<GridZamer>(pole<ZamerPanelGrid>(f, "zamerPanel"), "gridZamer1"), "avGridView");
-			if (f == null || !projekt(f).jeNacteno() || cile.Rows.Count == 0) return false;
+			if (f == null || !projekt(f).jeNacteno() || cile(f).Rows.Count == 0) return false;
 			ProjektPanel p = projekt(f);
 			pole<TextBox>(p, "txtNazev").Text = nazev;
 			pole<AvCiselnik>(p, "cisKapitola").Key = Kapitola.ToString();
 			pole<AvCiselnik>(p, "cisUrovenVydaje").Key = Uroven.ToString();
+			pole<AvCiselnik>(p, "cisMena").Key = Euro.ToString();
 			if (cil != null)
-				cile.Rows[0].Cells["cil"].Value = cil;
+			{
+				pole<TabControl>(f, "tabZalozky").SelectedIndex = 1;
+				cile(f).CurrentCell = cile(f).Rows[0].Cells["cil"];
+				cile(f).BeginEdit(true);
+				MethodInfo mysOdesla = typeof(Control).GetMethod("OnMouseLeave", BindingFlags.NonPublic | BindingFlags.Instance);
+				mysOdesla.Invoke(cile(f), new object[] { EventArgs.Empty });
+				cile(f).EditingControl.Text = cil;
+				// and the pointer goes to Uložit
+				mysOdesla.Invoke(cile(f), new object[] { EventArgs.Empty });
+			}
 			return stiskni(pole<Control>(pole<Control>(f, "btnUloz"), "avButton1"));
 		}
 
