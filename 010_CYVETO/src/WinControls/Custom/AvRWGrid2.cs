@@ -132,13 +132,19 @@ namespace CYVETO.WinControls.Custom
 		}
 
 		/// <summary>
-		/// Číslo aktuálního řádku; -1 = žádný.
+		/// Číslo aktuálního řádku; -1 = žádný. Nastavení zapíše rozpracovanou editaci do tabulky
+		/// (GridPredek.VratTabulku ho k tomu nastavuje na týž řádek).
 		/// </summary>
 		public int CurrentRowNumber
 		{
 			get { return avGridView.CurrentRow == null ? -1 : avGridView.CurrentRow.Index; }
 			set
 			{
+				avGridView.CommitEdit(DataGridViewDataErrorContexts.Commit);
+				if (avGridView.DataSource != null)
+				{
+					avGridView.BindingContext[avGridView.DataSource].EndCurrentEdit();
+				}
 				if (value >= 0 && value < avGridView.Rows.Count)
 				{
 					DataGridViewColumn prvni = avGridView.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
