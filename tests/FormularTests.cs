@@ -213,8 +213,8 @@ namespace CYVETO.Tests
 		}
 
 		/// <summary>
-		/// The form started on a file made by EDS shows the project and its goals from the file; a change
-		/// saved from its menu is in the file when it is opened again.
+		/// The form started on a file made by EDS shows the project and its goals from the file; a change,
+		/// and a goal typed into its cell, saved from its menu are in the file when it is opened again.
 		/// </summary>
 		[Fact]
 		public void Formular_SouborZEDS_UkazeProjektAUloziZmenu()
@@ -230,6 +230,13 @@ namespace CYVETO.Tests
 					videnyNazev = okno.Controls.Find("txtNazev", true)[0].Text;
 					videnyCil = ((GridZamer)najdi(okno, typeof(GridZamer))).GetDataTable().Rows[0]["cil"].ToString();
 					okno.Controls.Find("txtObec", true)[0].Text = "Jihlava";
+					// the goal cell clicked (the pointer leaves the grid for the editing control) and typed
+					((TabControl)najdi(okno, typeof(TabControl))).SelectedIndex = 1;
+					DataGridView cile = (DataGridView)najdi(najdi(okno, typeof(GridZamer)), typeof(DataGridView));
+					cile.CurrentCell = cile.Rows[0].Cells["cil"];
+					cile.BeginEdit(true);
+					typeof(Control).GetMethod("OnMouseLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cile, new object[] { EventArgs.Empty });
+					cile.EditingControl.Text = "Opravit střechu a okna";
 					klikni(okno, "Uložit do souboru");
 					return false;
 				}
@@ -239,7 +246,9 @@ namespace CYVETO.Tests
 			Assert.Empty(hlaseni);
 			Assert.Equal(nazev, videnyNazev);
 			Assert.Equal("Opravit střechu", videnyCil);
-			Assert.Equal("Jihlava", EdsDataFormuTests.OtevriSoubor(soubor).Nacti<cProjekt>().Obec.ToString());
+			cDataFormu ulozeny = EdsDataFormuTests.OtevriSoubor(soubor);
+			Assert.Equal("Jihlava", ulozeny.Nacti<cProjekt>().Obec.ToString());
+			Assert.Equal("Opravit střechu a okna", ulozeny.VratTabulku("_eCil").Rows[0]["cil"]);
 		}
 
 		/// <summary>
