@@ -54,7 +54,8 @@ namespace CYVETO.EDS.Akce
             this.projekt.Kodyka_ID = (DBGuid)this.cisKapitola.Key;
             this.projekt.EKodyFunkceStatu_ID = (DBGuid)this.cisUrovenVydaje.Key;
             // The first-level code is not a control key but the okruh_ID column of the row
-            // selected in cisUrovenVydaje, so this line needs a current row there.
+            // selected in cisUrovenVydaje, so this line needs a current row there; the level is
+            // required (Povinne), so CheckControl refuses the save before this without one.
             this.projekt.EKodyFunkceStatu1u_ID = (DBGuid)this.cisUrovenVydaje.CurrentDataRow["okruh_ID"].ToString();
             this.projekt.EKodyCinnosti_ID = (DBGuid)this.cisVykonovaStruktura.Key;
             this.projekt.CisloZadosti = (DBString)this.txtCisloZadosti.Text;
@@ -152,8 +153,9 @@ namespace CYVETO.EDS.Akce
         {
             // For types with statniRozpocet "A" the number, expenditure level and chapter are
             // enabled only for a new object; for other types an existing object leaves these
-            // controls in whatever state they already have.
-            if (this.cisKodyTypyProjektuVazba.CurrentDataRow["statniRozpocet"].ToString().CompareTo("A") == 0)
+            // controls in whatever state they already have, as does a project whose type is not
+            // in the list (none selected).
+            if (this.cisKodyTypyProjektuVazba.CurrentDataRow != null && this.cisKodyTypyProjektuVazba.CurrentDataRow["statniRozpocet"].ToString().CompareTo("A") == 0)
             {
                 this.txtIdentCisloEds.Enabled = jeToNovyObjekt;
                 this.cisUrovenVydaje.Enabled = jeToNovyObjekt;
