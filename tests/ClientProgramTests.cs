@@ -16,6 +16,7 @@ using CYVETO.WinControls.Agendy;
 using CYVETO.WinControls.Basic;
 using Npgsql;
 using Xunit;
+using static CYVETO.Tests.Okna;
 
 namespace CYVETO.Tests
 {
@@ -109,7 +110,7 @@ namespace CYVETO.Tests
 			kroky.Add(() =>
 			{
 				if (CYVETO.Client.Agendy.SpusteneAgendy.Count > 0) return false;
-				polozka("mnuKonec").PerformClick();
+				polozka(okno(), "mnuKonec").PerformClick();
 				return true;
 			});
 
@@ -178,7 +179,7 @@ namespace CYVETO.Tests
 		private static bool prihlasenoVOkne()
 		{
 			return okno() != null && !Session.Current.ID.IsNull && viditelny<frmLogin>() == null
-				&& polozka("mnuLogout") != null && polozka("mnuLogout").Enabled;
+				&& polozka(okno(), "mnuLogout") != null && polozka(okno(), "mnuLogout").Enabled;
 		}
 
 		private static T viditelny<T>() where T : Form
@@ -316,30 +317,6 @@ namespace CYVETO.Tests
 			}
 		}
 
-		private static string otevreneFormy()
-		{
-			string ret = "";
-			foreach (Form f in vsechnyFormy())
-				ret += f.GetType().Name + "(" + f.Text + (f.Visible ? ", visible" : "") + ") ";
-			return ret;
-		}
-
-		private static Control najdi(Control kde, Type typ)
-		{
-			if (typ.IsInstanceOfType(kde)) return kde;
-			foreach (Control c in kde.Controls)
-			{
-				Control nalezeny = najdi(c, typ);
-				if (nalezeny != null) return nalezeny;
-			}
-			return null;
-		}
-
-		private static IEnumerable<Form> vsechnyFormy()
-		{
-			foreach (Form f in Application.OpenForms) yield return f;
-		}
-
 		/// <summary>
 		/// Clicks a menu item of the main window (its own or the running agenda's) by its UID, from
 		/// Main's own message loop: under Mono a message box shown from the loop of a dialog that
@@ -347,7 +324,7 @@ namespace CYVETO.Tests
 		/// </summary>
 		private static bool klikni(string uid)
 		{
-			AvMenuItem p = polozka(uid);
+			AvMenuItem p = polozka(okno(), uid);
 			if (p == null || !p.Enabled || !zHlavniSmycky()) return false;
 			okno().BeginInvoke(new MethodInvoker(p.PerformClick));
 			return true;
@@ -365,44 +342,6 @@ namespace CYVETO.Tests
 			return smycky == 1;
 		}
 
-		private static AvMenuItem polozka(string uid)
-		{
-			return polozka(okno(), uid);
-		}
-
-		private static AvMenuItem polozka(Control kde, string uid)
-		{
-			foreach (Control c in kde.Controls)
-			{
-				AvMenuItem nalezena = c is MenuStrip ? polozka(((MenuStrip)c).Items, uid) : polozka(c, uid);
-				if (nalezena != null) return nalezena;
-			}
-			return null;
-		}
-
-		private static AvMenuItem polozka(ToolStripItemCollection polozky, string uid)
-		{
-			foreach (ToolStripItem i in polozky)
-			{
-				if (i is AvMenuItem && ((AvMenuItem)i).UID == uid) return (AvMenuItem)i;
-				if (i is ToolStripMenuItem)
-				{
-					AvMenuItem nalezena = polozka(((ToolStripMenuItem)i).DropDownItems, uid);
-					if (nalezena != null) return nalezena;
-				}
-			}
-			return null;
-		}
-
-		private static T pole<T>(object o, string jmeno) where T : class
-		{
-			for (Type t = o.GetType(); t != null; t = t.BaseType)
-			{
-				FieldInfo f = t.GetField(jmeno, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-				if (f != null) return f.GetValue(o) as T;
-			}
-			return null;
-		}
 		#endregion
 	}
 }

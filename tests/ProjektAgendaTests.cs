@@ -15,6 +15,7 @@ using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Interfaces;
 using Npgsql;
 using Xunit;
+using static CYVETO.Tests.Okna;
 
 namespace CYVETO.Tests
 {
@@ -25,7 +26,7 @@ namespace CYVETO.Tests
 	/// the history printed through the report stand-in, one deleted, and a project locked by another user or
 	/// put into a budget proposal opened with the lock text. The windows are driven through their own fields,
 	/// buttons and menu items from a timer of Main's message loop, as a user would click them.
-	/// The code lists the project tab picks from are made-up rows written here.
+	/// The code lists the project tab picks from are the schema's first rows and made-up ones written here.
 	/// Needs the database: sh 008_CYVETOCYVETOFrameworkCYVETODataP/db/setup.sh
 	/// </summary>
 	[Collection("Databaze")]
@@ -43,20 +44,14 @@ namespace CYVETO.Tests
 		private readonly List<string> chyby = new List<string>();
 
 		/// <summary>
-		/// A chapter given to admin, its spending levels (okruh 3141 above the level 314123456), the
-		/// project types E0 paid as a subsidy (D) and E1 of the state budget, the currency EUR; another user
-		/// and a budget proposal.
+		/// Beside the code lists the schema brings (a chapter given to admin, its spending levels with the
+		/// level 314123456, the project type E0): the project type E1 of the state budget, the currency EUR,
+		/// another user and a budget proposal.
 		/// </summary>
 		internal static void CiselnikyProjektu()
 		{
-			sql("insert into dbo._KodyKa (id, kod_ka, popis) values (@p0, '314', 'Ministerstvo vnitra') on conflict do nothing", Kapitola);
-			sql("insert into dbo.isp_kapitolyUzivatel (kodyka_id, cUzivatel_id) select @p0, id from dbo.cUzivatel where login = 'admin' on conflict do nothing", Kapitola);
-			sql("insert into dbo._eKodyFunkceStatu (id, kod, popis, typ, gesceKapitola_ID, eKodyFunkceStatu_ID) values "
-				+ "('22222222-0000-0000-0000-000000000003', '300', 'Služby pro obyvatelstvo', 'E', @p0, null), "
-				+ "('22222222-0000-0000-0000-000000003141', '3141', 'Rozvoj školství', 'E', @p0, '22222222-0000-0000-0000-000000000003'), "
-				+ "(@p1, '314123456', 'Základní školy', 'E', @p0, '22222222-0000-0000-0000-000000003141') on conflict do nothing", Kapitola, Uroven);
+			// the chapter given to admin, its spending levels and the type E0 come with the schema (002 db/ciselniky.sql)
 			sql("insert into dbo._eKodyTypuProjektu (id, kodTypProjektu, popis, dotace, uzivatelsky, statniRozpocet, urcenoPro) values "
-				+ "('33333333-0000-0000-0000-0000000000e0', 'E0', 'Nový projekt', 'D', true, 'N', 'E'), "
 				+ "('33333333-0000-0000-0000-0000000000e1', 'E1', 'Projekt státního rozpočtu', 'D', true, 'A', 'E') on conflict do nothing");
 			sql("insert into dbo.cMena (id, kod, nazev) values (@p0, 'EUR', 'Euro') on conflict do nothing", Euro);
 			sql("insert into dbo.cUzivatel (id, login) values (@p0, 'jiny') on conflict do nothing", jinyUzivatel);
@@ -406,7 +401,7 @@ namespace CYVETO.Tests
 			if (!program.Join(TimeSpan.FromSeconds(60)))
 			{
 				string formy = "";
-				foreach (Form f in otevrene())
+				foreach (Form f in vsechnyFormy())
 					formy += f.GetType().Name + "(" + f.Text + (f.Visible ? ", visible" : "") + ") ";
 				chyby.Add("Main has not returned; step " + krok + ", messages: " + string.Join(" | ", hlaseni) + ", windows: " + formy);
 			}
@@ -442,7 +437,7 @@ namespace CYVETO.Tests
 		/// </summary>
 		private void obsluzHlaseni()
 		{
-			foreach (Form f in new List<Form>(otevrene()))
+			foreach (Form f in new List<Form>(vsechnyFormy()))
 			{
 				if (!f.Visible) continue;
 				if (f.GetType().Name == "MessageBoxForm")
@@ -469,40 +464,13 @@ namespace CYVETO.Tests
 			}
 		}
 
-		private static IEnumerable<Form> otevrene()
-		{
-			foreach (Form f in Application.OpenForms) yield return f;
-		}
-
-		private static Control najdi(Type typ)
-		{
-			foreach (Form f in otevrene())
-			{
-				if (!f.Visible) continue;
-				Control c = najdi(f, typ);
-				if (c != null) return c;
-			}
-			return null;
-		}
-
-		private static Control najdi(Control kde, Type typ)
-		{
-			if (typ.IsInstanceOfType(kde)) return kde;
-			foreach (Control c in kde.Controls)
-			{
-				Control nalezeny = najdi(c, typ);
-				if (nalezeny != null) return nalezeny;
-			}
-			return null;
-		}
-
 		/// <summary>
 		/// Clicks the menu item of that UID once it is there and enabled and no other window is open.
 		/// </summary>
 		private static bool klikni(string uid)
 		{
 			AvMenuItem p = polozka(okno(), uid);
-			foreach (Form f in otevrene())
+			foreach (Form f in vsechnyFormy())
 				if (f != okno() && f.Visible && f.Modal) return false;
 			if (p == null || !p.Enabled || !okno().Enabled || okenko() != null) return false;
 			okno().BeginInvoke(new MethodInvoker(p.PerformClick));
@@ -515,39 +483,6 @@ namespace CYVETO.Tests
 			return true;
 		}
 
-		private static AvMenuItem polozka(Control kde, string uid)
-		{
-			foreach (Control c in kde.Controls)
-			{
-				AvMenuItem nalezena = c is MenuStrip ? polozka(((MenuStrip)c).Items, uid) : polozka(c, uid);
-				if (nalezena != null) return nalezena;
-			}
-			return null;
-		}
-
-		private static AvMenuItem polozka(ToolStripItemCollection polozky, string uid)
-		{
-			foreach (ToolStripItem i in polozky)
-			{
-				if (i is AvMenuItem && ((AvMenuItem)i).UID == uid) return (AvMenuItem)i;
-				if (i is ToolStripMenuItem)
-				{
-					AvMenuItem nalezena = polozka(((ToolStripMenuItem)i).DropDownItems, uid);
-					if (nalezena != null) return nalezena;
-				}
-			}
-			return null;
-		}
-
-		private static T pole<T>(object o, string jmeno) where T : class
-		{
-			for (Type t = o.GetType(); t != null; t = t.BaseType)
-			{
-				FieldInfo f = t.GetField(jmeno, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-				if (f != null) return f.GetValue(o) as T;
-			}
-			return null;
-		}
 		#endregion
 	}
 	/// <summary>

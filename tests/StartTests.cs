@@ -15,6 +15,7 @@ using CYVETO.CYVETOFramework.TransparentProxy;
 using CYVETO.WinControls.Agendy;
 using CYVETO.WinControls.Basic;
 using Xunit;
+using static CYVETO.Tests.Okna;
 
 namespace CYVETO.Tests
 {
@@ -690,85 +691,11 @@ namespace CYVETO.Tests
 			}
 		}
 
-		private static string otevreneFormy()
-		{
-			string ret = "";
-			foreach (Form f in vsechnyFormy())
-				ret += f.GetType().Name + "(" + f.Text + (f.Visible ? ", visible" : "") + ") ";
-			return ret;
-		}
-
-		/// <summary>
-		/// A shown control of the given type in any open window.
-		/// </summary>
-		private static Control najdi(Type typ)
-		{
-			foreach (Form f in vsechnyFormy())
-			{
-				if (!f.Visible) continue;
-				Control c = najdi(f, typ);
-				if (c != null) return c;
-			}
-			return null;
-		}
-
-		private static Control najdi(Control kde, Type typ)
-		{
-			if (typ.IsInstanceOfType(kde)) return kde;
-			foreach (Control c in kde.Controls)
-			{
-				Control nalezeny = najdi(c, typ);
-				if (nalezeny != null) return nalezeny;
-			}
-			return null;
-		}
-
-		private static IEnumerable<Form> vsechnyFormy()
-		{
-			foreach (Form f in Application.OpenForms) yield return f;
-		}
-
 		private static void klikni(ToolStripItem polozka)
 		{
 			okno().BeginInvoke(new MethodInvoker(polozka.PerformClick));
 		}
 
-		/// <summary>
-		/// Menu item of the main window's menu by its UID.
-		/// </summary>
-		private static AvMenuItem polozka(Control kde, string uid)
-		{
-			foreach (Control c in kde.Controls)
-			{
-				AvMenuItem nalezena = c is MenuStrip ? polozka(((MenuStrip)c).Items, uid) : polozka(c, uid);
-				if (nalezena != null) return nalezena;
-			}
-			return null;
-		}
-
-		private static AvMenuItem polozka(ToolStripItemCollection polozky, string uid)
-		{
-			foreach (ToolStripItem i in polozky)
-			{
-				if (i is AvMenuItem && ((AvMenuItem)i).UID == uid) return (AvMenuItem)i;
-				if (i is ToolStripMenuItem)
-				{
-					AvMenuItem nalezena = polozka(((ToolStripMenuItem)i).DropDownItems, uid);
-					if (nalezena != null) return nalezena;
-				}
-			}
-			return null;
-		}
-
-		private static T pole<T>(object o, string jmeno) where T : class
-		{
-			for (Type t = o.GetType(); t != null; t = t.BaseType)
-			{
-				FieldInfo f = t.GetField(jmeno, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-				if (f != null) return f.GetValue(o) as T;
-			}
-			return null;
-		}
 		#endregion
 	}
 }

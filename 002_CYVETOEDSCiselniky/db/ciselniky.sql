@@ -1245,3 +1245,20 @@ begin
         using coalesce(nullif(dsp__eTitulVydajovyLimit_select.id, ''), nullif(dsp__eTitulVydajovyLimit_select.uid, '')),
               coalesce(dsp__eTitulVydajovyLimit_select.AktualniSysRok, false);
 end $$;
+
+-- The first rows of the code lists a new project needs (the program has no window that writes them): a chapter
+-- given to admin, a spending level with its superior levels, and the project type E0 that the project panel
+-- gives a new project (ProjektPanel dataDoFormulare), paid as a subsidy.
+insert into dbo._KodyKa (id, kod_ka, popis)
+values ('11111111-0000-0000-0000-000000000314', '314', 'Ministerstvo vnitra') on conflict do nothing;
+insert into dbo.isp_kapitolyUzivatel (kodyka_id, cUzivatel_id)
+select '11111111-0000-0000-0000-000000000314', id from dbo.cUzivatel where login = 'admin' on conflict do nothing;
+insert into dbo._eKodyFunkceStatu (id, kod, popis, typ, gesceKapitola_ID, eKodyFunkceStatu_ID)
+values ('22222222-0000-0000-0000-000000000003', '300', 'Služby pro obyvatelstvo', 'E', '11111111-0000-0000-0000-000000000314', null),
+       ('22222222-0000-0000-0000-000000003141', '3141', 'Rozvoj školství', 'E', '11111111-0000-0000-0000-000000000314',
+        '22222222-0000-0000-0000-000000000003'),
+       ('22222222-0000-0000-0000-000314123456', '314123456', 'Základní školy', 'E', '11111111-0000-0000-0000-000000000314',
+        '22222222-0000-0000-0000-000000003141')
+on conflict do nothing;
+insert into dbo._eKodyTypuProjektu (id, kodTypProjektu, popis, dotace, uzivatelsky, statniRozpocet, urcenoPro)
+values ('33333333-0000-0000-0000-0000000000e0', 'E0', 'Nový projekt', 'D', true, 'N', 'E') on conflict do nothing;
