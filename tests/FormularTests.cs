@@ -14,6 +14,7 @@ using CYVETO.Prizpusobeni;
 using CYVETO.Sys;
 using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
+using static CYVETO.Tests.Okna;
 
 namespace CYVETO.Tests
 {
@@ -94,17 +95,6 @@ namespace CYVETO.Tests
 			formu.UlozData(projekt, ucastnik, bilance.RetDataTableI, bilance.RetDataTableN, bilance.MinRokInvest, bilance.MaxRokInvest,
 				bilance.MinRokNeInvest, bilance.MaxRokNeInvest, tabulka("_eHarmonogramGrid"), tabulka("_eParametr"), cile, tabulka("_eIndikator"), tabulka("_ePoznamka"));
 			return formu.SouborPracovni;
-		}
-
-		private static Control najdi(Control kde, Type typ)
-		{
-			if (typ.IsInstanceOfType(kde)) return kde;
-			foreach (Control c in kde.Controls)
-			{
-				Control nalezeny = najdi(c, typ);
-				if (nalezeny != null) return nalezeny;
-			}
-			return null;
 		}
 
 		private static MenuItem polozka(Form okno, string text)
