@@ -30,10 +30,7 @@ namespace CYVETO.EDS.Akce
             : base(agenda)
         {
             this.InitializeComponent();
-            this.dataZalozek.DataFormu = new cDataFormu();
-            this.dataZalozek.FrmNaKteremLezim = this;
-            this.projektPanel.ObjDataZalozek = this.dataZalozek;
-            this.zamerPanel.ObjDataZalozek = this.dataZalozek;
+            this.propojZalozky(new cDataFormu());
         }
 
         /// <summary>
@@ -42,15 +39,23 @@ namespace CYVETO.EDS.Akce
         public frmProjekt(cDataFormu dataFormu)
         {
             this.InitializeComponent();
-            this.dataZalozek.DataFormu = dataFormu;
-            this.dataZalozek.FrmNaKteremLezim = this;
-            this.projektPanel.ObjDataZalozek = this.dataZalozek;
-            this.zamerPanel.ObjDataZalozek = this.dataZalozek;
+            this.propojZalozky(dataFormu);
             this.objectProForm = new cProjekt(Session.Current.ID);
             this.btnUloz.ItemUlozAPridej.Visible = false;
             this.ReadLookups();
             this.projektPanel.Nacti();
             this.zamerPanel.Nacti();
+        }
+
+        /// <summary>
+        /// Obě záložky pracují nad jedněmi daty záložek s daty formuláře dataFormu; nadpis nastavují tomuto formuláři.
+        /// </summary>
+        private void propojZalozky(cDataFormu dataFormu)
+        {
+            this.dataZalozek.DataFormu = dataFormu;
+            this.dataZalozek.FrmNaKteremLezim = this;
+            this.projektPanel.ObjDataZalozek = this.dataZalozek;
+            this.zamerPanel.ObjDataZalozek = this.dataZalozek;
         }
 
         #region Práce s daty

@@ -1,6 +1,3 @@
-using System;
-using System.Data;
-
 using CYVETO.WinControls.CiselnikyWhere;
 
 namespace CYVETO.LanbeVan.SharedClasses
@@ -20,21 +17,7 @@ namespace CYVETO.LanbeVan.SharedClasses
 
 		public override string VratVyrazWhere(bool cesky)
 		{
-			if (UID == null)
-			{
-				return null;
-			}
-			DataTable vybrane = GetSelectedRows();
-			if (vybrane == null || vybrane.Rows.Count == 0)
-			{
-				return null;
-			}
-			string seznam = "";
-			foreach (DataRow dr in vybrane.Rows)
-			{
-				seznam += (seznam.Length > 0 ? ", " : "") + "'" + Convert.ToString(dr[InnerMzdrojDat.KeyField]).Replace("'", "''") + "'";
-			}
-			return UID + " in (" + seznam + ")";
+			return VyrazIn(InnerMzdrojDat.KeyField);
 		}
 
 		public override object Clone()

@@ -1,5 +1,3 @@
-using System;
-using System.Data;
 using CYVETO.WinControls.Ciselniky;
 using CYVETO.WinControls.CiselnikyWhere;
 
@@ -28,23 +26,8 @@ namespace CYVETO.WinControls.CiselnikyVyber
 
 		public override string VratVyrazWhere(bool cesky)
 		{
-			if (UID == null)
-			{
-				return null;
-			}
-			DataTable vybrane = GetSelectedRows();
-			if (vybrane == null || vybrane.Rows.Count == 0)
-			{
-				return null;
-			}
 			// The Czech form lists the numbers of the centres, the SQL form their keys.
-			string sloupec = cesky ? InnerMzdrojDat.DisplayField : InnerMzdrojDat.KeyField;
-			string seznam = "";
-			foreach (DataRow dr in vybrane.Rows)
-			{
-				seznam += (seznam.Length > 0 ? ", " : "") + "'" + Convert.ToString(dr[sloupec]).Replace("'", "''") + "'";
-			}
-			return UID + " in (" + seznam + ")";
+			return VyrazIn(cesky ? InnerMzdrojDat.DisplayField : InnerMzdrojDat.KeyField);
 		}
 
 		public override object Clone()

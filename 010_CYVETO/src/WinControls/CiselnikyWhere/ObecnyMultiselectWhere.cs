@@ -612,6 +612,29 @@ namespace CYVETO.WinControls.CiselnikyWhere
             return roGrid.GetSelectedRows();
         }
 
+        /// <summary>
+        /// Podmínka "UID in (hodnoty sloupce vybraných řádků)" pro VratVyrazWhere potomků; null bez UID
+        /// nebo bez vybraného řádku.
+        /// </summary>
+        protected string VyrazIn(string sloupec)
+        {
+            if (UID == null)
+            {
+                return null;
+            }
+            DataTable vybrane = GetSelectedRows();
+            if (vybrane == null || vybrane.Rows.Count == 0)
+            {
+                return null;
+            }
+            string seznam = "";
+            foreach (DataRow dr in vybrane.Rows)
+            {
+                seznam += (seznam.Length > 0 ? ", " : "") + "'" + Convert.ToString(dr[sloupec]).Replace("'", "''") + "'";
+            }
+            return UID + " in (" + seznam + ")";
+        }
+
         private void btnOznacVsechny_Click(object sender, EventArgs e)
         {
             roGrid.SelectAll();
