@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using CYVETO.Client;
 using CYVETO.CYVETOFramework;
@@ -14,9 +13,9 @@ using CYVETO.Prizpusobeni;
 using CYVETO.Sys;
 using CYVETO.WinControls.Agendy;
 using CYVETO.WinControls.Basic;
-using Npgsql;
 using Xunit;
 using static CYVETO.Tests.Okna;
+using static CYVETO.Tests.PrihlasenaSession;
 
 namespace CYVETO.Tests
 {
@@ -56,7 +55,7 @@ namespace CYVETO.Tests
 			int hlaseniPredPrazdnym = -1;
 			DataTable texty = null, wfDoklady = null, dokumenty = null;
 
-			kroky.Add(() => prihlas());
+			kroky.Add(() => prihlas("admin", null));
 			kroky.Add(() => prihlasenoVOkne() && otevri("GC_VOLITELNE_TEXTY"));
 			// two texts added, the second one with an empty description first (refused)
 			kroky.Add(() => agenda("GC_VOLITELNE_TEXTY") != null && klikni("ADD"));
@@ -114,31 +113,12 @@ namespace CYVETO.Tests
 				return true;
 			});
 
-			Exception vyjimka = null;
-			Thread program = new Thread(() =>
-			{
-				try
+			Exception vyjimka;
+			if (!spustMain(typeof(klient::CYVETO.Client.Program), new string[0], 200, casovac =>
 				{
-					System.Windows.Forms.Timer casovac = new System.Windows.Forms.Timer();
-					casovac.Interval = 200;
-					casovac.Tick += (s, e) =>
-					{
-						obsluzHlaseni();
-						if (krok < kroky.Count && kroky[krok]()) krok++;
-					};
-					casovac.Start();
-					typeof(klient::CYVETO.Client.Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] });
-					casovac.Stop();
-				}
-				catch (Exception ex)
-				{
-					vyjimka = ex;
-				}
-			});
-			program.IsBackground = true;
-			program.SetApartmentState(ApartmentState.STA);
-			program.Start();
-			if (!program.Join(TimeSpan.FromSeconds(120)))
+					obsluzHlaseni();
+					if (krok < kroky.Count && kroky[krok]()) krok++;
+				}, 120, out vyjimka))
 				chyby.Add("Main has not returned; step " + krok + ", windows: " + otevreneFormy());
 			AvTrace.UserType = puvodniTyp;
 			CYVETOAplication.Instance.ApplicationIdentifier = puvodniAplikace;
@@ -156,20 +136,6 @@ namespace CYVETO.Tests
 			Assert.Equal("N", radekZ(dokumenty, "typDokumentu", 0)["deleted"]);
 		}
 
-		#region Data
-		private static object sql(string prikaz, params object[] hodnoty)
-		{
-			using (NpgsqlConnection spojeni = new NpgsqlConnection("Host=127.0.0.1;Database=cyveto;Username=cyveto;Password=cyveto"))
-			{
-				spojeni.Open();
-				NpgsqlCommand cmd = new NpgsqlCommand(prikaz, spojeni);
-				for (int i = 0; i < hodnoty.Length; i++)
-					cmd.Parameters.AddWithValue("p" + i, hodnoty[i] ?? DBNull.Value);
-				return cmd.ExecuteScalar();
-			}
-		}
-		#endregion
-
 		#region Ovladani oken
 		private static MainMdiContainer okno()
 		{
@@ -180,24 +146,6 @@ namespace CYVETO.Tests
 		{
 			return okno() != null && !Session.Current.ID.IsNull && viditelny<frmLogin>() == null
 				&& polozka(okno(), "mnuLogout") != null && polozka(okno(), "mnuLogout").Enabled;
-		}
-
-		private static T viditelny<T>() where T : Form
-		{
-			foreach (Form f in Application.OpenForms)
-				if (f is T && f.Visible) return (T)f;
-			return null;
-		}
-
-		private bool prihlas()
-		{
-			frmLogin login = viditelny<frmLogin>();
-			if (login == null) return false;
-			pole<TextBox>(login, "txtLogin").Text = "admin";
-			pole<TextBox>(login, "txtHeslo").Text = "admin";
-			Button ok = pole<Button>(login, "btnOK");
-			login.BeginInvoke(new MethodInvoker(ok.PerformClick));
-			return true;
 		}
 
 		/// <summary>
@@ -328,18 +276,6 @@ namespace CYVETO.Tests
 			if (p == null || !p.Enabled || !zHlavniSmycky()) return false;
 			okno().BeginInvoke(new MethodInvoker(p.PerformClick));
 			return true;
-		}
-
-		private static bool zHlavniSmycky()
-		{
-			int smycky = 0;
-			foreach (System.Diagnostics.StackFrame f in new System.Diagnostics.StackTrace().GetFrames())
-			{
-				MethodBase m = f.GetMethod();
-				if (m.DeclaringType != null && m.DeclaringType.Assembly == typeof(Application).Assembly)
-					smycky += m.Name == "RunLoop" ? 1 : m.Name == "DoEvents" ? 2 : 0;
-			}
-			return smycky == 1;
 		}
 
 		#endregion

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
-using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using CYVETO.CYVETOFramework;
 using CYVETO.EDS.Akce;
@@ -123,22 +121,18 @@ namespace CYVETO.Tests
 		{
 			List<string> hlaseni = new List<string>();
 			List<string> chyby = new List<string>();
-			Exception vyjimka = null;
+			Exception vyjimka;
 			AvTrace.UserTypeEnum puvodniTyp = AvTrace.UserType;
 			AvTrace.UserType = AvTrace.UserTypeEnum.User;
 			// a process of its own starts and ends without the code lists its pickers keep
 			CiselnikCacheTabulky.SmazCache();
-			Thread program = new Thread(() =>
-			{
-				System.Windows.Forms.Timer casovac = new System.Windows.Forms.Timer();
-				casovac.Interval = 200;
-				bool hotovo = false;
-				Dictionary<Form, DateTime> otevreneDialogy = new Dictionary<Form, DateTime>();
-				casovac.Tick += (o, e) =>
+			bool hotovo = false;
+			Dictionary<Form, DateTime> otevreneDialogy = new Dictionary<Form, DateTime>();
+			bool skoncil = spustMain(typeof(ProgramFormular), new string[] { soubor }, 200, casovac =>
 				{
 					Form okno = null;
 					bool dialog = false;
-					foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>()))
+					foreach (Form f in new List<Form>(vsechnyFormy()))
 					{
 						if (!f.Visible) continue;
 						if (f.GetType().Name == "MessageBoxForm")
@@ -174,23 +168,8 @@ namespace CYVETO.Tests
 						try { hotovo = krok(okno); }
 						catch (Exception ex) { chyby.Add(ex.ToString()); hotovo = true; }
 					}
-				};
-				casovac.Start();
-				try
-				{
-					typeof(ProgramFormular).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[] { soubor } });
-				}
-				catch (Exception ex)
-				{
-					vyjimka = ex;
-				}
-				casovac.Stop();
-			});
-			program.IsBackground = true;
-			program.SetApartmentState(ApartmentState.STA);
-			program.Start();
-			bool skoncil = program.Join(TimeSpan.FromSeconds(90));
-			string formy = string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + "(" + f.Text + ")"));
+				}, 90, out vyjimka);
+			string formy = otevreneFormy();
 			AvTrace.UserType = puvodniTyp;
 			CiselnikCacheTabulky.SmazCache();
 			AvTrace.SetBezimBezDatabaze(false);

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
-using CYVETO.Client;
 using CYVETO.CYVETOFramework;
 using CYVETO.EDS.Akce;
 using CYVETO.EDS.Base;
@@ -13,9 +11,9 @@ using CYVETO.WinControls.Agendy;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.Custom;
 using CYVETO.WinControls.Interfaces;
-using Npgsql;
 using Xunit;
 using static CYVETO.Tests.Okna;
+using static CYVETO.Tests.PrihlasenaSession;
 
 namespace CYVETO.Tests
 {
@@ -58,18 +56,6 @@ namespace CYVETO.Tests
 			sql("insert into dbo.isp_NavrhRozpoctu (id, cislo, stav) values (@p0, 'N-1', 'N') on conflict do nothing", navrh);
 		}
 
-		internal static object sql(string prikaz, params object[] hodnoty)
-		{
-			using (NpgsqlConnection spojeni = new NpgsqlConnection("Host=127.0.0.1;Database=cyveto;Username=cyveto;Password=cyveto"))
-			{
-				spojeni.Open();
-				NpgsqlCommand cmd = new NpgsqlCommand(prikaz, spojeni);
-				for (int i = 0; i < hodnoty.Length; i++)
-					cmd.Parameters.AddWithValue("p" + i, hodnoty[i]);
-				return cmd.ExecuteScalar();
-			}
-		}
-
 		[Fact]
 		public void Projekty_PridatOpravitVybratHistorieTiskSmazatAZamky()
 		{
@@ -85,7 +71,7 @@ namespace CYVETO.Tests
 			string idBezTypu = sql("insert into dbo._eProjekt (kodyka_ID, nazev, rok) values (@p0, @p1, 2026) returning id",
 				Kapitola, "Bez typu" + pripona).ToString();
 
-			kroky.Add(() => prihlas());
+			kroky.Add(() => prihlas("admin", null));
 			kroky.Add(() => prihlasenoVOkne() && klikni("PROJEKTY"));
 			kroky.Add(() => seznam() != null && klikni("PRIDEJ"));
 			kroky.Add(() => vyplnAUloz(most, "Bezpečný most"));
@@ -366,45 +352,21 @@ namespace CYVETO.Tests
 			AvTrace.UserTypeEnum puvodniTyp = AvTrace.UserType;
 			AvTrace.UserType = AvTrace.UserTypeEnum.User;
 			CiselnikCacheTabulky.SmazCache();
-			Exception vyjimka = null;
-			Thread program = new Thread(() =>
-			{
-				try
+			Exception vyjimka;
+			if (!spustMain(typeof(Program), new string[0], 300, casovac =>
 				{
-					System.Windows.Forms.Timer casovac = new System.Windows.Forms.Timer();
-					casovac.Interval = 300;
-					casovac.Tick += (s, e) =>
+					try
 					{
-						try
-						{
-							obsluzHlaseni();
-							if (krok < kroky.Count && kroky[krok]()) krok++;
-						}
-						catch (Exception ex)
-						{
-							chyby.Add("step " + krok + ": " + ex);
-							casovac.Stop();
-						}
-					};
-					casovac.Start();
-					typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] });
-					casovac.Stop();
-				}
-				catch (Exception ex)
-				{
-					vyjimka = ex;
-				}
-			});
-			program.IsBackground = true;
-			program.SetApartmentState(ApartmentState.STA);
-			program.Start();
-			if (!program.Join(TimeSpan.FromSeconds(60)))
-			{
-				string formy = "";
-				foreach (Form f in vsechnyFormy())
-					formy += f.GetType().Name + "(" + f.Text + (f.Visible ? ", visible" : "") + ") ";
-				chyby.Add("Main has not returned; step " + krok + ", messages: " + string.Join(" | ", hlaseni) + ", windows: " + formy);
-			}
+						obsluzHlaseni();
+						if (krok < kroky.Count && kroky[krok]()) krok++;
+					}
+					catch (Exception ex)
+					{
+						chyby.Add("step " + krok + ": " + ex);
+						casovac.Stop();
+					}
+				}, 60, out vyjimka))
+				chyby.Add("Main has not returned; step " + krok + ", messages: " + string.Join(" | ", hlaseni) + ", windows: " + otevreneFormy());
 			AvTrace.UserType = puvodniTyp;
 			return vyjimka;
 		}
@@ -417,18 +379,6 @@ namespace CYVETO.Tests
 		private static bool prihlasenoVOkne()
 		{
 			return okno() != null && !Session.Current.ID.IsNull && polozka(okno(), "mnuLogout") != null && polozka(okno(), "mnuLogout").Enabled;
-		}
-
-		private static bool prihlas()
-		{
-			foreach (Form f in Application.OpenForms)
-			{
-				if (!(f is frmLogin) || !f.Visible) continue;
-				pole<TextBox>(f, "txtLogin").Text = "admin";
-				pole<TextBox>(f, "txtHeslo").Text = "admin";
-				return stiskni(pole<Button>(f, "btnOK"));
-			}
-			return false;
 		}
 
 		/// <summary>
@@ -523,7 +473,7 @@ namespace CYVETO.Tests
 
 		private static int pocet(string tabulka, string id)
 		{
-			return Convert.ToInt32(ProjektAgendaTests.sql("select count(*) from dbo." + tabulka + " where eProjekt_ID = @p0 and not deleted", new Guid(id)));
+			return Convert.ToInt32(sql("select count(*) from dbo." + tabulka + " where eProjekt_ID = @p0 and not deleted", new Guid(id)));
 		}
 
 		/// <summary>
@@ -544,7 +494,7 @@ namespace CYVETO.Tests
 			Assert.Equal(id, formu.UlozData(null, null, null, null, 0, 0, 0, 0, null, null, cile, null, null));
 
 			Assert.Equal(2, pocet("_eCil", id));
-			Assert.Equal(2, Convert.ToInt32(ProjektAgendaTests.sql(
+			Assert.Equal(2, Convert.ToInt32(sql(
 				"select max(PoradoveCisloZmeny) from dbo.cHistoryGeneral where idObjektu = @p0 and property like 'Cíl - %'", id)));
 		}
 
@@ -576,7 +526,7 @@ namespace CYVETO.Tests
 		public void Bilance_PrazdnyRokSeNeulozi_SkutecnostBraniZneplatneni()
 		{
 			Guid kodRadku = Guid.NewGuid();
-			ProjektAgendaTests.sql("insert into dbo._eKodyRadku (id, kodRadku, popis, typRadku, sr) values (@p0, @p1, 'Stavby', 'I', 'A')",
+			sql("insert into dbo._eKodyRadku (id, kodRadku, popis, typRadku, sr) values (@p0, @p1, 'Stavby', 'I', 'A')",
 				kodRadku, "R" + kodRadku.ToString("N").Substring(0, 5));
 			int rok = cIsprofinMain.VratRok(this.sid);
 			cDataFormu formu = new cDataFormu();

@@ -14,8 +14,8 @@ using CYVETO.LanbeVan.SharedClasses;
 using CYVETO.LanbeVan.UcetniSklad;
 using CYVETO.LanbeVan.VystrojniSklad;
 using CYVETO.WinControls.Forms;
-using Npgsql;
 using Xunit;
+using static CYVETO.Tests.PrihlasenaSession;
 
 namespace CYVETO.Tests
 {
@@ -36,21 +36,6 @@ namespace CYVETO.Tests
 		}
 
 		#region Data
-		/// <summary>
-		/// Runs a statement with parameters @p0, @p1 ... (the rows the test needs).
-		/// </summary>
-		private static object sql(string prikaz, params object[] hodnoty)
-		{
-			using (NpgsqlConnection spojeni = new NpgsqlConnection("Host=127.0.0.1;Database=cyveto;Username=cyveto;Password=cyveto"))
-			{
-				spojeni.Open();
-				NpgsqlCommand cmd = new NpgsqlCommand(prikaz, spojeni);
-				for (int i = 0; i < hodnoty.Length; i++)
-					cmd.Parameters.AddWithValue("p" + i, hodnoty[i] ?? DBNull.Value);
-				return cmd.ExecuteScalar();
-			}
-		}
-
 		private static string kod()
 		{
 			return Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();

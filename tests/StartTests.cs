@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using CYVETO.Client;
 using CYVETO.CYVETOFramework;
@@ -482,31 +480,12 @@ namespace CYVETO.Tests
 			// each run of Main stands for a new process: the Exit of an earlier run is forgotten (error
 			// windows are not shown while the program is closing)
 			typeof(Enviroment).GetField("zaviraniAplikaceZahajeno", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, DateTime.MaxValue);
-			Exception vyjimka = null;
-			Thread program = new Thread(() =>
-			{
-				try
+			Exception vyjimka;
+			if (!spustMain(typeof(Program), new string[0], 200, casovac =>
 				{
-					System.Windows.Forms.Timer casovac = new System.Windows.Forms.Timer();
-					casovac.Interval = 200;
-					casovac.Tick += (s, e) =>
-					{
-						obsluzHlaseni();
-						if (krok < kroky.Count && kroky[krok]()) krok++;
-					};
-					casovac.Start();
-					typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] });
-					casovac.Stop();
-				}
-				catch (Exception ex)
-				{
-					vyjimka = ex;
-				}
-			});
-			program.IsBackground = true;
-			program.SetApartmentState(ApartmentState.STA);
-			program.Start();
-			if (!program.Join(TimeSpan.FromSeconds(90)))
+					obsluzHlaseni();
+					if (krok < kroky.Count && kroky[krok]()) krok++;
+				}, 90, out vyjimka))
 				chyby.Add("Main has not returned; step " + krok + ", messages: " + string.Join(" | ", hlaseni) + ", windows: " + otevreneFormy());
 			AvTrace.UserType = puvodniTyp;
 			return vyjimka;
@@ -524,44 +503,6 @@ namespace CYVETO.Tests
 		{
 			return okno() != null && !Session.Current.ID.IsNull && viditelny<frmLogin>() == null
 				&& !polozka(okno(), "mnuLogin").Enabled && polozka(okno(), "mnuLogout").Enabled;
-		}
-
-		/// <summary>
-		/// The timer ticks in Main's own message loop, not in a DoEvents or dialog loop that a handler or
-		/// the title's update runs: under Mono such a nested loop drops the quit message Exit posts.
-		/// </summary>
-		private static bool zHlavniSmycky()
-		{
-			int smycky = 0;
-			foreach (StackFrame f in new StackTrace().GetFrames())
-			{
-				MethodBase m = f.GetMethod();
-				if (m.DeclaringType != null && m.DeclaringType.Assembly == typeof(Application).Assembly)
-					smycky += m.Name == "RunLoop" ? 1 : m.Name == "DoEvents" ? 2 : 0;
-			}
-			return smycky == 1;
-		}
-
-		private static T viditelny<T>() where T : Form
-		{
-			foreach (Form f in Application.OpenForms)
-				if (f is T && f.Visible) return (T)f;
-			return null;
-		}
-
-		/// <summary>
-		/// Fills the shown login window and presses its OK button.
-		/// </summary>
-		private bool prihlas(string heslo, Action poZobrazeni)
-		{
-			frmLogin login = viditelny<frmLogin>();
-			if (login == null) return false;
-			if (poZobrazeni != null) poZobrazeni();
-			pole<TextBox>(login, "txtLogin").Text = "admin";
-			pole<TextBox>(login, "txtHeslo").Text = heslo;
-			Button ok = pole<Button>(login, "btnOK");
-			login.BeginInvoke(new MethodInvoker(ok.PerformClick));
-			return true;
 		}
 
 		/// <summary>

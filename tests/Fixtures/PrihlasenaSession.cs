@@ -2,6 +2,7 @@ using System;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Security;
 using CYVETO.Rights;
+using Npgsql;
 using Xunit;
 
 namespace CYVETO.Tests
@@ -39,6 +40,22 @@ namespace CYVETO.Tests
 		public DBGuid SessionId
 		{
 			get { return Session.Current.ID; }
+		}
+
+		/// <summary>
+		/// Runs a statement with parameters @p0, @p1 ... on the database (the rows a test needs) and
+		/// returns its first value.
+		/// </summary>
+		public static object sql(string prikaz, params object[] hodnoty)
+		{
+			using (NpgsqlConnection spojeni = new NpgsqlConnection("Host=127.0.0.1;Database=cyveto;Username=cyveto;Password=cyveto"))
+			{
+				spojeni.Open();
+				NpgsqlCommand cmd = new NpgsqlCommand(prikaz, spojeni);
+				for (int i = 0; i < hodnoty.Length; i++)
+					cmd.Parameters.AddWithValue("p" + i, hodnoty[i] ?? DBNull.Value);
+				return cmd.ExecuteScalar();
+			}
 		}
 	}
 
