@@ -108,7 +108,7 @@ namespace CYVETO.Tests
 			});
 			kroky.Add(() =>
 			{
-				if (CYVETO.Client.Agendy.SpusteneAgendy.Count > 0) return false;
+				if (CYVETO.Client.Agendy.SpusteneAgendy.Count > 0 || !zHlavniSmycky()) return false;
 				polozka(okno(), "mnuKonec").PerformClick();
 				return true;
 			});

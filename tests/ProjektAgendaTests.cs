@@ -183,7 +183,7 @@ namespace CYVETO.Tests
 			kroky.Add(() => zavri(ref bezTypu, ref ulozitBezTypu, null));
 			kroky.Add(() =>
 			{
-				if (okenko() != null) return false;
+				if (okenko() != null || !zHlavniSmycky()) return false;
 				polozka(okno(), "mnuKonec").PerformClick();
 				return true;
 			});

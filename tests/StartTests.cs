@@ -450,7 +450,7 @@ namespace CYVETO.Tests
 			{
 				// without a filter or sort tab the report is shown at once
 				string text = textNahledu();
-				if (text == null || !text.Contains(zprava)) return false;
+				if (text == null || !text.Contains(zprava) || !zHlavniSmycky()) return false;
 				nahled = text;
 				polozka(okno(), "mnuKonec").PerformClick();
 				return true;
