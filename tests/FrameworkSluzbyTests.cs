@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Security.Cryptography.Pkcs;
+using System.Windows.Forms;
 using CYVETO.CYVETOFramework;
+using CYVETO.CYVETOFramework.Mail;
 using CYVETO.CYVETOFramework.Security;
 using CYVETO.CYVETOFramework.TransparentProxy;
 using CYVETO.WinControls.Custom;
@@ -15,7 +18,8 @@ namespace CYVETO.Tests
 	/// Issue 16: framework calls that read the session's settings - mail sent through SMTP (with a
 	/// login, signed, signed and time-stamped) and delivery reports read over POP3, against servers
 	/// that the tests start on 127.0.0.1 (the shipped settings point there); a list's saved layout
-	/// deleted on PostgreSQL.
+	/// deleted on PostgreSQL. The error window: its values under their labels, the error report
+	/// mailed through frmMail.
 	/// </summary>
 	[Collection("Databaze")]
 	public class FrameworkSluzbyTests
@@ -98,6 +102,55 @@ namespace CYVETO.Tests
 				+ (dorucena ? "Action: delivered\r\nStatus: 2.0.0\r\n" : "Action: failed\r\nStatus: 5.1.1\r\n")
 				+ "\r\n"
 				+ "--_000_dsn--";
+		}
+
+		/// <summary>
+		/// Runs akce, which shows a dialog, with a timer that every 300 ms closes a shown message box
+		/// (its text noted in hlaseni) or else calls krok.
+		/// </summary>
+		private static void sCasovacem(Action akce, List<string> hlaseni, Action krok)
+		{
+			using (System.Windows.Forms.Timer casovac = new System.Windows.Forms.Timer { Interval = 300 })
+			{
+				casovac.Tick += delegate
+				{
+					foreach (Form f in new List<Form>(Okna.vsechnyFormy()))
+						if (f.Visible && f.GetType().Name == "MessageBoxForm")
+						{
+							hlaseni.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+							f.Close();
+							return;
+						}
+					krok();
+				};
+				casovac.Start();
+				akce();
+			}
+		}
+
+		/// <summary>
+		/// The error report mailed as the error window mails it (Odeslání › E-mail: MailClient shows
+		/// frmMail filled with the default receiver); kroky run one a tick on the shown mail form, which is
+		/// then closed. An error window is noted in hlaseni and closed. Returns whether the report went out.
+		/// </summary>
+		private bool chybovaHlaska(List<string> hlaseni, params Action<frmMail>[] kroky)
+		{
+			bool odeslano = false;
+			int krok = 0;
+			sCasovacem(() => odeslano = new MailClient(sId, (DBString)"admin", true).SendMail("", "Error message", "Popis chyby", null), hlaseni, delegate
+			{
+				frmShowError chyba = Okna.viditelny<frmShowError>();
+				frmMail mail = Okna.viditelny<frmMail>();
+				if (chyba != null) { hlaseni.Add(chyba.Text); chyba.Close(); }
+				else if (mail != null && krok < kroky.Length) kroky[krok++](mail);
+				else if (mail != null) mail.Close();
+			});
+			return odeslano;
+		}
+
+		private static void odesli(frmMail mail)
+		{
+			mail.BeginInvoke(new MethodInvoker(Okna.pole<Button>(mail, "btnSend").PerformClick));
 		}
 
 		#endregion
@@ -219,6 +272,60 @@ namespace CYVETO.Tests
 			AvClientUserConfigSingl.VymazCacheNastaveniUzivatele();
 			Assert.True(grid.OptionInXMLExists(druhy));
 			grid.SmazNastaveniZXml(druhy);
+		}
+
+		/// <summary>
+		/// The mail form stays open when its own check refuses the recipient, so it can be corrected.
+		/// </summary>
+		[Fact]
+		public void Posta_FormularPoOdmitnutiAdresyZustaneOtevreny()
+		{
+			List<string> hlaseni = new List<string>();
+			bool otevreny = false;
+			Assert.False(chybovaHlaska(hlaseni, m => { Okna.pole<TextBox>(m, "txtTo").Text = "spravce"; odesli(m); }, m => otevreny = true));
+			Assert.Equal(seznam("Neplatná e-mailová adresa příjemce."), hlaseni);
+			Assert.True(otevreny);
+		}
+
+		/// <summary>
+		/// The error report goes out as filled in: to the default receiver of the database, through the
+		/// SMTP server of SMTPmailServer.
+		/// </summary>
+		[Fact]
+		public void Posta_ChybovaHlaskaVychozimuPrijemci()
+		{
+			List<string> hlaseni = new List<string>();
+			using (SmtpServer smtp = new SmtpServer(25, null, null))
+			{
+				Assert.True(chybovaHlaska(hlaseni, odesli));
+				Assert.Empty(hlaseni);
+				Assert.Equal(seznam(cParametr.DejHodnotu("OO", "GC", "DefaultMailReceiver", sId)), Assert.Single(smtp.Zpravy).Prijemci);
+			}
+		}
+
+		/// <summary>
+		/// The error window shows the method, the file and the line of the error each under its label.
+		/// </summary>
+		[Fact]
+		public void Chyba_MetodaSouborARadekPodSvymiPopisky()
+		{
+			string udaje = null;
+			// a program run of an earlier test may have left its closing time set (no error window then)
+			typeof(Enviroment).GetField("zaviraniAplikaceZahajeno", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, DateTime.MaxValue);
+			sCasovacem(delegate
+			{
+				try { throw new InvalidOperationException("Zkouška okna chyby"); }
+				catch (Exception ex) { CYVETOError.UserErrors(ex, sId, (DBString)"admin"); }
+			}, new List<string>(), delegate
+			{
+				frmShowError okno = Okna.viditelny<frmShowError>();
+				if (okno == null) return;
+				udaje = Okna.pole<TextBox>(Okna.najdi(okno, typeof(uExceptionGeneral)), "txtUdaje").Text;
+				okno.Close();
+			});
+			string[] radky = udaje.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+			Assert.Contains(radky, r => r.StartsWith("Metoda: ") && r.Contains("Chyba_MetodaSouborARadekPodSvymiPopisky"));
+			Assert.DoesNotContain(radky, r => !r.StartsWith("Metoda: ") && r.Contains("Chyba_MetodaSouborARadekPodSvymiPopisky"));
 		}
 	}
 }

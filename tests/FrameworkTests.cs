@@ -301,6 +301,17 @@ namespace CYVETO.Tests
 		}
 
 		/// <summary>
+		/// A domestic account with a prefix (předčíslí-číslo), as the bank-account sub-form of part 007
+		/// checks it before saving.
+		/// </summary>
+		[Fact]
+		public void Kontrola_BankovniUcetSPredcislim()
+		{
+			Assert.True(UserFunction.KontrolaBankovniUcet("19-2000145399"));
+			Assert.False(UserFunction.KontrolaBankovniUcet("19-2000145398"));
+		}
+
+		/// <summary>
 		/// The client's settings (client.config) are reloaded when the file is written, not when it is
 		/// read: a read, the reload's own among them, leaves a user type set since then as it is.
 		/// </summary>

@@ -303,7 +303,7 @@ create table if not exists dbo.cParametr (
 insert into dbo.cParametr (id, organizace, modul, key, hodnota)
 select 'OOGC' || v.key, 'OO', 'GC', v.key, v.hodnota
   from (values ('SMTPmailServer', '127.0.0.1'),
-               ('DefaultMailReceiver', 'root@localhost')) v(key, hodnota)
+               ('DefaultMailReceiver', 'root@example.com')) v(key, hodnota)
  where not exists (select 1 from dbo.cParametr p where p.id = 'OOGC' || v.key);
 
 create table if not exists dbo.cDeletedRecords (

@@ -111,7 +111,7 @@ namespace CYVETO.CYVETOFramework
       /// <returns>True když je účet v pořádku</returns>
       public static bool KontrolaBankovniUcet(string sCislo)
       {
-         const string shodnePolohyCisel = "0123456789";
+         const string shodnePolohyCisel = "0123456789-";
          int i = 0;
          int pocetPomlcek = 0;
          long lPrefix = 0;

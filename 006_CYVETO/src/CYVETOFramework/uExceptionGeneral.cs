@@ -11,7 +11,7 @@ namespace CYVETO.CYVETOFramework
     {
         protected TextBox txtUdaje;
 
-        public uExceptionGeneral(string method, string methodFile, string methodLine, string exceptionHeader,
+        public uExceptionGeneral(string file, string line, string method, string exceptionHeader,
             string message, string exceptionType, string session, string serverWithPort)
         {
             InitializeComponent();
@@ -19,8 +19,8 @@ namespace CYVETO.CYVETOFramework
             PridejUdaj("Chyba", message);
             PridejUdaj("Typ chyby", exceptionType);
             PridejUdaj("Metoda", method);
-            PridejUdaj("Soubor", methodFile);
-            PridejUdaj("Řádek", methodLine);
+            PridejUdaj("Soubor", file);
+            PridejUdaj("Řádek", line);
             PridejUdaj("Session", session);
             PridejUdaj("Server", serverWithPort);
         }

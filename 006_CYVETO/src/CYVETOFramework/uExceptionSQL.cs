@@ -7,10 +7,10 @@ namespace CYVETO.CYVETOFramework
     /// </summary>
     public class uExceptionSQL : uExceptionGeneral
     {
-        public uExceptionSQL(string method, string methodFile, string methodLine, string exceptionHeader,
+        public uExceptionSQL(string file, string line, string method, string exceptionHeader,
             string procName, string sqlMessageNumber, string message, string sqlServerName, string exceptionType,
             string session, int spid, DBString sqlCommand, string serverWithPort)
-            : base(method, methodFile, methodLine, exceptionHeader, message, exceptionType, session, serverWithPort)
+            : base(file, line, method, exceptionHeader, message, exceptionType, session, serverWithPort)
         {
             PridejUdaj("Procedura", procName);
             PridejUdaj("Číslo chyby SQL", sqlMessageNumber);

@@ -144,7 +144,6 @@ namespace CYVETO.CYVETOFramework.Mail
 			// btnSend
 			// 
 			this.btnSend.BackColor = System.Drawing.SystemColors.Control;
-			this.btnSend.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.btnSend.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
 			this.btnSend.ForeColor = System.Drawing.SystemColors.ControlText;
 			this.btnSend.Image = (System.Drawing.Image)(resources.GetObject("btnSend.Image"));
@@ -374,7 +373,6 @@ namespace CYVETO.CYVETOFramework.Mail
 		{  
 			if(checkControl())
 			{
-				this.DialogResult = DialogResult.OK;
 				cWebMail webMail = null;
 				if(this.sessionId != (DBGuid)null)
 					webMail = new cWebMail(this.sessionId, this.loginName);
@@ -388,12 +386,10 @@ namespace CYVETO.CYVETOFramework.Mail
 				try
 				{
 					webMail.SendMail(this.txtFrom.Text, this.txtTo.Text, this.txtCC.Text, txtSubject.Text, txtBody.Text, attachments, mailPriority);
+					this.DialogResult = DialogResult.OK;
 				}
 				catch(Exception ex)
 				{
-					// btnSend has DialogResult OK, which would close the dialog. Resetting to None
-					// keeps it open after a send error.
-					this.DialogResult = DialogResult.None;
 					CYVETOFramework.CYVETOError.UserErrors(ex, this.sessionId, this.loginName);
 				}
 			}
