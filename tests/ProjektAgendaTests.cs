@@ -222,6 +222,46 @@ namespace CYVETO.Tests
 			Assert.Equal("Bezpečný most", sql("select cil from dbo._eCil where eProjekt_ID = @p0", new Guid(idMost)));
 		}
 
+		/// <summary>
+		/// Projekty opened on an empty list (the user's default filter, a name no project has yet, taken
+		/// when the program asks): Opravit, Smazat, Tisk and Tisk historie are off; the project added there
+		/// turns them on.
+		/// </summary>
+		[Fact]
+		public void Projekty_PrazdnySeznam_PrikazyRadkuAzSProjektem()
+		{
+			CiselnikyProjektu();
+			string nazev = "Prázdný seznam " + Guid.NewGuid().ToString("N").Substring(0, 6), filtr = "Nový projekt", uid = "EDS_eProjekt";
+			string pred = null, po = null;
+			kroky.Add(() => prihlas("admin", null));
+			kroky.Add(() =>
+			{
+				if (!prihlasenoVOkne()) return false;
+				new CYVETO.WinControls.Filter.cSeznamKriterii().UlozFilter(filtr, "nazev = '" + nazev + "'", "", "True", uid, " and ", "True", null);
+				return klikni("PROJEKTY");
+			});
+			kroky.Add(() => seznam() != null && zHlavniSmycky() && (pred = povolene()) != null && klikni("PRIDEJ"));
+			kroky.Add(() => vyplnAUloz(nazev, "Cíl"));
+			kroky.Add(() =>
+			{
+				if (okenko() != null || idRadku(nazev) == null || !zHlavniSmycky()) return false;
+				po = povolene();
+				new CYVETO.WinControls.Filter.cSeznamKriterii(uid).SmazFilter(filtr, uid);
+				polozka(okno(), "mnuKonec").PerformClick();
+				return true;
+			});
+
+			Exception vyjimka = spust();
+			new PrihlasenaSession();
+
+			Assert.Null(vyjimka);
+			Assert.True(chyby.Count == 0, string.Join("\n", chyby));
+			Assert.Equal(kroky.Count, krok);
+			Assert.StartsWith("Implicitní výběr nevrací žádné záznamy.", hlaseni[0]);
+			Assert.Equal("PRIDEJ", pred);
+			Assert.Equal("PRIDEJ OPRAV SMAZ TISK TISKHISTORIE", po);
+		}
+
 		#region Okna agendy
 		private static AgendaProjekt agenda()
 		{
@@ -231,6 +271,17 @@ namespace CYVETO.Tests
 		private static AvSeznamSCudly seznam()
 		{
 			return agenda() == null ? null : agenda().Seznam as AvSeznamSCudly;
+		}
+
+		/// <summary>
+		/// The agenda's commands Přidat, Opravit, Smazat, Tisk and Tisk historie that are on.
+		/// </summary>
+		private static string povolene()
+		{
+			List<string> ret = new List<string>();
+			foreach (string uid in new string[] { "PRIDEJ", "OPRAV", "SMAZ", "TISK", "TISKHISTORIE" })
+				if (polozka(okno(), uid).Enabled) ret.Add(uid);
+			return string.Join(" ", ret);
 		}
 
 		/// <summary>
@@ -382,8 +433,8 @@ namespace CYVETO.Tests
 		}
 
 		/// <summary>
-		/// Message boxes are read and answered Yes (or OK), the filter's question No; an error window is a
-		/// failure.
+		/// Message boxes are read and answered Yes (or OK), the filter's question No (the default filter's
+		/// Yes); an error window is a failure.
 		/// </summary>
 		private void obsluzHlaseni()
 		{
@@ -400,11 +451,13 @@ namespace CYVETO.Tests
 				}
 				else if (f.GetType() == typeof(Form) && f.Modal)
 				{
-					// AvMessageBoxDetail: its text and its buttons
+					// AvMessageBoxDetail: its text and its buttons; the default filter is taken
+					string text = "";
 					foreach (Control c in f.Controls)
-						if (c is Label && c.Text.Length > 0) { hlaseni.Add(c.Text); break; }
+						if (c is Label && c.Text.Length > 0) { hlaseni.Add(text = c.Text); break; }
+					DialogResult odpoved = text.StartsWith("Implicitní výběr") ? DialogResult.Yes : DialogResult.No;
 					foreach (Control c in f.Controls)
-						if (c is Button && ((Button)c).DialogResult == DialogResult.No) ((Button)c).PerformClick();
+						if (c is Button && ((Button)c).DialogResult == odpoved) ((Button)c).PerformClick();
 				}
 				else if (f is frmShowError)
 				{

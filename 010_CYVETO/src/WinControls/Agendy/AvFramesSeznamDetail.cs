@@ -1421,8 +1421,8 @@ namespace CYVETO.WinControls.Agendy
 
         public void SetEnableOnMenuItem(string AgendID, string UID, bool enable)
         {
-            // Outside calls are ignored while loading or processing runs. Only changes made by
-            // nastavEnableMenu get through then.
+            // Outside calls are not applied while loading or processing runs (only changes made by
+            // nastavEnableMenu are); they are kept for the re-enabling when it ends.
             if (!odstranSiObjektyVolano && ((probihaNacitaniDatText == null && probihaZpracovaniDatText == null) || nastavujuZevnitr))
             {
                 Object tt;
@@ -1487,6 +1487,12 @@ namespace CYVETO.WinControls.Agendy
                     }
                 }
                 AvButtonGroup1.SetEnableOnItem(UID, enable);
+            }
+            else if (!odstranSiObjektyVolano)
+            {
+                disableMenuItems.Remove(UID);
+                if (!enable)
+                    disableMenuItems.Add(UID);
             }
         }
 

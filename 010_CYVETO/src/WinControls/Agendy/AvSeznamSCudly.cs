@@ -990,6 +990,12 @@ namespace CYVETO.WinControls.Agendy
 						OnSynchronize(UID, AvROGrid1.CurrentDataRow);
 						probehloFirstSynchronize = true;
 					}
+					else if (AvROGrid1.CurrentDataRow == null)
+					{
+						// An empty list is announced too (as RefreshRow does), so the menu disables its
+						// row commands.
+						OnSynchronize(null, null);
+					}
 				}
 			}
 		}
