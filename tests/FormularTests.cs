@@ -117,7 +117,7 @@ namespace CYVETO.Tests
 		/// process) and runs krok from a timer of its message loop on the shown window until it returns
 		/// true. Message boxes are recorded and closed, other dialogs cancelled; error windows fail.
 		/// </summary>
-		private List<string> spustFormular(string soubor, Func<Form, bool> krok)
+		private List<string> spustFormular(string soubor, Func<Form, bool> krok, string argument = null)
 		{
 			List<string> hlaseni = new List<string>();
 			List<string> chyby = new List<string>();
@@ -128,7 +128,7 @@ namespace CYVETO.Tests
 			CiselnikCacheTabulky.SmazCache();
 			bool hotovo = false;
 			Dictionary<Form, DateTime> otevreneDialogy = new Dictionary<Form, DateTime>();
-			bool skoncil = spustMain(typeof(ProgramFormular), new string[] { soubor }, 200, casovac =>
+			bool skoncil = spustMain(typeof(ProgramFormular), argument == null ? new[] { soubor } : new[] { soubor, argument }, 200, casovac =>
 				{
 					Form okno = null;
 					bool dialog = false;
@@ -255,6 +255,29 @@ namespace CYVETO.Tests
 			Assert.False(okno);
 			Assert.Single(hlaseni);
 			Assert.StartsWith("Soubor " + soubor + " nelze otevřít.\n\rPlatnost souboru je do ", hlaseni[0]);
+		}
+
+		/// <summary>
+		/// Started as its package's sfx.xml says (the file, moveEDSFileToDocuments), the form moves the
+		/// file from the install folder to the user's Documents and shows the project from there.
+		/// </summary>
+		[Fact]
+		public void Formular_ZBalicku_PresuneSouborDoDokumentuAUkazeHo()
+		{
+			string soubor = ulozZEDS("Z balíčku");
+			string vDokumentech = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), Path.GetFileName(soubor));
+			string videnyNazev = null;
+			List<string> hlaseni = spustFormular(soubor, okno =>
+			{
+				videnyNazev = okno.Controls.Find("txtNazev", true)[0].Text;
+				klikni(okno, "Konec");
+				return true;
+			}, "moveEDSFileToDocuments");
+			bool presunut = File.Exists(vDokumentech) && !File.Exists(soubor);
+			File.Delete(vDokumentech);
+			Assert.Empty(hlaseni);
+			Assert.Equal("Z balíčku", videnyNazev);
+			Assert.True(presunut);
 		}
 
 		/// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Windows.Forms;
 
 using CYVETO.Client;
@@ -30,6 +31,13 @@ namespace CYVETO.EDS.Base
 			if (args.Length > 0)
 			{
 				dataFormu.SouborPracovni = args[0];
+				// Balíček formuláře (sfx.xml) přesune soubor projektu z instalační složky do Dokumentů.
+				if (args.Length > 1 && args[1] == "moveEDSFileToDocuments")
+				{
+					dataFormu.SouborPracovni = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), Path.GetFileName(args[0]));
+					File.Delete(dataFormu.SouborPracovni);
+					File.Move(args[0], dataFormu.SouborPracovni);
+				}
 			}
 			if (!dataFormu.OtevriSouborProjektu())
 			{
