@@ -38,13 +38,13 @@ namespace CYVETO.Tests
 		[Fact]
 		public void Start_SpatneHesloOdmitne_SpravnymSePrihlasi_SestavySeOtevrouAZavrou()
 		{
-			bool oknoPrihlaseni = false;
+			bool oknoPrihlaseni = false, uvodniOkno = true;
 			string prihlasen = null;
 			object agenda = null;
 			bool zavrena = false;
 			Form hlavni = null;
 
-			kroky.Add(() => prihlas("spatne", () => oknoPrihlaseni = true));
+			kroky.Add(() => prihlas("spatne", () => { oknoPrihlaseni = true; uvodniOkno = SplashScreen.IsShowed; }));
 			kroky.Add(() => hlaseni.Count > 0);
 			kroky.Add(() => prihlas("admin", null));
 			kroky.Add(() =>
@@ -88,6 +88,8 @@ namespace CYVETO.Tests
 			Assert.Null(vyjimka);
 			Assert.True(chyby.Count == 0, string.Join("\n", chyby));
 			Assert.True(oknoPrihlaseni);
+			// the start window is gone once the login window is shown
+			Assert.False(uvodniOkno);
 			Assert.Contains("Přihlášení se nezdařilo.", hlaseni[0]);
 			Assert.Contains("Neplatné přihlašovací jméno nebo heslo.", hlaseni[0]);
 			Assert.Single(hlaseni);

@@ -46,6 +46,7 @@ namespace CYVETO.Rights
                         formLogin.LDAPRoles = String.Join(",",roles);
                     }
                     formLogin.NactiLogin();            
+                    SplashScreen.HideForm();
 
                     // kdyz je autologin a podarilo se nam nahodit login - mohu jit rovnou
                     if (formLogin.IsAutoLogin || (AvTrace.UserType == AvTrace.UserTypeEnum.BATCHLOG &&  AvTrace.Automat.AutomatickyZalogovat))
