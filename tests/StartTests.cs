@@ -64,7 +64,7 @@ namespace CYVETO.Tests
 			kroky.Add(() =>
 			{
 				// the agenda is shown (its title in the main window's) and can be closed
-				if (!okno().Text.Contains(((PraAgenda)agenda).NadpisNadAgendou) || !polozka(okno(), "mnuZavritAgendu").Enabled) return false;
+				if (!okno().Text.Contains(((PraAgenda)agenda).NadpisNadAgendou) || !polozka(okno(), "mnuZavritAgendu").Enabled || !zHlavniSmycky()) return false;
 				klikni(polozka(okno(), "mnuZavritAgendu"));
 				return true;
 			});
