@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
@@ -29,9 +30,10 @@ namespace CYVETO.Tests
 {
 	/// <summary>
 	/// Part 010, the WinForms client: the filter window's WHERE condition (server and local grid),
-	/// required fields on a form, amounts typed in Czech format, a signed PDF checked.
+	/// required fields on a form, amounts typed in Czech format, a signed PDF checked. The filter's saved
+	/// criteria are user settings, so a user is logged in.
 	/// </summary>
-	public class ClientTests
+	public class ClientTests : IClassFixture<PrihlasenaSession>
 	{
 		#region pomocné
 
@@ -205,6 +207,42 @@ namespace CYVETO.Tests
 					znovu.RozeberVyraz(kriterium.VratVyrazWhere(false));
 					Assert.Equal(kriterium.VratVyrazWhere(false), znovu.VratVyrazWhere(false));
 				}
+			});
+		}
+
+		/// <summary>
+		/// Vybrat > Importovat: a criterion of a file of exported criteria, ticked in its Importovat cell,
+		/// is imported on OK into the agenda's saved criteria.
+		/// </summary>
+		[Fact]
+		public void Filtr_ImportZaskrtnutehoKriteria()
+		{
+			cesky(delegate
+			{
+				string agenda = "Test_" + Guid.NewGuid().ToString("N");
+				DataTable soubor = new DataTable("criteria");
+				foreach (string sloupec in new string[] { "SQLObjectName", "nazevNadrizAgendy", "datumExportu", "nazev", "vyraz",
+					"celyCSVyraz", "sqlPodSeznamVyraz", "podSeznamVyraz", "podSeznamNazev", "isDefault", "logicOperator", "isCount" })
+					soubor.Columns.Add(sloupec);
+				soubor.Rows.Add(agenda, "Projekty", "13.12.2026", "Obec Praha", "obec = 'Praha'", "Obec = 'Praha'", "", "", "", "False", " and ", "True");
+				frmImportKriterii import = new frmImportKriterii();
+				import.NastavTablu(soubor);
+				System.Windows.Forms.Timer casovac = new System.Windows.Forms.Timer();
+				casovac.Tick += delegate
+				{
+					casovac.Stop();
+					// a click on the check box, then OK
+					AvGridView grid = (AvGridView)Okna.najdi(import, typeof(AvGridView));
+					System.Drawing.Rectangle bunka = grid.GetCellDisplayRectangle(grid.Columns["importovatAnebSemSTim"].Index, 0, false);
+					MouseEventArgs mys = new MouseEventArgs(MouseButtons.Left, 1, bunka.X + bunka.Width / 2, bunka.Y + bunka.Height / 2, 0);
+					foreach (string udalost in new string[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+						typeof(DataGridView).GetMethod(udalost, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { mys });
+					import.btnOK.PerformClick();
+					if (import.Thisform.Visible) import.Thisform.Close();
+				};
+				casovac.Start();
+				import.ShowAsDialog();
+				Assert.True(new cSeznamKriterii(agenda).FindIndex("Obec Praha", false) > -1);
 			});
 		}
 

@@ -64,6 +64,18 @@ namespace CYVETO.WinControls.Custom
             base.OnLeave(rowIndex, throughMouseClick);
         }
 
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter formattedValueTypeConverter, System.ComponentModel.TypeConverter valueTypeConverter)
+        {
+            // A check box has no editing control. Mono's grid keeps the text editor of a cell edited
+            // before and commits its text as the check box's edited value (the tick was lost), so the
+            // check box's own state is parsed.
+            if (this.IsInEditMode && this.DataGridView.EditingControl != null)
+            {
+                formattedValue = this.EditingCellFormattedValue;
+            }
+            return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+        }
+
         protected override void Dispose(bool disposing)
         {
             rocolumn = null;

@@ -494,6 +494,10 @@ namespace CYVETO.WinControls.Filter {
 				// The dialog stays open unless every marked criterion was imported;
 				// DialogResult.OK is set only in that branch.
 				this.Thisform.DialogResult = DialogResult.None;
+				// The grid's pending edit (a tick still in its cell, marks set while the row is in edit)
+				// is written to the table first, as setting CurrentRowNumber does; the filter below
+				// reads the rows' committed values.
+				this.grid.CurrentRowNumber = this.grid.CurrentRowNumber;
 				DataView dv = new DataView(this.grid.GetDataTable());
 				dv.RowFilter = " importovatAnebSemSTim = true ";
 				// Sorting by SQLObjectName groups rows of one module together, so each module's
