@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.IO;
@@ -10,6 +11,7 @@ using System.Threading;
 using System.Windows.Forms;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Mail;
+using CYVETO.CYVETOFramework.TransparentProxy;
 using CYVETO.Sys;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.CiselnikyWhere;
@@ -31,7 +33,7 @@ namespace CYVETO.Tests
 	/// <summary>
 	/// Part 010, the WinForms client: the filter window's WHERE condition (server and local grid),
 	/// required fields on a form, amounts typed in Czech format, a signed PDF checked. The filter's saved
-	/// criteria are user settings, so a user is logged in.
+	/// criteria and a list's saved column order are user settings, so a user is logged in.
 	/// </summary>
 	public class ClientTests : IClassFixture<PrihlasenaSession>
 	{
@@ -264,6 +266,28 @@ namespace CYVETO.Tests
 			Assert.True(grid.SelectRows("nazev", "pr") > -1);
 			Assert.Equal("d", grid.CurrentDataRow["id"]);
 			Assert.Equal(-1, grid.SelectRows("nazev", "olomouc"));
+		}
+
+		/// <summary>
+		/// A list's column order saved on close (name=position among the shown columns) comes back on the
+		/// next start, the data's columns that the list does not show (id) standing before them.
+		/// </summary>
+		[Fact]
+		public void Seznam_UlozenePoradiSloupcuSeVrati()
+		{
+			string uid = "Test_" + Guid.NewGuid().ToString("N");
+			AvClientUserConfigSingl.SetProperty("AvSeznamColumnsSettings\\" + uid + "\\ColumnsVisibleIndex", "nazev=0|datum=2|pocet=1|castka=3");
+			AvROGrid grid = new AvROGrid();
+			grid.ColumnMapping(new string[] { "datum", "nazev", "pocet", "castka" }, new string[] { "Datum", "Název", "Počet", "Částka" });
+			grid.SetDataTable(seznam());
+			grid.UpravSloupce();
+			grid.ReadOptionFromXML(uid);
+
+			List<DataGridViewColumn> zobrazene = new List<DataGridViewColumn>();
+			foreach (DataGridViewColumn sloupec in ((DataGridView)Okna.najdi(grid, typeof(DataGridView))).Columns)
+				if (sloupec.Visible) zobrazene.Add(sloupec);
+			zobrazene.Sort((a, b) => a.DisplayIndex.CompareTo(b.DisplayIndex));
+			Assert.Equal(new string[] { "Název", "Počet", "Datum", "Částka" }, zobrazene.ConvertAll(s => s.HeaderText).ToArray());
 		}
 
 		#endregion

@@ -2,6 +2,7 @@
 // columns. Written from the callers in 010 .../Custom/AvROGrid.cs.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.Utils;
@@ -151,8 +152,23 @@ namespace DevExpress.XtraGrid.Columns
 				}
 				else
 				{
+					// DisplayIndex counts the hidden columns too, and Mono's grid sorts its columns by
+					// DisplayIndex after each change, two with the same index either way round. So this
+					// column, then the shown ones that stay after it, are put last in turn, each given an
+					// index past the last column (which Mono's grid takes).
 					dgvColumn.Visible = true;
-					dgvColumn.DisplayIndex = Math.Min(value, view.DataGridView.Columns.Count - 1);
+					List<DataGridViewColumn> zaNim = new List<DataGridViewColumn>();
+					foreach (DataGridViewColumn c in view.DataGridView.Columns)
+					{
+						if (c != dgvColumn && c.Visible) zaNim.Add(c);
+					}
+					zaNim.Sort((a, b) => a.DisplayIndex.CompareTo(b.DisplayIndex));
+					zaNim.RemoveRange(0, Math.Min(value, zaNim.Count));
+					zaNim.Insert(0, dgvColumn);
+					foreach (DataGridViewColumn c in zaNim)
+					{
+						c.DisplayIndex = view.DataGridView.Columns.Count;
+					}
 				}
 			}
 		}
