@@ -1,14 +1,17 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Mail;
+using CYVETO.CYVETOFramework.TransparentProxy;
 using CYVETO.Sys;
 using CYVETO.WinControls.Basic;
 using CYVETO.WinControls.CiselnikyWhere;
@@ -29,9 +32,10 @@ namespace CYVETO.Tests
 {
 	/// <summary>
 	/// Part 010, the WinForms client: the filter window's WHERE condition (server and local grid),
-	/// required fields on a form, amounts typed in Czech format, a signed PDF checked.
+	/// required fields on a form, amounts typed in Czech format, a signed PDF checked. The filter's saved
+	/// criteria and a list's saved column order are user settings, so a user is logged in.
 	/// </summary>
-	public class ClientTests
+	public class ClientTests : IClassFixture<PrihlasenaSession>
 	{
 		#region pomocné
 
@@ -208,6 +212,42 @@ namespace CYVETO.Tests
 			});
 		}
 
+		/// <summary>
+		/// Vybrat > Importovat: a criterion of a file of exported criteria, ticked in its Importovat cell,
+		/// is imported on OK into the agenda's saved criteria.
+		/// </summary>
+		[Fact]
+		public void Filtr_ImportZaskrtnutehoKriteria()
+		{
+			cesky(delegate
+			{
+				string agenda = "Test_" + Guid.NewGuid().ToString("N");
+				DataTable soubor = new DataTable("criteria");
+				foreach (string sloupec in new string[] { "SQLObjectName", "nazevNadrizAgendy", "datumExportu", "nazev", "vyraz",
+					"celyCSVyraz", "sqlPodSeznamVyraz", "podSeznamVyraz", "podSeznamNazev", "isDefault", "logicOperator", "isCount" })
+					soubor.Columns.Add(sloupec);
+				soubor.Rows.Add(agenda, "Projekty", "13.12.2026", "Obec Praha", "obec = 'Praha'", "Obec = 'Praha'", "", "", "", "False", " and ", "True");
+				frmImportKriterii import = new frmImportKriterii();
+				import.NastavTablu(soubor);
+				System.Windows.Forms.Timer casovac = new System.Windows.Forms.Timer();
+				casovac.Tick += delegate
+				{
+					casovac.Stop();
+					// a click on the check box, then OK
+					AvGridView grid = (AvGridView)Okna.najdi(import, typeof(AvGridView));
+					System.Drawing.Rectangle bunka = grid.GetCellDisplayRectangle(grid.Columns["importovatAnebSemSTim"].Index, 0, false);
+					MouseEventArgs mys = new MouseEventArgs(MouseButtons.Left, 1, bunka.X + bunka.Width / 2, bunka.Y + bunka.Height / 2, 0);
+					foreach (string udalost in new string[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+						typeof(DataGridView).GetMethod(udalost, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { mys });
+					import.btnOK.PerformClick();
+					if (import.Thisform.Visible) import.Thisform.Close();
+				};
+				casovac.Start();
+				import.ShowAsDialog();
+				Assert.True(new cSeznamKriterii(agenda).FindIndex("Obec Praha", false) > -1);
+			});
+		}
+
 		#endregion
 
 		#region seznam
@@ -226,6 +266,28 @@ namespace CYVETO.Tests
 			Assert.True(grid.SelectRows("nazev", "pr") > -1);
 			Assert.Equal("d", grid.CurrentDataRow["id"]);
 			Assert.Equal(-1, grid.SelectRows("nazev", "olomouc"));
+		}
+
+		/// <summary>
+		/// A list's column order saved on close (name=position among the shown columns) comes back on the
+		/// next start, the data's columns that the list does not show (id) standing before them.
+		/// </summary>
+		[Fact]
+		public void Seznam_UlozenePoradiSloupcuSeVrati()
+		{
+			string uid = "Test_" + Guid.NewGuid().ToString("N");
+			AvClientUserConfigSingl.SetProperty("AvSeznamColumnsSettings\\" + uid + "\\ColumnsVisibleIndex", "nazev=0|datum=2|pocet=1|castka=3");
+			AvROGrid grid = new AvROGrid();
+			grid.ColumnMapping(new string[] { "datum", "nazev", "pocet", "castka" }, new string[] { "Datum", "Název", "Počet", "Částka" });
+			grid.SetDataTable(seznam());
+			grid.UpravSloupce();
+			grid.ReadOptionFromXML(uid);
+
+			List<DataGridViewColumn> zobrazene = new List<DataGridViewColumn>();
+			foreach (DataGridViewColumn sloupec in ((DataGridView)Okna.najdi(grid, typeof(DataGridView))).Columns)
+				if (sloupec.Visible) zobrazene.Add(sloupec);
+			zobrazene.Sort((a, b) => a.DisplayIndex.CompareTo(b.DisplayIndex));
+			Assert.Equal(new string[] { "Název", "Počet", "Datum", "Částka" }, zobrazene.ConvertAll(s => s.HeaderText).ToArray());
 		}
 
 		#endregion
