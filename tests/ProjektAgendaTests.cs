@@ -189,9 +189,6 @@ namespace CYVETO.Tests
 			});
 
 			Exception vyjimka = spust();
-			// the other tests of the collection go on with a logged-in session and the pickers read afresh
-			new PrihlasenaSession();
-			CiselnikCacheTabulky.SmazCache();
 
 			Assert.Null(vyjimka);
 			Assert.True(chyby.Count == 0, string.Join("\n", chyby));
@@ -252,7 +249,6 @@ namespace CYVETO.Tests
 			});
 
 			Exception vyjimka = spust();
-			new PrihlasenaSession();
 
 			Assert.Null(vyjimka);
 			Assert.True(chyby.Count == 0, string.Join("\n", chyby));
@@ -396,7 +392,8 @@ namespace CYVETO.Tests
 		#region Program
 		/// <summary>
 		/// Main on a thread of its own, as in its own process, with the timer that drives the windows.
-		/// The pickers' code lists are read afresh, as after a logout.
+		/// The pickers' code lists are read afresh, as after a logout; afterwards the collection's session
+		/// is logged in again.
 		/// </summary>
 		private Exception spust()
 		{
@@ -419,6 +416,9 @@ namespace CYVETO.Tests
 				}, 60, out vyjimka))
 				chyby.Add("Main has not returned; step " + krok + ", messages: " + string.Join(" | ", hlaseni) + ", windows: " + otevreneFormy());
 			AvTrace.UserType = puvodniTyp;
+			// the other tests of the collection go on with a logged-in session and the pickers read afresh
+			new PrihlasenaSession();
+			CiselnikCacheTabulky.SmazCache();
 			return vyjimka;
 		}
 
