@@ -281,6 +281,29 @@ namespace CYVETO.Tests
 		}
 
 		/// <summary>
+		/// The package unpacked in Documents: the file already there stays and the form shows it.
+		/// </summary>
+		[Fact]
+		public void Formular_ZBalickuVDokumentech_NechaSouborAUkazeHo()
+		{
+			string soubor = ulozZEDS("V Dokumentech");
+			string vDokumentech = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), Path.GetFileName(soubor));
+			File.Move(soubor, vDokumentech);
+			string videnyNazev = null;
+			List<string> hlaseni = spustFormular(vDokumentech, okno =>
+			{
+				videnyNazev = okno.Controls.Find("txtNazev", true)[0].Text;
+				klikni(okno, "Konec");
+				return true;
+			}, "moveEDSFileToDocuments");
+			bool zustal = File.Exists(vDokumentech);
+			File.Delete(vDokumentech);
+			Assert.Empty(hlaseni);
+			Assert.Equal("V Dokumentech", videnyNazev);
+			Assert.True(zustal);
+		}
+
+		/// <summary>
 		/// The package holds the form program (EDS_Formular beside the program) and the data file, and
 		/// runs the form on the file.
 		/// </summary>

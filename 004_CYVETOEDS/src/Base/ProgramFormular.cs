@@ -31,12 +31,16 @@ namespace CYVETO.EDS.Base
 			if (args.Length > 0)
 			{
 				dataFormu.SouborPracovni = args[0];
-				// Balíček formuláře (sfx.xml) přesune soubor projektu z instalační složky do Dokumentů.
-				if (args.Length > 1 && args[1] == "moveEDSFileToDocuments")
+				// Balíček formuláře (sfx.xml) přesune soubor projektu z instalační složky do Dokumentů (soubor, který
+				// neexistuje, se hledá jako bez argumentu; soubor, který už v Dokumentech je, tam zůstane).
+				if (args.Length > 1 && args[1] == "moveEDSFileToDocuments" && File.Exists(args[0]))
 				{
 					dataFormu.SouborPracovni = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), Path.GetFileName(args[0]));
-					File.Delete(dataFormu.SouborPracovni);
-					File.Move(args[0], dataFormu.SouborPracovni);
+					if (!string.Equals(Path.GetFullPath(args[0]), Path.GetFullPath(dataFormu.SouborPracovni), StringComparison.OrdinalIgnoreCase))
+					{
+						File.Delete(dataFormu.SouborPracovni);
+						File.Move(args[0], dataFormu.SouborPracovni);
+					}
 				}
 			}
 			if (!dataFormu.OtevriSouborProjektu())
