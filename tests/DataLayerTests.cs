@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using CYVETO.CYVETOFramework;
 using Xunit;
@@ -91,6 +92,26 @@ namespace CYVETO.Tests
 			Assert.Equal("b", hodnota.NovaHodnota.ToString());
 			Assert.Equal(2, hodnota.PoradoveCisloZmeny);
 			Assert.Equal(2, Array.Find(historie, i => i.Property == "Typ").PoradoveCisloZmeny);
+		}
+
+		/// <summary>
+		/// Issue 30: a report's sort (frmReports' parameter order, " order by ...") reaches the generic
+		/// select over a table or view (SE01's vSestavaUzivatele) after its conditions, not the row count.
+		/// </summary>
+		[Fact]
+		public void ObecnySelect_TridiPodleOrder()
+		{
+			Func<string, string> loginy = order =>
+			{
+				CYVETODataCommunication.CYVETODataProviderParameters pars = new CYVETODataCommunication.CYVETODataProviderParameters("order", order);
+				List<string> vysledek = new List<string>();
+				foreach (DataRow r in CYVETODataCommunication.GetDataSetFromDataStore("vSestavaUzivatele", sId, null, "1=1", pars).Tables[0].Rows)
+					vysledek.Add(r["login"].ToString());
+				Assert.Equal(vysledek.Count, CYVETODataCommunication.GetResultRowCountFromDataStore("vSestavaUzivatele", sId, "1=1", pars));
+				return string.Join("|", vysledek);
+			};
+			Assert.Equal(PrihlasenaSession.sql("select string_agg(login, '|' order by login desc) from dbo.vSestavaUzivatele"), loginy(" order by login desc"));
+			Assert.Equal(PrihlasenaSession.sql("select string_agg(login, '|' order by login) from dbo.vSestavaUzivatele"), loginy(" order by [login]"));
 		}
 
 		[Fact]

@@ -27,7 +27,7 @@ namespace CYVETO.DBCore.DAO.UI
         /// <summary>
         /// Parametry, ktere ridi obecny prikaz nad tabulkou a nejsou hodnotami sloupcu.
         /// </summary>
-        private static readonly string[] ridiciParametry = new string[] { "id", "uid", "sessionid", "where", "select", "clearfrom" };
+        private static readonly string[] ridiciParametry = new string[] { "id", "uid", "sessionid", "where", "select", "clearfrom", "order" };
 
         private const string prefixAplikace = "CYVETO:";
 
@@ -492,14 +492,16 @@ namespace CYVETO.DBCore.DAO.UI
 
         /// <summary>
         /// select z tabulky: @select (text SQL, jinak vsechny sloupce), omezeni na @id (nebo @uid),
-        /// rovnost pro dalsi parametry pojmenovane jako sloupce tabulky a @where (text SQL).
-        /// Alias tabulky je ten, ktery pouziva @select nebo @where (napr. a.platnostOd), jinak a.
+        /// rovnost pro dalsi parametry pojmenovane jako sloupce tabulky a @where (text SQL); za nimi @order
+        /// (text SQL vcetne "order by", napr. z karty trideni sestavy), ne v poctu radku.
+        /// Alias tabulky je ten, ktery pouziva @select, @where nebo @order (napr. a.platnostOd), jinak a.
         /// </summary>
         private DataSetMain obecnySelect(InfoTabulky tabulka, Dictionary<string, object> pars, bool pocitat)
         {
             string select = pars.ContainsKey("select") && !jePrazdna(pars["select"]) ? prevedSql(pars["select"].ToString()) : null;
             string where = pars.ContainsKey("where") && !jePrazdna(pars["where"]) ? prevedSql(pars["where"].ToString()) : null;
-            string alias = najdiAlias((select ?? "") + " " + (where ?? ""), tabulka);
+            string order = pars.ContainsKey("order") && !jePrazdna(pars["order"]) ? prevedSql(pars["order"].ToString()) : null;
+            string alias = najdiAlias((select ?? "") + " " + (where ?? "") + " " + (order ?? ""), tabulka);
 
             List<NpgsqlParameter> npars = new List<NpgsqlParameter>();
             StringBuilder sql = new StringBuilder();
@@ -533,6 +535,8 @@ namespace CYVETO.DBCore.DAO.UI
             string text = sql.ToString();
             if (pocitat)
                 text = "select count(*) from (" + text + ") q";
+            else if (order != null)
+                text += " " + order;
             DataSetMain ds = new DataSetMain();
             vykonejDotaz(text, npars, tabulka.Nazev, ds);
             return ds;
