@@ -134,9 +134,9 @@ namespace CYVETO.WinControls.Report
 			// 
 			// chkSestupne
 			// 
-			this.chkSestupne.Location = new Point(304, 232);
+			this.chkSestupne.Location = new Point(512, 124);
 			this.chkSestupne.Name = "chkSestupne";
-			this.chkSestupne.Size = new Size(200, 20);
+			this.chkSestupne.Size = new Size(80, 20);
 			this.chkSestupne.TabIndex = 4;
 			this.chkSestupne.Text = "Sestupně";
 			this.chkSestupne.CheckedChanged += new EventHandler(this.chkSestupne_CheckedChanged);
@@ -164,7 +164,7 @@ namespace CYVETO.WinControls.Report
 			this.Controls.AddRange(new Control[] { this.lblSloupce, this.lstSloupce, this.btnPridej, this.btnOdeber,
 				this.lblRazeni, this.lstRazeni, this.chkSestupne, this.btnNahoru, this.btnDolu });
 			this.Name = "frmSort";
-			this.Size = new Size(600, 260);
+			this.Size = new Size(600, 236);
 			this.ResumeLayout(false);
 		}
 
