@@ -248,6 +248,36 @@ namespace CYVETO.Tests
 			});
 		}
 
+		/// <summary>
+		/// Pokročilý výběr > Uložit (issue 31): two advanced criteria saved into the filter's list of criteria
+		/// and read back as the filter reads them, each turned into its WHERE as Seznam kritérií > Spustit
+		/// does, filter the rows of all their own conditions.
+		/// </summary>
+		[Fact]
+		public void Filtr_UlozenyPokrocilyVyberSeVratiSeVsemiPodminkami()
+		{
+			string agenda = "Test_" + Guid.NewGuid().ToString("N");
+			cSeznamKriterii kriteria = new cSeznamKriterii(agenda);
+			eP_Solution.WinControls.KomExtender.EP_Solution ep = new eP_Solution.WinControls.KomExtender.EP_Solution();
+			ep.InsertNextCondition("Počet >= 2", "pocet >= 2", "pocet", "and");
+			ep.InsertNextCondition("Název = 'Praha'", "nazev = 'Praha'", "nazev", "and");
+			kriteria.UlozFilter("Praha", ep.SaveToString(), ep.VratWhere(true), "False", agenda, "-", "True", null);
+			ep.Clean();
+			ep.InsertNextCondition("Částka < 100", "castka < 100", "castka", "and");
+			kriteria.UlozFilter("Levné", ep.SaveToString(), ep.VratWhere(true), "False", agenda, "-", "True", null);
+
+			kriteria = new cSeznamKriterii(agenda);
+			Func<string, string> radky = delegate(string nazev)
+			{
+				DataView v = new DataView(seznam(), ep.VratVyrazZeStringu(kriteria.Vyrazy[kriteria.FindIndex(nazev)].ToString()), "id", DataViewRowState.CurrentRows);
+				List<string> ret = new List<string>();
+				foreach (DataRowView r in v) ret.Add(r["id"].ToString());
+				return string.Join(",", ret);
+			};
+			Assert.Equal("d", radky("Praha"));
+			Assert.Equal("e", radky("Levné"));
+		}
+
 		#endregion
 
 		#region seznam

@@ -33,6 +33,8 @@ namespace eP_Solution.WinControls.KomExtender
 		private const string prefix = "EXPWHERE";
 		private const char oddelovacPodminek = '\u001E';
 		private const char oddelovacCasti = '\u001F';
+		// stands for the body's '|' in a saved expression: the filter joins its saved expressions by '|'
+		private const char oddelovacTela = '\u001D';
 
 		private readonly DataTable podminky = new DataTable("podminky");
 		private readonly CheckedListBox seznam = new CheckedListBox();
@@ -166,7 +168,7 @@ namespace eP_Solution.WinControls.KomExtender
 			StringBuilder sb = new StringBuilder(prefix);
 			foreach (DataRow r in podminky.Rows)
 			{
-				sb.Append(r["index"].ToString()).Append(oddelovacCasti).Append(r["body"]).Append(oddelovacCasti).Append(r["operator"]).Append(oddelovacPodminek);
+				sb.Append(r["index"].ToString()).Append(oddelovacCasti).Append(r["body"].ToString().Replace('|', oddelovacTela)).Append(oddelovacCasti).Append(r["operator"]).Append(oddelovacPodminek);
 			}
 			return sb.ToString();
 		}
@@ -179,7 +181,7 @@ namespace eP_Solution.WinControls.KomExtender
 				foreach (string podminka in s.Substring(prefix.Length).Split(new char[] { oddelovacPodminek }, StringSplitOptions.RemoveEmptyEntries))
 				{
 					string[] casti = podminka.Split(oddelovacCasti);
-					podminky.Rows.Add(Convert.ToByte(casti[0]), casti.Length > 1 ? casti[1] : "", casti.Length > 2 ? casti[2] : "and");
+					podminky.Rows.Add(Convert.ToByte(casti[0]), casti.Length > 1 ? casti[1].Replace(oddelovacTela, '|') : "", casti.Length > 2 ? casti[2] : "and");
 				}
 			}
 			if (ExpressionChanged != null)
