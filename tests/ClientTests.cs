@@ -278,6 +278,27 @@ namespace CYVETO.Tests
 			Assert.Equal("e", radky("Levné"));
 		}
 
+		/// <summary>
+		/// Pokročilý výběr > Uložit a Spustit (issue 31): the filter's list of criteria makes the saved one,
+		/// found by its name (fillGridDataTable, AvRWGrid2.SelectRows), the row that Spustit runs, also when
+		/// it is not the first.
+		/// </summary>
+		[Fact]
+		public void Filtr_UlozeneKriteriumJeAktualnimRadkemSeznamu()
+		{
+			AvRWGrid2 grid = new AvRWGrid2();
+			grid.AddMetaDataInfo("name", "Název výběru", true, null);
+			DataTable kriteria = new DataTable("criteria");
+			kriteria.Columns.Add("name", typeof(string));
+			kriteria.Columns.Add("criteria", typeof(string));
+			grid.SetDataTable(kriteria);
+			kriteria.Rows.Add("Praha", "nazev = 'Praha'");
+			kriteria.Rows.Add("Levné", "castka < 100");
+
+			Assert.Equal(1, grid.SelectRows("name", "Levné"));
+			Assert.Equal("Levné", grid.CurrentDataRow["name"]);
+		}
+
 		#endregion
 
 		#region seznam

@@ -275,6 +275,24 @@ namespace CYVETO.Tests
 		}
 
 		/// <summary>
+		/// A user setting created and changed again in one session, the settings written between (as the
+		/// main window does, MainMdiContainer.UlozNastaveniPrubezne), is stored with its changed value.
+		/// </summary>
+		[Fact]
+		public void Nastaveni_NoveAZnovuZmeneneVJedneRelaci()
+		{
+			string klic = "AvSeznamServerSideFilterSettings\\Test" + Guid.NewGuid().ToString("N") + "\\Nazev";
+			AvClientUserConfigSingl.VymazCacheNastaveniUzivatele();
+			AvClientUserConfigSingl.SetProperty(klic, "|Beta|");
+			cXmlConfigClientCache.UlozNastaveni();
+			AvClientUserConfigSingl.SetProperty(klic, "|Beta|Gama|");
+			cXmlConfigClientCache.UlozNastaveni();
+			// read again from the database, as at the next start
+			AvClientUserConfigSingl.VymazCacheNastaveniUzivatele();
+			Assert.Equal("|Beta|Gama|", AvClientUserConfigSingl.GetProperty(klic, null));
+		}
+
+		/// <summary>
 		/// The mail form stays open when its own check refuses the recipient, so it can be corrected.
 		/// </summary>
 		[Fact]

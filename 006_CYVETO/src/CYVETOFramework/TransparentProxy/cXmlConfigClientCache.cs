@@ -151,11 +151,26 @@ namespace CYVETO.CYVETOFramework.TransparentProxy
 		}
 
 		/// <summary>
-		/// Zapíše změněná nastavení na server.
+		/// Zapíše změněná nastavení na server. Nové řádky dostanou id až na serveru, proto se nastavení
+		/// uživatele, jehož nové řádky se zapsaly, při dalším čtení načtou znovu (i s id); jinak by se
+		/// pozdější změna takového řádku vkládala jako nový řádek a ztratila.
 		/// </summary>
 		public static void UlozNastaveni()
 		{
-			new zapisNastaveniVThreadu().VrazTamNastaveni();
+			lock (typeof(cXmlConfigClientCache))
+			{
+				List<KeyValuePair<string, DataTable>> sNovymiRadky = new List<KeyValuePair<string, DataTable>>();
+				foreach (KeyValuePair<string, DataTable> uzivatel in nastaveni)
+				{
+					if (uzivatel.Value.GetChanges(DataRowState.Added) != null) sNovymiRadky.Add(uzivatel);
+				}
+				new zapisNastaveniVThreadu().VrazTamNastaveni();
+				foreach (KeyValuePair<string, DataTable> uzivatel in sNovymiRadky)
+				{
+					// What a failed write left unwritten stays in the cache for the next one.
+					if (uzivatel.Value.GetChanges() == null && !Enviroment.BezimBezDatabaze) nastaveni.Remove(uzivatel.Key);
+				}
+			}
 		}
 		#endregion
 	}

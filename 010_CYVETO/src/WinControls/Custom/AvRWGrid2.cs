@@ -147,7 +147,15 @@ namespace CYVETO.WinControls.Custom
 				}
 				if (value >= 0 && value < avGridView.Rows.Count)
 				{
-					DataGridViewColumn prvni = avGridView.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+					// Mono's Columns.GetFirstColumn finds no column at all, so the first shown one is looked up here.
+					DataGridViewColumn prvni = null;
+					foreach (DataGridViewColumn sloupec in avGridView.Columns)
+					{
+						if (sloupec.Visible && (prvni == null || sloupec.DisplayIndex < prvni.DisplayIndex))
+						{
+							prvni = sloupec;
+						}
+					}
 					if (prvni != null)
 					{
 						avGridView.CurrentCell = avGridView.Rows[value].Cells[prvni.Index];
