@@ -248,6 +248,59 @@ namespace CYVETO.Tests
 			});
 		}
 
+		/// <summary>
+		/// Vybrat > Exportovat: the name the save dialog offers holds the date (14.12.2026) and ends with ".sec";
+		/// saved under it (here in a folder of the test's own), the file is one that Importovat, which lists
+		/// *.sec, shows.
+		/// </summary>
+		[Fact]
+		public void Filtr_ExportKriteriiPodNabizenymJmenem()
+		{
+			cesky(delegate
+			{
+				string agenda = "Test_" + Guid.NewGuid().ToString("N");
+				cSeznamKriterii kriteria = new cSeznamKriterii(agenda);
+				kriteria.PridejKriterium("Obec Praha", "obec = 'Praha'", "Obec = 'Praha'", "", "", "", "False", " and ", "True");
+				string slozka = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+				Directory.CreateDirectory(slozka);
+				string nabidnuto = null;
+				System.Windows.Forms.Timer casovac = new System.Windows.Forms.Timer();
+				casovac.Tick += delegate
+				{
+					Form dialog = new List<Form>(Okna.vsechnyFormy()).Find(f => f.Visible && f.Text == "Export uložených kriterií" && f.AcceptButton != null);
+					if (dialog == null) return;
+					casovac.Stop();
+					foreach (ComboBox c in vsechnyPrvky<ComboBox>(dialog))
+					{
+						if (!c.Text.StartsWith("LanbeVan, export. kriteria - ")) continue;
+						nabidnuto = c.Text;
+						// the offered name in a folder of the test's own
+						c.Text = Path.Combine(slozka, nabidnuto);
+					}
+					// Save, as the user clicks it
+					dialog.AcceptButton.PerformClick();
+				};
+				casovac.Start();
+				frmImportKriterii.ExportujKriteria(new string[] { "Obec Praha" }, kriteria, agenda, "Projekty");
+				casovac.Stop();
+
+				Assert.Equal("LanbeVan, export. kriteria - " + Enviroment.ServerInfo.Now.ToString("dd.MM.yyyy") + ", admin.sec", nabidnuto);
+				Assert.Equal(new string[] { Path.Combine(slozka, nabidnuto) }, Directory.GetFiles(slozka, "*.sec"));
+				Directory.Delete(slozka, true);
+			});
+		}
+
+		private static List<T> vsechnyPrvky<T>(Control kde) where T : Control
+		{
+			List<T> prvky = new List<T>();
+			foreach (Control c in kde.Controls)
+			{
+				if (c is T) prvky.Add((T)c);
+				prvky.AddRange(vsechnyPrvky<T>(c));
+			}
+			return prvky;
+		}
+
 		#endregion
 
 		#region seznam
@@ -401,6 +454,40 @@ namespace CYVETO.Tests
 				AvTextBoxInt pocet = new AvTextBoxInt();
 				pocet.Text = "12 345";
 				Assert.Equal(12345, pocet.Hodnota);
+			});
+		}
+
+		/// <summary>
+		/// A date typed key by key as dd.mm.yyyy, dots included, into a date field (the project's Vypracováno,
+		/// the filter's date criterion): after the day the field moves past its first dot itself, and the dot
+		/// typed then is that one, not a jump over the month (which gave 15.20.2626).
+		/// </summary>
+		[Fact]
+		public void Datum_PsaneSTeckamiDaDatum()
+		{
+			cesky(delegate
+			{
+				foreach (string psano in new string[] { "15.01.2026", "15012026" })
+				{
+					using (Form okno = new Form())
+					{
+						AvTextBoxDatum datum = new AvTextBoxDatum();
+						okno.Controls.Add(datum);
+						okno.Show();
+						AvTextBoxMask pole = (AvTextBoxMask)Okna.najdi(datum, typeof(AvTextBoxMask));
+						pole.Focus();
+						pole.SelectionStart = 0;
+						// each key as the window system gives it to the field (WM_CHAR)
+						MethodInfo zprava = typeof(TextBox).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+						foreach (char znak in psano)
+						{
+							zprava.Invoke(pole, new object[] { Message.Create(pole.Handle, 0x0102, (IntPtr)znak, IntPtr.Zero) });
+							Application.DoEvents();
+						}
+						Assert.Equal("15.01.2026", pole.TextSMaskou);
+						Assert.Equal(new DateTime(2026, 1, 15), (DateTime)datum.Datum);
+					}
+				}
 			});
 		}
 

@@ -47,6 +47,9 @@ namespace CYVETO.Tests
 				try { klient = listener.AcceptTcpClient(); }
 				catch (SocketException) { return; }
 				catch (ObjectDisposedException) { return; }
+				// stopped (Dispose) while this thread was between two connections: Mono throws "Not listening",
+				// which, unhandled on this thread, opened an error window in the next test
+				catch (InvalidOperationException) { return; }
 				using (klient)
 				{
 					NetworkStream s = klient.GetStream();

@@ -1505,8 +1505,14 @@ namespace CYVETO.WinControls.Basic
                                 return;
                             }
                             // A character that does not fit is treated as a literal and the caret
-                            // jumps to where that literal is found in the mask.
-                            posunovaniPoZnaku(e.KeyChar, this.SelectionStart);
+                            // jumps to where that literal is found in the mask. When the caret has
+                            // just been moved past that very literal (the part before it filled,
+                            // as "15" of a date typed "15.01.2026"), the typed literal is that one
+                            // and the caret stays; else it jumped to the next one, over the month.
+                            if (!(this.SelectionStart > 0 && mask[this.SelectionStart - 1] == e.KeyChar))
+                            {
+                                posunovaniPoZnaku(e.KeyChar, this.SelectionStart);
+                            }
                         }
                         else
                         {

@@ -266,7 +266,11 @@ namespace CYVETO.WinControls.Filter {
 								+ Enviroment.ServerInfo.Now.ToShortDateString();
 						}
 
-						dlgSouborDoKteregoUkladame.FileName = privodce;
+						// The offered name carries its extension: the date in it (14.12.2026) reads
+						// as one, and Mono's dialog adds DefaultExt only to a name without an
+						// extension, so the file was saved without ".sec" and Importovat, which
+						// lists *.sec, did not show it.
+						dlgSouborDoKteregoUkladame.FileName = privodce + ".sec";
 
 						// Cancelling the save dialog ends the export silently.
 						if ( dlgSouborDoKteregoUkladame.ShowDialog() == DialogResult.OK && dlgSouborDoKteregoUkladame.FileName != null && dlgSouborDoKteregoUkladame.FileName != "" ) {
