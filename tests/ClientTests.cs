@@ -314,6 +314,9 @@ namespace CYVETO.Tests
 				kriteria.PridejKriterium("Obec Praha", "obec = 'Praha'", "Obec = 'Praha'", "", "", "", "False", " and ", "True");
 				string slozka = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
 				Directory.CreateDirectory(slozka);
+				// Mono's save dialog opens in the Desktop folder and, where that is missing (a new machine),
+				// stops at its own message "... does not exist" before the offered name is saved
+				Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
 				string nabidnuto = null;
 				System.Windows.Forms.Timer casovac = new System.Windows.Forms.Timer();
 				casovac.Tick += delegate
