@@ -266,13 +266,8 @@ namespace CYVETO.Tests
 		{
 			string soubor = ulozZEDS("Z balíčku");
 			string vDokumentech = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), Path.GetFileName(soubor));
-			string videnyNazev = null;
-			List<string> hlaseni = spustFormular(soubor, okno =>
-			{
-				videnyNazev = okno.Controls.Find("txtNazev", true)[0].Text;
-				klikni(okno, "Konec");
-				return true;
-			}, "moveEDSFileToDocuments");
+			List<string> hlaseni;
+			string videnyNazev = nazevZBalicku(soubor, out hlaseni);
 			bool presunut = File.Exists(vDokumentech) && !File.Exists(soubor);
 			File.Delete(vDokumentech);
 			Assert.Empty(hlaseni);
@@ -289,18 +284,29 @@ namespace CYVETO.Tests
 			string soubor = ulozZEDS("V Dokumentech");
 			string vDokumentech = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), Path.GetFileName(soubor));
 			File.Move(soubor, vDokumentech);
-			string videnyNazev = null;
-			List<string> hlaseni = spustFormular(vDokumentech, okno =>
-			{
-				videnyNazev = okno.Controls.Find("txtNazev", true)[0].Text;
-				klikni(okno, "Konec");
-				return true;
-			}, "moveEDSFileToDocuments");
+			List<string> hlaseni;
+			string videnyNazev = nazevZBalicku(vDokumentech, out hlaseni);
 			bool zustal = File.Exists(vDokumentech);
 			File.Delete(vDokumentech);
 			Assert.Empty(hlaseni);
 			Assert.Equal("V Dokumentech", videnyNazev);
 			Assert.True(zustal);
+		}
+
+		/// <summary>
+		/// The form started as its package's sfx.xml says (the file, moveEDSFileToDocuments): the project
+		/// name it shows, then Konec.
+		/// </summary>
+		private string nazevZBalicku(string soubor, out List<string> hlaseni)
+		{
+			string videnyNazev = null;
+			hlaseni = spustFormular(soubor, okno =>
+			{
+				videnyNazev = okno.Controls.Find("txtNazev", true)[0].Text;
+				klikni(okno, "Konec");
+				return true;
+			}, "moveEDSFileToDocuments");
+			return videnyNazev;
 		}
 
 		/// <summary>
