@@ -9,7 +9,7 @@ namespace CYVETO.EDS.Base
 		}
 		/// <summary>
 		/// An empty string counts as valid. Shorter than nine characters fails; a number starting
-		/// below "54" must have nine characters, otherwise ten.
+		/// below "54" may have nine characters, otherwise ten.
 		/// </summary>
 		public static bool KontrolaRodneCislo(string RC)
 		{
@@ -22,7 +22,7 @@ namespace CYVETO.EDS.Base
 			{
 				if(RC.Length < 9)
 					KontrolaRc=false;
-				else if(RC.Substring(0,2).CompareTo("54") < 0)
+				else if(RC.Length==9 && RC.Substring(0,2).CompareTo("54") < 0)
 				{
 					if(RC.Length!=9)
 						KontrolaRc=false;
