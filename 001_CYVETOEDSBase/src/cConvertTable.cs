@@ -280,6 +280,17 @@ namespace CYVETO.EDS.Base
                     writer.Write(System.Text.Encoding.ASCII.GetString((Byte[])obj).Trim().Replace("\"", "").Replace(char10, ','));
                     writer.Write("\"");
                     break;
+                case "Boolean":
+                    writer.Write((bool)obj ? "1" : "0");
+                    break;
+                case "Int16":
+                case "Int64":
+                    writer.Write(obj.ToString());
+                    break;
+                case "Single":
+                case "Double":
+                    writer.Write(Convert.ToDouble(obj).ToString(System.Globalization.CultureInfo.InvariantCulture));
+                    break;
                 default:
                     GetDBString(obj, writer);
                     break;
