@@ -54,7 +54,7 @@ namespace CYVETO.EDS.Base
                     // Without proposals only the lock owner matters, and an empty owner means
                     // unlocked.
                     string zamklUzivatel_ID = tempDt.Rows[0]["zamklUzivatel_ID"].ToString();
-                    if (zamklUzivatel_ID == null || zamklUzivatel_ID == "") return "";
+                    if (zamklUzivatel_ID == null || zamklUzivatel_ID == "" || zamklUzivatel_ID == ServerSession.GetUserID(sessionId).ToString()) return "";
                     return " Titul zamknut uživatelem " + tempDt.Rows[0]["login"].ToString().Trim() + ".";
                 }
 			}
