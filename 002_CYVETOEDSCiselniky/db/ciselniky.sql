@@ -482,6 +482,7 @@ create table if not exists dbo._kodyFormaUcasti (
     id uuid primary key default gen_random_uuid(),
     kod_formaUcasti varchar,
     popis varchar,
+    plny_popis varchar,
     platnostOd timestamp,
     platnostDo timestamp,
     deleted boolean default false,

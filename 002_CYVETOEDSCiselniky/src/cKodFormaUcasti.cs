@@ -53,6 +53,7 @@ namespace CYVETO.EDS.Ciselniky
             // DBString.
             this.kod_formaUcasti = (DBString)ObjDataset.Tables[0].Rows[0]["kod_formaUcasti"].ToString();
             this.popis = (DBString)ObjDataset.Tables[0].Rows[0]["popis"].ToString();
+            this.plny_popis = (DBString)ObjDataset.Tables[0].Rows[0]["plny_popis"].ToString();
             // The id is taken from the loaded row, so after loading ID matches the stored row.
             this.ID = ObjDataset.Tables[0].Rows[0]["id"].ToString();
             // Dates go through their string form, so an empty or null column reaches DBDateTime as
@@ -72,9 +73,10 @@ namespace CYVETO.EDS.Ciselniky
 
             DataRow ObjRow = ObjDataSet.Tables[0].Rows[0];
 
-            // Only these four columns are written, so plny_popis is never saved by this class.
+            // Only these five columns are written.
             ObjRow["kod_formaUcasti"] = this.kod_formaUcasti.Value;
             ObjRow["popis"] = this.popis.Value;
+            ObjRow["plny_popis"] = this.plny_popis.Value;
             ObjRow["platnostOd"] = this.platnostOd.Value;
             ObjRow["platnostDo"] = this.platnostDo.Value;
 
@@ -90,7 +92,7 @@ namespace CYVETO.EDS.Ciselniky
         public DBString Kod_formaUcasti { get { return this.IsAccessRead("kod_formaUcasti") ? this.kod_formaUcasti : (DBString)DBString.AccessDeny; } set { if (this.IsAccessWrite("kod_formaUcasti")) this.kod_formaUcasti = value; } }
         public DBString Popis { get { return this.IsAccessRead("popis") ? this.popis : (DBString)DBString.AccessDeny; } set { if (this.IsAccessWrite("popis")) this.popis = value; } }
         /// <summary>
-        /// ServerLoad never sets this field, so it keeps its earlier value after a load.
+        /// ServerLoad sets this field from the loaded row.
         /// </summary>
         public DBString Plny_popis { get { return this.IsAccessRead("plny_popis") ? this.plny_popis : (DBString)DBString.AccessDeny; } set { if (this.IsAccessWrite("plny_popis")) this.plny_popis = value; } }
         public DBDateTime PlatnostOd { get { return this.IsAccessRead("platnostOd") ? this.platnostOd : (DBDateTime)DBDateTime.AccessDeny; } set { if (this.IsAccessWrite("platnostOd")) this.platnostOd = value; } }
