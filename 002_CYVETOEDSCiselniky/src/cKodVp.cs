@@ -45,9 +45,10 @@ namespace CYVETO.EDS.Ciselniky
 			// Načte data
 			System.Data.DataSet ds = this.LoadDataset(Guid); 
 		
-			// The popis field is never loaded; the save writes plny_popis into both columns.
+			// Loads all fields, popis included.
 			kod_vp = (DBString)ds.Tables[0].Rows[0]["kod_vp"].ToString();			plny_popis = (DBString)ds.Tables[0].Rows[0]["plny_popis"].ToString();			this.ID = ds.Tables[0].Rows[0]["id"].ToString();			platnostOd = (DBDateTime)ds.Tables[0].Rows[0]["platnostOd"].ToString();
 			platnostDo = (DBDateTime)ds.Tables[0].Rows[0]["platnostDo"].ToString();
+			popis = (DBString)ds.Tables[0].Rows[0]["popis"].ToString();
 
 		}
 
@@ -83,9 +84,7 @@ namespace CYVETO.EDS.Ciselniky
 					// Naplní se
 					System.Data.DataRow dr = ds.Tables[0].Rows[0];	
 					dr["kod_vp"] = kod_vp.Value;
-					// popis is filled from plny_popis, so the Popis property has no effect when
-					// saving.
-					dr["popis"] = plny_popis.Value;
+					dr["popis"] = popis.Value;
 					dr["plny_popis"] = plny_popis.Value;
 					dr["platnostOd"] = platnostOd.Value;
 					dr["platnostDo"] = platnostDo.Value;		
