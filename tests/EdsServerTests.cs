@@ -97,10 +97,10 @@ namespace CYVETO.Tests
 			k.PlatnostOd = (DBDateTime)(string)null;
 			cKodyRadkuSingl_Proxy.UlozKodyRadku(k, k.KodRadku, puvodniOd, puvodniDo);
 
-			// the child that began with the parent loses its start too and takes the parent's end
+			// the child that began with the parent loses its start too and keeps its own end
 			DataRow r = radky("_eKodyRadku", "id = '" + stejny + "'").Rows[0];
 			Assert.Equal(DBNull.Value, r["platnostOd"]);
-			Assert.Equal(doKdy, Convert.ToDateTime(r["platnostDo"]));
+			Assert.Equal(new DateTime(2025, 12, 31), Convert.ToDateTime(r["platnostDo"]));
 			Assert.Equal(new DateTime(2021, 1, 1), platnost(pozdejsi, "platnostOd"));
 			Assert.Equal(DBNull.Value, radky("_eKodyRadku", "id = '" + pozdejsi + "'").Rows[0]["platnostDo"]);
 		}

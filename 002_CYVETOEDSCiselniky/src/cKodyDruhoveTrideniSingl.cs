@@ -139,10 +139,8 @@ namespace CYVETO.EDS.Ciselniky
                     throw;
                 }
 
-                // The cache version is raised only for a code change, not for a validity-only
-                // change.
-                if (kodUzZpracovan)
-                    CiselnikCacheCislaVerzi_Proxy.ZmenVerzi("_eKodyDruhoveTrideni");
+                // The cache version is raised after every save of an existing item.
+                CiselnikCacheCislaVerzi_Proxy.ZmenVerzi("_eKodyDruhoveTrideni");
             }
 
             return result;
@@ -157,6 +155,9 @@ namespace CYVETO.EDS.Ciselniky
             DataTable dt = cBaseDataCommunication.VratTabulkuZSQL("_eKodyDruhoveTrideni", sId,
                 string.Format("{0} and eKodyDruhoveTrideni_id = '{1}' ", where, ideckoNadrizeneho.Replace("'", "''")));
 
+            cKodyDruhoveTrideni puvodniNadrizeny = new cKodyDruhoveTrideni(sId);
+            if (zmenaPlatnosti) puvodniNadrizeny.ServerLoad(ideckoNadrizeneho);
+
             cKodyDruhoveTrideni cKodyDruhoveTrideni;
             foreach (DataRow row in dt.Rows)
             {
@@ -165,8 +166,10 @@ namespace CYVETO.EDS.Ciselniky
 
                 if (zmenaPlatnosti)
                 {
-                    cKodyDruhoveTrideni.PlatnostOd = platnostOd;
-                    cKodyDruhoveTrideni.PlatnostDo = platnostDo;
+                    if (ZmenitPlatnost(puvodniNadrizeny.PlatnostOd, platnostOd, cKodyDruhoveTrideni.PlatnostOd, true))
+                        cKodyDruhoveTrideni.PlatnostOd = platnostOd;
+                    if (ZmenitPlatnost(puvodniNadrizeny.PlatnostDo, platnostDo, cKodyDruhoveTrideni.PlatnostDo, false))
+                        cKodyDruhoveTrideni.PlatnostDo = platnostDo;
                 }
 
                 if (zmenaKod)
@@ -181,8 +184,16 @@ namespace CYVETO.EDS.Ciselniky
                 // The child's updated code is passed as prefix for its own children, so the change
                 // reaches every level.
                 ProjdiKodyDruhoveTrideni(sId, cKodyDruhoveTrideni.ID, zmenaKod, zmenaPlatnosti, cKodyDruhoveTrideni.KodPolozky.ToString(),
-                    platnostOd, platnostDo, where, ref list);
+                    cKodyDruhoveTrideni.PlatnostOd, cKodyDruhoveTrideni.PlatnostDo, where, ref list);
             }
+        }
+
+        private bool ZmenitPlatnost(DBDateTime puvodni, DBDateTime nova, DBDateTime podrizena, bool jeOd)
+        {
+            if (puvodni.Value.ToString() == nova.Value.ToString()) return false;
+            if (nova.IsNull) return !podrizena.IsNull && podrizena.ToDateTime().Date == puvodni.ToDateTime().Date;
+            if (!puvodni.IsNull && (jeOd ? puvodni.ToDateTime() >= nova.ToDateTime() : puvodni.ToDateTime() <= nova.ToDateTime())) return false;
+            return podrizena.IsNull || (jeOd ? podrizena.ToDateTime().Date < nova.ToDateTime().Date : podrizena.ToDateTime().Date > nova.ToDateTime().Date);
         }
     }
 }

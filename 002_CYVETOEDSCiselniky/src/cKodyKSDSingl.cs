@@ -141,12 +141,7 @@ namespace CYVETO.EDS.Ciselniky
 					throw;
 				}
 				//invalidace cache
-				if (zmenaKod)
-				{
-					// The cache version is bumped only when the code changes; a change of dates
-					// alone leaves the cached list as it is.
-					CiselnikCacheCislaVerzi_Proxy.ZmenVerzi("_eKodySkp");
-				}
+				CiselnikCacheCislaVerzi_Proxy.ZmenVerzi("_eKodySkp");
 			}			
 			return guidPuvodniObjektu;
 		}
@@ -170,14 +165,18 @@ namespace CYVETO.EDS.Ciselniky
 			// found is handled in turn and then searched for its own children.
 			System.Data.DataTable dtPotomek = cBaseDataCommunication.VratTabulkuZSQL("_eKodySKP", sId, string.Format("{0} and eKodySKP_id = '{1}' "
 																													 , where, (ideckoNadrizeneho == null ? null : ideckoNadrizeneho.Replace("'", "''"))));
+			cKodyKSD puvodniNadrizeny = new cKodyKSD(sId);
+			if (zmenaPlatnosti) puvodniNadrizeny.ServerLoad(ideckoNadrizeneho);
 			foreach (System.Data.DataRow row in dtPotomek.Rows)
 			{
 				cKodyKSD temp = new cKodyKSD(sId);
 				temp.ServerLoad(row["id"].ToString());
 				if (zmenaPlatnosti)
 				{
-					temp.PlatnostOd = platnostOd;
-					temp.PlatnostDo = platnostDo;
+					if (ZmenitPlatnost(puvodniNadrizeny.PlatnostOd, platnostOd, temp.PlatnostOd, true))
+						temp.PlatnostOd = platnostOd;
+					if (ZmenitPlatnost(puvodniNadrizeny.PlatnostDo, platnostDo, temp.PlatnostDo, false))
+						temp.PlatnostDo = platnostDo;
 				}
 				if (zmenaKod)
 				{
@@ -189,8 +188,16 @@ namespace CYVETO.EDS.Ciselniky
 				list.Add(temp);
 				// Recursion goes depth-first, passing down the child's new code as the prefix, so
 				// grandchildren get the whole rewritten path.
-				ProjdiKodyKSD(sId, temp.ID, zmenaKod, zmenaPlatnosti, temp.Kod.ToString(), platnostOd, platnostDo, where, ref list);
+				ProjdiKodyKSD(sId, temp.ID, zmenaKod, zmenaPlatnosti, temp.Kod.ToString(), temp.PlatnostOd, temp.PlatnostDo, where, ref list);
 			}
+		}
+
+		private bool ZmenitPlatnost(DBDateTime puvodni, DBDateTime nova, DBDateTime podrizena, bool jeOd)
+		{
+			if (puvodni.Value.ToString() == nova.Value.ToString()) return false;
+			if (nova.IsNull) return !podrizena.IsNull && podrizena.ToDateTime().Date == puvodni.ToDateTime().Date;
+			if (!puvodni.IsNull && (jeOd ? puvodni.ToDateTime() >= nova.ToDateTime() : puvodni.ToDateTime() <= nova.ToDateTime())) return false;
+			return podrizena.IsNull || (jeOd ? podrizena.ToDateTime().Date < nova.ToDateTime().Date : podrizena.ToDateTime().Date > nova.ToDateTime().Date);
 		}
 		#endregion Private metody - end
 	}

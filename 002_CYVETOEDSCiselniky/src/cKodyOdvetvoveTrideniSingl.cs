@@ -147,11 +147,8 @@ namespace CYVETO.EDS.Ciselniky
 					cKodyOdvetvoveTrideni.RollbackTransaction();
 					throw;
 				}
-				// Only a code change bumps the cache version. A validity-only change does not.
-				if (zmenaKod)
-				{
-					CiselnikCacheCislaVerzi_Proxy.ZmenVerzi("_eKodyOdvetvoveTrideni");
-				}
+				// The cache version is bumped after every save of an existing code.
+				CiselnikCacheCislaVerzi_Proxy.ZmenVerzi("_eKodyOdvetvoveTrideni");
 
 			}
 			return ret;
@@ -167,6 +164,8 @@ namespace CYVETO.EDS.Ciselniky
 			cKodyOdvetvoveTrideni ciselnik;
 			// Single quotes in the id are doubled because it is embedded in the SQL text.
 			DataTable tableDataSet = cBaseDataCommunication.VratTabulkuZSQL("_eKodyOdvetvoveTrideni", sId, string.Format("{0} and eKodyOdvetvoveTrideni_id = '{1}' ", where, (ideckoNadrizeneho ?? "").Replace("'", "''")));
+			cKodyOdvetvoveTrideni puvodniNadrizeny = new cKodyOdvetvoveTrideni(sId);
+			if (zmenaPlatnosti) puvodniNadrizeny.ServerLoad(ideckoNadrizeneho);
 			foreach (DataRow row in tableDataSet.Rows)
 			{
 				// _KodyOdvetvoveTrideni
@@ -175,8 +174,10 @@ namespace CYVETO.EDS.Ciselniky
 				// změna platnosti
 				if (zmenaPlatnosti)
 				{
-					ciselnik.PlatnostOd = platnostOd;
-					ciselnik.PlatnostDo = platnostDo;
+					if (ZmenitPlatnost(puvodniNadrizeny.PlatnostOd, platnostOd, ciselnik.PlatnostOd, true))
+						ciselnik.PlatnostOd = platnostOd;
+					if (ZmenitPlatnost(puvodniNadrizeny.PlatnostDo, platnostDo, ciselnik.PlatnostDo, false))
+						ciselnik.PlatnostDo = platnostDo;
 				}
 				// změna kod
 				if (zmenaKod)
@@ -188,9 +189,17 @@ namespace CYVETO.EDS.Ciselniky
 				list.Add(ciselnik);
 				// rekurze
 				ProjdiKodyOdvetvoveTrideni(sId, ciselnik.ID, zmenaKod, zmenaPlatnosti, ciselnik.KodOdvetvi.ToString(), 
-					platnostOd, platnostDo, where, ref list);
+					ciselnik.PlatnostOd, ciselnik.PlatnostDo, where, ref list);
 			}
 
+		}
+
+		private bool ZmenitPlatnost(DBDateTime puvodni, DBDateTime nova, DBDateTime podrizena, bool jeOd)
+		{
+			if (puvodni.Value.ToString() == nova.Value.ToString()) return false;
+			if (nova.IsNull) return !podrizena.IsNull && podrizena.ToDateTime().Date == puvodni.ToDateTime().Date;
+			if (!puvodni.IsNull && (jeOd ? puvodni.ToDateTime() >= nova.ToDateTime() : puvodni.ToDateTime() <= nova.ToDateTime())) return false;
+			return podrizena.IsNull || (jeOd ? podrizena.ToDateTime().Date < nova.ToDateTime().Date : podrizena.ToDateTime().Date > nova.ToDateTime().Date);
 		}
 
 		/// <summary>

@@ -159,8 +159,8 @@ namespace CYVETO.EDS.Ciselniky
 
         /// <summary>
         /// Walks the tree depth-first, parent before its children. The same where clause is used at
-        /// every level. Each matching child gets the top row's dates, not its own parent's, when
-        /// zmenaPlatnosti is true.
+        /// every level. When zmenaPlatnosti is true, a matching child takes its parent's new start or
+        /// end only where that bound's change reaches it.
         /// </summary>
         private void ProjdiKodyRadku(DBGuid sId, string ideckoNadrizeneho, bool zmenaKod, bool zmenaPlatnosti,
             string kod, DBDateTime platnostOd, DBDateTime platnostDo, string where, ref System.Collections.ArrayList list)
@@ -168,6 +168,8 @@ namespace CYVETO.EDS.Ciselniky
             // Apostrophes are doubled because the id is placed inside a quoted SQL literal.
             string idNadrizenehoSql = ideckoNadrizeneho == null ? null : ideckoNadrizeneho.Replace("'", "''");
             System.Data.DataTable tabRadek = cBaseDataCommunication.VratTabulkuZSQL("_eKodyRadku", sId, String.Format("{0} and eKodyRadku_ID = '{1}' ", where, idNadrizenehoSql));
+            cKodyRadku puvodniNadrizeny = new cKodyRadku(sId);
+            if (zmenaPlatnosti) puvodniNadrizeny.ServerLoad(ideckoNadrizeneho);
             cKodyRadku cKodyR;
             foreach (DataRow dr in tabRadek.Rows)
             {
@@ -175,17 +177,27 @@ namespace CYVETO.EDS.Ciselniky
                 cKodyR.ServerLoad(dr["id"].ToString());
                 if (zmenaPlatnosti)
                 {
-                    cKodyR.PlatnostOd = platnostOd;
-                    cKodyR.PlatnostDo = platnostDo;
+                    if (ZmenitPlatnost(puvodniNadrizeny.PlatnostOd, platnostOd, cKodyR.PlatnostOd, true))
+                        cKodyR.PlatnostOd = platnostOd;
+                    if (ZmenitPlatnost(puvodniNadrizeny.PlatnostDo, platnostDo, cKodyR.PlatnostDo, false))
+                        cKodyR.PlatnostDo = platnostDo;
                 }
                 list.Add(cKodyR);
 
                 // Recursion stops at rows with no matching children. A cycle in eKodyRadku_ID
                 // would never end.
                 ProjdiKodyRadku(sId, cKodyR.ID, zmenaKod, zmenaPlatnosti,
-                    cKodyR.KodRadku.ToString(), platnostOd, platnostDo, where, ref list);
+                    cKodyR.KodRadku.ToString(), cKodyR.PlatnostOd, cKodyR.PlatnostDo, where, ref list);
             }
 
+        }
+
+        private bool ZmenitPlatnost(DBDateTime puvodni, DBDateTime nova, DBDateTime podrizena, bool jeOd)
+        {
+            if (puvodni.Value.ToString() == nova.Value.ToString()) return false;
+            if (nova.IsNull) return !podrizena.IsNull && podrizena.ToDateTime().Date == puvodni.ToDateTime().Date;
+            if (!puvodni.IsNull && (jeOd ? puvodni.ToDateTime() >= nova.ToDateTime() : puvodni.ToDateTime() <= nova.ToDateTime())) return false;
+            return podrizena.IsNull || (jeOd ? podrizena.ToDateTime().Date < nova.ToDateTime().Date : podrizena.ToDateTime().Date > nova.ToDateTime().Date);
         }
         #endregion
     }

@@ -121,8 +121,8 @@ namespace CYVETO.EDS.Ciselniky
                 if (where != "")
                 {
                     where = "(" + where + ")";
-                    // Set whenever any date filter was built; the whole date range is then copied
-                    // to the selected descendants.
+                    // Set whenever any date filter was built; each selected descendant then takes
+                    // the changed bound that reaches it.
                     zmenaDatumOd = true;
                 }
                 // A code change replaces the date filter with a condition that matches every row,
@@ -157,12 +157,8 @@ namespace CYVETO.EDS.Ciselniky
                     ((SmallBaseObject)cKodyUzemi).RollbackTransaction();
                     throw;
                 }
-                // The cache version is bumped only after a code change; a change of dates alone
-                // leaves it as it is.
-                if (zmenaKod)
-                {
-                    CiselnikCacheCislaVerzi_Proxy.ZmenVerzi("_eKodyUzemi");
-                }
+                // The cache version is bumped after every save of an existing territory.
+                CiselnikCacheCislaVerzi_Proxy.ZmenVerzi("_eKodyUzemi");
 
             }
             return rodic;
@@ -178,6 +174,8 @@ namespace CYVETO.EDS.Ciselniky
             // The parent id is quoted with single quotes doubled; the where fragment is inserted
             // as it stands.
             dt = cBaseDataCommunication.VratTabulkuZSQL("_eKodyUzemi", sId, string.Format("{0} and eKodyUzemi_ID = '{1}' ", where, (ideckoNadrizeneho ?? "").Replace("'", "''")));
+            cKodyUzemi puvodniNadrizeny = new cKodyUzemi(sId);
+            if (zmenaPlatnosti) puvodniNadrizeny.ServerLoad(ideckoNadrizeneho);
 
             foreach (DataRow dr in dt.Rows)
             {
@@ -187,8 +185,10 @@ namespace CYVETO.EDS.Ciselniky
 
                 if (zmenaPlatnosti)
                 {
-                    cKodyUzemi.PlatnostOd = platnostOd;
-                    cKodyUzemi.PlatnostDo = platnostDo;
+                    if (ZmenitPlatnost(puvodniNadrizeny.PlatnostOd, platnostOd, cKodyUzemi.PlatnostOd, true))
+                        cKodyUzemi.PlatnostOd = platnostOd;
+                    if (ZmenitPlatnost(puvodniNadrizeny.PlatnostDo, platnostDo, cKodyUzemi.PlatnostDo, false))
+                        cKodyUzemi.PlatnostDo = platnostDo;
                 }
                 if (zmenaKod)
                 {
@@ -200,8 +200,16 @@ namespace CYVETO.EDS.Ciselniky
                 list.Add(cKodyUzemi);
                 // Recurses with the child's rewritten code, so each level is re-prefixed from its
                 // direct parent.
-                ProjdiKodyUzemi(sId, cKodyUzemi.ID, zmenaKod, zmenaPlatnosti, cKodyUzemi.KodUzemi.ToString(), platnostOd, platnostDo, where, ref list);
+                ProjdiKodyUzemi(sId, cKodyUzemi.ID, zmenaKod, zmenaPlatnosti, cKodyUzemi.KodUzemi.ToString(), cKodyUzemi.PlatnostOd, cKodyUzemi.PlatnostDo, where, ref list);
             }
+        }
+
+        private bool ZmenitPlatnost(DBDateTime puvodni, DBDateTime nova, DBDateTime podrizena, bool jeOd)
+        {
+            if (puvodni.Value.ToString() == nova.Value.ToString()) return false;
+            if (nova.IsNull) return !podrizena.IsNull && podrizena.ToDateTime().Date == puvodni.ToDateTime().Date;
+            if (!puvodni.IsNull && (jeOd ? puvodni.ToDateTime() >= nova.ToDateTime() : puvodni.ToDateTime() <= nova.ToDateTime())) return false;
+            return podrizena.IsNull || (jeOd ? podrizena.ToDateTime().Date < nova.ToDateTime().Date : podrizena.ToDateTime().Date > nova.ToDateTime().Date);
         }
     }
 }
