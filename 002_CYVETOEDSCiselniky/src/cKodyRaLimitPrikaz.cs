@@ -107,7 +107,7 @@ namespace CYVETO.EDS.Ciselniky
 				} 
 				else 
 				{
-					return (DBGuid)DBString.AccessDeny;
+					return (DBGuid)DBGuid.AccessDeny;
 				}
 			}
 		
