@@ -58,7 +58,9 @@ namespace CYVETO.EDS.Ciselniky
                 //Priprava where parametru
                 string where = "";
 
-                bool zmenaKod = false;
+                bool zmenaKod = Convert.ToString(kod) != Convert.ToString(cKodyRadku.KodRadku)
+                    || platnostOd.Value.ToString() != cKodyRadku.PlatnostOd.Value.ToString()
+                    || platnostDo.Value.ToString() != cKodyRadku.PlatnostDo.Value.ToString();
                 bool zmenaPlatnosti = false;
 
                 // Values are compared as text, so a null date and a set date always count as a
