@@ -192,10 +192,12 @@ namespace CYVETO.EDS.Ciselniky
                 }
                 if (zmenaKod)
                 {
-                    // Replaces the leading kod.Length characters with the new prefix, e.g. prefix
-                    // "CZ02" on "CZ0101" gives "CZ0201". A child code shorter than the prefix
-                    // throws.
-                    cKodyUzemi.KodUzemi = (DBString)(kod + cKodyUzemi.KodUzemi.ToString().Remove(0, kod.Length));
+                    // Replaces the parent's stored (old) code prefix with the new prefix, e.g. prefix
+                    // "CZ02" on "CZ0101" gives "CZ0201". A child code shorter than the old parent
+                    // code throws.
+                    cKodyUzemi nadrizeny = new cKodyUzemi(sId);
+                    nadrizeny.ServerLoad(ideckoNadrizeneho);
+                    cKodyUzemi.KodUzemi = (DBString)(kod + cKodyUzemi.KodUzemi.ToString().Remove(0, nadrizeny.KodUzemi.ToString().Length));
                 }
                 list.Add(cKodyUzemi);
                 // Recurses with the child's rewritten code, so each level is re-prefixed from its
