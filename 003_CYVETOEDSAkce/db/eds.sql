@@ -678,6 +678,7 @@ create table if not exists dbo._eRidiciDokumentaceBilance (
     castkaR4 numeric,
     castkaR5 numeric,
     castkaPoR3 numeric,
+    castkaPoR5 numeric,
     castkaPoR1 numeric,
     castkaPoR1Skutecne numeric,
     castkaPoR1Vyhovuje varchar,

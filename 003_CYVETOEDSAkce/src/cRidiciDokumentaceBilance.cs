@@ -67,6 +67,9 @@ namespace CYVETO.EDS.Akce
 			castkaR2 = ds.Tables[0].Rows[0]["castkaR2"].ToString();
 			castkaR3 = ds.Tables[0].Rows[0]["castkaR3"].ToString();
 			castkaPoR3 = ds.Tables[0].Rows[0]["castkaPoR3"].ToString();
+			castkaR4 = ds.Tables[0].Rows[0]["castkaR4"].ToString();
+			castkaR5 = ds.Tables[0].Rows[0]["castkaR5"].ToString();
+			castkaPoR5 = ds.Tables[0].Rows[0]["castkaPoR5"].ToString();
 			castkaPoR1 = ds.Tables[0].Rows[0]["castkaPoR1"].ToString();
 			castkaPoR1Skutecne = ds.Tables[0].Rows[0]["castkaPoR1Skutecne"].ToString();
 			castkaPoR1Vyhovuje = ds.Tables[0].Rows[0]["castkaPoR1Vyhovuje"].ToString();
