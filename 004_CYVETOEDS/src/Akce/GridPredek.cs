@@ -198,6 +198,9 @@ namespace CYVETO.EDS.Akce
                 }
             }
 
+            // Highest index first, so each removal leaves the remaining lower indexes valid.
+            Array.Sort(nahradni);
+            Array.Reverse(nahradni);
             foreach (int ma in nahradni)
             {
                 DataGridViewRow row = this.Rows[ma];
