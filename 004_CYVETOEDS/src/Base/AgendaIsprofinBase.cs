@@ -645,7 +645,8 @@ namespace CYVETO.EDS.Base
 		public virtual void of_TisknoutHistorii()
 		{
 			// Needs a current row, since it reads its id.
-			CYVETO.WinControls.Report.ShowReport.TiskHistorie(this, "cHistoryShow", historicObjectTable, is_uniqueColumns, this.grid.CurrentDataRow["id"].ToString());
+			if(this.grid.CurrentDataRow != null)
+				CYVETO.WinControls.Report.ShowReport.TiskHistorie(this, "cHistoryShow", historicObjectTable, is_uniqueColumns, this.grid.CurrentDataRow["id"].ToString());
 		}
 
 		public virtual void of_Obnovit()
