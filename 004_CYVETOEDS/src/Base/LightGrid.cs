@@ -158,7 +158,7 @@ namespace CYVETO.EDS.Base
 								// so it means "no date condition".
 								if ((DateTime)aValue != new DateTime(1900, 1, 1))
 								{
-									where = where + " AND DATEDIFF(day," + vratJmenoSloupce(GridColumnStyle.MappingName) +", CAST(''" + ((DateTime)aValue).ToString("u").Replace("Z", "") + "'' AS DATETIME ))=0 ";
+									where = where + " AND DATEDIFF(day," + vratJmenoSloupce(GridColumnStyle.MappingName) +", CAST('" + ((DateTime)aValue).ToString("u").Replace("Z", "") + "' AS DATETIME ))=0 ";
 								}
 								break;
 
