@@ -192,7 +192,8 @@ namespace CYVETO.EDS.Base
                 {
                     // A plain child uses the parent's position plus its existing siblings, so it
                     // lands after them.
-                    nPodlehlaVzdalenostVD += this.mnuSeznamAgend.Owner.Items.IndexOf(this.projedRekurzivneANajdi(this.mnuSeznamAgend, agenda.IDNadrizenaAgenda));
+                    AvMenuItem miRodic = this.projedRekurzivneANajdi(this.mnuSeznamAgend, agenda.IDNadrizenaAgenda);
+                    nPodlehlaVzdalenostVD += miRodic.Owner.Items.IndexOf(miRodic);
                     avItem.Text = "    " + nazev[0];
                     this.projedRekurzivneAVratIDcka(this.mnuSeznamAgend, ref alIDs, false, false, agenda.IDNadrizenaAgenda);
                     nPodlehlaVzdalenostVD += alIDs.Count;
