@@ -88,7 +88,7 @@ namespace CYVETO.EDS.Base
         static public void PreulozitDoXML( string fileName)
         {
             Console.WriteLine( fileName);
-            DataSet[] dds = NacistDDS( fileName, 2);
+            DataSet[] dds = NacistDDS( fileName, Math.Max( 2, SpocitatDDS( fileName ) ) );
             Console.WriteLine("Data načtena");
             string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(fileName) + ".XML";
             string combinedPlusExtension = Path.Combine( Path.GetDirectoryName(fileName), fileNameWithoutExtension );
@@ -96,6 +96,22 @@ namespace CYVETO.EDS.Base
             Console.WriteLine( "Data uložena do " + combinedPlusExtension);
             dds[1].WriteXml(sw);
             sw.Close();
+        }
+        private static int SpocitatDDS( string fileName )
+        {
+            FileStream fs = new FileStream( fileName, FileMode.Open, FileAccess.Read );
+            BinaryReader br = new BinaryReader(fs);
+            byte[] temp_buff = new byte[fs.Length];
+            br.Read( temp_buff, 0, temp_buff.Length );
+            br.Close();
+            fs.Close();
+            Cipher cip = new Cipher();
+            ZipInputStream zis = new ZipInputStream( new MemoryStream( cip.DecryptBytes( temp_buff ) ) );
+            int count = 0;
+            while( zis.GetNextEntry() != null )
+                count++;
+            zis.Close();
+            return count;
         }
 
     }
