@@ -49,8 +49,8 @@ namespace CYVETO.EDS.Ciselniky
 
 			set
 			{
-                base.Where = " rok = 2009";
-				rok = 2009;
+                base.Where = " rok = " + value;
+				rok = value;
 			}
 		}
 
