@@ -1287,7 +1287,7 @@ namespace CYVETO.CYVETOFramework
           v_Local.ProcName = " ";
         }
 
-        if (line != null && line != "")
+        if (line != null && line != "" && line != "-")
         {
           // A line value that is not numeric fails the conversion here; the record is then not
           // saved, and bLogSuccess becomes false.

@@ -693,7 +693,7 @@ namespace CYVETO.Sys.Error
           }
 
           // radek s chybou
-          if(!string.IsNullOrEmpty(Line))
+          if(!string.IsNullOrEmpty(Line) && Line != "-")
           {
             errorLog.Line = Line;
           }
