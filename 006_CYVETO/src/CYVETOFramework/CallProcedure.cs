@@ -638,7 +638,8 @@ namespace CYVETO.CYVETOFramework
             if (zavolanoZKlienta && Enviroment.BezimClientServer && !sessionId.IsNull)
             {
                 //Nastavi nazev klientovskeho vlaknu, ktereme dostanou z klienta.
-                System.Threading.Thread.CurrentThread.Name = Guid.NewGuid().ToString();
+                if (System.Threading.Thread.CurrentThread.Name == null)
+                    System.Threading.Thread.CurrentThread.Name = Guid.NewGuid().ToString();
             }
 
             CYVETO.Sys.HookAssembly.HookAssemblyResolve();
