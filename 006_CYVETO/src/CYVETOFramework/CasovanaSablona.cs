@@ -277,12 +277,20 @@ namespace CYVETO.CYVETOFramework
 				typCasovani = Convert.ToChar(dr["typCasovani"]);
 				if(dr["poradi1"] != DBNull.Value)
 					poradi1 = Convert.ToInt32(dr["poradi1"]);
+				else
+					poradi1 = 0;
 				if(dr["poradi2"] != DBNull.Value)
 					poradi2 = Convert.ToInt32(dr["poradi2"]);
+				else
+					poradi2 = 0;
 				if(dr["den"] != DBNull.Value)
 					den = dr["den"].ToString();
+				else
+					den = "0000000";
 				if(dr["mesic"] != DBNull.Value)
 					mesic = Convert.ToInt32(dr["mesic"]);
+				else
+					mesic = 1;
 				
 				konecPocet = Convert.ToInt32(dr["konecPocet"]);
 				pocetSpusteni = Convert.ToInt32(dr["pocetSpusteni"]);
