@@ -439,7 +439,8 @@ namespace CYVETO.CYVETOFramework
                 StringBuilder sb = new StringBuilder();
                 sb.Append(string.Format(
                       "<CiselnikCacheItem id=\"{0}\" where=\"{1}\" addParams=\"{2}\" verze=\"{3}\" kratkeID=\"{4}\">\r\n"
-                    , objektID, where, addParams, verze, kratkeID));
+                    , System.Security.SecurityElement.Escape(objektID), System.Security.SecurityElement.Escape(where)
+                    , System.Security.SecurityElement.Escape(addParams), verze, System.Security.SecurityElement.Escape(kratkeID)));
 
                 //uloží se zvlášt tabulka
                 XmlSerializer serializer = new XmlSerializer(typeof(DataSet));
