@@ -132,6 +132,7 @@ namespace CYVETO.CYVETOFramework {
 
                 //Nenacítají se, nejsou realizovány
                 case 'M': line.ReadBytes(fld.fieldLen); break;
+                default: line.ReadBytes(fld.fieldLen); break;
               }
             }
             line.Close();
@@ -473,6 +474,9 @@ namespace CYVETO.CYVETOFramework {
                 mystring = " ";
               }
               mystring = mystring.PadLeft(dataColumn.FieldLen, ' ');
+              if (mystring.Length > dataColumn.FieldLen) {
+                mystring = new string('*', dataColumn.FieldLen);
+              }
               stringBuffer = _kodovani.GetBytes(mystring);
               break;
             case 'L':
