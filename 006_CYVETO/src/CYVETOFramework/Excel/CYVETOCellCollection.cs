@@ -106,7 +106,7 @@ namespace CYVETO.CYVETOFramework.Excel
       get
       {
         if(Rows.Count>0)
-          return CYVETOExcelTool.MinDictionaryKey(((CYVETORow)(Rows[0])).Cells.GetEnumerator());
+          return CYVETOExcelTool.MinDictionaryKey(((CYVETORow)(Rows[MinRowIndex])).Cells.GetEnumerator());
         else
           return 0;
       }
