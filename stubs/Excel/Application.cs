@@ -15,6 +15,9 @@ namespace Microsoft.Office.Interop.Excel
         /// <summary>No window exists; the flag is only kept.</summary>
         public bool Visible { get; set; }
 
+        /// <summary>No window exists; the flag is only kept.</summary>
+        public bool DisplayAlerts { get; set; }
+
         public void Quit()
         {
             workbooks.Clear();

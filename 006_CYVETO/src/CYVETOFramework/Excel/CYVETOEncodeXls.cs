@@ -23,9 +23,10 @@ namespace CYVETO.CYVETOFramework.Excel {
             Object missing = System.Reflection.Missing.Value;
 
             // "chached" references to workbook, worksheet, range
-            excel.Workbook xlWorkbook;
+            excel.Workbook xlWorkbook = null;
             excel.Worksheet xlWorksheet;
             excel.Range xlRange;
+            try {
 
             //pokud je filename nastaveno tak se otevira a ne zakaldni
             string fileName = workbook.fileName;
@@ -96,8 +97,8 @@ namespace CYVETO.CYVETOFramework.Excel {
                             #endregion
 
                             #region Formulare
-                            // The formula is written before Value2. When a cell has both, the
-                            // value written after it replaces the formula.
+                            // The formula is written before Value2. When the formula is a real one
+                            // (starting with "="), the value is not written, so the formula stays.
                             if (cell.HasFormula) {
                                 // vlozim a spocitam
                                 xlRange.Formula = (Object)cell.Formula;
@@ -106,16 +107,14 @@ namespace CYVETO.CYVETOFramework.Excel {
                             #endregion
 
                             #region Formátovaní pozadí
-                            // Both branches set the palette index, including the Default entry, so
-                            // every written cell gets an explicit background.
+                            // Only a set colour writes its palette index; the Default entry is not a
+                            // palette index and leaves the cell's background as it is.
                             if (cell.BackgroundColor != CYVETOColor.ColorPallete.Default) {
-                                xlRange.Interior.ColorIndex = ((Int32)cell.BackgroundColor);
-                            } else {
                                 xlRange.Interior.ColorIndex = ((Int32)cell.BackgroundColor);
                             }
                             #endregion
 
-                            if (cell.Value != null) {
+                            if (cell.Value != null && !(cell.HasFormula && cell.Formula.StartsWith("="))) {
                                 xlRange.Value2 = cell.Value;
                             }
                         }
@@ -136,6 +135,16 @@ namespace CYVETO.CYVETOFramework.Excel {
 
                 xlWorkbook.Close(true, Type.Missing, Type.Missing);
                 excelApp.Quit();
+            }
+
+            } catch {
+                excelApp.DisplayAlerts = false;
+                excelApp.Quit();
+                CYVETOExcelTool.ReleaseObject(excelApp);
+                if (xlWorkbook != null) {
+                    CYVETOExcelTool.ReleaseObject(xlWorkbook);
+                }
+                throw;
             }
 
             // krok 5
