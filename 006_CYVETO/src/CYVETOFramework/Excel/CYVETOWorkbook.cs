@@ -71,8 +71,8 @@ namespace CYVETO.CYVETOFramework.Excel
          workbook = CYVETODecodeXls.Decode(workbook);
          workbook.fileName = filename;
 
-         // Closes with SaveChanges set to true, even though this is only a load.
-         xlsWorkBook.Close(true, MisValue, MisValue);
+         // Closes with SaveChanges set to false, as this is only a load.
+         xlsWorkBook.Close(false, MisValue, MisValue);
          excel.Quit();
          CYVETOExcelTool.ReleaseObject(excel);
          CYVETOExcelTool.ReleaseObject(xlsWorkBook);
