@@ -74,6 +74,11 @@ namespace CYVETO.CYVETOFramework.Mail {
         smtpClient.Send(mail);
       } catch (Exception) {
         throw;
+      } finally {
+        mail.Dispose();
+        IDisposable disposableClient = smtpClient as IDisposable;
+        if (disposableClient != null)
+          disposableClient.Dispose();
       }
     }
 
