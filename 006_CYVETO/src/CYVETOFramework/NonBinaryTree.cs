@@ -100,9 +100,9 @@ namespace CYVETO.CYVETOFramework
             
         }
         /// <summary>
-        /// This chains to the parameterless base constructor, so Children stays null here too.
+        /// This chains to the base constructor that takes a value, so Children is created here.
         /// </summary>
-        public NonBinaryTree(T Value)
+        public NonBinaryTree(T Value) : base(Value)
         {
             this.Value = Value;
         }
