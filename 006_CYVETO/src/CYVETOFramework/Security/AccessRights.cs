@@ -363,6 +363,7 @@ namespace CYVETO.CYVETOFramework.Security
             }
             else
             {
+                this.conditions = ConditionList.Test;
                 returns = isAccessRead_noCache(pguid);
                 if (!String.IsNullOrEmpty(pguid))
                 {
@@ -499,6 +500,7 @@ namespace CYVETO.CYVETOFramework.Security
             }
             else
             {
+                this.conditions = ConditionList.Test;
                 returns = isAccessWrite_noCache(pguid);
                 if (!String.IsNullOrEmpty(pguid))
                 {
@@ -565,6 +567,7 @@ namespace CYVETO.CYVETOFramework.Security
             }
             else
             {
+                this.conditions = ConditionList.Test;
                 returns = isAccessExecute_noCache(pguid);
                 if (!String.IsNullOrEmpty(pguid))
                 {
