@@ -233,9 +233,13 @@ namespace CYVETO.CYVETOFramework.Security
                         if (reportIndex != -1)
                         {
                             int semiColon = fieldContent.IndexOf(';', reportIndex + 1);
+                            if (semiColon == -1)
+                            {
+                                semiColon = fieldContent.Length;
+                            }
                             // Skips the 10 characters of boundary=" to take the text up to the
-                            // next semicolon. If there is no semicolon after it, the length goes
-                            // negative and Substring throws.
+                            // next semicolon. If there is no semicolon after it, the text runs to
+                            // the end of the field.
                             String boundryValue = fieldContent.Substring((reportIndex + 10), ((fieldContent.Length - (reportIndex + 10)) - (fieldContent.Length - semiColon) - 1)).Trim();
                             int reportStart = rawData.IndexOf(boundryValue, semiColon + 1);
 
@@ -245,7 +249,7 @@ namespace CYVETO.CYVETOFramework.Security
 
                                 int reportLength = (reportEnd - reportStart);
 
-                                string reportBy = rawData.Substring(reportEnd, reportLength);
+                                string reportBy = rawData.Substring(reportStart, reportLength);
 
                                 // Checked in this order, so when several codes occur the last
                                 // match in the list wins.
@@ -493,6 +497,7 @@ namespace CYVETO.CYVETOFramework.Security
                     line = pStreamReader.ReadLine();
                     string info = string.Empty;
                     bool mail = false;
+                    deleteB = false;
                     while (line != ".")
                     {
                         line = pStreamReader.ReadLine();
@@ -502,8 +507,8 @@ namespace CYVETO.CYVETOFramework.Security
                             mail = true;
                         }
 
-                        // deleteB is not reset for non-report messages, so a match there carries
-                        // over to the next report.
+                        // deleteB is reset for each message, so a match only marks the message
+                        // it occurs in.
                         if (delete && uid.Count > 0)
                         {
                             foreach (string s in uid)
