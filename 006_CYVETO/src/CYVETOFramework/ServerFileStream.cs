@@ -191,7 +191,7 @@ namespace CYVETO.CYVETOFramework {
 
 			// Pokud offset je zadán tak, že se neposílají všechny byty,
 			// zkopíruje se buffer do kratší pole se zkráceným počtem byte.
-			writeFileMode = !triedReadingOrWriting ? mode : FileMode.Append;
+			writeFileMode = !triedReadingOrWriting || mode == FileMode.Append ? mode : FileMode.Open;
 
 			// The proxy takes a whole array, so a partial range is copied out first. Offset 2 and
 			// count 5 from a 10-byte buffer sends exactly 5 bytes.
@@ -201,8 +201,8 @@ namespace CYVETO.CYVETOFramework {
 				Buffer.BlockCopy(buffer, offset, tempBuffer, 0, count);
 				buffer = tempBuffer;
 			}
-            // The first call uses the constructor's mode; later calls use Append so successive
-            // chunks add up on the server.
+            // The first call uses the constructor's mode; later calls use Open (or Append when that
+            // was the constructor's mode) so each chunk lands at the tracked position.
             cServerFileStream_Proxy.Write(serverFilePath, writeFileMode, buffer, position);
 			position += count;
 			triedReadingOrWriting = true;
