@@ -41,10 +41,10 @@ namespace CYVETO.CYVETOFramework
 			get {
 				InnerSession sessionToReturn = null;
 				
-				// The web interface always gets the single process-wide session and never reaches
-				// the server misuse check.
+				// The web interface gets the session of the current HTTP session when there is one,
+				// and never reaches the server misuse check.
 				if (Prizpusobeni.CYVETOAplication.Instance.CYVETORozhrani == Prizpusobeni.CYVETOAplication.CYVETOTypRozhrani.Web) {
-					return current;
+					return IsWebSestavy ? getSessionForWeb() : current;
 				}
 				//Web App
 				if (!IsWebSestavy)
