@@ -366,8 +366,8 @@ namespace CYVETO.CYVETOFramework
                     foreach (DataRow dr in tabulkaVymazu.Rows)
                     {
                         // Deleted rows keep their original values in the GetChanges copy, so the
-                        // id is still readable here.
-                        ServerDelete(dr["id"].ToString());
+                        // id is read from the original version here.
+                        ServerDelete(dr["id", DataRowVersion.Original].ToString());
                     }
                 }
 
