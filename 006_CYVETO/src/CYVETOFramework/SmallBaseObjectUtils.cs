@@ -326,7 +326,7 @@ namespace CYVETO.CYVETOFramework
                         podrizenejPlatObject.PlatnostOd = vrchniObjekt.PlatnostOd;
                     }
                     // Both bounds are inclusive of the parent's range.
-                    if (((DBBool)(podrizenejPlatObject.PlatnostOd > vrchniObjekt.PlatnostOd)))
+                    if (((DBBool)(podrizenejPlatObject.PlatnostOd < vrchniObjekt.PlatnostOd)))
                     {
                         //prirazuje se rodici
                         podrizenejPlatObject.PlatnostOd = vrchniObjekt.PlatnostOd;
@@ -351,7 +351,7 @@ namespace CYVETO.CYVETOFramework
                         //prirazuje se rodici
                         podrizenejPlatObject.PlatnostDo = vrchniObjekt.PlatnostDo;
                     }
-                    if (((DBBool)(podrizenejPlatObject.PlatnostDo < vrchniObjekt.PlatnostDo)))
+                    if (((DBBool)(podrizenejPlatObject.PlatnostDo > vrchniObjekt.PlatnostDo)))
                     {
                         //prirazuje se rodici
                         podrizenejPlatObject.PlatnostDo = vrchniObjekt.PlatnostDo;
