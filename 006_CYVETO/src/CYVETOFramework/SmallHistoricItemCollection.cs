@@ -132,8 +132,11 @@ namespace CYVETO.CYVETOFramework
         public void SeradChronologicky()
         {
             // Relies on SmallHistoricItem implementing IComparable; with an empty collection Items
-            // is null and Array.Sort throws ArgumentNullException.
-            Array.Sort(Items);
+            // is null and there is nothing to sort.
+            if (Items != null)
+            {
+                Array.Sort(Items);
+            }
         }
         //------------------------------------------------------------------------------------------------
         #endregion
