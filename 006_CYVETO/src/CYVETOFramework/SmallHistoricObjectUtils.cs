@@ -381,10 +381,9 @@ namespace CYVETO.CYVETOFramework
                 PropertyDescriptorCollection pew = TypeDescriptor.GetProperties(objekt);
                 try
                 {
-                    // The type is taken from the current value, so a property whose value is null
-                    // throws NullReferenceException, which is swallowed below and leaves that
-                    // property unchanged.
-                    switch (pew[item.Property].GetValue(objekt).GetType().ToString())
+                    // The type is taken from the property declaration, so a current null value is
+                    // handled too; a null old value goes to the default branch and is set as null.
+                    switch (item.StaraHodnota == null ? "" : pew[item.Property].PropertyType.ToString())
                     {
                         case "System.Int32":
                             pew[item.Property].SetValue(objekt, Convert.ToInt32(item.StaraHodnota));
@@ -393,8 +392,7 @@ namespace CYVETO.CYVETOFramework
                             pew[item.Property].SetValue(objekt, Convert.ToDateTime(item.StaraHodnota));
                             break;
                         case "CYVETO.CYVETOFramework.DBBool":
-                            // A null StaraHodnota also throws NullReferenceException here, so a
-                            // change from null is not undone for these types.
+                            // A null StaraHodnota does not reach these branches.
                             DBBool dbBool = (DBBool)item.StaraHodnota.ToString();
                             pew[item.Property].SetValue(objekt, dbBool);
                             break;
@@ -420,7 +418,12 @@ namespace CYVETO.CYVETOFramework
                             break;
 
                         default:
-                            pew[item.Property].SetValue(objekt, item.StaraHodnota);
+                            object staraHodnota = item.StaraHodnota;
+                            if (staraHodnota != null && pew[item.Property].PropertyType != typeof(string))
+                            {
+                                staraHodnota = pew[item.Property].Converter.ConvertFromInvariantString(item.StaraHodnota.ToString());
+                            }
+                            pew[item.Property].SetValue(objekt, staraHodnota);
                             break;
 
                     }
