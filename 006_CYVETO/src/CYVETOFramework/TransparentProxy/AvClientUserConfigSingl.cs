@@ -104,9 +104,8 @@ namespace CYVETO.CYVETOFramework.TransparentProxy
         /// </summary>
         public static void VymazSledovaneZmeny()
         {
-            // After this call, switching tracking on again, or calling
-            // VynulujVsechnySledovaneZmeny, is the only way the table comes back. With tracking
-            // still on and the table null, the next tracked SetProperty would throw.
+            // After this call, switching tracking on again, calling
+            // VynulujVsechnySledovaneZmeny, or the next tracked SetProperty brings the table back.
             ukladaneZmeneneParametry = null;
         }
 
@@ -201,6 +200,10 @@ namespace CYVETO.CYVETOFramework.TransparentProxy
                     {
                         // Only the latest value per path is kept; writing the same path twice
                         // replaces the earlier entry.
+                        if (ukladaneZmeneneParametry == null)
+                        {
+                            ukladaneZmeneneParametry = new Hashtable();
+                        }
                         if(ukladaneZmeneneParametry.ContainsKey(FullNodePath))
                         {
                             ukladaneZmeneneParametry[FullNodePath] = NewText;
