@@ -980,10 +980,18 @@ namespace CYVETO.CYVETOFramework
                zahajit2 = zahajit.AddDays(pocet);
                break;
             case "P":
-               Int32 pocetTydnu = pocet / 5;
-               zahajit2 = zahajit.AddDays(7 * pocetTydnu);
-               Int32 zbytek = pocet % 5;
-               zahajit2 = zahajit2.AddDays(zbytek);
+               zahajit2 = zahajit;
+               Int32 zbytek = pocet;
+               Int32 krok = zbytek < 0 ? -1 : 1;
+               while (zbytek != 0)
+               {
+                  zahajit2 = zahajit2.AddDays(krok);
+                  if (zahajit2.DayOfWeek != DayOfWeek.Sunday &&
+                      zahajit2.DayOfWeek != DayOfWeek.Saturday)
+                  {
+                     zbytek -= krok;
+                  }
+               }
                if (zahajit2.DayOfWeek == DayOfWeek.Sunday ||
                    zahajit2.DayOfWeek == DayOfWeek.Saturday)
                {
