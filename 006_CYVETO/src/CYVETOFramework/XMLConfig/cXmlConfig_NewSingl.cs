@@ -224,9 +224,9 @@ namespace CYVETO.CYVETOFramework.XMLConfig
         /// <returns></returns>
         public DataTable VratSeznamNastaveniSPodrizenyma(DBGuid sId, string cUzivatel_id, string FullNodePath)
         {
-            // Prefixovy like vrati i podrizene uzly. Znaky % a _ v kodu funguji jako zastupne
-            // znaky, takze like muze zachytit i vic, nez je presny prefix.
-            string whereSLADBASESqlPart = string.Format(" cUzivatel_id='{0}' and kod like '{1}%' ", textDoSql(cUzivatel_id), textDoSql(FullNodePath));
+            // Presna shoda vrati uzel sam, shodny zacatek s oddelovacem vrati podrizene uzly. Bez
+            // like, takze znaky %, _ a [ v kodu se berou doslova.
+            string whereSLADBASESqlPart = string.Format(" cUzivatel_id='{0}' and (kod='{1}' or left(kod, {2})='{1}\\') ", textDoSql(cUzivatel_id), textDoSql(FullNodePath), FullNodePath.Length + 1);
             DataTable returnTableSetting = cBaseDataCommunication.VratTabulkuZSQL("cXmlConfig", sId, whereSLADBASESqlPart);
             return returnTableSetting;
         }
@@ -652,10 +652,6 @@ namespace CYVETO.CYVETOFramework.XMLConfig
         [MethodSingl]
         public void PrevedStaryConfigDoDB(DBGuid sId)
         {
-            // Pred importem se smazou vsechna nastaveni v DB, takze migrace je nahrazeni, ne
-            // slouceni.
-            cBaseDataCommunication.SpustSQLProceduru("dsp_cXmlConfigAll_delete", sId);
-
             string appName = null;
             string applicationPath = SharedFramework.GetAppPath();
             if (appName == null)
@@ -669,8 +665,8 @@ namespace CYVETO.CYVETOFramework.XMLConfig
 
                 int i = 0;
                 // Az 10 pokusu s pauzou 500 ms, napr. kdyz je soubor docasne zamceny. Pri uspechu
-                // i=100 cyklus ukonci. Kdyz selzou vsechny pokusy, pokracuje se s prazdnym
-                // dokumentem a nic se neimportuje.
+                // i=100 cyklus ukonci. Kdyz selzou vsechny pokusy, chyba se posle dal a nic se
+                // nemaze.
                 while (i < 10)
                 {
                     try
@@ -679,7 +675,7 @@ namespace CYVETO.CYVETOFramework.XMLConfig
                         xmlDoc.Load(appName);
                         i = 100;
                     }
-                    catch { System.Threading.Thread.Sleep(500); }
+                    catch { if (i >= 10) throw; System.Threading.Thread.Sleep(500); }
                 }
 
                 XmlNodeList xmlNodeList = xmlDoc.GetElementsByTagName("UserArea");
@@ -687,6 +683,10 @@ namespace CYVETO.CYVETOFramework.XMLConfig
                 // Zpracuje se jen pri prave jednom UserArea.
                 if (xmlNodeList.Count == 1)
                 {
+                    // Pred importem se smazou vsechna nastaveni v DB, takze migrace je nahrazeni, ne
+                    // slouceni.
+                    cBaseDataCommunication.SpustSQLProceduru("dsp_cXmlConfigAll_delete", sId);
+
                     foreach (XmlNode xmlNode in xmlNodeList[0].ChildNodes)
                     {
                         if (xmlNode is XmlElement)
