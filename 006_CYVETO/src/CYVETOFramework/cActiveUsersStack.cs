@@ -57,10 +57,9 @@ namespace CYVETO.CYVETOFramework
                         &&
 
                         (
-                            (ti.TransactionStart == null ? ti.TransactionInit : ti.TransactionStart.GetValueOrDefault()).
-                            Value
+                            (ti.TransactionEnd == null ? DateTime.Now : ti.TransactionEnd.GetValueOrDefault())
                             -
-                            ti.TransactionStart.Value
+                            (ti.TransactionStart == null ? ti.TransactionInit : ti.TransactionStart.GetValueOrDefault()).Value
                         ).TotalSeconds > 30
                     )
                     {
@@ -85,10 +84,10 @@ namespace CYVETO.CYVETOFramework
                         {
                             userTransaction.Duration =
                                 Convert.ToDecimal(
-                                    ((ti.TransactionStart == null ? ti.TransactionInit : ti.TransactionStart.GetValueOrDefault())
+                                    ((ti.TransactionEnd == null ? DateTime.Now : ti.TransactionEnd.GetValueOrDefault()) -
+                                    (ti.TransactionStart == null ? ti.TransactionInit : ti.TransactionStart.GetValueOrDefault())
                                         .
-                                        Value -
-                                    ti.TransactionStart.Value)
+                                        Value)
                                         .TotalSeconds);
                         }
                         else
