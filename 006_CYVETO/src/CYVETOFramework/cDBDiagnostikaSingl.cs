@@ -16,10 +16,26 @@ namespace CYVETO.CYVETOFramework
 		/// Holds one key per database, currently regenerating, in the form "server$database", for
 		/// example "SRV1$Firma". It is static, so it is shared by every instance in the process.
 		/// </summary>
-		private static Hashtable coSePravePregenerovava = new Hashtable();
+		private static Hashtable coSePravePregenerovava = Hashtable.Synchronized(new Hashtable());
 
 		public cDBDiagnostikaSingl()
 		{
+		}
+
+		/// <summary>
+		/// Registers the key as regenerating in one step; returns false when another call already holds it.
+		/// </summary>
+		private static bool zaregistrujPregenerovani(string klic)
+		{
+			lock (cDBDiagnostikaSingl.coSePravePregenerovava.SyncRoot)
+			{
+				if (cDBDiagnostikaSingl.coSePravePregenerovava.ContainsKey(klic))
+				{
+					return false;
+				}
+				cDBDiagnostikaSingl.coSePravePregenerovava.Add(klic, true);
+				return true;
+			}
 		}
 
 		[MethodSingl]
@@ -146,7 +162,7 @@ namespace CYVETO.CYVETOFramework
 				{
 					// If another call started regenerating meanwhile, wait for it and then return
 					// its fresh results without regenerating again.
-					if (cDBDiagnostikaSingl.coSePravePregenerovava.ContainsKey(sessionConnectInfo.DBServerName + "$" + sessionConnectInfo.DBName))
+					if (!cDBDiagnostikaSingl.zaregistrujPregenerovani(sessionConnectInfo.DBServerName + "$" + sessionConnectInfo.DBName))
 					{
 						int pocetCekani = 0;
 						while (cDBDiagnostikaSingl.coSePravePregenerovava.ContainsKey(sessionConnectInfo.DBServerName + "$" + sessionConnectInfo.DBName))
@@ -167,9 +183,7 @@ namespace CYVETO.CYVETOFramework
 					}
 					else
 					{
-						// Registers this database as regenerating. Hashtable.Add throws if the key
-						// is already present.
-						cDBDiagnostikaSingl.coSePravePregenerovava.Add(sessionConnectInfo.DBServerName + "$" + sessionConnectInfo.DBName, true);
+						// This call has registered the database as regenerating.
 						try
 						{
 							parametry["pregenerovat"] = true;
