@@ -47,7 +47,8 @@ namespace CYVETO.CYVETOFramework
 
  			// Marked read-only before the row is filled, so any later assignment to this column on
  			// this DataSet throws ReadOnlyException.
- 			ds.Tables[0].Columns["cUzel_id_Zadani"].ReadOnly = true;
+ 			if (ds.Tables[0].Columns.Contains("cUzel_id_Zadani"))
+ 				ds.Tables[0].Columns["cUzel_id_Zadani"].ReadOnly = true;
 			// Only these three columns are written. The id is left to the base save.
 			dr["cHlUradovaHL_id"] = cHlUradovaHL_id.Value;
 		    dr["nazevPrilohy"] = nazevPrilohy.Value;
