@@ -186,7 +186,7 @@ namespace CYVETO.CYVETOFramework
 		{
 			FileStream	fs		= new FileStream(sFile, FileMode.Open, FileAccess.Read);
 			BinaryReader br		= new BinaryReader(fs);
-			buffer				= br.ReadBytes(Convert.ToInt32(br.BaseStream.Length));
+			byte[] buffer		= br.ReadBytes(Convert.ToInt32(br.BaseStream.Length));
 			fs.Close();
 			br.Close();
 			
@@ -224,10 +224,10 @@ namespace CYVETO.CYVETOFramework
         {
             FileStream fs = new FileStream(sFile, FileMode.Open, FileAccess.Read);
             BinaryReader br = new BinaryReader(fs);
-            buffer = br.ReadBytes(Convert.ToInt32(br.BaseStream.Length));
+            byte[] data = br.ReadBytes(Convert.ToInt32(br.BaseStream.Length));
             fs.Close();
             br.Close();
-            return buffer;
+            return data;
 
         }
 
