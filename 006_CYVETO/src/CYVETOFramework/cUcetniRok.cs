@@ -70,6 +70,8 @@ namespace CYVETO.CYVETOFramework {
       if (!platiDo.IsNull) {
         this.PlatiDo = platiDo.ToDateTime().Date.AddDays(1).AddSeconds(-1);
       }
+      row["platiOd"] = platiOd.Value;
+      row["platiDo"] = platiDo.Value;
 
       SaveDataSet(ds);
     }
