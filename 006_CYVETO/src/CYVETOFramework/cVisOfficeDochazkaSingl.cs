@@ -533,8 +533,8 @@ namespace CYVETO.CYVETOFramework
 
                     if (den != naposledEditovano)
                     {
-                        if (!cells[0, den].Value.Equals("D/+") ||
-                            !cells[0, den].Value.Equals("+/D"))
+                        if (!"D/+".Equals(cells[0, den].Value) &&
+                            !"+/D".Equals(cells[0, den].Value))
                         {
                             if (typSestavy == cVisOfficeDochazka.TypSestavy.CYVETO && pocetSvatkuDnu == 0 && pocetVikendDnu == 0)
                             {
@@ -697,8 +697,6 @@ namespace CYVETO.CYVETOFramework
                     list.Add(data);
                 }
 
-                // The last built record is added a second time, so it is saved twice.
-                list.Add(data);
             }
 
             // begin transaction               
