@@ -45,13 +45,16 @@ namespace CYVETO.CYVETOFramework
 
         if (cZamestnanecId.IsNull == false)
         {
-          if (posledniUlozeni.ContainsKey(cZamestnanecId) == true)
+          lock (posledniUlozeni)
           {
-            // posledniUlozeni is only updated when an existing daily record is touched, so the
-            // first request of the day always reaches the database.
-            TimeSpan rozdil  = DateTime.Now - posledniUlozeni[cZamestnanecId];
-            if (rozdil.TotalSeconds < 60)
-              nezname = true;
+            if (posledniUlozeni.ContainsKey(cZamestnanecId) == true)
+            {
+              // posledniUlozeni is only updated when an existing daily record is touched, so the
+              // first request of the day always reaches the database.
+              TimeSpan rozdil  = DateTime.Now - posledniUlozeni[cZamestnanecId];
+              if (rozdil.TotalSeconds < 60)
+                nezname = true;
+            }
           }
 
           cZamestnanecLog log = null;
@@ -85,10 +88,13 @@ namespace CYVETO.CYVETOFramework
               // Clearing the logout time reopens a day that was already closed by sign-out or
               // timeout.
               log.CasOdhlaseni = null;
-              if (posledniUlozeni.ContainsKey(cZamestnanecId) == false)
-                posledniUlozeni.Add(cZamestnanecId, hnedTeda);
+              lock (posledniUlozeni)
+              {
+                if (posledniUlozeni.ContainsKey(cZamestnanecId) == false)
+                  posledniUlozeni.Add(cZamestnanecId, hnedTeda);
 
-              posledniUlozeni[cZamestnanecId] = hnedTeda;
+                posledniUlozeni[cZamestnanecId] = hnedTeda;
+              }
             }
 
             log.ServerSave();
