@@ -541,14 +541,24 @@ namespace CYVETO.CYVETOFramework
 				this.cHlUradovaHL.CUzivatel_id_Registroval = new DBGuid(this.userInfo.Rows[0]["cUzivatel_id"].ToString());
 				this.cHlUradovaHL.CZamestnanec_id_Nahlasil = new DBGuid(this.userInfo.Rows[0]["cZamestnanec_id"].ToString());
 
-				// If no row matches lblModulKod, CModul_id keeps whatever value it already had.
+				// The module code is taken from the combo text, so typed text is matched too; if no
+				// row matches, the dialog stays open.
+				this.lblModulKod.Text = this.cboModul.Text.Split(System.Convert.ToChar(" "))[0];
+				bool modulNalezen = false;
 				foreach (DataRow row in this.modul.Rows)
 				{
 					if(row["kodModulu"].ToString().Equals(this.lblModulKod.Text))
 					{
 						this.cHlUradovaHL.CModul_id = new DBGuid(row["id"].ToString());
+						modulNalezen = true;
 						break;
 					}
+				}
+				if(!modulNalezen)
+				{
+					MessageBox.Show("Některé povinné položky nejsou vyplněny", "Info", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					this.DialogResult = DialogResult.None;
+					return;
 				}
 
 				this.cHlUradovaHL.Popis = new DBString(txtPopis.Text);
