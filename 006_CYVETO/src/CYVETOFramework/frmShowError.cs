@@ -1208,9 +1208,8 @@ using CYVETO.Sys;
 		/// <summary>
 		/// Writes the whole report to editingFileName; the caller must set that path first. The
 		/// separator is a tab when saving to a file and three spaces for mail, print and hotline,
-		/// and kam switches a few column paddings to suit. An existing file is opened, not
-		/// truncated, so shorter content leaves old bytes at the end; every caller except the file
-		/// save deletes the file first or after.
+		/// and kam switches a few column paddings to suit. An existing file is opened and
+		/// truncated, so no old bytes remain after the new content.
 		/// </summary>
 		private void saveFile(string Oddelovac, string kam) {
 			string pomS = Oddelovac;
@@ -1219,7 +1218,7 @@ using CYVETO.Sys;
 
 			try {
 				if (File.Exists(editingFileName)) {
-					fileOut = new FileStream(editingFileName, FileMode.Open);
+					fileOut = new FileStream(editingFileName, FileMode.Truncate);
 				} else {
 					fileOut = new FileStream(editingFileName, FileMode.Create);
 				}
