@@ -733,7 +733,7 @@ namespace CYVETO.CYVETOFramework
 						}
 						else
 						{
-							dRow[iC] = "";
+							dRow[iC] = dtNew.Columns[iC].DataType == typeof(string) ? (object)"" : DBNull.Value;
 						}
 
 						aAlign[iC] = Alignment.HorizontalCenterAlign;
@@ -1722,8 +1722,7 @@ namespace CYVETO.CYVETOFramework
 			{
 				string sType = dv.Table.Columns[generalReport.GridColumnsDefinition[0, i]].DataType.ToString();
 				// Byte and Boolean columns are retyped to string so they can hold "Ano"/"Ne". When
-				// column 5 of the definition is not "1", these cells are left unset, so they
-				// export as empty.
+				// column 5 of the definition is not "1", the value is exported as its text.
 				if (sType.Equals("System.Byte") || sType.Equals("System.Boolean"))
 				{
 					dtNew.Columns.Add(dv.Table.Columns[generalReport.GridColumnsDefinition[0, i]].ColumnName, System.Type.GetType("System.String"));
@@ -1764,6 +1763,10 @@ namespace CYVETO.CYVETOFramework
 								{
 									dRow[iC] = "Ano";
 								}
+							}
+							else
+							{
+								dRow[iC] = dv[iR][generalReport.GridColumnsDefinition[0, iC]].ToString();
 							}
 						}
 					}
