@@ -266,8 +266,8 @@ namespace CYVETO.CYVETOFramework
         }
 
         /// <summary>
-        /// Builds a pseudo-XML element such as &lt;cX id="1" a="b" /&gt;. Values are not escaped,
-        /// so a quote inside a value breaks the form.
+        /// Builds a pseudo-XML element such as &lt;cX id="1" a="b" /&gt;. Values are escaped as
+        /// markup, so a quote inside a value stays inside its attribute.
         /// </summary>
         private static string getRowString(SmallBaseObject delObj, DataSet objDataSet)
         {
@@ -277,7 +277,7 @@ namespace CYVETO.CYVETOFramework
                 DataRow dr = objDataSet.Tables[0].Rows[0];
                 foreach (DataColumn dc in dr.Table.Columns)
                 {
-                    radek += " " + dc.ColumnName + "=\"" + dr[dc.ColumnName].ToString() + "\"";
+                    radek += " " + dc.ColumnName + "=\"" + System.Security.SecurityElement.Escape(dr[dc.ColumnName].ToString()) + "\"";
                 }
             }
             radek += " />";

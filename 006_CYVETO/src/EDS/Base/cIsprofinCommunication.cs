@@ -454,9 +454,9 @@ namespace CYVETO.EDS.Base{
 
             foreach (DataColumn dc in drData.Table.Columns)
             {
-               // Values are written without escaping, so quotes or "<" in the data end up raw in
-               // the output.
-               DataTableString += " " + dc.ColumnName + "=\"" + drData[dc.ColumnName].ToString() + "\"";
+               // Values are escaped as markup, so quotes or "<" in the data stay inside the
+               // attribute.
+               DataTableString += " " + dc.ColumnName + "=\"" + System.Security.SecurityElement.Escape(drData[dc.ColumnName].ToString()) + "\"";
             }
          }
 
