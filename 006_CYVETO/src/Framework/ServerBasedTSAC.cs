@@ -32,7 +32,7 @@ namespace CYVETO.Framework
                 // signingRectangle is "left,bottom,height,width". For example "10,20,50,200" gives
                 // a rectangle 200 wide and 50 high at (10,20). Left and Bottom are parsed as
                 // integers, and fewer than four parts throws.
-                iTextSharp.text.Rectangle signingRectangle = new iTextSharp.text.Rectangle(float.Parse(al[3]), float.Parse(al[2]));
+                iTextSharp.text.Rectangle signingRectangle = new iTextSharp.text.Rectangle(int.Parse(al[0]), int.Parse(al[1]), int.Parse(al[0]) + float.Parse(al[3]), int.Parse(al[1]) + float.Parse(al[2]));
                 signingRectangle.Left = int.Parse(al[0]);
                 signingRectangle.Bottom = int.Parse(al[1]);
 
