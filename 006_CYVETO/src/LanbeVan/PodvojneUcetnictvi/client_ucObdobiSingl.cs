@@ -113,23 +113,26 @@ namespace CYVETO.LanbeVan.PodvojneUcetnictvi
                 getConnectionInfo(sId.ToString(), ref dbServerName, ref dbName);
                 string klic = dbServerName + "|" + dbName + "|" + cUcetniRok_id.ToString();
 
-                if (!temp.Contains(klic))
+                object hodnota = temp[klic];
+                if (hodnota == null)
                 {
                     // Zapis pod zamkem s opakovanou kontrolou, aby Add nehodil vyjimku na
                     // duplicitni klic. Cteni probiha bez zamku.
                     lock (typeof(cUcObdobiSingletOn))
                     {
-                        if (!temp.Contains(klic))
+                        hodnota = temp[klic];
+                        if (hodnota == null)
                         {
                             out_t2_3 = nactiObdobiDB(cUcetniRok_id.ToString(), sId);
                             // Kesuje se i prazdny vysledek, takze rok bez obdobi se znovu nehleda
                             // az do RefreshObdobi.
                             temp.Add(klic, out_t2_3);
+                            hodnota = out_t2_3;
                         }
                     }
                 }
 
-                out_t2_3 = temp[klic].ToString();
+                out_t2_3 = hodnota.ToString();
 
             }
 
@@ -141,7 +144,10 @@ namespace CYVETO.LanbeVan.PodvojneUcetnictvi
         public void RefreshObdobi()
         {
             // Maze cache pro vsechny databaze, ne jen pro jednu.
-            Instance.tabObdobiRok.Clear();
+            lock (typeof(cUcObdobiSingletOn))
+            {
+                Instance.tabObdobiRok.Clear();
+            }
         }
 
         private string nactiObdobiDB(string cUcetniRok_id, DBGuid sId)
