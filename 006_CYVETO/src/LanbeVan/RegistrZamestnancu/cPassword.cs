@@ -11,6 +11,7 @@ namespace CYVETO.LanbeVan.RegistrZamestnancu {
   public class cPassword : SmallHistoricObject {
   	private DBString login;
   	private DBString heslo;
+  	private bool hesloJeHash;
 
     public cPassword(DBGuid sId) : base(sId) {
     }
@@ -28,6 +29,7 @@ namespace CYVETO.LanbeVan.RegistrZamestnancu {
       ID = Results.Tables[0].Rows[0]["id"].ToString();
     	login = (DBString)Results.Tables[0].Rows[0]["login"].ToString();
     	heslo = (DBString)Results.Tables[0].Rows[0]["heslo"].ToString();
+    	hesloJeHash = true;
     }
 
     /// <summary>
@@ -43,10 +45,12 @@ namespace CYVETO.LanbeVan.RegistrZamestnancu {
       // The decrypted password is hashed together with the login, so renaming the login makes
       // every stored hash stop matching.
       Cipher c = new Cipher();
-      DBString heslo_hash = null;
-      DBString heslo_plny = (DBString)c.Decrypt(heslo.ToString());
-      PasswordTools PassHesh = new PasswordTools();
-      heslo_hash = (DBString)PassHesh.GetHash(heslo_plny.ToString(), login.ToString());
+      DBString heslo_hash = heslo;
+      if (!hesloJeHash) {
+        DBString heslo_plny = (DBString)c.Decrypt(heslo.ToString());
+        PasswordTools PassHesh = new PasswordTools();
+        heslo_hash = (DBString)PassHesh.GetHash(heslo_plny.ToString(), login.ToString());
+      }
 
     	DRow ["login"] = login.Value;
     	// Only the hash goes to the row; the encrypted heslo value is never written.
@@ -62,7 +66,7 @@ namespace CYVETO.LanbeVan.RegistrZamestnancu {
 
     public DBString Heslo {
     		get { if (IsAccessRead ("heslo")) return heslo; else return DBString.AccessDeny; }
-    		set { if (IsAccessWrite ("heslo")) heslo = value; }
+    		set { if (IsAccessWrite ("heslo")) { heslo = value; hesloJeHash = false; } }
     	}
   }
 }
