@@ -61,6 +61,7 @@ namespace CYVETO.LanbeVan.SpisovaSluzba
 
       public IEnumerator GetEnumerator()
       {
+         i = -1;
          return this;
       }
 
@@ -72,7 +73,7 @@ namespace CYVETO.LanbeVan.SpisovaSluzba
       {
          i++;
          // Stops when i reaches Length. arstring must be set before enumerating, or this throws.
-         if (i == arstring.Length) return false;
+         if (i >= arstring.Length) return false;
          else return true;
       }
 
