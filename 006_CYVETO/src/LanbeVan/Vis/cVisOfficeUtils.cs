@@ -38,7 +38,7 @@ namespace CYVETO.LanbeVan.Vis
 
         /// <summary>
         /// Accepts only four-character HHmm strings with hours up to 23 and minutes up to 59. A
-        /// part that fails to parse becomes 0 and still passes, so "ab30" is accepted.
+        /// part that fails to parse or is negative is rejected, so "ab30" is not accepted.
         /// </summary>
         public static bool IsValidCas(string cas)
         {
@@ -50,14 +50,12 @@ namespace CYVETO.LanbeVan.Vis
                 {
                     int hodnota = 0;
 
-                    int.TryParse(cas.Substring(0, 2), out hodnota);
-                    if (hodnota > 23)
+                    if (!int.TryParse(cas.Substring(0, 2), out hodnota) || hodnota < 0 || hodnota > 23)
                     {
                         isOK = false;
                     }
 
-                    int.TryParse(cas.Substring(2, 2), out hodnota);
-                    if (hodnota > 59)
+                    if (!int.TryParse(cas.Substring(2, 2), out hodnota) || hodnota < 0 || hodnota > 59)
                     {
                         isOK = false;
                     }
