@@ -132,8 +132,8 @@ using System.Security.Cryptography;
             // hash can differ for trusted users.
             hashHeslo = pwdTool.GetHash(decHeslo.ToString(), decLogin.ToString());
 
-            // Trusted (domain) users are checked against the directory using wndIdentity, not the
-            // decrypted login. The decrypted login only has to contain exactly one backslash.
+            // Trusted (domain) users are checked against the directory using wndIdentity, which
+            // must match the decrypted login. The decrypted login has to contain exactly one backslash.
             if (this.trusted.IsTrue)
             {
                 string separator = "\\";
@@ -145,6 +145,11 @@ using System.Security.Cryptography;
 
                 if (proxyUser.Length == 2)
                 {
+                    if (!string.Equals(this.wndIdentity, decLogin.ToString(), StringComparison.OrdinalIgnoreCase))
+                    {
+                        throw new Exception("Uživatele nelze ověřit oproti doménovému serveru.");
+                    }
+
                     if (!cOverHesloSingl_Proxy.Authenticate(this.wndIdentity))
                     {
                         throw new Exception("Uživatele nelze ověřit oproti doménovému serveru.");
