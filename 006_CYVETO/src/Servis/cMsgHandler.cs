@@ -14,7 +14,7 @@ namespace CYVETO.Servis
     internal class cMsgHandler : cBaseForSingltOn
     {
         /// <summary>
-        /// A Hashtable with no lock; the key is the user id string and the value is true.
+        /// A Hashtable whose writes lock its SyncRoot; the key is the user id string and the value is true.
         /// </summary>
         private static Hashtable MsgTable = new Hashtable();
 
@@ -39,9 +39,12 @@ namespace CYVETO.Servis
         {
             // Unregistering clears the flag, so the next check returns false until a new message
             // arrives.
-            if (MsgTable.ContainsKey(cUzivatel_id))
+            lock (MsgTable.SyncRoot)
             {
-                MsgTable.Remove(cUzivatel_id);
+                if (MsgTable.ContainsKey(cUzivatel_id))
+                {
+                    MsgTable.Remove(cUzivatel_id);
+                }
             }
         }
 
@@ -49,9 +52,12 @@ namespace CYVETO.Servis
         public void PridejNovouZpravuNonStatic(string cUzivatel_id)
         {
             // A second message for a user already in the table changes nothing.
-            if (!MsgTable.ContainsKey(cUzivatel_id))
+            lock (MsgTable.SyncRoot)
             {
-                MsgTable.Add(cUzivatel_id, true);
+                if (!MsgTable.ContainsKey(cUzivatel_id))
+                {
+                    MsgTable.Add(cUzivatel_id, true);
+                }
             }
         }
     }
