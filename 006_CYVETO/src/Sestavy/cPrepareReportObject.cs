@@ -67,8 +67,15 @@ namespace CYVETO.Sestavy {
             }
             // Data is bound before formula fields are set, and this must stay in this order
             // because LoadReportData may replace the document through PrepareGeneralReport.
-            this.LoadReportData(ref reportDefinition, definiceSestavy, dataSource);
-            this.SetFormulaFields(ref reportDefinition, definiceSestavy);
+            try {
+                this.LoadReportData(ref reportDefinition, definiceSestavy, dataSource);
+                this.SetFormulaFields(ref reportDefinition, definiceSestavy);
+            } catch {
+                if (reportDefinition != null) {
+                    reportDefinition.Close();
+                }
+                throw;
+            }
             #region Zkus otevřít "kontingent" pro outlook web reporty ---------------
             // The query uses the condition "1=2", which matches no rows. It is sent only for the
             // request side effect described below, and any failure is ignored so that the report
