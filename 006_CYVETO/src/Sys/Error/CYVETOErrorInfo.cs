@@ -862,8 +862,15 @@ namespace CYVETO.Sys.Error
           file.WriteLine(oddelovac + "Exception type: " + TypeOfException);
 
           string serverId = cServerGuid_Proxy.GetCurrentID();
-          // Unlike ErrorLog, this is not inside try, so a failing session lookup stops the report.
-          string sessionServerId = Session.Current.ServerID.ToString();
+          // As in ErrorLog, a failing session lookup leaves sessionServerId null.
+          string sessionServerId = null;
+          try
+          {
+            sessionServerId = Session.Current.ServerID.ToString();
+          }
+          catch
+          {
+          }
           string exceptionMsg = "";
           
           if (Exception is SqlException)
