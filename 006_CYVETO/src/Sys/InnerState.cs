@@ -58,31 +58,37 @@ namespace CYVETO.Sys
     public DataSet GetDataRow(string tableName, object klic)
     {
       DataTable tabulka = getDataTableFromSQL(tableName);
-      DataRowView[] drvs = tabulka.DefaultView.FindRows(klic);
-      DataRow dr = null;
-
-      if ((drvs != null) && (drvs.Length > 0))
+      lock (typeof(innerStateServerSingl))
       {
-        dr = drvs[0].Row;
+        DataRowView[] drvs = tabulka.DefaultView.FindRows(klic);
+        DataRow dr = null;
+
+        if ((drvs != null) && (drvs.Length > 0))
+        {
+          dr = drvs[0].Row;
+        }
+        return StateServer.getDataSetFromDataRow(dr);
       }
-      return StateServer.getDataSetFromDataRow(dr);
 
     }
     [MethodSingl]
     public DataSet GetDataRow(string tableName, object klic, bool new_row)
     {
       DataTable tabulka = getDataTableFromSQL(tableName);
-      DataRowView[] drvs = tabulka.DefaultView.FindRows(klic);
-      DataRow dr = null;
-      if ((drvs != null) && (drvs.Length > 0))
+      lock (typeof(innerStateServerSingl))
       {
-        dr = drvs[0].Row;
+        DataRowView[] drvs = tabulka.DefaultView.FindRows(klic);
+        DataRow dr = null;
+        if ((drvs != null) && (drvs.Length > 0))
+        {
+          dr = drvs[0].Row;
+        }
+        if (dr == null && new_row)
+        {
+          dr = tabulka.NewRow();
+        }
+        return StateServer.getDataSetFromDataRow(dr);
       }
-      if (dr == null && new_row)
-      {
-        dr = tabulka.NewRow();
-      }
-      return StateServer.getDataSetFromDataRow(dr);
 
     }
     [MethodSingl]
@@ -154,7 +160,9 @@ namespace CYVETO.Sys
         DataRowView[] drvs = tabulka.DefaultView.FindRows(__id);
         if ((drvs != null) && (drvs.Length > 0))
         {
-          deletedUsers.Add((DBGuid)_id.ToString(), drvs[0].Row);
+          DataRow kopie = tabulka.NewRow();
+          kopie.ItemArray = drvs[0].Row.ItemArray;
+          deletedUsers.Add((DBGuid)_id.ToString(), kopie);
           drvs[0].Row.Delete();
         }
       }
@@ -216,37 +224,42 @@ namespace CYVETO.Sys
       return ssRet == currenState;
     }
 
+    private static readonly object semaforZamek = new object();
+
     [MethodSingl]
     public StateServer.SemaforState NastavSemaforVizPuvodni(StateServer.SemaforKey key, StateServer.SemaforState state, StateServer.SemaforState currenState, TimeSpan lifetime, String note)
     {
       StateServer.SemaforState ssRet;
       string id = keyToId(key);
 
-      DataSet dsSemafor = innerStateServerSingl_Proxy.GetDataRow("cSemafor", id.ToLower(), true);
-
-      DataRow dr = dsSemafor.Tables[0].Rows[0];
-
-      bool zmenaStavu = false;
-      if ((dr["expiration"] != DBNull.Value) && (((DateTime)dr["expiration"]) < Enviroment.ServerInfo.Now) && (dr["state"] != DBNull.Value) && (dr["state"].ToString()[0] != ((char)(StateServer.SemaforState.Neznamy))))
+      lock (semaforZamek)
       {
-        dr["state"] = DBNull.Value;
-        zmenaStavu = true;
-      }
+        DataSet dsSemafor = innerStateServerSingl_Proxy.GetDataRow("cSemafor", id.ToLower(), true);
 
-      ssRet = (StateServer.SemaforState)(dr["state"] is DBNull ? (int)(char)StateServer.SemaforState.Neznamy : dr["state"].ToString()[0]);
+        DataRow dr = dsSemafor.Tables[0].Rows[0];
 
-      if (ssRet == currenState)
-      {
-        dr["id"] = id.ToLower();
-        dr["state"] = (char)state;
-        dr["note"] = note;
-        dr["expiration"] = Enviroment.ServerInfo.Now + lifetime;
-        innerStateServerSingl_Proxy.InsertUpdateDataRow("cSemafor", dsSemafor);
-      }
-      else if (zmenaStavu)
-      {
-        dr["state"] = (char)StateServer.SemaforState.Neznamy;
-        innerStateServerSingl_Proxy.InsertUpdateDataRow("cSemafor", dsSemafor);
+        bool zmenaStavu = false;
+        if ((dr["expiration"] != DBNull.Value) && (((DateTime)dr["expiration"]) < Enviroment.ServerInfo.Now) && (dr["state"] != DBNull.Value) && (dr["state"].ToString()[0] != ((char)(StateServer.SemaforState.Neznamy))))
+        {
+          dr["state"] = DBNull.Value;
+          zmenaStavu = true;
+        }
+
+        ssRet = (StateServer.SemaforState)(dr["state"] is DBNull ? (int)(char)StateServer.SemaforState.Neznamy : dr["state"].ToString()[0]);
+
+        if (ssRet == currenState)
+        {
+          dr["id"] = id.ToLower();
+          dr["state"] = (char)state;
+          dr["note"] = note;
+          dr["expiration"] = Enviroment.ServerInfo.Now + lifetime;
+          innerStateServerSingl_Proxy.InsertUpdateDataRow("cSemafor", dsSemafor);
+        }
+        else if (zmenaStavu)
+        {
+          dr["state"] = (char)StateServer.SemaforState.Neznamy;
+          innerStateServerSingl_Proxy.InsertUpdateDataRow("cSemafor", dsSemafor);
+        }
       }
       return ssRet;
     }
