@@ -776,9 +776,9 @@ namespace CYVETO.DMS
                 SetEnableOnMenuItem(agendaId, "OPRAV_MAIL", (opravdu && agenda.addFromMailVisible && addFromMailVisible));
                 SetEnableOnMenuItem(agendaId, "OPRAV_PRINTER", (opravdu && agenda.addFromPrinterVisible && addFromPrinterVisible));
                 SetEnableOnMenuItem(agendaId, "PREJMENOVAT", opravdu);
-                // SMAZ stays enabled on any selected row, even in read-only mode, because the same
+                // SMAZ is enabled on any selected row outside read-only mode, because the same
                 // item also restores a removed document.
-                SetEnableOnMenuItem(agendaId, "SMAZ", (true));
+                SetEnableOnMenuItem(agendaId, "SMAZ", (readOnly == false));
                 if (bSmazatVazbu == true)
                     SetEnableOnMenuItem(agendaId, "SMAZVAZBU", (opravdu));
                 // Viewing and saving are allowed only while the row's "deleted" value is "N"
