@@ -502,9 +502,8 @@ namespace CYVETO.LanbeVan.Obecne.PodAgendy
 
         public void Nacti(string uid, DataRow dr)
         {
-            // The owner id passed on is a freshly generated GUID, not a value from the row. Only
-            // cObjectName is taken from dr.
-            NactiData(uid, System.Guid.NewGuid().ToString(), dr["cObjectName"].ToString());
+            // The owner id and cObjectName are both taken from dr.
+            NactiData(uid, dr["idObjektu"].ToString(), dr["cObjectName"].ToString());
         }
 
         public void NactiData(string uid, string idObjektu, string cObjectName)
