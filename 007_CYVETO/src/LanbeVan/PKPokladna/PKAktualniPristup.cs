@@ -46,6 +46,8 @@ namespace CYVETO.LanbeVan.PKPokladna
         {
             int plaforda = Convert.ToInt32(cParametr.DejHodnotu("OO","PK", "MaxValueHlavni", Session.Current.ID));
             // automatická uzávěrka
+            if (Obdobi == null)
+                return;
             int mesicAkt = Convert.ToInt32(Obdobi.Obdobi.ToString().Substring(2, 2));
             // Runs only before month 12, so the year-end period is never closed from here,
             // whatever the cash desk's automatic setting says.

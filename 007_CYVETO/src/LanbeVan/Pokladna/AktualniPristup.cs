@@ -168,8 +168,10 @@ namespace CYVETO.LanbeVan.Pokladna
             }
 
             // Takes two characters starting at index 2 of the period value as the month number.
-            // For example, a value "2403" gives 3. Values shorter than 4 characters throw, and so
-            // does a null Obdobi.
+            // For example, a value "2403" gives 3. Values shorter than 4 characters throw. Without
+            // a period the closing is skipped.
+            if (Obdobi == null)
+                return;
             int intObdobi = Convert.ToInt32(Obdobi.Obdobi.ToString().Substring(2, 2));
 
             //Provedena závěrka pokladny
