@@ -150,6 +150,7 @@ namespace CYVETO.LanbeVan.SharedClasses
                     case "FA_VYDANE_FAKTURY":
                     case "FA_VYDANE_ZALOHY":
                     case "FA_OSTATNI_PRIJMY":
+                    case "FA_VYDANE_ZALOHOVE_LISTY":
                         stavDokladu = ((cFaVydanyDoklad)prvotniDoklad).CFaVydanyDokladStav_id.ToString();
                         if (ApplicationIdentifiers.IsPeltaVan())
                         {
@@ -219,7 +220,8 @@ namespace CYVETO.LanbeVan.SharedClasses
                 // pro rady vyd.dokladu
                 if ((Agenda_id == "FA_VYDANE_FAKTURY") ||
                 (Agenda_id == "FA_VYDANE_ZALOHY") ||
-                (Agenda_id == "FA_OSTATNI_PRIJMY"))
+                (Agenda_id == "FA_OSTATNI_PRIJMY") ||
+                (Agenda_id == "FA_VYDANE_ZALOHOVE_LISTY"))
                 {
                     result.SazbaDph =
                         cFaVydanyDokladSingl_Proxy.VratSazbuRadku(prvotniDoklad.ID, prvotniDoklad.SessionId);
