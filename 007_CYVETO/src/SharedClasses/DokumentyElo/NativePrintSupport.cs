@@ -34,7 +34,7 @@ namespace SharedClasses.DokumentyElo
         /// <param name="pcbNeeded">Size needed for the structure</param>
         /// <param name="pcReturned">contains the number of the installed printers.</param>
         /// <returns>Returns true on success</returns>
-        [DllImport("Winspool.drv", EntryPoint = "EnumJobsA", SetLastError = true)]
+        [DllImport("Winspool.drv", EntryPoint = "EnumJobsW", SetLastError = true)]
         public static extern bool EnumJobs(IntPtr hPrinter, UInt32 FirstJob, UInt32 NoJobs, UInt32 Level
             , IntPtr pJob, UInt32 cbBuf, out UInt32 pcbNeeded, out UInt32 pcReturned);
 
