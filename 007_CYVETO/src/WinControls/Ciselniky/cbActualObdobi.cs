@@ -28,6 +28,7 @@ namespace CYVETO.WinControls.Ciselniky
 		{
 			// The query runs under the current session's ID, so results follow the signed-in user.
 			this.DataSource		= cBaseDataCommunication.VratTabulkuZSQL(proc, Session.Current.ID);
+			this.DisplayMember	= dmamdber;
 			// ValueMember is set after DataSource, so it must name a column of the table just
 			// loaded.
 			this.ValueMember	= vmamber;
@@ -40,6 +41,7 @@ namespace CYVETO.WinControls.Ciselniky
 			h.Add("select",select);
 
 			this.DataSource	= cBaseDataCommunication.VratTabulkuZSQL(proc, Session.Current.ID,null,h);
+			this.DisplayMember	= dmamdber;
 			this.ValueMember	= vmamber;
 
 		}
@@ -62,6 +64,7 @@ namespace CYVETO.WinControls.Ciselniky
 			// The filter is passed as given, and a null where asks for no filter, as the shorter
 			// overloads do.
 			this.DataSource	= cBaseDataCommunication.VratTabulkuZSQL(proc, Session.Current.ID,where,h);
+			this.DisplayMember	= dmamdber;
 			this.ValueMember	= vmamber;
 
 		}
@@ -72,6 +75,7 @@ namespace CYVETO.WinControls.Ciselniky
 		{
 			// The given table is bound directly, with no server query.
 			this.DataSource		= dataSource;
+			this.DisplayMember	= dmamdber;
 			this.ValueMember	= vmamber;
 
 		}
