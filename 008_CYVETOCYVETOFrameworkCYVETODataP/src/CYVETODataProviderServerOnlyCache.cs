@@ -31,9 +31,9 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders
         /// <summary>
         /// CYVETODataProvider instances in collection have some connection opened (in transaction)
         /// </summary>
-        private Dictionary<string, ISSWDataProvider> dicCYVETODataProvidersInTransaction;
+        private Dictionary<string, ISSWDataProvider> dicCYVETODataProvidersInTransaction = new Dictionary<string, ISSWDataProvider>();
 
-        private Dictionary<Guid, SessionConnectInfoContainer> dicSessionConnectInfoCollection;
+        private Dictionary<Guid, SessionConnectInfoContainer> dicSessionConnectInfoCollection = new Dictionary<Guid, SessionConnectInfoContainer>();
 
         private CYVETODataProvidersConnectionParamsCollection _definedCYVETODataProvidersConnectionParamsCollection;
         private CYVETODataProvidersAutologinParamsCollection _definedCYVETODataProvidersAutoLoginParamsCollection;
@@ -73,10 +73,12 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders
             {
                 dicCYVETODataProvidersInTransaction = new Dictionary<string, ISSWDataProvider>();
             }
-            else if (dicCYVETODataProvidersInTransaction.ContainsKey(getDicKey(sessionId))) throw new Exception("Collection already contains CYVETODataProviders for sessionId=" + sessionId.ToString() + ".");
-
 #pragma warning disable 420
-            lock (dicCYVETODataProvidersInTransaction) dicCYVETODataProvidersInTransaction.Add(getDicKey(sessionId), cyvetoDataProvider);
+            lock (dicCYVETODataProvidersInTransaction)
+            {
+                if (dicCYVETODataProvidersInTransaction.ContainsKey(getDicKey(sessionId))) throw new Exception("Collection already contains CYVETODataProviders for sessionId=" + sessionId.ToString() + ".");
+                dicCYVETODataProvidersInTransaction.Add(getDicKey(sessionId), cyvetoDataProvider);
+            }
 #pragma warning restore 420
         }
 
@@ -84,6 +86,8 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders
         {
             // These checks throw only when IsCYVETOEnvironment returns true. Otherwise a missing
             // entry is ignored, and an entry with a transaction count above 0 is still removed.
+            lock (dicCYVETODataProvidersInTransaction)
+            {
             if (dicCYVETODataProvidersInTransaction == null || dicCYVETODataProvidersInTransaction.Count == 0) if (CYVETO.Sys.SharedFramework.IsCYVETOEnvironment()) throw new Exception("Collection is empty, sessionId=" + sessionId.ToString() + ".");
             if (dicCYVETODataProvidersInTransaction != null && !dicCYVETODataProvidersInTransaction.ContainsKey(getDicKey(sessionId))) if (CYVETO.Sys.SharedFramework.IsCYVETOEnvironment()) throw new Exception("Collection does not contains CYVETODataProviders for sessionId=" + sessionId.ToString() + ".");
 
@@ -95,12 +99,13 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders
                 lock (dicCYVETODataProvidersInTransaction) dicCYVETODataProvidersInTransaction.Remove(getDicKey(sessionId));
 #pragma warning restore 420
             }
+            }
         }
 
         public bool ExistsCYVETODataProviderInTransactionInCollection(DBGuid sessionId, bool currentThreadOnly = true)
         {
             // Always uses the key of the current thread. A null session id gives false.
-            return !sessionId.IsNull && dicCYVETODataProvidersInTransaction != null && dicCYVETODataProvidersInTransaction.ContainsKey(getDicKey(sessionId.ToGuid()));
+            lock (dicCYVETODataProvidersInTransaction) return !sessionId.IsNull && dicCYVETODataProvidersInTransaction != null && dicCYVETODataProvidersInTransaction.ContainsKey(getDicKey(sessionId.ToGuid()));
         }
 
         /// <summary>
@@ -117,7 +122,8 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders
                         // pro binky - do toho se dostanou jen kdyz soubezny. prikazy probihaji postupne, 
                         // proto pokud nesedi sessionId, pak to nejspi znamena, ze connection neni v commited stavu.
                         // zde je potreba connection udelat rollback a dispose - aby se nepreplnil connection pool na SQLServeru
-                        var ssqldp = dicCYVETODataProvidersInTransaction[getDicKey(sessionId.ToGuid())];
+                        ISSWDataProvider ssqldp;
+                        lock (dicCYVETODataProvidersInTransaction) ssqldp = dicCYVETODataProvidersInTransaction[getDicKey(sessionId.ToGuid())];
                         // Built before rollback and dispose, so it reports the transaction count
                         // and start as found.
                         string exc = "uncommited transaction was detected and rollbacked, transactionCout: " + ssqldp.TransactionInfo.TransactionCout.ToString() + 
@@ -166,19 +172,13 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders
         public SessionConnectInfoContainer GetSessionConnectInfoFromCollection(Guid sessionId)
         {
             SessionConnectInfoContainer sessionConnectInfo = null;
-            if (dicSessionConnectInfoCollection != null && dicSessionConnectInfoCollection.ContainsKey(sessionId))
-            {
-                sessionConnectInfo = dicSessionConnectInfoCollection[sessionId];
-            }
+            if (dicSessionConnectInfoCollection != null) lock (dicSessionConnectInfoCollection) dicSessionConnectInfoCollection.TryGetValue(sessionId, out sessionConnectInfo);
             return sessionConnectInfo;
         }
 
         public void RemoveSessionConnectInfoFromCollection(Guid sessionId)
         {
-            if (dicSessionConnectInfoCollection != null && dicSessionConnectInfoCollection.ContainsKey(sessionId))
-            {
-                lock (dicSessionConnectInfoCollection) dicSessionConnectInfoCollection.Remove(sessionId);
-            }
+            if (dicSessionConnectInfoCollection != null) lock (dicSessionConnectInfoCollection) dicSessionConnectInfoCollection.Remove(sessionId);
         }
         #endregion
 
@@ -223,11 +223,8 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders
         public ISSWDataProvider GetCYVETODataProvider(string dbServerName, string dbName, DBGuid sessionId, bool connectToStateServer = false, bool useSettingsForNonLoggedUsers = false)
         {
             ISSWDataProvider retVal = null;
-            if (!sessionId.IsNull && dicCYVETODataProvidersInTransaction != null && dicCYVETODataProvidersInTransaction.ContainsKey(getDicKey(sessionId.ToGuid())))
-            {
-                retVal = dicCYVETODataProvidersInTransaction[getDicKey(sessionId.ToGuid())];
-            }
-            else
+            if (!sessionId.IsNull && dicCYVETODataProvidersInTransaction != null) lock (dicCYVETODataProvidersInTransaction) dicCYVETODataProvidersInTransaction.TryGetValue(getDicKey(sessionId.ToGuid()), out retVal);
+            if (retVal == null)
             {
                 CYVETODataProviderConnectionParams spcp;
                 // The state server flag wins over the non-logged-users flag, and both ignore
