@@ -134,13 +134,13 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
             if (oldConfig == null) throw new Exception("oldConfig cannot be null");
             if (dicCYVETODataProviderActionParams == null || !dicCYVETODataProviderActionParams.ContainsKey(oldConfig.ID)) throw new Exception("oldConfig was not found");
 
-            Dictionary<string, T> dicCYVETODataProviderActionParamsTmp = dicCYVETODataProviderActionParams;
+            Dictionary<string, T> dicCYVETODataProviderActionParamsTmp = new Dictionary<string, T>();
 
-            dicCYVETODataProviderActionParams = new Dictionary<string, T>();
-            foreach (KeyValuePair<string, T> item in dicCYVETODataProviderActionParamsTmp)
+            foreach (KeyValuePair<string, T> item in dicCYVETODataProviderActionParams)
             {
-                if (item.Key == oldConfig.ID) dicCYVETODataProviderActionParams.Add(newConfig.ID, newConfig); else dicCYVETODataProviderActionParams.Add(item.Key, item.Value);
+                if (item.Key == oldConfig.ID) dicCYVETODataProviderActionParamsTmp.Add(newConfig.ID, newConfig); else dicCYVETODataProviderActionParamsTmp.Add(item.Key, item.Value);
             }
+            dicCYVETODataProviderActionParams = dicCYVETODataProviderActionParamsTmp;
         }
 
         public bool MoveUp(T parameters)
@@ -245,7 +245,14 @@ namespace CYVETO.CYVETOFramework.CYVETODataProviders.Utils
         private FileSystemWatcher configFileNameWatcher;
         private void configFileName_Changed(object sender, FileSystemEventArgs e)
         {
-            LoadFromXml();
+            try
+            {
+                LoadFromXml();
+            }
+            catch (Exception)
+            {
+                // A file that is still being written may not load; a later Changed event reloads it.
+            }
         }
         public void WriteToXml()
         {
