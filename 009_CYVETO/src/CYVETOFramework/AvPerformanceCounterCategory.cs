@@ -206,7 +206,7 @@ namespace CYVETO.CYVETOFramework {
 			{
 				// Failures are logged to the Application event log as a warning instead of being
 				// thrown.
-				System.Diagnostics.EventLog.WriteEntry(e.Message, "Application", System.Diagnostics.EventLogEntryType.Warning);
+				System.Diagnostics.EventLog.WriteEntry("Application", e.Message, System.Diagnostics.EventLogEntryType.Warning);
 			}
 		}
 	}
