@@ -378,7 +378,7 @@ namespace CYVETO.CYVETOFramework.ValidaceXML
                 {
                     // The stream is opened in Open mode only, so a missing file throws before
                     // validation and leaves the log without the "Důvod" line.
-                    xmlTextReader = new StreamReader(new FileStream(xmlFilePath, FileMode.Open));
+                    xmlTextReader = new StreamReader(new FileStream(xmlFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
                 }
 
                 //Informace o načítání XSD šablony
