@@ -79,10 +79,9 @@ namespace CYVETO.Sys.Data
         {
             // Returns null when the data set has no tables or the first table has too few rows.
             DataRow r = null;
-            if (Tables.Count > 0 && Tables[0].Rows.Count > cisloRadku)
+            if (cisloRadku >= 0 && Tables.Count > 0 && Tables[0].Rows.Count > cisloRadku)
             {
-                // A negative index passes the count check but throws from Rows[], so callers must
-                // pass a value from 0 up.
+                // A negative index returns null without touching Rows[].
                 r = Tables[0].Rows[cisloRadku];
             }
             return r;
