@@ -42,7 +42,7 @@ namespace CYVETO.Sys.Data
                 int timeout = 120;
                 PingReply reply = pingSender.Send(hostAdress, timeout, buffer, options);
 
-                jsemvpohode = true;
+                jsemvpohode = reply.Status == IPStatus.Success;
             }
             catch (Exception e)
             {
