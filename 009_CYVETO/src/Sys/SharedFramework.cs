@@ -313,7 +313,7 @@ namespace CYVETO.Sys
             {
                 if (pS + 2 < lSc)
                     nC = sqlScript.IndexOf(sqlComBegin, pS + 2);
-                cE = sqlScript.IndexOf(sqlComEnd);
+                cE = sqlScript.IndexOf(sqlComEnd, pS + 2);
                 while ((cE > -1) && (nC > -1) && (nC < cE))
                 {
                     if (nC + 2 < lSc)
