@@ -9,8 +9,8 @@ namespace DevExpress.XtraGrid.Localization {
 	public class GridCZLocalizer : GridLocalizer {
 		public override string Language { get { return "Czech"; } }
 		public override string GetLocalizedString(GridStringId id) {
-			// Any id not listed below gets the empty string, not the default English text.
-			string res = "";
+			// Any id not listed below gets the default English text.
+			string res = base.GetLocalizedString(id);
 			switch(id) {
 				case GridStringId.FileIsNotFoundError:
 					return "Soubor {0} nebyl nalezen";	
