@@ -149,10 +149,7 @@ namespace CYVETO.Sestavy
 
 				if ( sestavaNoda.Nodes != null)
 				{
-					foreach (TreeNode detail in sestavaNoda.Nodes)
-					{
-						spustSestavuRekurzivne(detail);
-					}
+					spustSestavuRekurzivne(sestavaNoda);
 
 				}
 				foreach (string s in pristupneSestavy) 
