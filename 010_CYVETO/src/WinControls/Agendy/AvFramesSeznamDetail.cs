@@ -747,6 +747,7 @@ namespace CYVETO.WinControls.Agendy
         }
 
         private bool nastavujuZevnitr = false;
+        private bool menuZakazanoBehemNacitani = false;
         private void nastavEnableMenu()
         {
             if (!odstranSiObjektyVolano)
@@ -767,23 +768,26 @@ namespace CYVETO.WinControls.Agendy
                             // Remembers the items that were already disabled before loading, so
                             // re-enabling afterwards does not turn them on. Only the direct
                             // children of the menu are handled.
-                            disableMenuItems.Clear();
+                            if (!menuZakazanoBehemNacitani)
+                                disableMenuItems.Clear();
                             if (menu != null)
                             {
                                 foreach (object o in menu.MenuItems)
                                 {
                                     if (o is AvMenuItem)
                                     {
-                                        if (((AvMenuItem)o).Enabled == false)
+                                        if (!menuZakazanoBehemNacitani && ((AvMenuItem)o).Enabled == false)
                                             disableMenuItems.Add(((AvMenuItem)o).UID);
 
                                         SetEnableOnMenuItem(uid, ((AvMenuItem)o).UID, false);
                                     }
                                 }
+                                menuZakazanoBehemNacitani = true;
                             }
                         }
                         else
                         {
+                            menuZakazanoBehemNacitani = false;
                             if (menu != null)
                             {
                                 foreach (object o in menu.MenuItems)
