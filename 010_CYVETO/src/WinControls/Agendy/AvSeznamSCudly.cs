@@ -2652,7 +2652,7 @@ namespace CYVETO.WinControls.Agendy
 		public string VratCeskyVyrazFiltru()
 		{
 			string ret = null;
-			if (objektProLoad != null && objektProLoad.Where.Length > 0)
+			if (objektProLoad != null && objektProLoad.Where != null && objektProLoad.Where.Length > 0)
 			{
 				cDefiniceFiltru def = new cDefiniceFiltru();
 				AvFilterTabPage.NaplnDefiniciFiltru(ref def, this, true);
