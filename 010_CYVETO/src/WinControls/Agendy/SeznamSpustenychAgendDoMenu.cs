@@ -283,7 +283,7 @@ namespace CYVETO.WinControls.Agendy
                 // directly after the parent.
                 int pozice = 1;
                 AvMenuItem najdenyParent = projedRekurzivneANajdi(mnuSeznamAgend, idNadrizenaAgenda);
-                pozice += mnuSeznamAgend.Owner.Items.IndexOf(najdenyParent);
+                pozice += mnuSeznamAgend.MenuItems.IndexOf(najdenyParent);
                 if (agenda != null)
                 {
                     ArrayList alIDs = new ArrayList();
