@@ -300,7 +300,7 @@ namespace CYVETO.WinControls.Agendy
 				if(this.probihaNacitaniDat||this.probihaSestaveniAgendy)
 				{
 					//vykreslni konturu barvy mezi oblouvaci lisi
-					int silkaPruhu=width/6;
+					int silkaPruhu=Math.Max(1,width/6);
 					switch(zarovnaniSeznamuSpustenychAgend)
 					{
 						case DockStyle.Right:
