@@ -307,6 +307,7 @@ namespace CYVETO.WinControls.Agendy
                 // is drawn last at the same point as the second one, so it sits on top.
                 e.Graphics.DrawString(str, fnt, sb, new Point(41, 0));
                 e.Graphics.DrawString(str, fnt, sb, new Point(39, -2));
+                sb.Dispose();
                 sb = new SolidBrush(colorComputeForNadpis);
                 e.Graphics.DrawString(str, fnt, sb, new Point(39, -2));
                 break;
@@ -332,6 +333,7 @@ namespace CYVETO.WinControls.Agendy
           }
         }
 
+        if (sb != null) sb.Dispose();
         sb = null;
       }
     }
