@@ -137,6 +137,7 @@ public class AvRadioButton : RadioButton, ISecurityWinControl, IUID, IDeveloperT
         if (GuidProPravo != null)
         {
             bool proverovat = true;
+            bool pom = Pristup.Equals(Pristupnosti.Nepovolen) ? _checked : Checked;
             // Once a condition list applies, every rights query is made with CondList.
             bool jenPodminka = Utils.Utils.PravaSPodminkama(CondList);
             // Checks go from strongest to weakest, and the first match wins through proverovat. If
@@ -186,7 +187,6 @@ public class AvRadioButton : RadioButton, ISecurityWinControl, IUID, IDeveloperT
 
             // Assigning Checked again applies the new access, so a denied control shows
             // DBBool.AccessDeny.
-            bool pom = Checked;
             Checked = pom;
         }
     }
