@@ -142,7 +142,6 @@ namespace CYVETO.WinControls.Basic
 		public AvTextBoxDatum(string _povoleneOperatory, string _prednastavitOperator, string _hodnotaKPredvyplneni)
 			: this()
 		{
-			initPrvku();
 
 			if (_povoleneOperatory.ToLower() != "null")
 			{
