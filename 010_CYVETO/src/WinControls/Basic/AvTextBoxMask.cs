@@ -339,12 +339,12 @@ namespace CYVETO.WinControls.Basic
                             if (pom2.Length > i)
                             {
                                 // Without jenPovinne, any typed position still empty fails. '@'
-                                // positions fail whenever the placeholder is not accepted, even
-                                // when they are filled.
-                                if ((pom2[i] == znakProMasku &&
-                                     (pom[i] == '#' || pom[i] == '$' || pom[i] == '&'))
-                                    ||
-                                    (!akceptovatVLibZnakuZnakProMasku && pom[i] == '@'))
+                                // positions holding the placeholder fail unless the placeholder
+                                // is accepted.
+                                if (pom2[i] == znakProMasku &&
+                                    ((pom[i] == '#' || pom[i] == '$' || pom[i] == '&')
+                                     ||
+                                     (!akceptovatVLibZnakuZnakProMasku && pom[i] == '@')))
                                 {
                                     varianta = false;
                                 }
@@ -355,7 +355,7 @@ namespace CYVETO.WinControls.Basic
                 
                 if (provedOdsazovani > -1)
                 {
-                    varianta = isNumeric(base.Text, false);
+                    varianta = isNumeric(cisteCisloString(base.Text), false);
                 }
             }
             else if (!string.IsNullOrEmpty(mask) && mask.ToLower() == "@email")
@@ -2239,7 +2239,7 @@ namespace CYVETO.WinControls.Basic
                     break;
                 }
 
-                if (isNumeric(mask[i].ToString(), true))
+                if (isNumeric(mask[i].ToString(), false))
                 {
                     pom += mask[i];
 
