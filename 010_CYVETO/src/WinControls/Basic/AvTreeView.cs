@@ -412,9 +412,9 @@ namespace CYVETO.WinControls.Basic
             DataTable dt = GetDataTable();
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                // This compares against the fixed "id" column, not IDIdentifier, and the
+                // This compares against the IDIdentifier column, and the
                 // comparison is case-sensitive.
-                if (dt.Rows[i]["id"].ToString() == uid)
+                if (dt.Rows[i][IDIdentifier].ToString() == uid)
                 {
                     appendRow = false;
                     if (newRow == null)
