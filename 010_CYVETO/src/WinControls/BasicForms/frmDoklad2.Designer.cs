@@ -150,7 +150,9 @@ namespace CYVETO.WinControls.BasicForms {
         /// </summary>
         /// <param name="jak"></param>
         public void SetReadOnlyPredbeznaObjednavka(bool jak) {
-            base.SetReadOnly();
+            if (jak) {
+                base.SetReadOnly();
+            }
 
             avFramesSeznamDetail1.SetEnableOnMenuItem(this.getIDProXMLSave(), "SMAZAT", !jak);
             avFramesSeznamDetail1.SetEnableOnMenuItem(this.getIDProXMLSave(), "OPRAVIT", !jak);
