@@ -302,7 +302,7 @@ namespace CYVETO.WinControls.BasicForms
         /// </summary>
         void mojeAgenda_ProbihaNacitaniDatEvent(string uid, bool probihaNacitaniDat, string text)
         {
-            if (probihaNacitaniDat == false)
+            if (probihaNacitaniDat == false && mojeAgenda != null)
             {
                 ((ISeznamSCudlySeVsemaVlastnostma)mojeAgenda.Seznam).ProbihaNacitaniDatEvent -= new ProbihaNacitaniDatDelegate(mojeAgenda_ProbihaNacitaniDatEvent);
                 oznacRadek();
@@ -414,6 +414,10 @@ namespace CYVETO.WinControls.BasicForms
             lastX -= 30;
             lastY -= 30;
             seznamOkenAgend.Remove(agendaID);
+            if (mojeAgenda != null && mojeAgenda.Seznam is ISeznamSCudlySeVsemaVlastnostma)
+            {
+                ((ISeznamSCudlySeVsemaVlastnostma)mojeAgenda.Seznam).ProbihaNacitaniDatEvent -= new ProbihaNacitaniDatDelegate(mojeAgenda_ProbihaNacitaniDatEvent);
+            }
             mojeAgenda = null;
             CYVETO.Client.Agendy.
                 ZavriAgendu(CYVETO.Client.Agendy.SpusteneAgendy[agendaID],
