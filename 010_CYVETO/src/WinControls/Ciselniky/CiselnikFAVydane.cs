@@ -34,7 +34,7 @@ namespace CYVETO.WinControls.Ciselniky
 				this.KeyField = "id";
                 this.DisplayField = "cislo";
                 this.DetailField = "nazevPartnera";
-                this.IDProCache = "cFaPrijatyDoklad";
+                this.IDProCache = "cFaVydanyDoklad";
 
 				this.AddPopupColumn("cislo", "Číslo faktury", 80);
 				this.AddPopupColumn("nazevPartnera", "Partner", 100);
