@@ -17,8 +17,7 @@ namespace CYVETO.WinControls.Ciselniky
 
 
     /// <summary>
-    /// The setters pass the value only to the additional parameters, so the getters always return
-    /// false.
+    /// The setters store the value and also pass it to the additional parameters.
     /// </summary>
     public bool Vse
     {
@@ -28,6 +27,7 @@ namespace CYVETO.WinControls.Ciselniky
       }
       set
       {
+        this.vse = value;
         this.PridejAdditionalParms("vse", value);
       }
     }
@@ -40,6 +40,7 @@ namespace CYVETO.WinControls.Ciselniky
 			}
 			set
 			{
+				this.kurzovyRozdil = value;
 				this.PridejAdditionalParms("kurzovyRozdil", value);
 			}
 		}
