@@ -127,9 +127,9 @@ namespace CYVETO.WinControls.Ciselniky
 					AdditionalParms.Remove("pohledavka");
 				if (AdditionalParms["prirazenePokladne"] != null)
 					AdditionalParms.Remove("prirazenePokladne");
-				if (AdditionalParms["zpusobPlatby"] != null)
+				if (AdditionalParms.Contains("zpusobPlatby"))
 					AdditionalParms.Remove("zpusobPlatby");
-				if (AdditionalParms["typyPrvotnichDokladu"] != null)
+				if (AdditionalParms.Contains("typyPrvotnichDokladu"))
 					AdditionalParms.Remove("typyPrvotnichDokladu");
 				if (AdditionalParms["cMena_id"] != null)
 					AdditionalParms.Remove("cMena_id");
