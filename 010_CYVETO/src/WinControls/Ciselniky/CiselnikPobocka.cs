@@ -324,13 +324,15 @@ namespace CYVETO.WinControls.Ciselniky
       {
         if (idPredchozi != dr["kodPobocky"].ToString())
           dr["kodCiselniku"] = 1;
+        else
+          dr["kodCiselniku"] = 0;
         idPredchozi = dr["kodPobocky"].ToString();
       }
 
       CurrentDataView.Table.AcceptChanges();
 
       // Uses the filter saved in NastavKod1, so the call order in PrenactiSe matters.
-      CurrentDataView.RowFilter = rowFilter + " AND kodCiselniku = '1'";
+      CurrentDataView.RowFilter = "(" + rowFilter + ") AND kodCiselniku = '1'";
     }
     #endregion
 
