@@ -165,12 +165,13 @@ namespace CYVETO.WinControls.Ciselniky
 			{
 				return this.bezPredbeznyZustatek;
 			}
-			// Setting either true or false removes the "predbeznyZustatek" column; setting it back
+			// Setting true removes the "predbeznyZustatek" column; setting it back
 			// to false does not add the column again.
 			set
 			{
 				this.bezPredbeznyZustatek = value;
-				RemovePopupColumn("predbeznyZustatek");
+				if (value)
+					RemovePopupColumn("predbeznyZustatek");
 			}
 		}
 		#endregion
