@@ -117,7 +117,7 @@ namespace CYVETO.WinControls.Ciselniky
 
 		#region PUBLIC
 		/// <summary>
-		/// With Akce "ADD", a non-empty base filter becomes "base AND predkontace_stav &gt; -1",
+		/// With Akce "ADD", a non-empty base filter becomes "(base) AND (predkontace_stav = -1 or (castka&lt;&gt;castkaPredkontace))",
 		/// while an empty one becomes "predkontace_stav = -1 or (castka&lt;&gt;castkaPredkontace)",
 		/// which also keeps rows whose amount differs from castkaPredkontace.
 		/// </summary>
@@ -128,7 +128,7 @@ namespace CYVETO.WinControls.Ciselniky
 			if (akce.Equals("ADD"))
 			{	
 				if (filter != "")
-					filter = filter + " AND predkontace_stav > -1";
+					filter = "(" + filter + ") AND (predkontace_stav = -1 or (castka<>castkaPredkontace))";
 				else
 					filter = filter + " predkontace_stav = -1 or (castka<>castkaPredkontace)";
 			}

@@ -105,7 +105,7 @@ namespace CYVETO.WinControls.Ciselniky
 		}
 
 		/// <summary>
-		/// With Akce "ADD", a non-empty base filter becomes "base AND predkontace_stav &gt; -1",
+		/// With Akce "ADD", a non-empty base filter becomes "(base) AND predkontace_stav = -1",
 		/// while an empty one becomes only "predkontace_stav = -1".
 		/// </summary>
 		public string RowFilter()
@@ -117,7 +117,7 @@ namespace CYVETO.WinControls.Ciselniky
 			{	
 					if (filter != "")
 					{
-							filter = filter + " AND predkontace_stav > -1";
+							filter = "(" + filter + ") AND predkontace_stav = -1";
 					}
 					else
 					{
