@@ -67,6 +67,7 @@ namespace CYVETO.WinControls.Ciselniky
           AdditionalParms.Remove("jakaObdobi");
         }//if
         AdditionalParms.Add("jakaObdobi", jakaObdobi);
+        this.jakaObdobi = jakaObdobi;
 
         IDProCache = "cUcObdobi";
 

@@ -76,6 +76,7 @@ namespace CYVETO.WinControls.Ciselniky
                     AdditionalParms.Remove("jakaObdobi");
                 }
                 AdditionalParms.Add("jakaObdobi", 5);
+                this.jakaObdobi = 5;
                 IDProCache = "cUcObdobi";
                 KeyField = "id";
                 DisplayField ="obdobi";
