@@ -550,6 +550,12 @@ namespace CYVETO.WinControls.CiselnikyVyber
       set
       {
         vcetneNeprANeplSkladu = value;
+        Hashtable ht = avTreeViewSCudly.ObjektProLoad.AdditionalParms;
+        if (vcetneNeprANeplSkladu)
+          ht["vcetneNeprANeplSkladu"] = 1;
+        else
+          ht.Remove("vcetneNeprANeplSkladu");
+        Requery();
       }
     }
 
