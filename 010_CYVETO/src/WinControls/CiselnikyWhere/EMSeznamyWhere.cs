@@ -782,7 +782,7 @@ namespace CYVETO.WinControls.CiselnikyWhere
 
 			// Hashtable.Add throws on a duplicate key, so any value left from an earlier call is
 			// removed first.
-			if (addp[UID + "_od"] != null)
+			if (addp.ContainsKey(UID + "_od"))
 				addp.Remove(UID + "_od");
 
 			if ((UID != null) && (txtOd.Kod != null) && (txtOd.Kod != DropDownComboBox.EmptyValue) && (((op != "is null") | (op != "is not null"))) ||
