@@ -257,6 +257,7 @@ namespace CYVETO.WinControls.Custom
                     // The UID was captured before OnClick, so the item shown when pressed is
                     // clicked even if a handler changes the button. If UIDs repeat, only the first
                     // match runs.
+                    if (cmenu != null)
                     foreach (AvMenuItem aMi in cmenu.MenuItems)
                     {
                         if ((aMi.UID == iuid) && aMi.ViditelneVMenu)
