@@ -342,11 +342,11 @@ namespace CYVETO.WinControls.Custom
                             this.key = this.txtDisplay.Key;
 
                             // The text box may hand back the stored key in different letter case;
-                            // lowering value lets the comparison below succeed when only the case
-                            // differs, e.g. "abc" read back as "ABC".
-                            if (value != null && this.key != null && this.key != value)
+                            // taking the stored key lets the comparison below succeed when only the
+                            // case differs, e.g. "abc" read back as "ABC".
+                            if (value != null && this.key != null && this.key != value && string.Equals(this.key, value, StringComparison.OrdinalIgnoreCase))
                             {
-                                value = value.ToLower();
+                                value = this.key;
                             }
 
                             if (this.txtDisplay.Key != null && this.txtDisplay.Text != "" && this.key == value)
@@ -372,9 +372,9 @@ namespace CYVETO.WinControls.Custom
                                     this.txtDisplay.Key = value;
                                     this.key = this.txtDisplay.Key;
 
-                                    if (value != null && this.key != null && this.key != value)
+                                    if (value != null && this.key != null && this.key != value && string.Equals(this.key, value, StringComparison.OrdinalIgnoreCase))
                                     {
-                                        value = value.ToLower();
+                                        value = this.key;
                                     }
 
                                     if (this.txtDisplay.Key != null && this.txtDisplay.Text != "" && this.key == value)
@@ -429,6 +429,7 @@ namespace CYVETO.WinControls.Custom
                         this.txtDisplay.Key = this.oldKey;
                     }
                     this.kback = false;
+                    this.beforeKeyProveden = false;
                 }
             }
         }
@@ -2411,10 +2412,10 @@ namespace CYVETO.WinControls.Custom
                     {
                         // Without "platnost", both date columns must exist; missing dates count as
                         // always valid, using the MinValue and MaxValue dates.
-                        result = "(IsNull(platnostOd, #" + DateTime.MinValue.ToString("M/d/yyyy")+"#) <= #" +
-                            CYVETO.CYVETOFramework.Enviroment.ServerInfo.Now.ToString("M/d/yyyy") +
-                            "#) and (IsNull(platnostDo, #" + DateTime.MaxValue.ToString("M/d/yyyy")+"#) >= #" +
-                            CYVETO.CYVETOFramework.Enviroment.ServerInfo.Now.ToString("M/d/yyyy") + "#)";
+                        result = "(IsNull(platnostOd, #" + DateTime.MinValue.ToString("M/d/yyyy", System.Globalization.CultureInfo.InvariantCulture)+"#) <= #" +
+                            CYVETO.CYVETOFramework.Enviroment.ServerInfo.Now.ToString("M/d/yyyy", System.Globalization.CultureInfo.InvariantCulture) +
+                            "#) and (IsNull(platnostDo, #" + DateTime.MaxValue.ToString("M/d/yyyy", System.Globalization.CultureInfo.InvariantCulture)+"#) >= #" +
+                            CYVETO.CYVETOFramework.Enviroment.ServerInfo.Now.ToString("M/d/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#)";
                     }
                 }
 				if (result == "")
@@ -2428,9 +2429,9 @@ namespace CYVETO.WinControls.Custom
 
 		public void SetPopupFilter(object sender, string filterString)
 		{
-			// Only a BasePopupForm instance can change the popup filter; derived form types are
-			// ignored by this exact type check.
-			if (sender.GetType() != typeof(BasePopupForm))
+			// Only a BasePopupForm instance, including derived form types, can change the popup
+			// filter.
+			if (!(sender is BasePopupForm))
 			{
 				return;
 			}
