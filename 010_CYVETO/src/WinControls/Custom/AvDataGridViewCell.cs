@@ -209,7 +209,7 @@ namespace CYVETO.WinControls.Custom
             if (this.DataGridView != null && ((rowIndex != -1) && (ColumnIndex != -1)))
             {
                 ((AvCiselnik)this.DataGridView.EditingControl).PrepareEditingControlForEdit(false);
-                ((AvCiselnik)this.DataGridView.EditingControl).Key = ((DataTable)this.DataGridView.DataSource).Rows[rowIndex][OwningColumn.DataPropertyName].ToString();
+                ((AvCiselnik)this.DataGridView.EditingControl).Key = Convert.ToString(GetValue(rowIndex));
             }
             // The base call runs after the key is set on the editor.
             base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
@@ -312,10 +312,16 @@ namespace CYVETO.WinControls.Custom
                 // Returns early because the formatted value is already set on the money editor.
                 return;
             }
-            // The date editor starts at the current date and is marked changed, so the cell's
-            // existing value is not shown in it.
+            // The date editor shows the cell's existing date; an empty cell starts at the current
+            // date and is marked changed.
             if (DataGridView.EditingControl != null && DataGridView.EditingControl.GetType() == typeof(CYVETO.WinControls.Basic.AvTextBoxDatum))
             {
+                object currentValue = GetValue(rowIndex);
+                if (currentValue is DateTime)
+                {
+                    ((CYVETO.WinControls.Basic.AvTextBoxDatum)DataGridView.EditingControl).Datum = (DateTime)currentValue;
+                    return;
+                }
                 ((CYVETO.WinControls.Basic.AvTextBoxDatum)DataGridView.EditingControl).Datum = DateTime.Now;
                 ((CYVETO.WinControls.Basic.AvTextBoxDatum)DataGridView.EditingControl).EditingControlValueChanged = true;
                 return;
@@ -388,20 +394,20 @@ namespace CYVETO.WinControls.Custom
                 if (objy.ToString() == string.Empty) { objy = DateTime.MinValue; }
             }
 
-            // A failed TryParse sets the out value to 0, not -1, so text that is not a number
-            // still ends up compared as decimal 0.
-            decimal.TryParse(objx.ToString(), out decimalx);
-            decimal.TryParse(objy.ToString(), out decimaly);
+            // Values are compared as decimals only when both parse as decimals; otherwise both
+            // stay text.
+            bool parsedx = decimal.TryParse(objx.ToString(), out decimalx);
+            bool parsedy = decimal.TryParse(objy.ToString(), out decimaly);
 
             DateTime.TryParse(objx.ToString(), out datex);
             DateTime.TryParse(objy.ToString(), out datey);
 
-            if (decimalx != -1) { objx = decimalx; }
+            if (parsedx && parsedy) { objx = decimalx; }
             // A value that parses as a date overrides the decimal, so the date wins when both
             // parses succeed.
             if (datex != DateTime.MinValue) { objx = datex; }
 
-            if (decimaly != -1) { objy = decimaly; }
+            if (parsedx && parsedy) { objy = decimaly; }
             if (datey != DateTime.MinValue) { objy = datey; }
 
             // Invariant culture comparison; comparing a decimal with a DateTime or a string would
