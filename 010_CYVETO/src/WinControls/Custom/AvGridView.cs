@@ -405,7 +405,7 @@ namespace CYVETO.WinControls.Custom {
                 p_Params = new Dictionary<string, Hashtable>();
                 p_MaxColumnSize = new Dictionary<string, int>();
                 p_MinColumnSize = new Dictionary<string, int>();
-                p_RowFilters = new Dictionary<string, string>();
+                p_RowFilters = p_RowFilters ?? new Dictionary<string, string>();
                 
             }
             // Entries for the property are removed first, so calling this again for the same
@@ -559,11 +559,9 @@ namespace CYVETO.WinControls.Custom {
                     foreach (DataGridViewRow item in Rows)
                     {
                         string val = item.Cells[lastColumnIndexForTypoz].Value.ToString();
-                        // The length check uses the raw buffer, which may include the leading
-                        // '\0', while the Substring uses the trimmed text. A value exactly as long
-                        // as the trimmed prefix can therefore be skipped. Rows shorter than the
-                        // buffer keep their previous selection state.
-                        if (val.Length >= charTyped.Length)
+                        // The length check uses the trimmed text, the same as the Substring. Rows
+                        // shorter than the prefix are deselected.
+                        if (val.Length >= str.Length)
                         {
                             string substring = val.Substring(0, str.Length);
                             // A match is a case-insensitive prefix match. Each matching row is
@@ -578,6 +576,10 @@ namespace CYVETO.WinControls.Custom {
                             {
                                 this.SetSelectedRowCore(item.Index,false);
                             }
+                        }
+                        else
+                        {
+                            this.SetSelectedRowCore(item.Index, false);
                         }
                     }
                     searchAssistant.Visible = true;
@@ -823,6 +825,10 @@ namespace CYVETO.WinControls.Custom {
         /// </summary>
         void UseCacheForHelpers()
         {
+            if (this.DataSource == null)
+            {
+                return;
+            }
             foreach (string item in helperColumns)
             {
                 if (!((DataTable)(this.DataSource)).Columns.Contains("_helper_" + item))
@@ -845,14 +851,25 @@ namespace CYVETO.WinControls.Custom {
                 {
                     foreach (DataRow item in ((DataTable)(this.DataSource)).Rows)
                     {
-                        // Every key must have a cached display value, or the indexer throws. The
-                        // lookup uses the raw ToString, with no case change, so it matches only
-                        // keys that were stored in that exact casing.
-                        string displayValue = (string)p_KeyDisplayValue[item[column].ToString()];
-                        item["_helper_" + column] = displayValue;
+                        // The key is looked up as is, in lowercase and trimmed in uppercase. A key
+                        // with no cached display value leaves the helper cell empty.
+                        string displayValue = (string)LookupKeyDisplayValue(item[column].ToString());
+                        item["_helper_" + column] = (object)displayValue ?? DBNull.Value;
                     }
                 }
             }
+        }
+
+        private object LookupKeyDisplayValue(string key)
+        {
+            object display;
+            if (p_KeyDisplayValue.TryGetValue(key, out display)
+                || p_KeyDisplayValue.TryGetValue(key.ToLower(), out display)
+                || p_KeyDisplayValue.TryGetValue(key.Trim().ToUpper(), out display))
+            {
+                return display;
+            }
+            return null;
         }
 
         private void UseMeAndThrowMeAway(Type TypeOfCell)
@@ -1437,6 +1454,10 @@ namespace CYVETO.WinControls.Custom {
             foreach (String x in delCol)
             {
                 this.Columns.Remove(x);
+            }
+            if (DataSource == null)
+            {
+                return;
             }
 
             foreach (DataColumn col in ((DataTable)DataSource).Columns)
@@ -2023,7 +2044,10 @@ namespace CYVETO.WinControls.Custom {
                                 {
                                     if (fId == 0)
                                     {
-                                        DoActionColor(RowIndex, c);
+                                        if (p_RowColors.ContainsKey(RowIndex) && p_RowColors[RowIndex] == c)
+                                        {
+                                            p_RowColors.Remove(RowIndex);
+                                        }
                                     }
                                     if (fId == 1)
                                     {
