@@ -12,7 +12,8 @@ namespace CYVETO.WinControls.Custom
         protected override void OnPaint(PaintEventArgs e)
         {
 
-            mInternalDrawRect(e.Graphics, Pens.Black, this.Location.X, this.Location.Y, this.Width , this.Height  , 5);
+            base.OnPaint(e);
+            mInternalDrawRect(e.Graphics, Pens.Black, 0, 0, this.Width - 1, this.Height - 1, 5);
 
         }
 
