@@ -754,7 +754,7 @@ namespace CYVETO.WinControls.Custom
             {
                 // The fixed column "id" is read here, not IDIdentifier, so a grid keyed on another
                 // column needs GetOznacenaID or GetSelectedColumns.
-                returned[i] = dr["id"].ToString();
+                if (dr != null) returned[i] = dr["id"].ToString();
                 i++;
             }
 
@@ -776,7 +776,7 @@ namespace CYVETO.WinControls.Custom
             int i = 0;
             foreach (DataRow dr in selected)
             {
-                returned[i] = dr[column].ToString();
+                if (dr != null) returned[i] = dr[column].ToString();
                 i++;
             }
 
@@ -1174,6 +1174,7 @@ namespace CYVETO.WinControls.Custom
             for (int i = 0; i < this.gridView.RowCount; i++)
             {
                 dr = this.gridView.GetDataRow(i);
+                if (dr == null) continue;
                 iDelkaRetezce = dr[sSearchField].ToString().Length < sWhere.Length ? dr[sSearchField].ToString().Length : sWhere.Length;
 
                 if (dr[sSearchField].ToString().Substring(0, iDelkaRetezce).ToLower() == sWhere.ToLower())
