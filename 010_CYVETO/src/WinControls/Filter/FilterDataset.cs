@@ -28,6 +28,7 @@ namespace CYVETO.WinControls.Filter
 			this._CCriteria = new CCriteria();
 			this._CCriteriaCondition = new CCriteriaCondition();
 			this._CMnozina = new CMnozina();
+			this.Tables.AddRange(new DataTable[]{this._CAvSeznamSCudly,this._CColumn,this._CControlType,this._COperator,this._CControlTypeOperator,this._CCriteria,this._CCriteriaCondition,this._CMnozina});
 			
 			// All tables are created before any constraint, because every foreign key refers to
 			// columns of two tables.
@@ -89,7 +90,7 @@ namespace CYVETO.WinControls.Filter
 
 		public static void FillDataTable(DataTable dt)
 		{
-			dt = CYVETO.CYVETOFramework.cBaseDataCommunication.VratTabulkuZSQL(null,dt.TableName,CYVETO.CYVETOFramework.Session.Current.ID,null,null);
+			dt.Merge(CYVETO.CYVETOFramework.cBaseDataCommunication.VratTabulkuZSQL(null,dt.TableName,CYVETO.CYVETOFramework.Session.Current.ID,null,null));
 		}
 
 	}
