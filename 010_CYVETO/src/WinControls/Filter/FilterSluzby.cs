@@ -461,7 +461,7 @@ namespace CYVETO.WinControls.Filter
 									}
 									else
 									{
-										vyraz = vyraz.Replace(", ", ";").Replace(",", ".").Replace(";", ", ");
+										filterTextPodminky = filterTextPodminky.Replace(", ", ";").Replace(",", ".").Replace(";", ", ");
 										vyrazText = vyraz.Substring(indexKonceHodnoty + 1);
 										textZFiltru = vyraz.Substring(indexKonceHodnoty + 1, 4);
 
@@ -834,7 +834,7 @@ namespace CYVETO.WinControls.Filter
 					ObjektProLoad = ((DataProSeznam)seznamSCudly.ObjektProLoad).Clone();
 					if (seznamSCudly.HlavickaIdParamertName != null && seznamSCudly.HlavickaIdParamertName.Length > 0)
 					{
-						((DataProSeznam)seznamSCudly.ObjektProLoad).RemoveKeyFromHashTable(seznamSCudly.HlavickaIdParamertName);
+						((DataProSeznam)ObjektProLoad).RemoveKeyFromHashTable(seznamSCudly.HlavickaIdParamertName);
 					}
 
 					Hashtable tab = objektProLoad.AdditionalParms;
