@@ -95,11 +95,11 @@ namespace CYVETO.WinControls.Filter
                                 if (!cesky)
                                 {
                                     // When iCeskAddParam is set, the call is repeated with cesky
-                                    // true and its result replaces ut. The addp entries from both
-                                    // calls stay in the table.
+                                    // true and its result goes to addParamVyraz_p. The addp entries
+                                    // from both calls stay in the table.
                                     if (iCeskAddParam)
                                     {
-                                        ut = ((ObecnyCiselnikWhere)iwac).PridejAddParams(ref addp, true, true);
+                                        addParamVyraz_p = ((ObecnyCiselnikWhere)iwac).PridejAddParams(ref addp, true, true);
                                     }
                                 }
                             }
@@ -110,13 +110,13 @@ namespace CYVETO.WinControls.Filter
                                 {
                                     if (iCeskAddParam)
                                     {
-                                        ut = iwac.PridejAddParams(ref addp, true);
+                                        addParamVyraz_p = iwac.PridejAddParams(ref addp, true);
                                     }
                                 }
                             }
                             // addParamVyraz_p is reset for every control, so only this control's
                             // own result is added to addParamVyraz.
-                            if (iCeskAddParam)
+                            if (iCeskAddParam && cesky)
                             {
                                 addParamVyraz_p = ut;
                             }
