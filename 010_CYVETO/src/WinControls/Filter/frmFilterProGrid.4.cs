@@ -487,7 +487,7 @@ namespace CYVETO.WinControls.Filter
             // tohle muze delat problemy provasi konverzi filtru od klienta.. pokud nemam k dispozici hodnony jmen filtrovaci ...
             for (int i = 0; i < predanaDefinice.ColumnNames.Length; i++)
             {
-                if (predanaDefinice.FilterColumnNames[i] != null)
+                if (predanaDefinice.FilterColumnNames != null && predanaDefinice.FilterColumnNames[i] != null)
                 {
                     // Converts filter column names back to the grid column names, so conditions
                     // can be matched against control UIDs.
