@@ -1050,6 +1050,9 @@ namespace CYVETO.WinControls.Filter
 
         private void cmdImplicitni_Click(object sender, System.EventArgs e)
 		{
+            if (jsemInImplicitClick)
+                return;
+
             try
             {
                 // This guard stops re-entry, because changing the "implicit" cells in
