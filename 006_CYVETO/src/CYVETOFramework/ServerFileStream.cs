@@ -297,7 +297,7 @@ namespace CYVETO.CYVETOFramework {
 			}
 
 			if(okKopirovat) {
-				using(FileStream fileStream = new FileStream(clientFileFullPath, FileMode.Open)) {
+				using(FileStream fileStream = new FileStream(clientFileFullPath, FileMode.Open, FileAccess.Read)) {
 					int READ_ = 16777216;
 
 					if(fileStream.Length < READ_) {

@@ -96,7 +96,7 @@ namespace CYVETO.WinControls.Filter {
 			string id_souboru;
 			// The stream is closed in the finally block even when deserialization throws, so the
 			// file is not left locked for a later overwrite in ExportujKriteria.
-			Stream oStream = new FileStream(path, FileMode.Open);
+			Stream oStream = new FileStream(path, FileMode.Open, FileAccess.Read);
 			try {
 				System.Runtime.Serialization.IFormatter oFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 				// Every type the formatter asks to bind is rejected here by throwing, and the
