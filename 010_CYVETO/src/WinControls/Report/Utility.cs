@@ -983,7 +983,7 @@ namespace CYVETO.WinControls.Report
 						R["castka"] = Convert.ToDecimal(rad[11]);
 						R["splatnost"] = rad[12].Substring(0,2) + "." + rad[12].Substring(2,2) + ".20" + rad[12].Substring(4,2);
 
-						if (rad.Length > 7)
+						if (rad.Length > 13)
 						{
 							R["vsy"] = rad[13];
 						}
@@ -1006,11 +1006,11 @@ namespace CYVETO.WinControls.Report
 						R["castka"] = Convert.ToDecimal(rad[7]);
 						R["splatnost"] = rad[9].Substring(0,2) + "." + rad[9].Substring(2,2) + ".20" + rad[9].Substring(4,2);
 						
-						if (rad.Length > 7)
+						if (rad.Length > 10)
 						{
 							R["vsy"] = rad[10];
-							R["ksy"] = rad[11];
-							R["ssy"] = rad[12];
+							if (rad.Length > 11) R["ksy"] = rad[11];
+							if (rad.Length > 12) R["ssy"] = rad[12];
 						}
 
 						table.Rows.Add(R);						
@@ -1511,7 +1511,7 @@ namespace CYVETO.WinControls.Report
 								R["specificky"] = vety[i].Substring(147, 10);
 								decimal castka = Convert.ToDecimal(vety[i].Substring(50, 15))/100;
 								string castkaZnaminko = vety[i].Substring(46, 1);
-								if (castkaZnaminko == "")
+								if (castkaZnaminko.Trim() == "")
 								{
 									castkaZnaminko = vety[i].Substring(204, 1);
 								}
@@ -1705,7 +1705,8 @@ namespace CYVETO.WinControls.Report
 			}
 			finally
 			{
-				fStream.Close();
+				if (fStream != null)
+					fStream.Close();
 			}
 			return outputFileName;
 		}
@@ -1922,7 +1923,7 @@ namespace CYVETO.WinControls.Report
 			
 			// The printer name goes into the WMI object path inside single quotes as the
 			// Win32_Printer DeviceID.
-			string pom = string.Format("Win32_Printer.DeviceID='{0}'", PrinterID);
+			string pom = string.Format("Win32_Printer.DeviceID='{0}'", PrinterID.Replace("\\", "\\\\"));
 			path.RelativePath = pom;
 
 			ManagementObject printer = new System.Management.ManagementObject(path);
