@@ -312,9 +312,8 @@ namespace CYVETO.WinControls.Report
             // Filter controls save their options before being rebuilt; ReadOptionFromXML restores
             // them once the new filter form is in place.
             SaveOptionToXML();
-            // The before-print handler is combined with any earlier one, while the after-print
-            // handler replaces the earlier one.
-            beforePrint = (System.ComponentModel.CancelEventHandler)Delegate.Combine(beforePrint, predTiskem);
+            // The before-print and after-print handlers both replace the earlier ones.
+            beforePrint = predTiskem;
 			afterPrint = poTisku;
 			this.dataSource = dataSource;
 			this.definiceSestavy = definiceSestavy;
@@ -634,6 +633,8 @@ namespace CYVETO.WinControls.Report
 							{
 							if(ex.Message.IndexOf("Invalid pointer") > -1)
 								AvMessageBox.Show("Sestavu nelze zobrazit.Příliš velké množství dat.","Tisk",MessageBoxButtons.OK,MessageBoxIcon.Information);
+							else
+								CYVETOErrors.UserErrors(ex, Session.Current.ID, Session.Current.LoginName, Agenda);
 						}
 						else
 							CYVETOErrors.UserErrors(ex, Session.Current.ID, Session.Current.LoginName, Agenda);
@@ -1045,17 +1046,29 @@ namespace CYVETO.WinControls.Report
 											if (FrmReportPreviewWindow != null && FrmReportPreviewWindow is frmReportPreviewRpt)
 											{
 												if (frmFilter.AfterPrint != null)
+												{
+													((frmReportPreviewRpt)FrmReportPreviewWindow).AfterPrint-=frmFilter.AfterPrint;
 													((frmReportPreviewRpt)FrmReportPreviewWindow).AfterPrint+=frmFilter.AfterPrint;
+												}
 												if (frmFilter.BeforePrint != null)
+												{
+													((frmReportPreviewRpt)FrmReportPreviewWindow).BeforePrint -=frmFilter.BeforePrint;
 													((frmReportPreviewRpt)FrmReportPreviewWindow).BeforePrint +=frmFilter.BeforePrint;
+												}
 											}
 										}
 										if(FrmReportPreviewWindow!=null && FrmReportPreviewWindow is frmReportPreviewBrowser)
 										{
 											if (frmFilter.AfterPrint != null)
+											{
+												((frmReportPreviewBrowser)FrmReportPreviewWindow).AfterPrint-=frmFilter.AfterPrint;
 												((frmReportPreviewBrowser)FrmReportPreviewWindow).AfterPrint+=frmFilter.AfterPrint;
+											}
 											if (frmFilter.BeforePrint != null)
+											{
+												((frmReportPreviewBrowser)FrmReportPreviewWindow).BeforePrint-=frmFilter.BeforePrint;
 												((frmReportPreviewBrowser)FrmReportPreviewWindow).BeforePrint+=frmFilter.BeforePrint;
+											}
 										}
 
 										if (frmFilter.DataSourceProSestavu != null)
