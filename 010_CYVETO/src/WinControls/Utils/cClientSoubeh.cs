@@ -51,8 +51,22 @@ namespace CYVETO.WinControls.Utils
                     timer.Interval = int.Parse(frekvence.ToString().Replace("Sec_", "")) * 1000;
                     timer.Tick += new EventHandler(timer_Tick);
                     timer.Start();
+                    // The form for the check is a user control (AvFormBasedOnUserControl) shown
+                    // in its own window, so the timer stops when that window closes.
+                    Control control = formProSoubeh as Control;
+                    Form form = control != null ? control.FindForm() : null;
+                    if (form != null)
+                    {
+                        form.FormClosed += new FormClosedEventHandler(form_FormClosed);
+                    }
                     break;
             }
+        }
+
+        private void form_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            timer.Stop();
+            timer.Dispose();
         }
 
         private DialogResult zobrazFormProSoubeh()
@@ -91,11 +105,11 @@ namespace CYVETO.WinControls.Utils
                 kontrolaOK = UserFunction.KontrolaBankovniUcet(bankovniUcet);
             }
 
-            // Only a two-letter, 22-digit IBAN is checked, and that result overwrites the account
-            // result; any other non-empty IBAN is not checked.
+            // Only a two-letter, 22-digit IBAN is checked, and both results must pass; any other
+            // non-empty IBAN is not checked.
             if (IBAN.Length > 0 && System.Text.RegularExpressions.Regex.IsMatch(IBAN, "^[a-zA-Z]{2}[0-9]{22}$"))
             {
-                kontrolaOK = UserFunction.KontrolaBankovniUcetIBAN(IBAN);
+                kontrolaOK = UserFunction.KontrolaBankovniUcetIBAN(IBAN) && kontrolaOK;
             }
 
             if (!kontrolaOK)
