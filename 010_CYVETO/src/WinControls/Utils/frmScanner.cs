@@ -39,6 +39,9 @@ namespace CYVETO.WinControls.Utils
 		[System.Runtime.InteropServices.DllImport("kernel32.dll")]
 		internal static extern IntPtr GlobalFree(IntPtr handle);
 
+		[System.Runtime.InteropServices.DllImport("kernel32.dll")]
+		internal static extern bool GlobalUnlock(IntPtr handle);
+
 		[System.Runtime.InteropServices.DllImport("kernel32.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
 		public static extern void OutputDebugString(string outstr);
 
@@ -217,6 +220,9 @@ namespace CYVETO.WinControls.Utils
 						{
 							CYVETO.WinControls.GdiPlusLib.Gdip.Save("C:\\Scan\\00_" + Guid.NewGuid().ToString() + ".jpg", bmpptr , pixptr);
 						}
+
+						GlobalUnlock(dibhand);
+						GlobalFree(dibhand);
 
 						this.Thisform.Close();
 	
