@@ -18,6 +18,14 @@ namespace CYVETO.XAMLControls.Basic
 		/// This declaration hides the VisibleChanged event of Control rather than overriding it.
 		/// </summary>
 		public event System.EventHandler VisibleChanged;
+
+		protected override void OnVisibleChanged(EventArgs e)
+		{
+			base.OnVisibleChanged(e);
+			System.EventHandler handler = VisibleChanged;
+			if (handler != null)
+				handler(this, e);
+		}
 		
 		private bool readOnly;
 		private string id;
