@@ -86,6 +86,16 @@ namespace CYVETO.Tests
 			Assert.True(rodneCisloPlatne("7801011230"));
 			Assert.False(rodneCisloPlatne(""));
 		}
+
+		/// <summary>
+		/// Born from 2000 on: ten digits though the number starts below 54.
+		/// </summary>
+		[Fact]
+		public void IsRodneCislo_DesetMistneOdRoku2000()
+		{
+			Assert.True(rodneCisloPlatne("0551011230"));
+			Assert.False(rodneCisloPlatne("0551011231"));
+		}
 	}
 
 	/// <summary>

@@ -104,6 +104,36 @@ namespace CYVETO.Tests
 			Assert.Equal(new DateTime(2021, 1, 1), platnost(pozdejsi, "platnostOd"));
 			Assert.Equal(DBNull.Value, radky("_eKodyRadku", "id = '" + pozdejsi + "'").Rows[0]["platnostDo"]);
 		}
+
+		[Fact]
+		public void DruhoveTrideni_PosunutyZacatekNeprodlouziKonecPodrizeneho()
+		{
+			string rok = systemovyRok(2010);
+			cKodyDruhoveTrideni trida = new cKodyDruhoveTrideni(sId);
+			trida.KodPolozky = (DBString)"6";
+			trida.EKodySystemovyRok_id = (DBGuid)rok;
+			trida.PlatnostOd = (DBDateTime)new DateTime(2020, 1, 1);
+			trida.PlatnostDo = (DBDateTime)new DateTime(2030, 12, 31);
+			string idTrida = cKodyDruhoveTrideniSingl_Proxy.UlozDruhoveTrideni(trida, null, null, null);
+			cKodyDruhoveTrideni polozka = new cKodyDruhoveTrideni(sId);
+			polozka.KodPolozky = (DBString)"6121";
+			polozka.EKodyDruhoveTrideni_id = (DBGuid)idTrida;
+			polozka.EKodySystemovyRok_id = (DBGuid)rok;
+			polozka.PlatnostOd = (DBDateTime)new DateTime(2020, 1, 1);
+			polozka.PlatnostDo = (DBDateTime)new DateTime(2022, 12, 31);
+			string idPolozka = cKodyDruhoveTrideniSingl_Proxy.UlozDruhoveTrideni(polozka, null, null, null);
+
+			// the class starts a year later: the item starts with it and keeps its own end
+			trida = new cKodyDruhoveTrideni(sId);
+			trida.ClientLoad(idTrida);
+			DBDateTime puvodniOd = trida.PlatnostOd, puvodniDo = trida.PlatnostDo;
+			trida.PlatnostOd = (DBDateTime)new DateTime(2021, 1, 1);
+			cKodyDruhoveTrideniSingl_Proxy.UlozDruhoveTrideni(trida, trida.KodPolozky, puvodniOd, puvodniDo);
+
+			DataRow r = radky("_eKodyDruhoveTrideni", "id = '" + idPolozka + "'").Rows[0];
+			Assert.Equal(new DateTime(2021, 1, 1), Convert.ToDateTime(r["platnostOd"]));
+			Assert.Equal(new DateTime(2022, 12, 31), Convert.ToDateTime(r["platnostDo"]));
+		}
 		#endregion
 
 		#region Projekt
@@ -483,6 +513,19 @@ namespace CYVETO.Tests
 
 			Assert.StartsWith(" Titul zamknut uživatelem", cZamekProgram.JeZamceno(idTitulu, sId));
 			Assert.StartsWith(" Titul zamknuta uživatelem", cZamekProgram.JeZamcenoNavrhem(idTitulu, sId));
+		}
+
+		[Fact]
+		public void ZamekProgramu_VlastniZamekNeblokuje()
+		{
+			string idTitulu = novyTitul(kod(6));
+
+			// the user locks the programme himself
+			Hashtable zamek = new Hashtable();
+			zamek.Add("zamklUzivatel_ID", ServerSession.GetUserID(sId).ToString());
+			cBaseDataCommunication.SpustSQLProceduru(idTitulu, "dsp__eKodyFunkceStatu_update", sId, null, zamek);
+
+			Assert.Equal("", cZamekProgram.JeZamceno(idTitulu, sId));
 		}
 
 		[Fact]
