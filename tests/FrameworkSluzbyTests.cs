@@ -246,6 +246,31 @@ namespace CYVETO.Tests
 			}
 		}
 
+		/// <summary>
+		/// A delivery report whose Content-Type names the boundary last, as mail servers commonly write it,
+		/// is read as the others.
+		/// </summary>
+		[Fact]
+		public void Posta_DorucenkaSHraniciNaKonciHlavicky()
+		{
+			string nedorucena = Guid.NewGuid().ToString();
+			string zprava = dorucenka(nedorucena, false).Replace("multipart/report; boundary=\"_000_dsn\"; report-type=delivery-status",
+				"multipart/report; report-type=delivery-status; boundary=\"_000_dsn\"");
+			using (Pop3Server pop3 = new Pop3Server("vypravna", "Heslo.3", zprava))
+			{
+				sNastavenim(delegate
+				{
+					SmallPop3Client schranka = new SmallPop3Client(sId);
+					schranka.Initialize();
+
+					Assert.Equal(1, schranka.MailBoxMessages.Count);
+					MailObject vracena = schranka.DeliveryCheck(nedorucena);
+					Assert.False(vracena.delivered);
+					Assert.Equal("5.1.1", vracena.error);
+				}, "POP3PortVypravna", pop3.Port.ToString(), "POP3UzivatelVypravna", "vypravna", "*POP3HesloVypravna", "Heslo.3");
+			}
+		}
+
 		[Fact]
 		public void NastaveniSeznamu_SmazaniJenJehoUzlu()
 		{
@@ -318,6 +343,21 @@ namespace CYVETO.Tests
 				Assert.True(chybovaHlaska(hlaseni, odesli));
 				Assert.Empty(hlaseni);
 				Assert.Equal(seznam(cParametr.DejHodnotu("OO", "GC", "DefaultMailReceiver", sId)), Assert.Single(smtp.Zpravy).Prijemci);
+			}
+		}
+
+		/// <summary>
+		/// A recipient whose domain ends in a name of more than three letters (.info) is taken and mailed to.
+		/// </summary>
+		[Fact]
+		public void Posta_AdresaSDelsiKoncovkouDomeny()
+		{
+			List<string> hlaseni = new List<string>();
+			using (SmtpServer smtp = new SmtpServer(25, null, null))
+			{
+				Assert.True(chybovaHlaska(hlaseni, m => { Okna.pole<TextBox>(m, "txtTo").Text = "jan.novak@urad.info"; odesli(m); }));
+				Assert.Empty(hlaseni);
+				Assert.Equal(seznam("jan.novak@urad.info"), Assert.Single(smtp.Zpravy).Prijemci);
 			}
 		}
 

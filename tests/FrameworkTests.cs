@@ -175,6 +175,35 @@ namespace CYVETO.Tests
 			Assert.Throws<FileNotFoundException>(() => CYVETOWorkbook.Load(Path.Combine(novyAdresar(), "neni.xls")));
 		}
 
+		/// <summary>
+		/// A cell with a formula and its value keeps the formula in the saved file; a number keeps its value
+		/// under the programs' Czech culture.
+		/// </summary>
+		[Fact]
+		public void Excel_VzorecZustaneVUlozenemSesitu()
+		{
+			CultureInfo puvodni = Thread.CurrentThread.CurrentCulture;
+			try
+			{
+				Thread.CurrentThread.CurrentCulture = new CultureInfo("cs-CZ");
+				CYVETOWorkbook sesit = new CYVETOWorkbook();
+				CYVETOWorksheet list = new CYVETOWorksheet("Data");
+				list.CellCollection["A1"] = new CYVETOCell(12.5);
+				list.CellCollection["A2"] = new CYVETOCell(25.0, "=A1*2");
+				sesit.Worksheets.Add(list);
+				string soubor = Path.Combine(novyAdresar(), "sesit.xls");
+				sesit.SaveAs(soubor);
+
+				CYVETOCellCollection bunky = CYVETOWorkbook.Load(soubor).Worksheets[0].CellCollection;
+				Assert.Equal(12.5, Convert.ToDouble(bunky["A1"].Value));
+				Assert.Equal("=A1*2", bunky["A2"].Formula);
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = puvodni;
+			}
+		}
+
 		[Fact]
 		public void CertifikacniAutorita_KlientskeCertifikaty()
 		{
