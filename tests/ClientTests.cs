@@ -142,6 +142,25 @@ namespace CYVETO.Tests
 			});
 		}
 
+		/// <summary>
+		/// A decimal criterion's comma becomes the server's dot, but the comma typed in a text criterion stays.
+		/// </summary>
+		[Fact]
+		public void Filtr_CarkaVTextuZustaneVeWhereProServer()
+		{
+			cesky(delegate
+			{
+				TextBoxWhere nazev; TextBoxIntWhere pocet; TextBoxDecimalWhere castka; TextBoxDatumWhere datum;
+				TabPage strana = stranaFiltru(out nazev, out pocet, out castka, out datum);
+				zadej(nazev, "like", "Šroub 6,3", "");
+				zadej(castka, "=", "1234,5", "");
+
+				bool naplnena = false;
+				Assert.Equal("(p.nazev like '%Šroub 6,3%' and p.castka = 1234.50)",
+					frmFilterProGrid.VratSqlWhereSimplDetailHist(frmFilterProGrid.SetavWhere(strana), definice(), " and ", ref naplnena, null, null, null, null, false));
+			});
+		}
+
 		[Fact]
 		public void Filtr_NaSeznamuVGriduUkazeJenVyhovujiciRadky()
 		{
