@@ -341,6 +341,19 @@ namespace CYVETO.Tests
 		}
 
 		/// <summary>
+		/// An attendance time (HHmm, part 006 Vis) that passes the check is one the record can be built
+		/// from: a time with letters is refused, not read as 00.
+		/// </summary>
+		[Fact]
+		public void Kontrola_CasDochazkyJenCislice()
+		{
+			Assert.True(CYVETO.LanbeVan.Vis.cVisOfficeUtils.IsValidCas("0830"));
+			Assert.Equal(new DateTime(2024, 3, 1, 8, 30, 0), CYVETO.LanbeVan.Vis.cVisOfficeUtils.SpojDatumICas(new DateTime(2024, 3, 1), "0830"));
+			Assert.False(CYVETO.LanbeVan.Vis.cVisOfficeUtils.IsValidCas("ab30"));
+			Assert.False(CYVETO.LanbeVan.Vis.cVisOfficeUtils.IsValidCas("08xx"));
+		}
+
+		/// <summary>
 		/// The client's settings (client.config) are reloaded when the file is written, not when it is
 		/// read: a read, the reload's own among them, leaves a user type set since then as it is.
 		/// </summary>

@@ -510,6 +510,27 @@ namespace CYVETO.Tests
 			Assert.Equal("21", p.SazbaDph);
 			Assert.True(p.IsAgendaReadOnly);
 		}
+
+		[Fact]
+		public void Predkontace_UhrazenyVydanyZalohovyListDaParametryJenProCteni()
+		{
+			// an issued advance list is read like the other issued documents: its state and its lines' VAT rate
+			sql("insert into dbo.cFaVydanyDokladStav (stav, nazev) select 'U', 'uhrazen' where not exists (select 1 from dbo.cFaVydanyDokladStav where stav = 'U')");
+			object uhrazen = sql("select id from dbo.cFaVydanyDokladStav where stav = 'U' limit 1");
+			Guid list = Guid.NewGuid();
+			string cislo = kod();
+			sql("insert into dbo.cFaVydanyDoklad (id, cislo, kodRealDokladu, datumVystaveni, datumSplatnosti, uhrada, uhradaCM, kurz, cFaVydanyDokladStav_id, poznamka) "
+				+ "values (@p0, @p1, 'ZV', '2024-02-20', '2024-03-15', 1210, 0, 1, @p2, 'záloha')", list, cislo, uhrazen);
+			object sazba = sql("insert into dbo.cSazbaDPH (sazba) values (21) returning id");
+			sql("insert into dbo.cFaVydanyDokladRadek (cFaVydanyDoklad_id, cSazbaDph_id, castka) values (@p0, @p1, 1210)", list, sazba);
+
+			ParametrProPredDoklady p = UtilityPlatebniPredkontace.VytvorPlatebniPredkontace(list.ToString(), null, "FA_VYDANE_ZALOHOVE_LISTY");
+
+			Assert.Equal("cFaVydanyDoklad", p.ObjectName);
+			Assert.Equal("ZV:" + cislo, p.PopisekDokladu);
+			Assert.Equal("21", p.SazbaDph);
+			Assert.True(p.IsAgendaReadOnly);
+		}
 		#endregion
 	}
 }
