@@ -451,6 +451,20 @@ namespace CYVETO.Tests
 		}
 
 		/// <summary>
+		/// A bank account and its IBAN checked together (ClientFunction.KontrolaBankovniUcet_IBAN): a wrong
+		/// account is refused even when the IBAN beside it is right.
+		/// </summary>
+		[Fact]
+		public void Formular_SpatnyUcetSeSpravnymIbanNeprojde()
+		{
+			cesky(delegate
+			{
+				Assert.True(CYVETO.WinControls.Utils.ClientFunction.KontrolaBankovniUcet_IBAN("19-2000145399", "CZ6508000000192000145399"));
+				Assert.False(CYVETO.WinControls.Utils.ClientFunction.KontrolaBankovniUcet_IBAN("19-2000145398", "CZ6508000000192000145399"));
+			});
+		}
+
+		/// <summary>
 		/// A label as the designers size it, lower than a line of Mono's font (13 px), shows its caption, and
 		/// a caption wider than its label keeps its end on the one line the label has (the user clipboard's
 		/// "Ctrl + F11" showed "Ctrl +"). Read off the screen: DrawToBitmap draws nothing under Mono.
@@ -562,6 +576,56 @@ namespace CYVETO.Tests
 					}
 				}
 			});
+		}
+
+		#endregion
+
+		#region bankovní výpisy
+
+		/// <summary>
+		/// A bank statement in ABO (.okm): an item whose sign place (column 47) is blank takes its sign from
+		/// column 205, where 0 marks a debit, which is read as a minus amount; 1 (a credit) stays plus.
+		/// </summary>
+		[Fact]
+		public void Vypis_AboZnaminkoZNahradniPozice()
+		{
+			cesky(delegate
+			{
+				string hlavicka = "51" + "000019" + "2000145399" + "20260114" + "001" + "20260113" + "00000"
+					+ "000000000100000+" + "000000000090000+" + "000000000012345+" + "000000000002345+"
+					+ "Ucet projektu".PadRight(30);
+				string soubor = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".okm");
+				File.WriteAllText(soubor, hlavicka + "\r\n" + polozkaAbo("0") + "\r\n" + polozkaAbo("1") + "\r\n", Encoding.ASCII);
+				try
+				{
+					DataTable vypis = CYVETO.WinControls.Report.Utility.VytvorDataTableOpis(soubor, 0);
+					Assert.Equal(2, vypis.Rows.Count);
+					Assert.Equal(-123.45m, vypis.Rows[0]["castka"]);
+					Assert.Equal(123.45m, vypis.Rows[1]["castka"]);
+				}
+				finally
+				{
+					File.Delete(soubor);
+				}
+			});
+		}
+
+		/// <summary>
+		/// An item line (52) of an ABO statement: 123,45 CZK with a blank sign place, its sign in column 205.
+		/// </summary>
+		private static string polozkaAbo(string znaminkoNahradni)
+		{
+			StringBuilder radek = new StringBuilder("52".PadRight(470));
+			Action<int, string> zapis = (od, text) => { radek.Remove(od, text.Length); radek.Insert(od, text); };
+			zapis(23, "0000001234567890" + "0800000");
+			zapis(47, "CZK" + "000000000012345");
+			zapis(117, "0000001234");
+			zapis(137, "0000000308");
+			zapis(147, "0000000000");
+			zapis(191, "20260115");
+			zapis(204, znaminkoNahradni);
+			zapis(439, "Dodavatel s.r.o.".PadRight(30));
+			return radek.ToString();
 		}
 
 		#endregion
