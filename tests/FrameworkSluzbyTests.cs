@@ -300,6 +300,27 @@ namespace CYVETO.Tests
 		}
 
 		/// <summary>
+		/// Deleting a list's saved layout leaves that of a list whose uid begins with the same text.
+		/// </summary>
+		[Fact]
+		public void NastaveniSeznamu_SmazaniNechaSeznamSeStejnymZacatkem()
+		{
+			string prvni = "Test" + Guid.NewGuid().ToString("N"), druhy = prvni + "Archiv";
+			AvROGrid grid = new AvROGrid();
+			AvClientUserConfigSingl.VymazCacheNastaveniUzivatele();
+			AvClientUserConfigSingl.SetProperty("AvSeznamColumnsSettings\\" + prvni + "\\ColumnsVisibleIndex", "0;1");
+			AvClientUserConfigSingl.SetProperty("AvSeznamColumnsSettings\\" + druhy + "\\ColumnsVisibleIndex", "1;0");
+			cXmlConfigClientCache.UlozNastaveni();
+
+			grid.SmazNastaveniZXml(prvni);
+			// read again from the database: only the first is gone
+			AvClientUserConfigSingl.VymazCacheNastaveniUzivatele();
+			Assert.False(grid.OptionInXMLExists(prvni));
+			Assert.True(grid.OptionInXMLExists(druhy));
+			grid.SmazNastaveniZXml(druhy);
+		}
+
+		/// <summary>
 		/// A user setting created and changed again in one session, the settings written between (as the
 		/// main window does, MainMdiContainer.UlozNastaveniPrubezne), is stored with its changed value.
 		/// </summary>
