@@ -20,7 +20,7 @@ using static CYVETO.Tests.PrihlasenaSession;
 namespace CYVETO.Tests
 {
 	/// <summary>
-	/// Issue 17: the Client program (its Main, the generic main window, login, Agendy.Client.xml)
+	/// The Client program (its Main, the generic main window, login, Agendy.Client.xml)
 	/// opens the shared agendas of part 007 from the agenda list (Soubor > Otevřít agendu) and runs
 	/// their own menu items: optional texts added, refused without a description, changed and
 	/// deleted; an order's workflow ended; a DMS document with an attachment stored and deleted.

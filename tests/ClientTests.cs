@@ -268,7 +268,7 @@ namespace CYVETO.Tests
 		}
 
 		/// <summary>
-		/// Pokročilý výběr > Uložit (issue 31): two advanced criteria saved into the filter's list of criteria
+		/// Pokročilý výběr > Uložit: two advanced criteria saved into the filter's list of criteria
 		/// and read back as the filter reads them, each turned into its WHERE as Seznam kritérií > Spustit
 		/// does, filter the rows of all their own conditions.
 		/// </summary>
@@ -298,7 +298,7 @@ namespace CYVETO.Tests
 		}
 
 		/// <summary>
-		/// Pokročilý výběr > Uložit a Spustit (issue 31): the filter's list of criteria makes the saved one,
+		/// Pokročilý výběr > Uložit a Spustit: the filter's list of criteria makes the saved one,
 		/// found by its name (fillGridDataTable, AvRWGrid2.SelectRows), the row that Spustit runs, also when
 		/// it is not the first.
 		/// </summary>

@@ -7,7 +7,7 @@ using Xunit;
 namespace CYVETO.Tests
 {
 	/// <summary>
-	/// Issue 5: a business object (006 cParametry, a SmallHistoricObject) through the first commit's
+	/// A business object (006 cParametry, a SmallHistoricObject) through the framework's
 	/// data path on PostgreSQL in local mode: load, save (insert, update), list with @where, soft and
 	/// hard delete, transactions and history.
 	/// </summary>
@@ -95,7 +95,7 @@ namespace CYVETO.Tests
 		}
 
 		/// <summary>
-		/// Issue 30: a report's sort (frmReports' parameter order, " order by ...") reaches the generic
+		/// A report's sort (frmReports' parameter order, " order by ...") reaches the generic
 		/// select over a table or view (SE01's vSestavaUzivatele) after its conditions, not the row count.
 		/// </summary>
 		[Fact]

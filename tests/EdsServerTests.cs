@@ -13,7 +13,7 @@ using cParametr = CYVETO.CYVETOFramework.cParametr;
 namespace CYVETO.Tests
 {
 	/// <summary>
-	/// Issue 7: the EDS server classes (parts 001-003) against the database in local mode: row codes
+	/// The EDS server classes (parts 001-003) against the database in local mode: row codes
 	/// (cKodyRadkuSingl), projects with their children (cProjektSingle, cZamek) and limit orders
 	/// (cLimitPrikazSingl). Needs the tables of 003_CYVETOEDSAkce/db/eds.sql (db/setup.sh loads them).
 	/// </summary>
@@ -261,7 +261,7 @@ namespace CYVETO.Tests
 		}
 		#endregion
 
-		#region Ridici dokumentace (issue 14)
+		#region Ridici dokumentace
 		private cRidiciDokumentace novaDokumentace(string idProjektu, string typ, DateTime schvaleno)
 		{
 			cRidiciDokumentace rd = new cRidiciDokumentace(sId);
@@ -319,7 +319,7 @@ namespace CYVETO.Tests
 		}
 		#endregion
 
-		#region Ciselniky (issue 14)
+		#region Ciselniky
 		private DataTable radkyZ(string objekt, string where, Hashtable parametry)
 		{
 			return cBaseDataCommunication.VratTabulkuZSQL(objekt, sId, where, parametry);

@@ -15,7 +15,7 @@ using Xunit;
 namespace CYVETO.Tests
 {
 	/// <summary>
-	/// Issue 16: framework calls that read the session's settings - mail sent through SMTP (with a
+	/// Framework calls that read the session's settings - mail sent through SMTP (with a
 	/// login, signed, signed and time-stamped) and delivery reports read over POP3, against servers
 	/// that the tests start on 127.0.0.1 (the shipped settings point there); a list's saved layout
 	/// deleted on PostgreSQL. The error window: its values under their labels, the error report

@@ -21,9 +21,9 @@ using X509Certificate2 = System.Security.Cryptography.X509Certificates.X509Certi
 namespace CYVETO.Tests
 {
 	/// <summary>
-	/// Issue 3: the framework's own rules - Excel save and load, zip with password, the null rules
+	/// The framework's own rules - Excel save and load, zip with password, the null rules
 	/// of the DB types the data layer rests on, rounding (MathEx).
-	/// Issue 16: the framework's calls - Excel read of a part or one cell, certificates issued by its
+	/// The framework's calls - Excel read of a part or one cell, certificates issued by its
 	/// certification authority, time stamps, the smart card, DBF files, bank account and IČO checks.
 	/// </summary>
 	public class FrameworkTests

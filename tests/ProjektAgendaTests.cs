@@ -18,7 +18,7 @@ using static CYVETO.Tests.PrihlasenaSession;
 namespace CYVETO.Tests
 {
 	/// <summary>
-	/// The project agenda of EDS (issue 13) from the program's start: PROJEKTY from the light menu, projects
+	/// The project agenda of EDS from the program's start: PROJEKTY from the light menu, projects
 	/// added in the project window (project tab and a goal), one refused for its empty goal, one changed and
 	/// shown after Obnovit, the list sorted by a column header and filtered, the history tab, the list and
 	/// the history printed through the report stand-in, one deleted, and a project locked by another user or

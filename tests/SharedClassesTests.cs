@@ -20,7 +20,7 @@ using static CYVETO.Tests.PrihlasenaSession;
 namespace CYVETO.Tests
 {
 	/// <summary>
-	/// Issue 9: the client code of part 007 (SharedClasses.dll) against the database in local mode:
+	/// The client code of part 007 (SharedClasses.dll) against the database in local mode:
 	/// the cash-desk login (AktualniPristup with frmPrihlaseniKPokladne), the PK receipt table
 	/// (UtilityPKPokladna) and the pre-posting parameters of a document (UtilityPlatebniPredkontace).
 	/// Needs the tables of 007_CYVETO/db/pokladna.sql (db/setup.sh loads them).
