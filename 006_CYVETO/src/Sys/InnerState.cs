@@ -102,7 +102,7 @@ namespace CYVETO.Sys
         if ((drvs != null) && (drvs.Length > 0))
         {
           drvs[0].Row[columnName] = value;
-          // #6732 Logování LogoutTime, doplnit lze další tabulky a nastavit si dle potřeby
+          // Logování LogoutTime, doplnit lze další tabulky a nastavit si dle potřeby
           if (tableName == "stsAktivniUzivatel")
           {
             try

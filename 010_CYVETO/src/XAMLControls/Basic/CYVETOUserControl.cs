@@ -86,7 +86,7 @@ namespace CYVETO.XAMLControls.Basic
 				}
 			}
 
-			if (!jsem && control is UserControl) { // #6
+			if (!jsem && control is UserControl) {
 				control.Enabled = !readOnly;
 				enable = false;
 				jsem = true;
@@ -246,7 +246,7 @@ namespace CYVETO.XAMLControls.Basic
 			// prozatim lehve domeldani
 			if (this.GuidProPravo != null) 
 			{
-				// #23 jsem vyrobil vlastni nastaveni prav
+				// jsem vyrobil vlastni nastaveni prav
 				bool dorovnavatPrava = true;
 
 				// When conditions are present, the rights are checked together with CondList.
