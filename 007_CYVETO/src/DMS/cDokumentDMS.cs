@@ -78,7 +78,7 @@ namespace CYVETO.DMS
 		/// </summary>
 		public override void ServerSave()
 		{
-			DataSetMain ds = (DataSetMain)FillEmpty();
+			DataSetMain ds = FillEmpty();
 			DataRow dr = ds.Tables[0].Rows[0];
 			dr["cPisemnost_id"] = cPisemnost_id.Value;
 			dr["cDokumentDMS_id"] = cDokumentDMS_id.Value;

@@ -62,7 +62,7 @@ namespace CYVETO.DMS
 		/// </summary>
 		public override void ServerSave()
 		{
-			DataSetMain ds = (DataSetMain)FillEmpty();
+			DataSetMain ds = FillEmpty();
 			DataRow dr = ds.Tables[0].Rows[0];
 			dr["vec"] = vec.Value;
 			dr["cDokumentDMS_ID"] = cDokumentDMS_ID.Value;

@@ -81,7 +81,7 @@ namespace CYVETO.LanbeVan.Fakturace
 		/// </summary>
 		public override void ServerSave()
 		{
-			DataSetMain ds = (DataSetMain)FillEmpty();
+			DataSetMain ds = FillEmpty();
 			DataRow dr = ds.Tables[0].Rows[0];
 			dr["cislo"] = cislo.Value;
 			dr["kodRealDokladu"] = kodRealDokladu.Value;

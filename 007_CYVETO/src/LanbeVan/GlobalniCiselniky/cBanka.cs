@@ -62,7 +62,7 @@ namespace CYVETO.LanbeVan.GlobalniCiselniky
 		/// </summary>
 		public override void ServerSave()
 		{
-			DataSetMain ds = (DataSetMain)FillEmpty();
+			DataSetMain ds = FillEmpty();
 			DataRow dr = ds.Tables[0].Rows[0];
 			dr["kodBanky"] = kodBanky.Value;
 			dr["nazev"] = nazev.Value;

@@ -70,7 +70,7 @@ namespace CYVETO.LanbeVan.GlobalniCiselniky
 		/// </summary>
 		public override void ServerSave()
 		{
-			DataSetMain ds = (DataSetMain)FillEmpty();
+			DataSetMain ds = FillEmpty();
 			DataRow dr = ds.Tables[0].Rows[0];
 			dr["popis"] = popis.Value;
 			dr["volitelnyText"] = volitelnyText.Value;

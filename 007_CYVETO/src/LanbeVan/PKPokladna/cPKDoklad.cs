@@ -96,7 +96,7 @@ namespace CYVETO.LanbeVan.PKPokladna
 		/// </summary>
 		public override void ServerSave()
 		{
-			DataSetMain ds = (DataSetMain)FillEmpty();
+			DataSetMain ds = FillEmpty();
 			DataRow dr = ds.Tables[0].Rows[0];
 			dr["cPKPokladna_id"] = cPKPokladna_id.Value;
 			dr["cPKObdobi_id"] = cPKObdobi_id.Value;

@@ -68,7 +68,7 @@ namespace CYVETO.LanbeVan.PKPokladna
 		/// </summary>
 		public override void ServerSave()
 		{
-			DataSetMain ds = (DataSetMain)FillEmpty();
+			DataSetMain ds = FillEmpty();
 			DataRow dr = ds.Tables[0].Rows[0];
 			dr["cPKPokladna_id"] = cPKPokladna_id.Value;
 			dr["cUcetniRok_id"] = cUcetniRok_id.Value;

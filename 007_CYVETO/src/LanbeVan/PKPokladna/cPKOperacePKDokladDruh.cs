@@ -62,7 +62,7 @@ namespace CYVETO.LanbeVan.PKPokladna
 		/// </summary>
 		public override void ServerSave()
 		{
-			DataSetMain ds = (DataSetMain)FillEmpty();
+			DataSetMain ds = FillEmpty();
 			DataRow dr = ds.Tables[0].Rows[0];
 			dr["cPKOperace_id"] = cPKOperace_id.Value;
 			dr["cPKDokladDruh_id"] = cPKDokladDruh_id.Value;

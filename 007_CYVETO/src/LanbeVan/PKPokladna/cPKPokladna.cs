@@ -70,7 +70,7 @@ namespace CYVETO.LanbeVan.PKPokladna
 		/// </summary>
 		public override void ServerSave()
 		{
-			DataSetMain ds = (DataSetMain)FillEmpty();
+			DataSetMain ds = FillEmpty();
 			DataRow dr = ds.Tables[0].Rows[0];
 			dr["kodPokladny"] = kodPokladny.Value;
 			dr["popisPokladny"] = popisPokladny.Value;

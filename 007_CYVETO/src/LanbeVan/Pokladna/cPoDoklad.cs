@@ -94,7 +94,7 @@ namespace CYVETO.LanbeVan.Pokladna
 		/// </summary>
 		public override void ServerSave()
 		{
-			DataSetMain ds = (DataSetMain)FillEmpty();
+			DataSetMain ds = FillEmpty();
 			DataRow dr = ds.Tables[0].Rows[0];
 			dr["cPokladna_id"] = cPokladna_id.Value;
 			dr["cPoObdobi_id"] = cPoObdobi_id.Value;

@@ -78,7 +78,7 @@ namespace CYVETO.LanbeVan.Pokladna
 		/// </summary>
 		public override void ServerSave()
 		{
-			DataSetMain ds = (DataSetMain)FillEmpty();
+			DataSetMain ds = FillEmpty();
 			DataRow dr = ds.Tables[0].Rows[0];
 			dr["kodPokladny"] = kodPokladny.Value;
 			dr["popisPokladny"] = popisPokladny.Value;

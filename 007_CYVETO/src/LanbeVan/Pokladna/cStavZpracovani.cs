@@ -62,7 +62,7 @@ namespace CYVETO.LanbeVan.Pokladna
 		/// </summary>
 		public override void ServerSave()
 		{
-			DataSetMain ds = (DataSetMain)FillEmpty();
+			DataSetMain ds = FillEmpty();
 			DataRow dr = ds.Tables[0].Rows[0];
 			dr["stav"] = stav.Value;
 			dr["nazevStavu"] = nazevStavu.Value;

@@ -64,7 +64,7 @@ namespace CYVETO.LanbeVan.RegistrZamestnancu
 		/// </summary>
 		public override void ServerSave()
 		{
-			DataSetMain ds = (DataSetMain)FillEmpty();
+			DataSetMain ds = FillEmpty();
 			DataRow dr = ds.Tables[0].Rows[0];
 			dr["cislo"] = cislo.Value;
 			dr["nazev"] = nazev.Value;

@@ -70,7 +70,7 @@ namespace CYVETO.LanbeVan.RegistrZamestnancu
 		/// </summary>
 		public override void ServerSave()
 		{
-			DataSetMain ds = (DataSetMain)FillEmpty();
+			DataSetMain ds = FillEmpty();
 			DataRow dr = ds.Tables[0].Rows[0];
 			dr["osobniCislo"] = osobniCislo.Value;
 			dr["titulPred"] = titulPred.Value;

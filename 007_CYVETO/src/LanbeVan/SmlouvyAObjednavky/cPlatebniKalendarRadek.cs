@@ -64,7 +64,7 @@ namespace CYVETO.LanbeVan.SmlouvyAObjednavky
 		/// </summary>
 		public override void ServerSave()
 		{
-			DataSetMain ds = (DataSetMain)FillEmpty();
+			DataSetMain ds = FillEmpty();
 			DataRow dr = ds.Tables[0].Rows[0];
 			dr["cPlatebniKalendar_id"] = cPlatebniKalendar_id.Value;
 			dr["castka"] = castka.Value;

@@ -66,7 +66,7 @@ namespace CYVETO.LanbeVan.SmlouvyAObjednavky
 		/// </summary>
 		public override void ServerSave()
 		{
-			DataSetMain ds = (DataSetMain)FillEmpty();
+			DataSetMain ds = FillEmpty();
 			DataRow dr = ds.Tables[0].Rows[0];
 			dr["cislo"] = cislo.Value;
 			dr["cPobocka_id"] = cPobocka_id.Value;

@@ -62,7 +62,7 @@ namespace CYVETO.LanbeVan.SmlouvyAObjednavky
 		/// </summary>
 		public override void ServerSave()
 		{
-			DataSetMain ds = (DataSetMain)FillEmpty();
+			DataSetMain ds = FillEmpty();
 			DataRow dr = ds.Tables[0].Rows[0];
 			dr["cSmlouva_id"] = cSmlouva_id.Value;
 			dr["castka"] = castka.Value;

@@ -71,7 +71,7 @@ namespace CYVETO.LanbeVan.SmlouvyAObjednavky
 		/// </summary>
 		public override void ServerSave()
 		{
-			DataSetMain ds = (DataSetMain)FillEmpty();
+			DataSetMain ds = FillEmpty();
 			DataRow dr = ds.Tables[0].Rows[0];
 			dr["obdobi"] = obdobi.Value;
 			dr["uzavreno"] = uzavreno.Value;

@@ -73,7 +73,7 @@ namespace CYVETO.LanbeVan.SpisovaSluzba
 		/// </summary>
 		public override void ServerSave()
 		{
-			DataSetMain ds = (DataSetMain)FillEmpty();
+			DataSetMain ds = FillEmpty();
 			DataRow dr = ds.Tables[0].Rows[0];
 			dr["windows2000PS"] = windows2000PS.Value;
 			dr["winXPPS"] = winXPPS.Value;

@@ -66,7 +66,7 @@ namespace CYVETO.LanbeVan.StykSBankou
 		/// </summary>
 		public override void ServerSave()
 		{
-			DataSetMain ds = (DataSetMain)FillEmpty();
+			DataSetMain ds = FillEmpty();
 			DataRow dr = ds.Tables[0].Rows[0];
 			dr["cPlatbaStav_id"] = cPlatbaStav_id.Value;
 			dr["castka"] = castka.Value;

@@ -65,7 +65,7 @@ namespace CYVETO.LanbeVan.UcetniSklad
 		/// </summary>
 		public override void ServerSave()
 		{
-			DataSetMain ds = (DataSetMain)FillEmpty();
+			DataSetMain ds = FillEmpty();
 			DataRow dr = ds.Tables[0].Rows[0];
 			dr["cUsSklad_id"] = cUsSklad_id.Value;
 			dr["obdobi"] = obdobi.Value;

@@ -68,7 +68,7 @@ namespace CYVETO.LanbeVan.UcetniSklad
 		/// </summary>
 		public override void ServerSave()
 		{
-			DataSetMain ds = (DataSetMain)FillEmpty();
+			DataSetMain ds = FillEmpty();
 			DataRow dr = ds.Tables[0].Rows[0];
 			dr["cisloSkladu"] = cisloSkladu.Value;
 			dr["nazev"] = nazev.Value;

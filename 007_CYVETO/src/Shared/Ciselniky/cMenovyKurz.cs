@@ -80,7 +80,7 @@ namespace CYVETO.Shared.Ciselniky
 		/// </summary>
 		public override void ServerSave()
 		{
-			DataSetMain ds = (DataSetMain)FillEmpty();
+			DataSetMain ds = FillEmpty();
 			DataRow dr = ds.Tables[0].Rows[0];
 			dr["cMena_id"] = cMena_id.Value;
 			dr["cBanka_id"] = cBanka_id.Value;

@@ -65,7 +65,7 @@ namespace CYVETO.WinControls.Forms
 		/// </summary>
 		public override void ServerSave()
 		{
-			DataSetMain ds = (DataSetMain)FillEmpty();
+			DataSetMain ds = FillEmpty();
 			DataRow dr = ds.Tables[0].Rows[0];
 			dr["kod"] = kod.Value;
 			dr["nazev"] = nazev.Value;

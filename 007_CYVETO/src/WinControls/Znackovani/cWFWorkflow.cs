@@ -66,7 +66,7 @@ namespace CYVETO.WinControls.Znackovani
 		/// </summary>
 		public override void ServerSave()
 		{
-			DataSetMain ds = (DataSetMain)FillEmpty();
+			DataSetMain ds = FillEmpty();
 			DataRow dr = ds.Tables[0].Rows[0];
 			dr["cObject_id"] = cObject_id.Value;
 			dr["cObjectName"] = cObjectName.Value;
