@@ -94,7 +94,7 @@ namespace CYVETO
 				foreach (string alias in databaze.Keys)
 					cbxDatabaze.Items.Add(alias);
 			}
-			string posledniDatabaze = AvClientAppConfigSingl.GetProperty(sekceNastaveni + "Databaze", (string)null);
+			string posledniDatabaze = AvClientAppConfigSingl.GetProperty(sekceNastaveni + "Databaze", null);
 			if (posledniDatabaze == null || !cbxDatabaze.Items.Contains(posledniDatabaze))
 			{
 				NH_String_String_String_ServerDBName vychozi = cServerInfo_Proxy.GetDefaultDbInfo();

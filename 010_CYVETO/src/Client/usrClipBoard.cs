@@ -22,7 +22,7 @@ namespace CYVETO
 				if (texty == null)
 				{
 					string[] nove = new string[12];
-					string tt = AvClientUserConfigSingl.GetProperty(sekce + @"\Body", (string)null);
+					string tt = AvClientUserConfigSingl.GetProperty(sekce + @"\Body", null);
 					string[] casti = tt == null ? new string[0] : tt.Replace("~|~", Convert.ToChar(17).ToString()).Split(Convert.ToChar(17));
 					for (int i = 0; i < nove.Length; i++)
 						nove[i] = i < casti.Length ? casti[i] : "";

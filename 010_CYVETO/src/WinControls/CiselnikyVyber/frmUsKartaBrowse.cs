@@ -215,7 +215,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
     {
       get
       {
-        return ((CYVETO.WinControls.Basic.AvTreeView)avTreeViewSCudly.TreeView).GetDataTable().DefaultView;
+        return avTreeViewSCudly.TreeView.GetDataTable().DefaultView;
       }
     }
 
