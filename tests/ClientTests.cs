@@ -416,6 +416,34 @@ namespace CYVETO.Tests
 			Assert.Equal(new string[] { "Název", "Počet", "Datum", "Částka" }, zobrazene.ConvertAll(s => s.HeaderText).ToArray());
 		}
 
+		/// <summary>
+		/// While an agenda's data load and are processed its commands are off; once both end they are on
+		/// again, except the one its menu defines as off.
+		/// </summary>
+		[Fact]
+		public void Seznam_PrikazyPoNacitaniAZpracovaniZnovuZapnute()
+		{
+			string uid = "Test_" + Guid.NewGuid().ToString("N");
+			AvSeznamMenu menu = new AvSeznamMenu(null);
+			AvSeznamMenu.Item pridat = new AvSeznamMenu.Item("PRIDAT", "Přidat", "Přidat záznam");
+			AvSeznamMenu.Item smazat = new AvSeznamMenu.Item("SMAZAT", "Smazat", "Smazat záznam");
+			smazat.SetPropertyEnabled(false);
+			menu.SetItems(pridat, smazat);
+			using (CYVETO.WinControls.Agendy.AvFramesSeznamDetail sd = new CYVETO.WinControls.Agendy.AvFramesSeznamDetail())
+			{
+				sd.UID = uid;
+				sd.ControlProAddToToolbar = new Panel();
+				sd.AddToGridMenu(menu, uid);
+
+				sd.NastavProbihaZpracovaniDat(true, "načítání", true);
+				Assert.False(pridat.Enabled);
+				sd.NastavProbihaZpracovaniDat(true, "zpracování", true);
+				sd.NastavProbihaZpracovaniDat(false, null, true);
+				Assert.True(pridat.Enabled);
+				Assert.False(smazat.Enabled);
+			}
+		}
+
 		#endregion
 
 		#region formuláře
@@ -541,6 +569,29 @@ namespace CYVETO.Tests
 				AvTextBoxInt pocet = new AvTextBoxInt();
 				pocet.Text = "12 345";
 				Assert.Equal(12345, pocet.Hodnota);
+			});
+		}
+
+		/// <summary>
+		/// A number in a field whose mask groups thousands (the EDS filter's whole-amount criterion,
+		/// "%#15,0kl "; the mask "%#7-2KC " with a minus between its counts) shows with its separators and
+		/// is a valid number.
+		/// </summary>
+		[Fact]
+		public void Castka_SOddelovacemTisicuJePlatna()
+		{
+			cesky(delegate
+			{
+				AvTextBoxMask castka = new AvTextBoxMask();
+				castka.Mask = "%#15,0kl ";
+				castka.Text = "1234567";
+				Assert.Equal("1 234 567", castka.Text);
+				Assert.True(castka.IsValid());
+				AvTextBoxMask cena = new AvTextBoxMask();
+				cena.Mask = "%#7-2KC ";
+				cena.Text = "12345,5";
+				Assert.Equal(12345.5, cena.CiselnaHodnota);
+				Assert.True(cena.IsValid());
 			});
 		}
 
