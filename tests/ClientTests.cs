@@ -142,6 +142,25 @@ namespace CYVETO.Tests
 			});
 		}
 
+		/// <summary>
+		/// A decimal criterion's comma becomes the server's dot, but the comma typed in a text criterion stays.
+		/// </summary>
+		[Fact]
+		public void Filtr_CarkaVTextuZustaneVeWhereProServer()
+		{
+			cesky(delegate
+			{
+				TextBoxWhere nazev; TextBoxIntWhere pocet; TextBoxDecimalWhere castka; TextBoxDatumWhere datum;
+				TabPage strana = stranaFiltru(out nazev, out pocet, out castka, out datum);
+				zadej(nazev, "like", "Šroub 6,3", "");
+				zadej(castka, "=", "1234,5", "");
+
+				bool naplnena = false;
+				Assert.Equal("(p.nazev like '%Šroub 6,3%' and p.castka = 1234.50)",
+					frmFilterProGrid.VratSqlWhereSimplDetailHist(frmFilterProGrid.SetavWhere(strana), definice(), " and ", ref naplnena, null, null, null, null, false));
+			});
+		}
+
 		[Fact]
 		public void Filtr_NaSeznamuVGriduUkazeJenVyhovujiciRadky()
 		{
@@ -249,7 +268,7 @@ namespace CYVETO.Tests
 		}
 
 		/// <summary>
-		/// Pokročilý výběr > Uložit (issue 31): two advanced criteria saved into the filter's list of criteria
+		/// Pokročilý výběr > Uložit: two advanced criteria saved into the filter's list of criteria
 		/// and read back as the filter reads them, each turned into its WHERE as Seznam kritérií > Spustit
 		/// does, filter the rows of all their own conditions.
 		/// </summary>
@@ -279,7 +298,7 @@ namespace CYVETO.Tests
 		}
 
 		/// <summary>
-		/// Pokročilý výběr > Uložit a Spustit (issue 31): the filter's list of criteria makes the saved one,
+		/// Pokročilý výběr > Uložit a Spustit: the filter's list of criteria makes the saved one,
 		/// found by its name (fillGridDataTable, AvRWGrid2.SelectRows), the row that Spustit runs, also when
 		/// it is not the first.
 		/// </summary>
@@ -397,6 +416,34 @@ namespace CYVETO.Tests
 			Assert.Equal(new string[] { "Název", "Počet", "Datum", "Částka" }, zobrazene.ConvertAll(s => s.HeaderText).ToArray());
 		}
 
+		/// <summary>
+		/// While an agenda's data load and are processed its commands are off; once both end they are on
+		/// again, except the one its menu defines as off.
+		/// </summary>
+		[Fact]
+		public void Seznam_PrikazyPoNacitaniAZpracovaniZnovuZapnute()
+		{
+			string uid = "Test_" + Guid.NewGuid().ToString("N");
+			AvSeznamMenu menu = new AvSeznamMenu(null);
+			AvSeznamMenu.Item pridat = new AvSeznamMenu.Item("PRIDAT", "Přidat", "Přidat záznam");
+			AvSeznamMenu.Item smazat = new AvSeznamMenu.Item("SMAZAT", "Smazat", "Smazat záznam");
+			smazat.SetPropertyEnabled(false);
+			menu.SetItems(pridat, smazat);
+			using (CYVETO.WinControls.Agendy.AvFramesSeznamDetail sd = new CYVETO.WinControls.Agendy.AvFramesSeznamDetail())
+			{
+				sd.UID = uid;
+				sd.ControlProAddToToolbar = new Panel();
+				sd.AddToGridMenu(menu, uid);
+
+				sd.NastavProbihaZpracovaniDat(true, "načítání", true);
+				Assert.False(pridat.Enabled);
+				sd.NastavProbihaZpracovaniDat(true, "zpracování", true);
+				sd.NastavProbihaZpracovaniDat(false, null, true);
+				Assert.True(pridat.Enabled);
+				Assert.False(smazat.Enabled);
+			}
+		}
+
 		#endregion
 
 		#region formuláře
@@ -428,6 +475,20 @@ namespace CYVETO.Tests
 
 				castka.Text = "12";
 				Assert.True(formular.CheckControl());
+			});
+		}
+
+		/// <summary>
+		/// A bank account and its IBAN checked together (ClientFunction.KontrolaBankovniUcet_IBAN): a wrong
+		/// account is refused even when the IBAN beside it is right.
+		/// </summary>
+		[Fact]
+		public void Formular_SpatnyUcetSeSpravnymIbanNeprojde()
+		{
+			cesky(delegate
+			{
+				Assert.True(CYVETO.WinControls.Utils.ClientFunction.KontrolaBankovniUcet_IBAN("19-2000145399", "CZ6508000000192000145399"));
+				Assert.False(CYVETO.WinControls.Utils.ClientFunction.KontrolaBankovniUcet_IBAN("19-2000145398", "CZ6508000000192000145399"));
 			});
 		}
 
@@ -512,6 +573,29 @@ namespace CYVETO.Tests
 		}
 
 		/// <summary>
+		/// A number in a field whose mask groups thousands (the EDS filter's whole-amount criterion,
+		/// "%#15,0kl "; the mask "%#7-2KC " with a minus between its counts) shows with its separators and
+		/// is a valid number.
+		/// </summary>
+		[Fact]
+		public void Castka_SOddelovacemTisicuJePlatna()
+		{
+			cesky(delegate
+			{
+				AvTextBoxMask castka = new AvTextBoxMask();
+				castka.Mask = "%#15,0kl ";
+				castka.Text = "1234567";
+				Assert.Equal("1 234 567", castka.Text);
+				Assert.True(castka.IsValid());
+				AvTextBoxMask cena = new AvTextBoxMask();
+				cena.Mask = "%#7-2KC ";
+				cena.Text = "12345,5";
+				Assert.Equal(12345.5, cena.CiselnaHodnota);
+				Assert.True(cena.IsValid());
+			});
+		}
+
+		/// <summary>
 		/// A date typed key by key as dd.mm.yyyy, dots included, into a date field (the project's Vypracováno,
 		/// the filter's date criterion): after the day the field moves past its first dot itself, and the dot
 		/// typed then is that one, not a jump over the month (which gave 15.20.2626).
@@ -543,6 +627,56 @@ namespace CYVETO.Tests
 					}
 				}
 			});
+		}
+
+		#endregion
+
+		#region bankovní výpisy
+
+		/// <summary>
+		/// A bank statement in ABO (.okm): an item whose sign place (column 47) is blank takes its sign from
+		/// column 205, where 0 marks a debit, which is read as a minus amount; 1 (a credit) stays plus.
+		/// </summary>
+		[Fact]
+		public void Vypis_AboZnaminkoZNahradniPozice()
+		{
+			cesky(delegate
+			{
+				string hlavicka = "51" + "000019" + "2000145399" + "20260114" + "001" + "20260113" + "00000"
+					+ "000000000100000+" + "000000000090000+" + "000000000012345+" + "000000000002345+"
+					+ "Ucet projektu".PadRight(30);
+				string soubor = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".okm");
+				File.WriteAllText(soubor, hlavicka + "\r\n" + polozkaAbo("0") + "\r\n" + polozkaAbo("1") + "\r\n", Encoding.ASCII);
+				try
+				{
+					DataTable vypis = CYVETO.WinControls.Report.Utility.VytvorDataTableOpis(soubor, 0);
+					Assert.Equal(2, vypis.Rows.Count);
+					Assert.Equal(-123.45m, vypis.Rows[0]["castka"]);
+					Assert.Equal(123.45m, vypis.Rows[1]["castka"]);
+				}
+				finally
+				{
+					File.Delete(soubor);
+				}
+			});
+		}
+
+		/// <summary>
+		/// An item line (52) of an ABO statement: 123,45 CZK with a blank sign place, its sign in column 205.
+		/// </summary>
+		private static string polozkaAbo(string znaminkoNahradni)
+		{
+			StringBuilder radek = new StringBuilder("52".PadRight(470));
+			Action<int, string> zapis = (od, text) => { radek.Remove(od, text.Length); radek.Insert(od, text); };
+			zapis(23, "0000001234567890" + "0800000");
+			zapis(47, "CZK" + "000000000012345");
+			zapis(117, "0000001234");
+			zapis(137, "0000000308");
+			zapis(147, "0000000000");
+			zapis(191, "20260115");
+			zapis(204, znaminkoNahradni);
+			zapis(439, "Dodavatel s.r.o.".PadRight(30));
+			return radek.ToString();
 		}
 
 		#endregion

@@ -15,7 +15,7 @@ using Xunit;
 namespace CYVETO.Tests
 {
 	/// <summary>
-	/// Issue 16: framework calls that read the session's settings - mail sent through SMTP (with a
+	/// Framework calls that read the session's settings - mail sent through SMTP (with a
 	/// login, signed, signed and time-stamped) and delivery reports read over POP3, against servers
 	/// that the tests start on 127.0.0.1 (the shipped settings point there); a list's saved layout
 	/// deleted on PostgreSQL. The error window: its values under their labels, the error report
@@ -246,6 +246,31 @@ namespace CYVETO.Tests
 			}
 		}
 
+		/// <summary>
+		/// A delivery report whose Content-Type names the boundary last, as mail servers commonly write it,
+		/// is read as the others.
+		/// </summary>
+		[Fact]
+		public void Posta_DorucenkaSHraniciNaKonciHlavicky()
+		{
+			string nedorucena = Guid.NewGuid().ToString();
+			string zprava = dorucenka(nedorucena, false).Replace("multipart/report; boundary=\"_000_dsn\"; report-type=delivery-status",
+				"multipart/report; report-type=delivery-status; boundary=\"_000_dsn\"");
+			using (Pop3Server pop3 = new Pop3Server("vypravna", "Heslo.3", zprava))
+			{
+				sNastavenim(delegate
+				{
+					SmallPop3Client schranka = new SmallPop3Client(sId);
+					schranka.Initialize();
+
+					Assert.Equal(1, schranka.MailBoxMessages.Count);
+					MailObject vracena = schranka.DeliveryCheck(nedorucena);
+					Assert.False(vracena.delivered);
+					Assert.Equal("5.1.1", vracena.error);
+				}, "POP3PortVypravna", pop3.Port.ToString(), "POP3UzivatelVypravna", "vypravna", "*POP3HesloVypravna", "Heslo.3");
+			}
+		}
+
 		[Fact]
 		public void NastaveniSeznamu_SmazaniJenJehoUzlu()
 		{
@@ -270,6 +295,27 @@ namespace CYVETO.Tests
 			// a list with no saved layout: nothing is deleted
 			grid.SmazNastaveniZXml("Test" + Guid.NewGuid().ToString("N"));
 			AvClientUserConfigSingl.VymazCacheNastaveniUzivatele();
+			Assert.True(grid.OptionInXMLExists(druhy));
+			grid.SmazNastaveniZXml(druhy);
+		}
+
+		/// <summary>
+		/// Deleting a list's saved layout leaves that of a list whose uid begins with the same text.
+		/// </summary>
+		[Fact]
+		public void NastaveniSeznamu_SmazaniNechaSeznamSeStejnymZacatkem()
+		{
+			string prvni = "Test" + Guid.NewGuid().ToString("N"), druhy = prvni + "Archiv";
+			AvROGrid grid = new AvROGrid();
+			AvClientUserConfigSingl.VymazCacheNastaveniUzivatele();
+			AvClientUserConfigSingl.SetProperty("AvSeznamColumnsSettings\\" + prvni + "\\ColumnsVisibleIndex", "0;1");
+			AvClientUserConfigSingl.SetProperty("AvSeznamColumnsSettings\\" + druhy + "\\ColumnsVisibleIndex", "1;0");
+			cXmlConfigClientCache.UlozNastaveni();
+
+			grid.SmazNastaveniZXml(prvni);
+			// read again from the database: only the first is gone
+			AvClientUserConfigSingl.VymazCacheNastaveniUzivatele();
+			Assert.False(grid.OptionInXMLExists(prvni));
 			Assert.True(grid.OptionInXMLExists(druhy));
 			grid.SmazNastaveniZXml(druhy);
 		}
@@ -318,6 +364,21 @@ namespace CYVETO.Tests
 				Assert.True(chybovaHlaska(hlaseni, odesli));
 				Assert.Empty(hlaseni);
 				Assert.Equal(seznam(cParametr.DejHodnotu("OO", "GC", "DefaultMailReceiver", sId)), Assert.Single(smtp.Zpravy).Prijemci);
+			}
+		}
+
+		/// <summary>
+		/// A recipient whose domain ends in a name of more than three letters (.info) is taken and mailed to.
+		/// </summary>
+		[Fact]
+		public void Posta_AdresaSDelsiKoncovkouDomeny()
+		{
+			List<string> hlaseni = new List<string>();
+			using (SmtpServer smtp = new SmtpServer(25, null, null))
+			{
+				Assert.True(chybovaHlaska(hlaseni, m => { Okna.pole<TextBox>(m, "txtTo").Text = "jan.novak@urad.info"; odesli(m); }));
+				Assert.Empty(hlaseni);
+				Assert.Equal(seznam("jan.novak@urad.info"), Assert.Single(smtp.Zpravy).Prijemci);
 			}
 		}
 

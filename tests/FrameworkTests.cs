@@ -21,9 +21,9 @@ using X509Certificate2 = System.Security.Cryptography.X509Certificates.X509Certi
 namespace CYVETO.Tests
 {
 	/// <summary>
-	/// Issue 3: the framework's own rules - Excel save and load, zip with password, the null rules
+	/// The framework's own rules - Excel save and load, zip with password, the null rules
 	/// of the DB types the data layer rests on, rounding (MathEx).
-	/// Issue 16: the framework's calls - Excel read of a part or one cell, certificates issued by its
+	/// The framework's calls - Excel read of a part or one cell, certificates issued by its
 	/// certification authority, time stamps, the smart card, DBF files, bank account and IČO checks.
 	/// </summary>
 	public class FrameworkTests
@@ -175,6 +175,35 @@ namespace CYVETO.Tests
 			Assert.Throws<FileNotFoundException>(() => CYVETOWorkbook.Load(Path.Combine(novyAdresar(), "neni.xls")));
 		}
 
+		/// <summary>
+		/// A cell with a formula and its value keeps the formula in the saved file; a number keeps its value
+		/// under the programs' Czech culture.
+		/// </summary>
+		[Fact]
+		public void Excel_VzorecZustaneVUlozenemSesitu()
+		{
+			CultureInfo puvodni = Thread.CurrentThread.CurrentCulture;
+			try
+			{
+				Thread.CurrentThread.CurrentCulture = new CultureInfo("cs-CZ");
+				CYVETOWorkbook sesit = new CYVETOWorkbook();
+				CYVETOWorksheet list = new CYVETOWorksheet("Data");
+				list.CellCollection["A1"] = new CYVETOCell(12.5);
+				list.CellCollection["A2"] = new CYVETOCell(25.0, "=A1*2");
+				sesit.Worksheets.Add(list);
+				string soubor = Path.Combine(novyAdresar(), "sesit.xls");
+				sesit.SaveAs(soubor);
+
+				CYVETOCellCollection bunky = CYVETOWorkbook.Load(soubor).Worksheets[0].CellCollection;
+				Assert.Equal(12.5, Convert.ToDouble(bunky["A1"].Value));
+				Assert.Equal("=A1*2", bunky["A2"].Formula);
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = puvodni;
+			}
+		}
+
 		[Fact]
 		public void CertifikacniAutorita_KlientskeCertifikaty()
 		{
@@ -309,6 +338,19 @@ namespace CYVETO.Tests
 		{
 			Assert.True(UserFunction.KontrolaBankovniUcet("19-2000145399"));
 			Assert.False(UserFunction.KontrolaBankovniUcet("19-2000145398"));
+		}
+
+		/// <summary>
+		/// An attendance time (HHmm, part 006 Vis) that passes the check is one the record can be built
+		/// from: a time with letters is refused, not read as 00.
+		/// </summary>
+		[Fact]
+		public void Kontrola_CasDochazkyJenCislice()
+		{
+			Assert.True(CYVETO.LanbeVan.Vis.cVisOfficeUtils.IsValidCas("0830"));
+			Assert.Equal(new DateTime(2024, 3, 1, 8, 30, 0), CYVETO.LanbeVan.Vis.cVisOfficeUtils.SpojDatumICas(new DateTime(2024, 3, 1), "0830"));
+			Assert.False(CYVETO.LanbeVan.Vis.cVisOfficeUtils.IsValidCas("ab30"));
+			Assert.False(CYVETO.LanbeVan.Vis.cVisOfficeUtils.IsValidCas("08xx"));
 		}
 
 		/// <summary>

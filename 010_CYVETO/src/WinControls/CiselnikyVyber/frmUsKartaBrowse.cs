@@ -215,7 +215,7 @@ namespace CYVETO.WinControls.CiselnikyVyber
     {
       get
       {
-        return ((CYVETO.WinControls.Basic.AvTreeView)avTreeViewSCudly.TreeView).GetDataTable().DefaultView;
+        return avTreeViewSCudly.TreeView.GetDataTable().DefaultView;
       }
     }
 
@@ -550,6 +550,12 @@ namespace CYVETO.WinControls.CiselnikyVyber
       set
       {
         vcetneNeprANeplSkladu = value;
+        Hashtable ht = avTreeViewSCudly.ObjektProLoad.AdditionalParms;
+        if (vcetneNeprANeplSkladu)
+          ht["vcetneNeprANeplSkladu"] = 1;
+        else
+          ht.Remove("vcetneNeprANeplSkladu");
+        Requery();
       }
     }
 

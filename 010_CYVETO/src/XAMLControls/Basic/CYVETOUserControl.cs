@@ -18,6 +18,14 @@ namespace CYVETO.XAMLControls.Basic
 		/// This declaration hides the VisibleChanged event of Control rather than overriding it.
 		/// </summary>
 		public event System.EventHandler VisibleChanged;
+
+		protected override void OnVisibleChanged(EventArgs e)
+		{
+			base.OnVisibleChanged(e);
+			System.EventHandler handler = VisibleChanged;
+			if (handler != null)
+				handler(this, e);
+		}
 		
 		private bool readOnly;
 		private string id;
@@ -78,7 +86,7 @@ namespace CYVETO.XAMLControls.Basic
 				}
 			}
 
-			if (!jsem && control is UserControl) { // #6
+			if (!jsem && control is UserControl) {
 				control.Enabled = !readOnly;
 				enable = false;
 				jsem = true;
@@ -238,7 +246,7 @@ namespace CYVETO.XAMLControls.Basic
 			// prozatim lehve domeldani
 			if (this.GuidProPravo != null) 
 			{
-				// #23 jsem vyrobil vlastni nastaveni prav
+				// jsem vyrobil vlastni nastaveni prav
 				bool dorovnavatPrava = true;
 
 				// When conditions are present, the rights are checked together with CondList.
