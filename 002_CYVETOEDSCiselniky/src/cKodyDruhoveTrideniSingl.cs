@@ -166,9 +166,9 @@ namespace CYVETO.EDS.Ciselniky
 
                 if (zmenaPlatnosti)
                 {
-                    if (ZmenitPlatnost(puvodniNadrizeny.PlatnostOd, platnostOd, cKodyDruhoveTrideni.PlatnostOd, true))
+                    if (SmallBaseObjectUtils.ZmenitPlatnost(puvodniNadrizeny.PlatnostOd, platnostOd, cKodyDruhoveTrideni.PlatnostOd, true))
                         cKodyDruhoveTrideni.PlatnostOd = platnostOd;
-                    if (ZmenitPlatnost(puvodniNadrizeny.PlatnostDo, platnostDo, cKodyDruhoveTrideni.PlatnostDo, false))
+                    if (SmallBaseObjectUtils.ZmenitPlatnost(puvodniNadrizeny.PlatnostDo, platnostDo, cKodyDruhoveTrideni.PlatnostDo, false))
                         cKodyDruhoveTrideni.PlatnostDo = platnostDo;
                 }
 
@@ -186,14 +186,6 @@ namespace CYVETO.EDS.Ciselniky
                 ProjdiKodyDruhoveTrideni(sId, cKodyDruhoveTrideni.ID, zmenaKod, zmenaPlatnosti, cKodyDruhoveTrideni.KodPolozky.ToString(),
                     cKodyDruhoveTrideni.PlatnostOd, cKodyDruhoveTrideni.PlatnostDo, where, ref list);
             }
-        }
-
-        private bool ZmenitPlatnost(DBDateTime puvodni, DBDateTime nova, DBDateTime podrizena, bool jeOd)
-        {
-            if (puvodni.Value.ToString() == nova.Value.ToString()) return false;
-            if (nova.IsNull) return !podrizena.IsNull && podrizena.ToDateTime().Date == puvodni.ToDateTime().Date;
-            if (!puvodni.IsNull && (jeOd ? puvodni.ToDateTime() >= nova.ToDateTime() : puvodni.ToDateTime() <= nova.ToDateTime())) return false;
-            return podrizena.IsNull || (jeOd ? podrizena.ToDateTime().Date < nova.ToDateTime().Date : podrizena.ToDateTime().Date > nova.ToDateTime().Date);
         }
     }
 }

@@ -173,9 +173,9 @@ namespace CYVETO.EDS.Ciselniky
 				temp.ServerLoad(row["id"].ToString());
 				if (zmenaPlatnosti)
 				{
-					if (ZmenitPlatnost(puvodniNadrizeny.PlatnostOd, platnostOd, temp.PlatnostOd, true))
+					if (SmallBaseObjectUtils.ZmenitPlatnost(puvodniNadrizeny.PlatnostOd, platnostOd, temp.PlatnostOd, true))
 						temp.PlatnostOd = platnostOd;
-					if (ZmenitPlatnost(puvodniNadrizeny.PlatnostDo, platnostDo, temp.PlatnostDo, false))
+					if (SmallBaseObjectUtils.ZmenitPlatnost(puvodniNadrizeny.PlatnostDo, platnostDo, temp.PlatnostDo, false))
 						temp.PlatnostDo = platnostDo;
 				}
 				if (zmenaKod)
@@ -190,14 +190,6 @@ namespace CYVETO.EDS.Ciselniky
 				// grandchildren get the whole rewritten path.
 				ProjdiKodyKSD(sId, temp.ID, zmenaKod, zmenaPlatnosti, temp.Kod.ToString(), temp.PlatnostOd, temp.PlatnostDo, where, ref list);
 			}
-		}
-
-		private bool ZmenitPlatnost(DBDateTime puvodni, DBDateTime nova, DBDateTime podrizena, bool jeOd)
-		{
-			if (puvodni.Value.ToString() == nova.Value.ToString()) return false;
-			if (nova.IsNull) return !podrizena.IsNull && podrizena.ToDateTime().Date == puvodni.ToDateTime().Date;
-			if (!puvodni.IsNull && (jeOd ? puvodni.ToDateTime() >= nova.ToDateTime() : puvodni.ToDateTime() <= nova.ToDateTime())) return false;
-			return podrizena.IsNull || (jeOd ? podrizena.ToDateTime().Date < nova.ToDateTime().Date : podrizena.ToDateTime().Date > nova.ToDateTime().Date);
 		}
 		#endregion Private metody - end
 	}

@@ -174,9 +174,9 @@ namespace CYVETO.EDS.Ciselniky
 				// změna platnosti
 				if (zmenaPlatnosti)
 				{
-					if (ZmenitPlatnost(puvodniNadrizeny.PlatnostOd, platnostOd, ciselnik.PlatnostOd, true))
+					if (SmallBaseObjectUtils.ZmenitPlatnost(puvodniNadrizeny.PlatnostOd, platnostOd, ciselnik.PlatnostOd, true))
 						ciselnik.PlatnostOd = platnostOd;
-					if (ZmenitPlatnost(puvodniNadrizeny.PlatnostDo, platnostDo, ciselnik.PlatnostDo, false))
+					if (SmallBaseObjectUtils.ZmenitPlatnost(puvodniNadrizeny.PlatnostDo, platnostDo, ciselnik.PlatnostDo, false))
 						ciselnik.PlatnostDo = platnostDo;
 				}
 				// změna kod
@@ -192,14 +192,6 @@ namespace CYVETO.EDS.Ciselniky
 					ciselnik.PlatnostOd, ciselnik.PlatnostDo, where, ref list);
 			}
 
-		}
-
-		private bool ZmenitPlatnost(DBDateTime puvodni, DBDateTime nova, DBDateTime podrizena, bool jeOd)
-		{
-			if (puvodni.Value.ToString() == nova.Value.ToString()) return false;
-			if (nova.IsNull) return !podrizena.IsNull && podrizena.ToDateTime().Date == puvodni.ToDateTime().Date;
-			if (!puvodni.IsNull && (jeOd ? puvodni.ToDateTime() >= nova.ToDateTime() : puvodni.ToDateTime() <= nova.ToDateTime())) return false;
-			return podrizena.IsNull || (jeOd ? podrizena.ToDateTime().Date < nova.ToDateTime().Date : podrizena.ToDateTime().Date > nova.ToDateTime().Date);
 		}
 
 		/// <summary>

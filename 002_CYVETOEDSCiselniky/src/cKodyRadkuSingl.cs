@@ -179,9 +179,9 @@ namespace CYVETO.EDS.Ciselniky
                 cKodyR.ServerLoad(dr["id"].ToString());
                 if (zmenaPlatnosti)
                 {
-                    if (ZmenitPlatnost(puvodniNadrizeny.PlatnostOd, platnostOd, cKodyR.PlatnostOd, true))
+                    if (SmallBaseObjectUtils.ZmenitPlatnost(puvodniNadrizeny.PlatnostOd, platnostOd, cKodyR.PlatnostOd, true))
                         cKodyR.PlatnostOd = platnostOd;
-                    if (ZmenitPlatnost(puvodniNadrizeny.PlatnostDo, platnostDo, cKodyR.PlatnostDo, false))
+                    if (SmallBaseObjectUtils.ZmenitPlatnost(puvodniNadrizeny.PlatnostDo, platnostDo, cKodyR.PlatnostDo, false))
                         cKodyR.PlatnostDo = platnostDo;
                 }
                 list.Add(cKodyR);
@@ -192,14 +192,6 @@ namespace CYVETO.EDS.Ciselniky
                     cKodyR.KodRadku.ToString(), cKodyR.PlatnostOd, cKodyR.PlatnostDo, where, ref list);
             }
 
-        }
-
-        private bool ZmenitPlatnost(DBDateTime puvodni, DBDateTime nova, DBDateTime podrizena, bool jeOd)
-        {
-            if (puvodni.Value.ToString() == nova.Value.ToString()) return false;
-            if (nova.IsNull) return !podrizena.IsNull && podrizena.ToDateTime().Date == puvodni.ToDateTime().Date;
-            if (!puvodni.IsNull && (jeOd ? puvodni.ToDateTime() >= nova.ToDateTime() : puvodni.ToDateTime() <= nova.ToDateTime())) return false;
-            return podrizena.IsNull || (jeOd ? podrizena.ToDateTime().Date < nova.ToDateTime().Date : podrizena.ToDateTime().Date > nova.ToDateTime().Date);
         }
         #endregion
     }

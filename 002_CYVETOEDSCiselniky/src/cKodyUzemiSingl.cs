@@ -185,9 +185,9 @@ namespace CYVETO.EDS.Ciselniky
 
                 if (zmenaPlatnosti)
                 {
-                    if (ZmenitPlatnost(puvodniNadrizeny.PlatnostOd, platnostOd, cKodyUzemi.PlatnostOd, true))
+                    if (SmallBaseObjectUtils.ZmenitPlatnost(puvodniNadrizeny.PlatnostOd, platnostOd, cKodyUzemi.PlatnostOd, true))
                         cKodyUzemi.PlatnostOd = platnostOd;
-                    if (ZmenitPlatnost(puvodniNadrizeny.PlatnostDo, platnostDo, cKodyUzemi.PlatnostDo, false))
+                    if (SmallBaseObjectUtils.ZmenitPlatnost(puvodniNadrizeny.PlatnostDo, platnostDo, cKodyUzemi.PlatnostDo, false))
                         cKodyUzemi.PlatnostDo = platnostDo;
                 }
                 if (zmenaKod)
@@ -204,14 +204,6 @@ namespace CYVETO.EDS.Ciselniky
                 // direct parent.
                 ProjdiKodyUzemi(sId, cKodyUzemi.ID, zmenaKod, zmenaPlatnosti, cKodyUzemi.KodUzemi.ToString(), cKodyUzemi.PlatnostOd, cKodyUzemi.PlatnostDo, where, ref list);
             }
-        }
-
-        private bool ZmenitPlatnost(DBDateTime puvodni, DBDateTime nova, DBDateTime podrizena, bool jeOd)
-        {
-            if (puvodni.Value.ToString() == nova.Value.ToString()) return false;
-            if (nova.IsNull) return !podrizena.IsNull && podrizena.ToDateTime().Date == puvodni.ToDateTime().Date;
-            if (!puvodni.IsNull && (jeOd ? puvodni.ToDateTime() >= nova.ToDateTime() : puvodni.ToDateTime() <= nova.ToDateTime())) return false;
-            return podrizena.IsNull || (jeOd ? podrizena.ToDateTime().Date < nova.ToDateTime().Date : podrizena.ToDateTime().Date > nova.ToDateTime().Date);
         }
     }
 }

@@ -286,6 +286,19 @@ namespace CYVETO.CYVETOFramework
 
         #region logika prace s platnosti od do folder zaznamu a podrizenych zaznamu
         /// <summary>
+        /// Whether a child takes the parent's new bound (jeOd: PlatnostOd, else PlatnostDo): a cleared
+        /// bound reaches the children whose bound equalled the old one; a narrowed bound reaches those
+        /// that lie outside it; a widened or unchanged bound reaches none.
+        /// </summary>
+        public static bool ZmenitPlatnost(DBDateTime puvodni, DBDateTime nova, DBDateTime podrizena, bool jeOd)
+        {
+            if (puvodni.Value.ToString() == nova.Value.ToString()) return false;
+            if (nova.IsNull) return !podrizena.IsNull && podrizena.ToDateTime().Date == puvodni.ToDateTime().Date;
+            if (!puvodni.IsNull && (jeOd ? puvodni.ToDateTime() >= nova.ToDateTime() : puvodni.ToDateTime() <= nova.ToDateTime())) return false;
+            return podrizena.IsNull || (jeOd ? podrizena.ToDateTime().Date < nova.ToDateTime().Date : podrizena.ToDateTime().Date > nova.ToDateTime().Date);
+        }
+
+        /// <summary>
         /// Narrows each descendant's validity to lie within the parent's: an earlier PlatnostOd or
         /// a later PlatnostDo is replaced by the parent's. When the parent's bound is cleared, a
         /// child bound equal to the stored bound is cleared too. Returns the changed objects keyed
