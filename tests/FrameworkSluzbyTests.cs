@@ -9,6 +9,8 @@ using CYVETO.CYVETOFramework.Mail;
 using CYVETO.CYVETOFramework.Security;
 using CYVETO.CYVETOFramework.TransparentProxy;
 using CYVETO.WinControls.Custom;
+using iTextSharp.text;
+using iTextSharp.text.pdf;
 using Org.BouncyCastle.Asn1.X509;
 using Xunit;
 
@@ -216,6 +218,38 @@ namespace CYVETO.Tests
 					Assert.Equal(2, smtp.Zpravy.Count);
 				}, "dirElektronickaZnackaVypravna", Path.Combine(adresar, "podatelna.pfx"),
 					"adresaProCasoveRazitkoVypravna", tsa.Adresa, "politikaProCasoveRazitkoVypravna", "1.2.3.4");
+			}
+		}
+
+		/// <summary>
+		/// A PDF signed and time-stamped on the server (SecCore, as ServerBasedTSAC calls it) carries a
+		/// valid signature over SHA-256.
+		/// </summary>
+		[Fact]
+		public void Pdf_PodpisNaServeruSha256()
+		{
+			string adresar = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+			Directory.CreateDirectory(adresar);
+			CertificationAuthority.GenerateCertificateAuthorityCertificate(adresar, "ca", new X509Name("CN=Testovaci CA"), DateTime.Now.AddDays(-1), DateTime.Now.AddYears(1), "ca-heslo", "http://127.0.0.1/crl");
+			CertificationAuthority.IssueClientCertificate(adresar, "znacka", "heslo", Path.Combine(adresar, "ca.pfx"), "ca-heslo", DateTime.Now.AddDays(-1), DateTime.Now.AddYears(1), new X509Name("CN=Vypravna"));
+			MemoryStream dokument = new MemoryStream();
+			Document pdf = new Document();
+			PdfWriter.GetInstance(pdf, dokument);
+			pdf.Open();
+			pdf.Add(new Paragraph("Rozhodnutí 1/2024"));
+			pdf.Close();
+
+			using (CasovaAutorita tsa = new CasovaAutorita())
+			{
+				PdfReader reader = new PdfReader(dokument.ToArray());
+				byte[] podepsany = new SecCore().SignSHA256(new System.Security.Cryptography.X509Certificates.X509Certificate2(Path.Combine(adresar, "znacka.pfx"), "heslo"),
+					true, ref reader, true, null, null, new iTextSharp.text.Rectangle(10, 20, 210, 70), tsa.Adresa, null, null, "1.2.3.4");
+
+				AcroFields pole = new PdfReader(podepsany).AcroFields;
+				PdfPkcs7 podpis = pole.VerifySignature(Assert.Single(pole.GetSignatureNames()));
+				Assert.True(podpis.Verify());
+				Assert.True(podpis.VerifyTimestampImprint());
+				Assert.Equal("SHA256", podpis.GetHashAlgorithm());
 			}
 		}
 

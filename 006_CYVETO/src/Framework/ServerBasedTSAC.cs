@@ -52,7 +52,7 @@ namespace CYVETO.Framework
                 CYVETO.CYVETOFramework.Security.SecCore sc1 = new CYVETO.CYVETOFramework.Security.SecCore();
 
                 //podepsani
-                input= sc1.SignSHA1(x509, visibleSignature, ref reader,
+                input= sc1.SignSHA256(x509, visibleSignature, ref reader,
                     Stamp, null, null, signingRectangle, tsaServerURL, serverPassword, serverUsername, certifyingPolicyOID);
 
             }

@@ -14,7 +14,7 @@ using BcX509Certificate = Org.BouncyCastle.X509.X509Certificate;
 namespace CYVETO.CYVETOFramework.Security
 {
     /// <summary>
-    /// Elektronický podpis PDF dokumentů certifikátem (SHA1), volitelně s časovým razítkem.
+    /// Elektronický podpis PDF dokumentů certifikátem (SHA-256), volitelně s časovým razítkem.
     /// </summary>
     public class SecCore
     {
@@ -28,7 +28,7 @@ namespace CYVETO.CYVETOFramework.Security
         /// Viditelný podpis se umístí na první stranu do signingRectangle. Při stamp = true se do podpisu
         /// vloží časové razítko z tsaServerURL (s přihlášením a politikou, jsou-li zadány).
         /// </summary>
-        public byte[] SignSHA1(X509Certificate2 x509, bool visibleSignature, ref PdfReader reader, bool stamp,
+        public byte[] SignSHA256(X509Certificate2 x509, bool visibleSignature, ref PdfReader reader, bool stamp,
             string duvod, string misto, Rectangle signingRectangle,
             string tsaServerURL, string serverPassword, string serverUsername, string certifyingPolicyOID)
         {
@@ -51,7 +51,7 @@ namespace CYVETO.CYVETOFramework.Security
                     appearance.SetVisibleSignature(signingRectangle, 1, null);
                 }
 
-                MakeSignature.SignDetached(appearance, new X509Certificate2Signature(x509, "SHA1"), chain,
+                MakeSignature.SignDetached(appearance, new X509Certificate2Signature(x509, "SHA256"), chain,
                     null, null, tsaClient, 0, CryptoStandard.Cms);
 
                 return output.ToArray();
