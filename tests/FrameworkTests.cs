@@ -25,6 +25,7 @@ namespace CYVETO.Tests
 	/// of the DB types the data layer rests on, rounding (MathEx).
 	/// The framework's calls - Excel read of a part or one cell, certificates issued by its
 	/// certification authority, time stamps, the smart card, DBF files, bank account and IČO checks.
+	/// The server's shared code-list versions under requests at once.
 	/// </summary>
 	public class FrameworkTests
 	{
@@ -380,6 +381,38 @@ namespace CYVETO.Tests
 			{
 				AvTrace.UserType = puvodni;
 			}
+		}
+
+		/// <summary>
+		/// The code lists' version table is listed whole while another request changes and adds
+		/// versions: the list is read in one piece, each row with its object and version.
+		/// </summary>
+		[Fact]
+		public void CiselnikVerze_SeznamPriSoubeznychZmenach()
+		{
+			CiselnikCacheCislaVerziServer verze = CiselnikCacheCislaVerziServer.Instance;
+			Exception chybaZmen = null;
+			Thread zmeny = new Thread(() =>
+			{
+				try
+				{
+					for (int i = 0; i < 3000; i++)
+						verze.ZmenVerzi("_KodySoubeh" + (i % 1000));
+				}
+				catch (Exception e) { chybaZmen = e; }
+			});
+			zmeny.Start();
+			while (zmeny.IsAlive)
+			{
+				DataTable seznam = verze.GetSeznamObjektu(-1);
+				foreach (DataRow radek in seznam.Rows)
+				{
+					Assert.False(radek.IsNull("objektID"));
+					Assert.True((int)radek["verze"] >= 1);
+				}
+			}
+			zmeny.Join();
+			Assert.Null(chybaZmen);
 		}
 	}
 }

@@ -100,10 +100,10 @@ namespace CYVETO.CYVETOFramework {
         foreach (DataRowView drw in seznamObjektu) {
           kontrolniSoucet += (int)drw["verze"];
         }
-      }
 
-      if (posledniKontrolniSoucet != kontrolniSoucet) {
-        seznam = seznamObjektu.Table.Copy();
+        if (posledniKontrolniSoucet != kontrolniSoucet) {
+          seznam = seznamObjektu.Table.Copy();
+        }
       }
 
       return seznam;
