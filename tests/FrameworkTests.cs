@@ -8,7 +8,10 @@ using System.Text;
 using System.Threading;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Excel;
+using Cipher = CYVETO.CYVETOFramework.Security.Cipher;
+using Password = CYVETO.CYVETOFramework.Security.Password;
 using CertificationAuthority = CYVETO.CYVETOFramework.Security.CertificationAuthority;
+using CYVETO.Rights;
 using CYVETO.Sys;
 using CYVETO.WinControls.Crypto.UI;
 using Org.BouncyCastle.Asn1.X509;
@@ -25,7 +28,7 @@ namespace CYVETO.Tests
 	/// of the DB types the data layer rests on, rounding (MathEx).
 	/// The framework's calls - Excel read of a part or one cell, certificates issued by its
 	/// certification authority, time stamps, the smart card, DBF files, bank account and IČO checks.
-	/// The server's shared code-list versions under requests at once.
+	/// The server's shared tables - code-list versions, sessions - under requests at once.
 	/// </summary>
 	public class FrameworkTests
 	{
@@ -413,6 +416,46 @@ namespace CYVETO.Tests
 			}
 			zmeny.Join();
 			Assert.Null(chybaZmen);
+		}
+
+		/// <summary>
+		/// Two requests at once for a session the server has not seen yet both get its user.
+		/// </summary>
+		[Fact]
+		public void ServerSession_DvaSoubezneDotazyNaNovouSession()
+		{
+			DBGuid sId = new PrihlasenaSession().SessionId;
+			Cipher sifra = new Cipher();
+			cLogin login = new cLogin();
+			login.Login = (DBString)sifra.Encrypt("admin");
+			login.Heslo = (DBString)sifra.Encrypt(new Password("admin").Hash.ToString());
+			login.DbServerName = (DBString)"127.0.0.1";
+			login.DbName = Session.Current.DbName;
+			login.Trusted = (DBBool)false;
+			DBGuid novaSession = (DBGuid)login.ClientSave();
+			DBGuid[] uzivatele = new DBGuid[2];
+			try
+			{
+				using (Barrier start = new Barrier(2))
+				{
+					Thread[] dotazy = new Thread[2];
+					for (int i = 0; i < 2; i++)
+					{
+						int j = i;
+						dotazy[j] = new Thread(() => { start.SignalAndWait(); uzivatele[j] = ServerSession.GetUserID(novaSession); });
+						dotazy[j].Start();
+					}
+					foreach (Thread dotaz in dotazy)
+						dotaz.Join();
+				}
+			}
+			finally
+			{
+				Session.Current.NastavSiNoveSessionID(sId, "CYVETO.Tests.FrameworkTests");
+			}
+			string admin = ServerSession.GetUserID(sId).ToString();
+			Assert.Equal(admin, uzivatele[0].ToString());
+			Assert.Equal(admin, uzivatele[1].ToString());
 		}
 	}
 }

@@ -78,22 +78,22 @@ namespace CYVETO.CYVETOFramework
 			zkontrolujOpravnenost();
 			try
 			{
-				//nejprve pole založit
-				initialize();
 				DataRow dr = null;
 
 				//ze sessionid vytvorim guid
 				Guid id = new Guid(sessionid);
 
-				//timto se dostanu do pole, pokud nejsem v poli, preulozim info o uzivateli z websession
-				//do pole
-				dr = dt.Rows.Find(id);
-				// On a cache miss the row is built from the session's values. The lookup above
-				// runs outside the lock, so two threads may both miss, and the second Rows.Add
-				// then fails on the duplicate primary key and ends in the catch returning null.
-				if (dr == null)
+				// The lookup and the row added on a miss run under one lock, so two requests for
+				// the same new session add one row between them.
+				lock (typeof(Session))
 				{
-					lock (typeof(Session))
+					//nejprve pole založit
+					initialize();
+					//timto se dostanu do pole, pokud nejsem v poli, preulozim info o uzivateli z websession
+					//do pole
+					dr = dt.Rows.Find(id);
+					// On a cache miss the row is built from the session's values.
+					if (dr == null)
 					{
 						//toto je nezbytně nutné, abych nespustil checkpersmission
 						new InnerSession();
@@ -406,10 +406,13 @@ namespace CYVETO.CYVETOFramework
 				DataRow dr = getInfo(sessionid);
 				//pokud je zazanm ok, tak mu vem info DBGuid o uziv.
 				if (dr != null) {
-					dr["UcetniRok"] = ucetniRok.Value;
-					dr["UcetniRok_id"] = ucetniRok_id.Value;
-					//uloz zmeny
-					dt.AcceptChanges();
+					lock (typeof(Session))
+					{
+						dr["UcetniRok"] = ucetniRok.Value;
+						dr["UcetniRok_id"] = ucetniRok_id.Value;
+						//uloz zmeny
+						dt.AcceptChanges();
+					}
 				}
 				
 			}
@@ -428,18 +431,21 @@ namespace CYVETO.CYVETOFramework
 		{
 			try
 			{
-				//CF-129
-				initialize();
 				//timto se dostanu do pole, pokud nejsem v poli, preulozim info o uzivateli z websession
 				//do pole
 				DataRow dr = null;
 				// An invalid guid throws here and is only logged; an unknown id is simply ignored.
 				Guid id = new Guid(sessionid);
-				dr = dt.Rows.Find(id);
-				if (dr != null) {
-					dt.Rows.Remove(dr);
-					//uloz zmeny
-					dt.AcceptChanges();
+				lock (typeof(Session))
+				{
+					//CF-129
+					initialize();
+					dr = dt.Rows.Find(id);
+					if (dr != null) {
+						dt.Rows.Remove(dr);
+						//uloz zmeny
+						dt.AcceptChanges();
+					}
 				}
 			}
 			catch (Exception e)
