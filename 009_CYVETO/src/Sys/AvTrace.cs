@@ -770,11 +770,11 @@ namespace CYVETO.Sys
                         {
                             try
                             {
-                                // Nothing keeps a reference to the watcher, so it can stop raising
-                                // events once it is garbage collected. Only writes are watched: a
+                                // The static field keeps the watcher, so it raises events for
+                                // the life of the application. Only writes are watched: a
                                 // read (zmenaConfig's own among them) raises LastAccess, so that
                                 // filter reloaded the file over and over.
-                                System.IO.FileSystemWatcher fsw = new System.IO.FileSystemWatcher(SharedFramework.GetAppPath(), clientVsServer);
+                                fsw = new System.IO.FileSystemWatcher(SharedFramework.GetAppPath(), clientVsServer);
                                 fsw.Changed += new System.IO.FileSystemEventHandler(zmenaConfig);
                                 fsw.NotifyFilter = System.IO.NotifyFilters.LastWrite;
                                 fsw.EnableRaisingEvents = true;
@@ -892,6 +892,7 @@ namespace CYVETO.Sys
             }
         }
         private static bool zapnutiFSWProbehlo = false;
+        private static System.IO.FileSystemWatcher fsw;
         private static TraceSubType proJakySubtypeTrasovat = TraceSubType.Unknown;
         private static bool traceZapnut = false;
         /// <summary>
