@@ -317,6 +317,34 @@ namespace CYVETO.Tests
 			cRidiciDokumentaceSingl_Proxy.OpravDatumSchvaleni(rd, null);
 			Assert.Equal(new DateTime(2024, 6, 15), Convert.ToDateTime(radky("_eRidiciDokumentace", "id = '" + druha + "'").Rows[0]["datumSchvaleni"]));
 		}
+
+		[Fact]
+		public void RidiciDokumentace_CastkyCtvrtehoAPatehoRokuSeUlozi()
+		{
+			int rok;
+			string idProjektu = ulozNovyProjekt(kod(13), out rok);
+			DataRow radekBilance = radky("_eBilance", "eProjekt_ID = '" + idProjektu + "'").Rows[0];
+
+			cRidiciDokumentaceBilance castky = new cRidiciDokumentaceBilance(sId);
+			castky.KodRadku = (DBString)"1000";
+			castky.EKodyRadku_id = (DBGuid)radekBilance["eKodyRadku_ID"].ToString();
+			castky.EBilance_id = (DBGuid)radekBilance["id"].ToString();
+			castky.Rpd = (DBString)"5169";
+			castky.Spolufinancovani = (DBString)"N";
+			castky.Zavaznost = (DBString)"A";
+			castky.CastkaR = castky.CastkaR1 = castky.CastkaR2 = castky.CastkaR3 = (DBDecimal)0m;
+			castky.CastkaR4 = (DBDecimal)400m;
+			castky.CastkaR5 = (DBDecimal)500m;
+			castky.CastkaPoR5 = (DBDecimal)600m;
+			string id = ulozDokumentaci(novaDokumentace(idProjektu, "EA1", new DateTime(2024, 3, 1)), castky);
+
+			// the amounts of the fourth, fifth and later years are stored with the others
+			cRidiciDokumentaceBilance ulozene = new cRidiciDokumentaceBilance(sId);
+			ulozene.ClientLoad(radky("_eRidiciDokumentaceBilance", "eRidiciDokumentace_id = '" + id + "'").Rows[0]["id"].ToString());
+			Assert.Equal(400m, ulozene.CastkaR4.ToDecimal());
+			Assert.Equal(500m, ulozene.CastkaR5.ToDecimal());
+			Assert.Equal(600m, ulozene.CastkaPoR5.ToDecimal());
+		}
 		#endregion
 
 		#region Ciselniky

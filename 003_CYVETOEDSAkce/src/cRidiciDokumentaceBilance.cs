@@ -120,6 +120,9 @@ namespace CYVETO.EDS.Akce
 			dr["castkaR2"] = castkaR2.Value;
 			dr["castkaR3"] = castkaR3.Value;
 			dr["castkaPoR3"] = castkaPoR3.Value;
+			dr["castkaR4"] = castkaR4.Value;
+			dr["castkaR5"] = castkaR5.Value;
+			dr["castkaPoR5"] = castkaPoR5.Value;
 			dr["castkaPoR1"] = castkaPoR1.Value;
 			dr["castkaPoR1Skutecne"] = castkaPoR1Skutecne.Value;
 			dr["castkaPoR1Vyhovuje"] = castkaPoR1Vyhovuje.Value;
