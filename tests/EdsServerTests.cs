@@ -134,6 +134,54 @@ namespace CYVETO.Tests
 			Assert.Equal(new DateTime(2021, 1, 1), Convert.ToDateTime(r["platnostOd"]));
 			Assert.Equal(new DateTime(2022, 12, 31), Convert.ToDateTime(r["platnostDo"]));
 		}
+
+		[Fact]
+		public void DruhoveTrideni_DelsiKodTridyPrepiseZacatekPolozky()
+		{
+			string rok = systemovyRok(2010);
+			cKodyDruhoveTrideni trida = new cKodyDruhoveTrideni(sId);
+			trida.KodPolozky = (DBString)"7";
+			trida.EKodySystemovyRok_id = (DBGuid)rok;
+			string idTrida = cKodyDruhoveTrideniSingl_Proxy.UlozDruhoveTrideni(trida, null, null, null);
+			cKodyDruhoveTrideni polozka = new cKodyDruhoveTrideni(sId);
+			polozka.KodPolozky = (DBString)"7121";
+			polozka.EKodyDruhoveTrideni_id = (DBGuid)idTrida;
+			polozka.EKodySystemovyRok_id = (DBGuid)rok;
+			string idPolozka = cKodyDruhoveTrideniSingl_Proxy.UlozDruhoveTrideni(polozka, null, null, null);
+
+			// the class 7 becomes 71: only its one old character is replaced in the item's code
+			trida = new cKodyDruhoveTrideni(sId);
+			trida.ClientLoad(idTrida);
+			DBString puvodniKod = trida.KodPolozky;
+			trida.KodPolozky = (DBString)"71";
+			cKodyDruhoveTrideniSingl_Proxy.UlozDruhoveTrideni(trida, puvodniKod, trida.PlatnostOd, trida.PlatnostDo);
+
+			Assert.Equal("71121", radky("_eKodyDruhoveTrideni", "id = '" + idPolozka + "'").Rows[0]["kodPolozky"].ToString());
+		}
+
+		[Fact]
+		public void OdvetvoveTrideni_KratsiKodOdvetviPrepiseZacatekPodrizeneho()
+		{
+			string rok = systemovyRok(2010);
+			cKodyOdvetvoveTrideni odvetvi = new cKodyOdvetvoveTrideni(sId);
+			odvetvi.KodOdvetvi = (DBString)"36";
+			odvetvi.EKodySystemovyRok_id = (DBGuid)rok;
+			string idOdvetvi = cKodyOdvetvoveTrideniSingl_Proxy.UlozOdvetvoveTrideni(odvetvi, null, null, null);
+			cKodyOdvetvoveTrideni paragraf = new cKodyOdvetvoveTrideni(sId);
+			paragraf.KodOdvetvi = (DBString)"3612";
+			paragraf.EKodyOdvetvoveTrideni_id = (DBGuid)idOdvetvi;
+			paragraf.EKodySystemovyRok_id = (DBGuid)rok;
+			string idParagraf = cKodyOdvetvoveTrideniSingl_Proxy.UlozOdvetvoveTrideni(paragraf, null, null, null);
+
+			// the section 36 becomes 4: both of its old characters give way in the sub-code
+			odvetvi = new cKodyOdvetvoveTrideni(sId);
+			odvetvi.ClientLoad(idOdvetvi);
+			DBString puvodniKod = odvetvi.KodOdvetvi;
+			odvetvi.KodOdvetvi = (DBString)"4";
+			cKodyOdvetvoveTrideniSingl_Proxy.UlozOdvetvoveTrideni(odvetvi, puvodniKod, odvetvi.PlatnostOd, odvetvi.PlatnostDo);
+
+			Assert.Equal("412", radky("_eKodyOdvetvoveTrideni", "id = '" + idParagraf + "'").Rows[0]["kodOdvetvi"].ToString());
+		}
 		#endregion
 
 		#region Projekt

@@ -156,7 +156,7 @@ namespace CYVETO.EDS.Ciselniky
                 string.Format("{0} and eKodyDruhoveTrideni_id = '{1}' ", where, ideckoNadrizeneho.Replace("'", "''")));
 
             cKodyDruhoveTrideni puvodniNadrizeny = new cKodyDruhoveTrideni(sId);
-            if (zmenaPlatnosti) puvodniNadrizeny.ServerLoad(ideckoNadrizeneho);
+            if (zmenaPlatnosti || zmenaKod) puvodniNadrizeny.ServerLoad(ideckoNadrizeneho);
 
             cKodyDruhoveTrideni cKodyDruhoveTrideni;
             foreach (DataRow row in dt.Rows)
@@ -174,9 +174,9 @@ namespace CYVETO.EDS.Ciselniky
 
                 if (zmenaKod)
                 {
-                    // Replaces the first kod.Length characters with the parent's new code, e.g.
-                    // parent 12 becoming 15 turns child 1203 into 1503.
-                    cKodyDruhoveTrideni.KodPolozky = kod + cKodyDruhoveTrideni.KodPolozky.ToString().Remove(0, kod.Length);
+                    // Replaces the parent's stored code, its length of leading characters, with the
+                    // parent's new code, e.g. parent 12 becoming 125 turns child 1203 into 12503.
+                    cKodyDruhoveTrideni.KodPolozky = kod + cKodyDruhoveTrideni.KodPolozky.ToString().Remove(0, puvodniNadrizeny.KodPolozky.ToString().Length);
                 }
 
                 list.Add(cKodyDruhoveTrideni);

@@ -117,7 +117,7 @@ namespace CYVETO.EDS.Ciselniky
 
 				if (where != "")
 				{
-					ProjdiKodyKSD(cKodyKSD.SessionId, cKodyKSD.ID,zmenaKod,projdiDoHloubky, kod.ToString(), cKodyKSD.PlatnostOd, cKodyKSD.PlatnostDo, where, ref list);
+					ProjdiKodyKSD(cKodyKSD.SessionId, cKodyKSD.ID,zmenaKod,projdiDoHloubky, cKodyKSD.Kod.ToString(), cKodyKSD.PlatnostOd, cKodyKSD.PlatnostDo, where, ref list);
 				}
 
 				// All saves share one transaction, so a failure part way through the subtree rolls
@@ -166,7 +166,7 @@ namespace CYVETO.EDS.Ciselniky
 			System.Data.DataTable dtPotomek = cBaseDataCommunication.VratTabulkuZSQL("_eKodySKP", sId, string.Format("{0} and eKodySKP_id = '{1}' "
 																													 , where, (ideckoNadrizeneho == null ? null : ideckoNadrizeneho.Replace("'", "''"))));
 			cKodyKSD puvodniNadrizeny = new cKodyKSD(sId);
-			if (zmenaPlatnosti) puvodniNadrizeny.ServerLoad(ideckoNadrizeneho);
+			if (zmenaPlatnosti || zmenaKod) puvodniNadrizeny.ServerLoad(ideckoNadrizeneho);
 			foreach (System.Data.DataRow row in dtPotomek.Rows)
 			{
 				cKodyKSD temp = new cKodyKSD(sId);
@@ -180,10 +180,9 @@ namespace CYVETO.EDS.Ciselniky
 				}
 				if (zmenaKod)
 				{
-					// Swaps the parent's old prefix for the new code, taking off as many
-					// characters as the new code has. For example, parent 12 becomes 15, so child
-					// 1234 becomes 1534. A child code shorter than the new code throws.
-					temp.Kod = (DBString)(kod + temp.Kod.ToString().Remove(0, kod.Length));
+					// Swaps the parent's old prefix, as many characters as its stored code has, for
+					// the new code. For example, parent 12 becomes 125, so child 1234 becomes 12534.
+					temp.Kod = (DBString)(kod + temp.Kod.ToString().Remove(0, puvodniNadrizeny.Kod.ToString().Length));
 				}
 				list.Add(temp);
 				// Recursion goes depth-first, passing down the child's new code as the prefix, so

@@ -165,7 +165,7 @@ namespace CYVETO.EDS.Ciselniky
 			// Single quotes in the id are doubled because it is embedded in the SQL text.
 			DataTable tableDataSet = cBaseDataCommunication.VratTabulkuZSQL("_eKodyOdvetvoveTrideni", sId, string.Format("{0} and eKodyOdvetvoveTrideni_id = '{1}' ", where, (ideckoNadrizeneho ?? "").Replace("'", "''")));
 			cKodyOdvetvoveTrideni puvodniNadrizeny = new cKodyOdvetvoveTrideni(sId);
-			if (zmenaPlatnosti) puvodniNadrizeny.ServerLoad(ideckoNadrizeneho);
+			if (zmenaPlatnosti || zmenaKod) puvodniNadrizeny.ServerLoad(ideckoNadrizeneho);
 			foreach (DataRow row in tableDataSet.Rows)
 			{
 				// _KodyOdvetvoveTrideni
@@ -182,9 +182,10 @@ namespace CYVETO.EDS.Ciselniky
 				// změna kod
 				if (zmenaKod)
 				{
-					// The first kod.Length characters are replaced with the parent's new code. For
-					// example, with parent "12" changed to "15", the child "1203" becomes "1503".
-					ciselnik.KodOdvetvi = kod + ciselnik.KodOdvetvi.ToString().Remove(0, kod.Length);
+					// The parent's stored code, its length of leading characters, is replaced with
+					// the parent's new code. For example, with parent "12" changed to "125", the
+					// child "1203" becomes "12503".
+					ciselnik.KodOdvetvi = kod + ciselnik.KodOdvetvi.ToString().Remove(0, puvodniNadrizeny.KodOdvetvi.ToString().Length);
 				}
 				list.Add(ciselnik);
 				// rekurze
