@@ -258,6 +258,19 @@ namespace CYVETO.Tests
 		}
 
 		[Fact]
+		public void Bilance_NactenaPodleIdBilanceBezProjektu()
+		{
+			int rok;
+			string id = ulozNovyProjekt(kod(13), out rok);
+			string idBilance = radky("_eBilance", "eProjekt_ID = '" + id + "'").Rows[0]["id"].ToString();
+
+			// no project (the empty Guid, as the form passes it) but the balance: the balance's row comes back
+			NH_DT_DT_Int_Int_Int_Int bilance = cBilanceGridSingle_Proxy.NactiData(sId, Guid.Empty.ToString(), idBilance, rok);
+			Assert.Single(bilance.RetDataTableN.Rows);
+			Assert.Equal(2500m, Convert.ToDecimal(bilance.RetDataTableN.Rows[0]["R" + (rok + 1)]));
+		}
+
+		[Fact]
 		public void Projekt_ZamcenyJinymUzivatelemOdmitneZmenu()
 		{
 			int rok;

@@ -62,7 +62,7 @@ namespace CYVETO.EDS.Akce
 			// balance ID can still trigger a load.
 			if ((eProjekt_ID != null && eProjekt_ID != Guid.Empty.ToString()) || eBilance_ID != null)
 			{
-				if (eProjekt_ID != null)
+				if (eProjekt_ID != null && eProjekt_ID != Guid.Empty.ToString())
 				{
 					a_ds = IsDataComunication.GetDataSet("_eBilanceGridRW", SessionId, new object[,] { { "eProjekt_ID", eProjekt_ID } });
 				}
