@@ -719,9 +719,9 @@ namespace CYVETO.Tests
 		{
 			Org.BouncyCastle.X509.X509Certificate certifikat;
 			byte[] pdf = podepsanePdf(out certifikat);
-			// VerifyPdf trusts the certificates in the user's personal store
+			// VerifyPdf trusts the certificates in the user's trusted root store
 			X509Certificate2 duveryhodny = new X509Certificate2(certifikat.GetEncoded());
-			X509Store uloziste = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+			X509Store uloziste = new X509Store(StoreName.Root, StoreLocation.CurrentUser);
 			uloziste.Open(OpenFlags.ReadWrite);
 			uloziste.Add(duveryhodny);
 			uloziste.Close();
@@ -748,6 +748,37 @@ namespace CYVETO.Tests
 			// a certificate the user does not trust, and bytes that are no PDF
 			Assert.NotNull(Assert.Single(PdfFactory.VerifyPdf(pdf)).Errors);
 			Assert.Null(PdfFactory.VerifyPdf(new byte[] { 1, 2, 3 }));
+		}
+
+		#endregion
+
+		#region duvera v podpisu PDF
+
+		[Fact]
+		public void Pdf_OsobniCertifikatNeniDuveryhodny()
+		{
+			Org.BouncyCastle.X509.X509Certificate certifikat;
+			byte[] pdf = podepsanePdf(out certifikat);
+			// the signer's own certificate in the user's personal store, not among the trusted roots
+			X509Certificate2 osobni = new X509Certificate2(certifikat.GetEncoded());
+			X509Store uloziste = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+			uloziste.Open(OpenFlags.ReadWrite);
+			uloziste.Add(osobni);
+			uloziste.Close();
+			// the trusted root store exists, as on Windows, without that certificate
+			X509Store koreny = new X509Store(StoreName.Root, StoreLocation.CurrentUser);
+			koreny.Open(OpenFlags.ReadWrite);
+			koreny.Close();
+			try
+			{
+				Assert.NotNull(Assert.Single(PdfFactory.VerifyPdf(pdf)).Errors);
+			}
+			finally
+			{
+				uloziste.Open(OpenFlags.ReadWrite);
+				uloziste.Remove(osobni);
+				uloziste.Close();
+			}
 		}
 
 		#endregion

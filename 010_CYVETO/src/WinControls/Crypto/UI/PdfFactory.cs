@@ -86,8 +86,8 @@ namespace CYVETO.WinControls.Crypto.UI
         {
             List<PdfVerifyStruct> pdfStructList = new List<PdfVerifyStruct>();
 
-            X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
-            // OpenExistingOnly throws if the user's personal store does not exist.
+            X509Store store = new X509Store(StoreName.Root, StoreLocation.CurrentUser);
+            // OpenExistingOnly throws if the user's trusted root store does not exist.
             store.Open(OpenFlags.OpenExistingOnly);
 
             X509Certificate2Collection collection = (X509Certificate2Collection)store.Certificates;
@@ -96,7 +96,7 @@ namespace CYVETO.WinControls.Crypto.UI
             List<Org.BouncyCastle.X509.X509Certificate> l = new List<Org.BouncyCastle.X509.X509Certificate>();
             ArrayList al = new ArrayList();
 
-            // Every certificate in the user's personal store becomes a trust anchor for
+            // Every certificate in the user's trusted root store becomes a trust anchor for
             // VerifyCertificates below.
             foreach (System.Security.Cryptography.X509Certificates.X509Certificate cert in collection)
             {
