@@ -226,9 +226,9 @@ namespace CYVETO.WinControls.Basic
 				this.OdstranSiObjekty ();
 			}
 
-			// Releases the handler list before the base control is disposed.
-			this.Events.Dispose();  //pokud nenavesim na UC nejake jeho paterni udalost, pak nebude pretezovan ani jeden Dispose, je to lehce kouzelne, ale není to z mé strany, je to z implementace
 			base.Dispose( disposing );
+			// Releases the handler list after the base control has raised Disposed to its subscribers.
+			this.Events.Dispose();  //pokud nenavesim na UC nejake jeho paterni udalost, pak nebude pretezovan ani jeden Dispose, je to lehce kouzelne, ale není to z mé strany, je to z implementace
 		}
 
 		/// <summary>
