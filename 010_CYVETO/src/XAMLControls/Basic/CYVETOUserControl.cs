@@ -214,22 +214,17 @@ namespace CYVETO.XAMLControls.Basic
 			set
 			{
 				pristup = value;
-				// Every assignment refreshes the display. Only denyAll has an effect, and it
-				// disables the control without ever enabling it again.
+				// Every assignment refreshes the display.
 				refreshniZobrazeni();
 			}
 		}
 
 		/// <summary>
-		/// Metoda by mel udelat refresh controlu podle prav
-		/// zatim jsem udelal jenom reset
+		/// Metoda udela refresh controlu podle prav: bez prava zapisu, nebo je-li jen pro cteni, je control zakazan
 		/// </summary>
 		private void refreshniZobrazeni() 
 		{
-			if (Pristup.Equals(CYVETO.CYVETOFramework.Security.Pristupnosti.denyAll))
-			{
-				this.Enabled = false;
-			}
+			this.Enabled = !this.readOnly && Pristup.Equals(CYVETO.CYVETOFramework.Security.Pristupnosti.readWrite);
 		}
 
 		#endregion Pristup
