@@ -37,7 +37,7 @@ namespace CYVETO.CYVETOFramework
             if (File.Exists(sAppPath + slashy + sPath + "\\" + sRptName))
             {
                 DirectoryInfo dir = new DirectoryInfo(sAppPath + slashy + sPath + "\\" + sRptName);
-                return dir.FullName.ToString().Replace(CYVETO.Sys.SharedFramework.CheckSeparatorChars("\\" + sRptName), "");
+                return dir.FullName.Remove(dir.FullName.LastIndexOf(CYVETO.Sys.SharedFramework.CheckSeparatorChars("\\" + sRptName)));
             }
 
             return "0";

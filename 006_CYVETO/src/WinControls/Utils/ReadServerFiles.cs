@@ -56,7 +56,7 @@ namespace CYVETO.WinControls.Utils
 			// The path goes through DirectoryInfo to normalise it; the file's name is then cut off
 			// to leave its folder.
 			DirectoryInfo oFileName = new DirectoryInfo(sLocalPath + "\\" + sFileName);
-			sLocalPath = oFileName.FullName.ToString().Replace(("\\" + oFileName.Name), "");
+			sLocalPath = oFileName.Parent.FullName;
 
 			FileStream oFileStream = new FileStream(sLocalPath + "\\" + oFileName.Name, FileMode.Open, FileAccess.Read);
 			BinaryReader oBinaryReader = new BinaryReader(oFileStream);
@@ -114,7 +114,7 @@ namespace CYVETO.WinControls.Utils
 			sLocalPath = Enviroment.GetAppPath() + "\\" + sLocalPath;
 
 			DirectoryInfo oFileName = new DirectoryInfo(sLocalPath + "\\" + sFileName);
-			sLocalPath = oFileName.FullName.ToString().Replace(CYVETO.Sys.SharedFramework.CheckSeparatorChars("\\" + oFileName.Name), "");
+			sLocalPath = oFileName.Parent.FullName;
 
 			// For a missing file, the folder is created first so the write cannot fail on a
 			// missing directory.
