@@ -782,5 +782,85 @@ namespace CYVETO.Tests
 		}
 
 		#endregion
+
+		#region panely: práva, uvolnění, soubory aplikace
+
+		/// <summary>
+		/// A panel's right checked as a form checks its controls (AvFormBasedOnUserControl.CheckSecurity):
+		/// a read right leaves it disabled, a denial disables it, and write access enables it again.
+		/// </summary>
+		[Fact]
+		public void PanelPodlePrava_CteniZakazuje_ZapisZnovuPovoli()
+		{
+			string pravo = "TestPanel_" + Guid.NewGuid().ToString("N");
+			PrihlasenaSession.sql("insert into dbo.cUzivatelPravo (cUzivatel_id, guid, typPristupu) values (@p0, @p1, 'R')",
+				Session.Current.CUzivatel_id.ToGuid(), pravo);
+			try
+			{
+				CYVETO.XAMLControls.Basic.CYVETOUserControl panel = new CYVETO.XAMLControls.Basic.CYVETOUserControl();
+				panel.GuidProPravo = pravo;
+				Session.Current.Rights.Reload();
+				AvFormBasedOnUserControl.CheckSecurity(panel);
+				Assert.False(panel.Enabled);
+
+				PrihlasenaSession.sql("update dbo.cUzivatelPravo set typPristupu = 'D' where guid = @p0", pravo);
+				Session.Current.Rights.Reload();
+				AvFormBasedOnUserControl.CheckSecurity(panel);
+				Assert.False(panel.Enabled);
+
+				PrihlasenaSession.sql("update dbo.cUzivatelPravo set typPristupu = 'W' where guid = @p0", pravo);
+				Session.Current.Rights.Reload();
+				AvFormBasedOnUserControl.CheckSecurity(panel);
+				Assert.True(panel.Enabled);
+			}
+			finally
+			{
+				PrihlasenaSession.sql("delete from dbo.cUzivatelPravo where guid = @p0", pravo);
+				Session.Current.Rights.Reload();
+			}
+		}
+
+		/// <summary>
+		/// A panel's Disposed event reaches the code that subscribed to it.
+		/// </summary>
+		[Fact]
+		public void Panel_DisposeOznamiOdberatelum()
+		{
+			AvUserControl panel = new AvUserControl();
+			int oznameni = 0;
+			panel.Disposed += delegate { oznameni++; };
+			panel.Dispose();
+			Assert.Equal(1, oznameni);
+		}
+
+		/// <summary>
+		/// A file in a folder whose name begins with the file's name: fetched from the application's
+		/// server folder into the local one (ReturnLocation), and sent from a local folder to the server
+		/// (SaveToServerDisk, as the hotline report form sends its file).
+		/// </summary>
+		[Fact]
+		public void SouborVeSlozceSeJmenemSouboru_PrectenIOdeslan()
+		{
+			string koren = "TestSoubory" + Guid.NewGuid().ToString("N");
+			string aplikace = Enviroment.GetAppPath();
+			try
+			{
+				Directory.CreateDirectory(Path.Combine(aplikace, koren, "server", "napoveda.txt.d"));
+				File.WriteAllText(Path.Combine(aplikace, koren, "server", "napoveda.txt.d", "napoveda.txt"), "nápověda");
+
+				string mistni = new CYVETO.WinControls.Utils.ReadServerFiles().ReturnLocation("napoveda.txt", koren + "\\klient\\napoveda.txt.d", koren + "\\server\\napoveda.txt.d");
+				Assert.Equal(Path.Combine(aplikace, koren, "klient", "napoveda.txt.d", "napoveda.txt"), Path.GetFullPath(mistni));
+				Assert.Equal("nápověda", File.ReadAllText(mistni));
+
+				new CYVETO.WinControls.Utils.ReadServerFiles().SaveToServerDisk("napoveda.txt", "odeslana.txt", Path.GetDirectoryName(Path.GetFullPath(mistni)), koren + "\\prijato", false);
+				Assert.Equal("nápověda", File.ReadAllText(Path.Combine(aplikace, koren, "prijato", "odeslana.txt")));
+			}
+			finally
+			{
+				Directory.Delete(Path.Combine(aplikace, koren), true);
+			}
+		}
+
+		#endregion
 	}
 }
