@@ -720,12 +720,7 @@ namespace CYVETO.Tests
 			Org.BouncyCastle.X509.X509Certificate certifikat;
 			byte[] pdf = podepsanePdf(out certifikat);
 			// VerifyPdf trusts the certificates in the user's trusted root store
-			X509Certificate2 duveryhodny = new X509Certificate2(certifikat.GetEncoded());
-			X509Store uloziste = new X509Store(StoreName.Root, StoreLocation.CurrentUser);
-			uloziste.Open(OpenFlags.ReadWrite);
-			uloziste.Add(duveryhodny);
-			uloziste.Close();
-			try
+			sCertifikatem(StoreName.Root, certifikat, delegate
 			{
 				PdfVerifyStruct podpis = Assert.Single(PdfFactory.VerifyPdf(pdf));
 				Assert.StartsWith("Jan Novák", podpis.Subject);
@@ -738,45 +733,46 @@ namespace CYVETO.Tests
 				int i = Encoding.ASCII.GetString(zmeneny).IndexOf("/CreationDate(D:") + 18;
 				zmeneny[i] = (byte)(zmeneny[i] == (byte)'1' ? '2' : '1');
 				Assert.True(Assert.Single(PdfFactory.VerifyPdf(zmeneny)).DocumentChanged);
-			}
-			finally
-			{
-				uloziste.Open(OpenFlags.ReadWrite);
-				uloziste.Remove(duveryhodny);
-				uloziste.Close();
-			}
+			});
 			// a certificate the user does not trust, and bytes that are no PDF
 			Assert.NotNull(Assert.Single(PdfFactory.VerifyPdf(pdf)).Errors);
 			Assert.Null(PdfFactory.VerifyPdf(new byte[] { 1, 2, 3 }));
 		}
-
-		#endregion
-
-		#region duvera v podpisu PDF
 
 		[Fact]
 		public void Pdf_OsobniCertifikatNeniDuveryhodny()
 		{
 			Org.BouncyCastle.X509.X509Certificate certifikat;
 			byte[] pdf = podepsanePdf(out certifikat);
-			// the signer's own certificate in the user's personal store, not among the trusted roots
-			X509Certificate2 osobni = new X509Certificate2(certifikat.GetEncoded());
-			X509Store uloziste = new X509Store(StoreName.My, StoreLocation.CurrentUser);
-			uloziste.Open(OpenFlags.ReadWrite);
-			uloziste.Add(osobni);
-			uloziste.Close();
 			// the trusted root store exists, as on Windows, without that certificate
 			X509Store koreny = new X509Store(StoreName.Root, StoreLocation.CurrentUser);
 			koreny.Open(OpenFlags.ReadWrite);
 			koreny.Close();
-			try
+			// the signer's own certificate in the user's personal store, not among the trusted roots
+			sCertifikatem(StoreName.My, certifikat, delegate
 			{
 				Assert.NotNull(Assert.Single(PdfFactory.VerifyPdf(pdf)).Errors);
+			});
+		}
+
+		/// <summary>
+		/// Runs akce with the certificate in the user's store of that name, and takes it out again.
+		/// </summary>
+		private static void sCertifikatem(StoreName nazev, Org.BouncyCastle.X509.X509Certificate certifikat, Action akce)
+		{
+			X509Certificate2 vlozeny = new X509Certificate2(certifikat.GetEncoded());
+			X509Store uloziste = new X509Store(nazev, StoreLocation.CurrentUser);
+			uloziste.Open(OpenFlags.ReadWrite);
+			uloziste.Add(vlozeny);
+			uloziste.Close();
+			try
+			{
+				akce();
 			}
 			finally
 			{
 				uloziste.Open(OpenFlags.ReadWrite);
-				uloziste.Remove(osobni);
+				uloziste.Remove(vlozeny);
 				uloziste.Close();
 			}
 		}

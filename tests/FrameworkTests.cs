@@ -8,10 +8,7 @@ using System.Text;
 using System.Threading;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Excel;
-using Cipher = CYVETO.CYVETOFramework.Security.Cipher;
-using Password = CYVETO.CYVETOFramework.Security.Password;
 using CertificationAuthority = CYVETO.CYVETOFramework.Security.CertificationAuthority;
-using CYVETO.Rights;
 using CYVETO.Sys;
 using CYVETO.WinControls.Crypto.UI;
 using Org.BouncyCastle.Asn1.X509;
@@ -425,14 +422,7 @@ namespace CYVETO.Tests
 		public void ServerSession_DvaSoubezneDotazyNaNovouSession()
 		{
 			DBGuid sId = new PrihlasenaSession().SessionId;
-			Cipher sifra = new Cipher();
-			cLogin login = new cLogin();
-			login.Login = (DBString)sifra.Encrypt("admin");
-			login.Heslo = (DBString)sifra.Encrypt(new Password("admin").Hash.ToString());
-			login.DbServerName = (DBString)"127.0.0.1";
-			login.DbName = Session.Current.DbName;
-			login.Trusted = (DBBool)false;
-			DBGuid novaSession = (DBGuid)login.ClientSave();
+			DBGuid novaSession = (DBGuid)PrihlasenaSession.prihlasAdmina();
 			DBGuid[] uzivatele = new DBGuid[2];
 			try
 			{

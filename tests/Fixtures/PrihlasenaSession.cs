@@ -24,17 +24,25 @@ namespace CYVETO.Tests
 					return;
 				Enviroment.NastavNEBEZIMClientServer();
 				Session.IsClient = true;
-				Cipher sifra = new Cipher();
-				cLogin login = new cLogin();
-				login.Login = (DBString)sifra.Encrypt("admin");
-				// the client sends the password as its hash (Password.Hash), as AutoLogin does
-				login.Heslo = (DBString)sifra.Encrypt(new Password("admin").Hash.ToString());
-				login.DbServerName = (DBString)"127.0.0.1";
-				login.DbName = (DBString)"cyveto";
-				login.Trusted = (DBBool)false;
-				string id = login.ClientSave();
+				string id = prihlasAdmina();
 				Session.Current.NastavSiNoveSessionID((DBGuid)id, "CYVETO.Tests.PrihlasenaSession");
 			}
+		}
+
+		/// <summary>
+		/// Logs the user admin in through cLogin and returns the new session's id.
+		/// </summary>
+		public static string prihlasAdmina()
+		{
+			Cipher sifra = new Cipher();
+			cLogin login = new cLogin();
+			login.Login = (DBString)sifra.Encrypt("admin");
+			// the client sends the password as its hash (Password.Hash), as AutoLogin does
+			login.Heslo = (DBString)sifra.Encrypt(new Password("admin").Hash.ToString());
+			login.DbServerName = (DBString)"127.0.0.1";
+			login.DbName = (DBString)"cyveto";
+			login.Trusted = (DBBool)false;
+			return login.ClientSave();
 		}
 
 		public DBGuid SessionId
