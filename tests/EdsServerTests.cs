@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Reflection;
 using CYVETO.CYVETOFramework;
 using CYVETO.CYVETOFramework.Exceptions;
 using CYVETO.EDS.Akce;
@@ -268,6 +269,33 @@ namespace CYVETO.Tests
 			NH_DT_DT_Int_Int_Int_Int bilance = cBilanceGridSingle_Proxy.NactiData(sId, Guid.Empty.ToString(), idBilance, rok);
 			Assert.Single(bilance.RetDataTableN.Rows);
 			Assert.Equal(2500m, Convert.ToDecimal(bilance.RetDataTableN.Rows[0]["R" + (rok + 1)]));
+		}
+
+		// one instance of the grid class serving call after call, as its Singleton mode declares
+		private static object bilanceGrid(out Type typ)
+		{
+			typ = typeof(cBilanceGridSingle_Proxy).Assembly.GetType("CYVETO.EDS.Akce.cBilanceGridSingle");
+			return Activator.CreateInstance(typ);
+		}
+
+		[Fact]
+		public void Bilance_JednaInstanceDavaKazdemuVolaniJehoRoky()
+		{
+			Type typ;
+			object grid = bilanceGrid(out typ);
+			MethodInfo nactiData = typ.GetMethod("NactiData");
+			int rok = 2026;
+
+			// an empty table for the budget 1.1.0, then an empty balance five years later: two years before, three after
+			typ.GetMethod("VytvorPrazdnouTabulku").Invoke(grid, new object[] { rok });
+			NH_DT_DT_Int_Int_Int_Int bilance = (NH_DT_DT_Int_Int_Int_Int)nactiData.Invoke(grid, new object[] { sId, Guid.Empty.ToString(), null, rok + 5 });
+			Assert.Equal(rok + 3, bilance.MinRokInvest);
+			Assert.Equal(rok + 8, bilance.MaxRokInvest);
+
+			// the next empty balance, for the year itself, gets its own range, not the one before
+			bilance = (NH_DT_DT_Int_Int_Int_Int)nactiData.Invoke(grid, new object[] { sId, Guid.Empty.ToString(), null, rok });
+			Assert.Equal(rok - 2, bilance.MinRokInvest);
+			Assert.Equal(rok + 3, bilance.MaxRokInvest);
 		}
 
 		[Fact]

@@ -48,6 +48,10 @@ namespace CYVETO.EDS.Akce
 		public NH_DT_DT_Int_Int_Int_Int NactiData(DBGuid SessionId, string eProjekt_ID, string eBilance_ID, int rokProPrazdnouBilanci)
 		{
 			DataSet a_ds = null;
+			// The year range is worked out anew on every call, so the range of an earlier call on
+			// this instance (NactiData or VytvorPrazdnouTabulku) does not carry over.
+			ii_minRok = 0;
+			ii_maxRok = 0;
 			
 			if (rokProPrazdnouBilanci == 0)
 			{
