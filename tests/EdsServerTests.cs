@@ -299,6 +299,28 @@ namespace CYVETO.Tests
 		}
 
 		[Fact]
+		public void Bilance_JednaInstanceVraciJenZaznamySvehoVolani()
+		{
+			Type typ;
+			object grid = bilanceGrid(out typ);
+			int rok = cIsprofinMain.VratRok(sId);
+			DataTable invest = (DataTable)typ.GetMethod("VytvorPrazdnouTabulku").Invoke(grid, new object[] { rok });
+			DataRow r = invest.NewRow();
+			foreach (string s in new string[] { "eKodyRadku_ID", "eKodyDruhoveTrideni_ID", "ekodyUcelovyZnak_ID" })
+				r[s] = Guid.NewGuid();
+			foreach (string s in new string[] { "skutecnostProjektu", "prevodDoAgregace", "odvodDoSR", "minHodnota", "maxHodnota" })
+				r[s] = 0m;
+			r["R" + rok] = 1000m;
+			invest.Rows.Add(r);
+
+			// two saves of a project with one new budget row: each gets that one row
+			MethodInfo pripravBilance = typ.GetMethod("PripravBilance", BindingFlags.NonPublic | BindingFlags.Instance);
+			object[] parametry = { sId, (DBGuid)Guid.NewGuid().ToString(), invest, null, rok - 1, rok + 3, rok - 1, rok + 3, false };
+			Assert.Single((Array)pripravBilance.Invoke(grid, parametry));
+			Assert.Single((Array)pripravBilance.Invoke(grid, parametry));
+		}
+
+		[Fact]
 		public void Projekt_ZamcenyJinymUzivatelemOdmitneZmenu()
 		{
 			int rok;

@@ -326,14 +326,15 @@ namespace CYVETO.EDS.Akce
 
 
 		/// <summary>
-		/// Both calls append to the same listBilance field, which is never cleared, so a second
-		/// call on the same instance returns records from earlier calls too.
+		/// Both calls append to the listBilance field, which is cleared first, so the result holds
+		/// the records of this call only, not those of earlier calls on the same instance.
 		/// </summary>
 		internal cBilance[] PripravBilance(DBGuid SessionId, DBGuid ceProjekt_ID, DataTable invest, DataTable neinvest, int ai_minRokI, int ai_maxRokI, int ai_minRokN, int ai_maxRokN, bool ulozVsechno)
 		{
 			// The year boundary comes from the session, so for a past year the R value is written
 			// back as Skutecnost and otherwise as Castka, matching how the grid was filled.
 			int aktualniRok = cIsprofinMain.VratRok(SessionId);
+			listBilance.Clear();
 
 			pripravBilanci(SessionId, ceProjekt_ID, invest, ai_minRokI, ai_maxRokI, aktualniRok,ulozVsechno);
 
