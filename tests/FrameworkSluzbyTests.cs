@@ -184,14 +184,23 @@ namespace CYVETO.Tests
 			}
 		}
 
-		[Fact]
-		public void Posta_PodepsanaACasoveOrazitkovana()
+		/// <summary>
+		/// The sender's certificate (podatelna.pfx, no password), issued by the framework's own
+		/// certification authority; returns its file.
+		/// </summary>
+		private static string certifikatPodatelny()
 		{
-			// the sender's certificate, issued by the framework's own certification authority
 			string adresar = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
 			Directory.CreateDirectory(adresar);
 			CertificationAuthority.GenerateCertificateAuthorityCertificate(adresar, "ca", new X509Name("CN=Testovaci CA"), DateTime.Now.AddDays(-1), DateTime.Now.AddYears(1), "ca-heslo", "http://127.0.0.1/crl");
 			CertificationAuthority.IssueClientCertificate(adresar, "podatelna", "", Path.Combine(adresar, "ca.pfx"), "ca-heslo", DateTime.Now.AddDays(-1), DateTime.Now.AddYears(1), new X509Name("CN=Podatelna"));
+			return Path.Combine(adresar, "podatelna.pfx");
+		}
+
+		[Fact]
+		public void Posta_PodepsanaACasoveOrazitkovana()
+		{
+			string certifikat = certifikatPodatelny();
 
 			using (SmtpServer smtp = new SmtpServer(25, null, null))
 			using (CasovaAutorita tsa = new CasovaAutorita())
@@ -216,8 +225,32 @@ namespace CYVETO.Tests
 					Exception chyba = Assert.ThrowsAny<Exception>(() => posta.SendSignedAndStamped("Třetí", seznam("jan.novak@localhost"), null, "podatelna@localhost", "Třetí"));
 					Assert.Equal("Časové razítko se nepodařilo získat.", chyba.Message);
 					Assert.Equal(2, smtp.Zpravy.Count);
-				}, "dirElektronickaZnackaVypravna", Path.Combine(adresar, "podatelna.pfx"),
+				}, "dirElektronickaZnackaVypravna", certifikat,
 					"adresaProCasoveRazitkoVypravna", tsa.Adresa, "politikaProCasoveRazitkoVypravna", "1.2.3.4");
+			}
+		}
+
+		/// <summary>
+		/// Signed messages sent at the same time: each is signed over its own rendering, and each call
+		/// gets back the message it sent.
+		/// </summary>
+		[Fact]
+		public void Posta_PodepsaneNarazKazdaSvuj()
+		{
+			string certifikat = certifikatPodatelny();
+			using (SmtpServer smtp = new SmtpServer(25, null, null))
+			{
+				sNastavenim(delegate
+				{
+					EmailSender.EmailObject[] odeslane = new EmailSender.EmailObject[8];
+					System.Threading.Tasks.Parallel.For(0, odeslane.Length, i => odeslane[i] = new EmailSender(sId).SendSigned("Zpráva " + i, seznam("adresat" + i + "@localhost"), null, "podatelna@localhost", "Zpráva " + i));
+
+					Assert.Equal(odeslane.Length, smtp.Zpravy.Count);
+					foreach (SmtpServer.Zprava zprava in smtp.Zpravy)
+						Assert.Contains("To: " + zprava.Prijemci[0], System.Text.Encoding.ASCII.GetString(podpis(zprava.Data).ContentInfo.Content));
+					for (int i = 0; i < odeslane.Length; i++)
+						Assert.Contains("To: adresat" + i + "@localhost", System.Text.Encoding.ASCII.GetString(odeslane[i].Message));
+				}, "dirElektronickaZnackaVypravna", certifikat);
 			}
 		}
 

@@ -144,8 +144,8 @@ namespace CYVETO.CYVETOFramework.Security
         }
 
         /// <summary>
-        /// Renders the message to MIME bytes by "sending" it into a pickup directory and reading
-        /// the .eml file back. All files in that directory are deleted afterwards.
+        /// Renders the message to MIME bytes by "sending" it into a pickup directory of this call's
+        /// own and reading the .eml file back. The directory is deleted afterwards.
         /// </summary>
         private byte[] getMeBytes(MailMessage message)
         {
@@ -153,7 +153,7 @@ namespace CYVETO.CYVETOFramework.Security
             SmtpClient sc = new SmtpClient();
 
             string temppath = Path.GetTempPath();
-            string tempDir = Path.Combine(temppath, "FD744287-EEB4-47f6-A96D-178B71D71FCE");
+            string tempDir = Path.Combine(temppath, Guid.NewGuid().ToString());
 
             if (!Directory.Exists(tempDir))
             {
@@ -168,8 +168,7 @@ namespace CYVETO.CYVETOFramework.Security
 
                 sc.Send(message);
 
-                // Concurrent callers share this directory, so another caller's .eml can be read or
-                // deleted. If several files exist, the last one listed wins.
+                // The directory is this call's own, so the only .eml in it is this message.
                 foreach (String f in Directory.GetFiles(tempDir))
                 {
                     System.IO.FileInfo dd = new FileInfo(f);
@@ -187,6 +186,7 @@ namespace CYVETO.CYVETOFramework.Security
                 {
                     File.Delete(_f);
                 }
+                Directory.Delete(tempDir);
             }
 
             return returnV;
