@@ -16,10 +16,10 @@ namespace CYVETO.CYVETOFramework.Security
     /// </summary>
     public class EmailSender : IDisposable
     {
-        private static string smtpServer;
-        private static string smtpUser;
-        private static string smtpPassword;
-        private static string smtpCert;
+        private string smtpServer;
+        private string smtpUser;
+        private string smtpPassword;
+        private string smtpCert;
         
         private MailMessage m;
         private MailMessage msgx;
