@@ -473,5 +473,25 @@ namespace CYVETO.Tests
 			Assert.Contains(radky, r => r.StartsWith("Metoda: ") && r.Contains("Chyba_MetodaSouborARadekPodSvymiPopisky"));
 			Assert.DoesNotContain(radky, r => !r.StartsWith("Metoda: ") && r.Contains("Chyba_MetodaSouborARadekPodSvymiPopisky"));
 		}
+
+		/// <summary>
+		/// A yearly timed template on a weekday (the first Monday of March, 8:00) runs only in its month.
+		/// The test database has no template procedures, so a run shows as the error of its count update.
+		/// </summary>
+		[Fact]
+		public void CasovanaSablona_RocniVeDnuTydneJenVeSvemMesici()
+		{
+			System.Data.DataTable sablony = new System.Data.DataTable();
+			foreach (string sloupec in new[] { "id", "cGsSablona_id", "cas", "typCasovani", "poradi1", "poradi2", "den", "mesic", "konecPocet", "pocetSpusteni", "zacatek" })
+				sablony.Columns.Add(sloupec);
+			sablony.Rows.Add(Guid.NewGuid(), Guid.NewGuid(), new DateTime(2026, 1, 1, 8, 0, 0), 'R', 1, null, "1000000", 3, -1, 0, new DateTime(2026, 1, 1));
+			MethodInfo zpracuj = typeof(CasovanaSablona).GetMethod("proccesRows", BindingFlags.NonPublic | BindingFlags.Static);
+
+			// the first Monday of February: nothing runs
+			zpracuj.Invoke(null, new object[] { sablony, new DateTime(2026, 2, 2, 8, 0, 0) });
+			// the first Monday of March: the template runs
+			Exception spusteni = Assert.Throws<TargetInvocationException>(() => zpracuj.Invoke(null, new object[] { sablony, new DateTime(2026, 3, 2, 8, 0, 0) }));
+			Assert.Contains("dsp_cGsCasSablonaUpdPocetSpusteni", spusteni.InnerException.Message);
+		}
 	}
 }

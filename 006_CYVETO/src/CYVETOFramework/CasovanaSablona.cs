@@ -388,7 +388,7 @@ namespace CYVETO.CYVETOFramework
 						if(!resDayExlx)
 						{
 							// Yearly: runs on day poradi1 of month mesic, or on the poradi1-th
-							// first-set weekday in any month.
+							// first-set weekday of month mesic.
 							if(cas.Hour == dtime.Hour && cas.Minute == dtime.Minute && poradi1 == dtime.Day && mesic == dtime.Month)
 							{
 								launchner(cGsSablona_id, dtime);
@@ -398,7 +398,7 @@ namespace CYVETO.CYVETOFramework
 						{
 							if(resDayExlx == DAY_IS_EXLUSIVE)
 							{
-								if(cas.Hour == dtime.Hour && cas.Minute == dtime.Minute && dtime.DayOfWeek.ToString() == getDayExlusive(den).ToString() && getNthDayInMonth(dtime) == poradi1)
+								if(cas.Hour == dtime.Hour && cas.Minute == dtime.Minute && dtime.DayOfWeek.ToString() == getDayExlusive(den).ToString() && getNthDayInMonth(dtime) == poradi1 && mesic == dtime.Month)
 								{
 									launchner(cGsSablona_id, dtime);
 								}
