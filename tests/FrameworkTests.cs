@@ -268,6 +268,32 @@ namespace CYVETO.Tests
 		}
 
 		[Fact]
+		public void CasoveRazitko_DalsiRazitkoPonechaPredchozi()
+		{
+			string adresar = novyAdresar();
+			CertificationAuthority.GenerateCertificateAuthorityCertificate(adresar, "ca", new X509Name("CN=Testovaci CA"), DateTime.Now.AddDays(-1), DateTime.Now.AddYears(1), "ca-heslo", "http://127.0.0.1/crl");
+			CertificationAuthority.IssueClientCertificate(adresar, "podpis", "heslo", Path.Combine(adresar, "ca.pfx"), "ca-heslo", DateTime.Now.AddDays(-1), DateTime.Now.AddYears(1), new X509Name("CN=Podpis"));
+			CryptoComponentRev2 podpis = new CryptoComponentRev2();
+			byte[] podepsana, orazitkovana, podruhe;
+			Assert.True(podpis.SignData(Encoding.UTF8.GetBytes("Smlouva 1/2024"), new X509Certificate2(Path.Combine(adresar, "podpis.pfx"), "heslo"), out podepsana, true));
+
+			// a stamped signature stamped once more: the earlier stamp stays beside the new one
+			using (CasovaAutorita tsa = new CasovaAutorita())
+			{
+				Assert.True(podpis.TimeStampData(podepsana, out orazitkovana, TimeStampMethod.HTTP, "1.2.3.4", tsa.Adresa, "", "", null));
+				Assert.True(podpis.TimeStampData(orazitkovana, out podruhe, TimeStampMethod.HTTP, "1.2.3.4", tsa.Adresa, "", "", null));
+			}
+			SignedCms cms = new SignedCms();
+			cms.Decode(podruhe);
+			cms.CheckSignature(true);
+			int razitek = 0;
+			foreach (System.Security.Cryptography.CryptographicAttributeObject atribut in cms.SignerInfos[0].UnsignedAttributes)
+				if (atribut.Oid.Value == "1.2.840.113549.1.9.16.2.14")
+					razitek += atribut.Values.Count;
+			Assert.Equal(2, razitek);
+		}
+
+		[Fact]
 		public void CipovaKarta_BezCteckyOdpovedKodu()
 		{
 			// no PC/SC service runs here: the code's own answer (winscard.dll is libpcsclite under Mono)

@@ -108,8 +108,6 @@ namespace CYVETO.WinControls.Crypto.UI
                 // A token is generated for each signer
                 if (TimeStampToken != null)
                 {
-                    // Each signer gets a new table, so the replacement drops any unsigned
-                    // attributes that signer already had.
                     Hashtable htTSO = new Hashtable();
 
                     Asn1InputStream aStream = new Asn1InputStream(TimeStampToken.GetEncoded());
@@ -124,7 +122,9 @@ namespace CYVETO.WinControls.Crypto.UI
                     // the unsigned attribute contains the time stamp token
                     htTSO.Add("1.2.840.113549.1.9.16.2.14", attribute);
 
-                    AttributeTable AT = new AttributeTable(new Asn1EncodableVector(attribute));
+                    // The stamp is added to the unsigned attributes the signer already has
+                    // (countersignatures, earlier stamps), which are kept.
+                    AttributeTable AT = SI.UnsignedAttributes != null ? SI.UnsignedAttributes.Add(attribute.AttrType, asn1) : new AttributeTable(new Asn1EncodableVector(attribute));
                     SIC.Add(SignerInformation.ReplaceUnsignedAttributes(SI, AT));
                 }
                 else
