@@ -228,8 +228,9 @@ namespace CYVETO.WinControls.Crypto.UI
 
                     if (TimeStampResponse != null)
                     {
-                        // Validate throws if the status, nonce, imprint or policy do not match the
-                        // request.
+                        // Validate throws if a token's status, nonce, imprint or policy do not
+                        // match the request. A refusal without a token passes it, and the null
+                        // token returned here is counted as a failure by TimeStampData.
                         TimeStampResponse.Validate(TimeStampRequest);
                     }
 
