@@ -2,8 +2,9 @@
 --   AgendaVolitelneTexty   cGcText list (dsp_cGcText_select: texts with their module MO and agenda AG,
 --                          aliases of its SQL column mapping), cModul, cAgenda and the choosers of its
 --                          filter (CiselnikModulWhere cCiselnikModul, CiselnikAgendaWhere cCiselnikAgenda)
---   AgendaWFdoklady        cWFWorkflowAgenda (workflow WF, its current step WFK, the order OBJ), the
---                          detail tabs cWFWorkflowSeznam and cWFNotifikaceSeznam, cFunkcniMistoForWFv2,
+--   AgendaWFdoklady        cWFWorkflowAgenda (workflow WF, its current step WFK, the order OBJ, the
+--                          requisition ZAD), the detail tabs cWFWorkflowSeznam and cWFNotifikaceSeznam,
+--                          cFunkcniMistoForWFv2,
 --                          fnc_SO_fmtCisloDokladu, fnc_SO_StavObjednavky, the workflow types
 --                          (cPrevodniTabulkaZkratky cWFWorkflow/typWorkflow) and the parameters
 --                          OO/SO/SchvalitObjednavku, SchvalitObjednavkuWF, SchvalitZadankuWF, OO/GC/PouzivatWF
@@ -176,7 +177,7 @@ do $$ begin
     end if;
 end $$;
 
--- the list of AgendaWFdoklady: @where uses the aliases of its SQL column mapping (WF, WFK, OBJ); the
+-- the list of AgendaWFdoklady: @where uses the aliases of its SQL column mapping (WF, WFK, OBJ, ZAD); the
 -- workflow state is the document's (the workflow actions write it there), the step's text while it waits
 create or replace function dbo.dsp_cWFWorkflowAgenda_select(id text default null, sessionid uuid default null,
     "where" text default null)

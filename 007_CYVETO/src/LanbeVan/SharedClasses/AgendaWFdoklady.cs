@@ -190,22 +190,26 @@ namespace CYVETO.LanbeVan.SharedClasses
 
             // SQL expression for each column, in the same order as vlastnostiUziv. Single quotes
             // are doubled because these fragments are placed inside a quoted SQL string. The CASE
-            // branches cover only cObjednavka and yield '??????' for any other object, including
-            // cZadanka rows.
+            // branches cover cObjednavka (OBJ) and cZadanka (ZAD, whose state is its stavkod) and
+            // yield '??????' for any other object.
             List<string> mapSQL = new List<string>(new string[] { "case WF.[cObjectName] " +
     "  when ''cObjednavka'' then ''Objednávka''  " +
+    "  when ''cZadanka'' then ''Žádanka''  " +
     "  else ''??????''  end",
                                     
 	  "case WF.[cObjectName] " +
     "when ''cObjednavka'' then  dbo.fnc_SO_fmtCisloDokladu(OBJ.[cislo],''OBJEDNAVKA'') " +
+    "when ''cZadanka'' then  dbo.fnc_SO_fmtCisloDokladu(ZAD.[cislo],''ZADANKA'') " +
     " else ''??????''  end",
   
 	 "case WF.[cObjectName] " +
     "when ''cObjednavka'' then  dbo.fnc_SO_StavObjednavky(OBJ.[id],''kod'') " +
+    "when ''cZadanka'' then  ZAD.[stavkod] " +
     "else ''??????'' " +
     "end\t",
 	 "case WF.[cObjectName] " +
     "when ''cObjednavka'' then  dbo.fnc_SO_StavObjednavky(OBJ.[id],''popis'') " +
+    "when ''cZadanka'' then  ZAD.[stavkod] " +
     "else ''??????'' " +
     "end\t",
                                                                                     "WF.typWorkflow",
