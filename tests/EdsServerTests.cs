@@ -741,5 +741,51 @@ namespace CYVETO.Tests
 			Assert.Equal(1, radky("_eKodyHarmonogram", "id = '" + idSys + "'").Rows.Count);
 		}
 		#endregion
+
+		#region Podrizene zaznamy mimo navrh
+		/// <summary>
+		/// A project's goal (_eCil) under the proposal-based lock check of
+		/// cIsprofinPodAkceNeNavrhCommunication, which no class of the parts derives from yet.
+		/// </summary>
+		[Serializable]
+		private class cCilMimoNavrh : cIsprofinPodAkceNeNavrhCommunication
+		{
+			public cCilMimoNavrh(DBGuid sId) : base(sId) { }
+
+			public override string SQLObjectName
+			{
+				get { return "_eCil"; }
+			}
+
+			public override void ServerLoad(string guid)
+			{
+				EProjekt_ID = LoadDataset(guid).Tables[0].Rows[0]["eProjekt_ID"].ToString();
+				ID = guid;
+			}
+		}
+
+		[Fact]
+		public void PodrizenyZaznamMimoNavrh_SeSmazePriPovolenychNavrzich()
+		{
+			int rok;
+			string id = ulozNovyProjekt(kod(13), out rok);
+			cCil cil = new cCil(sId);
+			cil.EProjekt_ID = id;
+			cil.Cil = (DBString)"Opravit most";
+			string idCile = cil.ClientSave();
+
+			// proposals on, the project in none of them: the proposal-based check lets the goal go
+			PrihlasenaSession.sql("update dbo.cParametry set hodnota = 'true' where klic = 'PovolitNavrhyRozpoctu'");
+			try
+			{
+				new cCilMimoNavrh(sId).ServerDelete(idCile);
+			}
+			finally
+			{
+				PrihlasenaSession.sql("update dbo.cParametry set hodnota = 'false' where klic = 'PovolitNavrhyRozpoctu'");
+			}
+			Assert.True(Convert.ToBoolean(radky("_eCil", "id = '" + idCile + "'").Rows[0]["deleted"]));
+		}
+		#endregion
 	}
 }

@@ -72,6 +72,15 @@ namespace CYVETO.EDS.Base
 		}
 
 		/// <summary>
+		/// Calls the base ServerDelete directly, so subclasses can skip the lock check in this
+		/// class's override.
+		/// </summary>
+		protected void ServerDeleteObejdeTe(string guid) 
+		{
+			base.ServerDelete(guid);
+		}
+
+		/// <summary>
 		/// Calls the base FillEmpty directly, so subclasses can skip the lock check in this class's
 		/// override.
 		/// </summary>

@@ -14,6 +14,8 @@ namespace CYVETO.EDS.Base
 
 		/// <summary>
 		/// Deletion is refused while the parent project is in a proposal or locked by another user.
+		/// The base delete is then called directly, so the parent class's lock check is not run as
+		/// well.
 		/// </summary>
 		public override void ServerDelete(string guid) 
 		{
@@ -26,7 +28,7 @@ namespace CYVETO.EDS.Base
                     throw new AkceZamcenaException(uzivatel);
                 }
 			}
-			base.ServerDelete(guid);
+			ServerDeleteObejdeTe(guid);
 		}
 
 		/// <summary>
