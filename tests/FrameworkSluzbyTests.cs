@@ -261,10 +261,6 @@ namespace CYVETO.Tests
 		[Fact]
 		public void Pdf_PodpisNaServeruSha256()
 		{
-			string adresar = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-			Directory.CreateDirectory(adresar);
-			CertificationAuthority.GenerateCertificateAuthorityCertificate(adresar, "ca", new X509Name("CN=Testovaci CA"), DateTime.Now.AddDays(-1), DateTime.Now.AddYears(1), "ca-heslo", "http://127.0.0.1/crl");
-			CertificationAuthority.IssueClientCertificate(adresar, "znacka", "heslo", Path.Combine(adresar, "ca.pfx"), "ca-heslo", DateTime.Now.AddDays(-1), DateTime.Now.AddYears(1), new X509Name("CN=Vypravna"));
 			MemoryStream dokument = new MemoryStream();
 			Document pdf = new Document();
 			PdfWriter.GetInstance(pdf, dokument);
@@ -275,7 +271,7 @@ namespace CYVETO.Tests
 			using (CasovaAutorita tsa = new CasovaAutorita())
 			{
 				PdfReader reader = new PdfReader(dokument.ToArray());
-				byte[] podepsany = new SecCore().SignSHA256(new System.Security.Cryptography.X509Certificates.X509Certificate2(Path.Combine(adresar, "znacka.pfx"), "heslo"),
+				byte[] podepsany = new SecCore().SignSHA256(new System.Security.Cryptography.X509Certificates.X509Certificate2(certifikatPodatelny(), ""),
 					true, ref reader, true, null, null, new iTextSharp.text.Rectangle(10, 20, 210, 70), tsa.Adresa, null, null, "1.2.3.4");
 
 				AcroFields pole = new PdfReader(podepsany).AcroFields;

@@ -235,13 +235,21 @@ namespace CYVETO.Tests
 			Assert.False(File.Exists(Path.Combine(adresar, "Petr.pfx")));
 		}
 
-		[Fact]
-		public void CasoveRazitko_OdmitnutiPonechaPodpis()
+		/// <summary>
+		/// A signing certificate (podpis.pfx) issued by the framework's own certification authority.
+		/// </summary>
+		private static X509Certificate2 certifikatPodpisu()
 		{
 			string adresar = novyAdresar();
 			CertificationAuthority.GenerateCertificateAuthorityCertificate(adresar, "ca", new X509Name("CN=Testovaci CA"), DateTime.Now.AddDays(-1), DateTime.Now.AddYears(1), "ca-heslo", "http://127.0.0.1/crl");
 			CertificationAuthority.IssueClientCertificate(adresar, "podpis", "heslo", Path.Combine(adresar, "ca.pfx"), "ca-heslo", DateTime.Now.AddDays(-1), DateTime.Now.AddYears(1), new X509Name("CN=Podpis"));
-			X509Certificate2 certifikat = new X509Certificate2(Path.Combine(adresar, "podpis.pfx"), "heslo");
+			return new X509Certificate2(Path.Combine(adresar, "podpis.pfx"), "heslo");
+		}
+
+		[Fact]
+		public void CasoveRazitko_OdmitnutiPonechaPodpis()
+		{
+			X509Certificate2 certifikat = certifikatPodpisu();
 			CryptoComponentRev2 podpis = new CryptoComponentRev2();
 			byte[] podepsana = null, orazitkovana;
 			SignedCms cms = new SignedCms();
@@ -270,12 +278,9 @@ namespace CYVETO.Tests
 		[Fact]
 		public void CasoveRazitko_DalsiRazitkoPonechaPredchozi()
 		{
-			string adresar = novyAdresar();
-			CertificationAuthority.GenerateCertificateAuthorityCertificate(adresar, "ca", new X509Name("CN=Testovaci CA"), DateTime.Now.AddDays(-1), DateTime.Now.AddYears(1), "ca-heslo", "http://127.0.0.1/crl");
-			CertificationAuthority.IssueClientCertificate(adresar, "podpis", "heslo", Path.Combine(adresar, "ca.pfx"), "ca-heslo", DateTime.Now.AddDays(-1), DateTime.Now.AddYears(1), new X509Name("CN=Podpis"));
 			CryptoComponentRev2 podpis = new CryptoComponentRev2();
 			byte[] podepsana, orazitkovana, podruhe;
-			Assert.True(podpis.SignData(Encoding.UTF8.GetBytes("Smlouva 1/2024"), new X509Certificate2(Path.Combine(adresar, "podpis.pfx"), "heslo"), out podepsana, true));
+			Assert.True(podpis.SignData(Encoding.UTF8.GetBytes("Smlouva 1/2024"), certifikatPodpisu(), out podepsana, true));
 
 			// a stamped signature stamped once more: the earlier stamp stays beside the new one
 			using (CasovaAutorita tsa = new CasovaAutorita())
